@@ -1,0 +1,300 @@
+namespace cymetix.Data
+{
+    using gardelio;
+    using BrivoRia.BusinessLayer;
+    using BrivoRia.Core.Entities.Data;
+    using BrivoRia.Core.Extensions;
+    using cymetix.tools;
+    using System;
+    using System.Data;
+
+    public class Excel2007 : Workbook, IGardeLioReader, ISimpleReader, IFields
+    {
+        private Worksheet worksheet;
+        private bool displayData;
+        private int dataSourceId;
+        protected string tableName = "";
+        private Fields fields = new Fields();
+
+        public Excel2007()
+        {
+            this.TmpOutFolder = App.Paths.Temp;
+        }
+
+        public Excel2007(string fileName) : this()
+        {
+            base.FileName = fileName;
+        }
+
+        public bool DisplayData
+        {
+            get
+            {
+                return this.displayData;
+            }
+            set
+            {
+                this.displayData = value;
+            }
+        }
+
+        public virtual string TableName
+        {
+            get
+            {
+                return this.tableName;
+            }
+            set
+            {
+                this.tableName = value;
+                this.determineWorksheet(this.tableName);
+            }
+        }
+
+        private void determineWorksheet(string tableName)
+        {
+            for (int i = 0; i < this.Worksheets.Count; i++)
+            {
+                // Sheet names match case-insensitively, with or without a trailing "$", so both
+                // "Sales" and "SALES$" select the sheet "Sales". If no sheet matches, the
+                // previously selected worksheet stays in place.
+                if ((this.Worksheets[i].Name.ToLower() == tableName.ToLower()) || ((this.Worksheets[i].Name.ToLower() + "$") == tableName.ToLower()))
+                {
+                    this.worksheet = this.Worksheets[i];
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns true only when the field count equals the sheet's column count and every
+        /// non-empty header matches its field name, ignoring case. Null or DBNull header cells are
+        /// not compared.
+        /// </summary>
+        private bool isStructureSame()
+        {
+            bool flag = false;
+            flag = this.Fields.RecordCount == this.worksheet.FieldCount;
+            if (flag)
+            {
+                for (int i = 0; i < this.worksheet.FieldCount; i++)
+                {
+                    object obj2 = this.worksheet[i];
+                    if ((obj2 != null) && (obj2 != DBNull.Value))
+                    {
+                        if (this.Fields[i].Name.ToLower() != obj2.ToString().ToLower())
+                        {
+                            flag = false;
+                            break;
+                        }
+                    }
+                }
+            }
+            return flag;
+        }
+
+        public ReaderConfiguration GetConfiguration()
+        {            
+            ReaderConfiguration temp = new ReaderConfiguration
+            {
+                DataSourceId = this.DataSourceId,
+                ConfigurationString = "",
+                ColumnsSettings = this.Fields.SaveColumnsSettings(),
+                DataSourceTypeDescription = this.TypeIdentification,
+                SchemaName = "",
+                TableName = this.TableName,
+                FileName = FileName,
+                SelectCmd = "",
+                DisplayData = this.DisplayData            
+            };
+
+            return temp;
+        }
+
+        public void SetConfiguration(ReaderConfiguration configuration)
+        {
+            // The backing field is set directly. The DataSourceId setter writes to the same field.
+            this.dataSourceId = configuration.DataSourceId;
+            this.Fields.LoadColumnsSettings(configuration.ColumnsSettings);
+            this.FileName = configuration.FileName;
+            // TableName is assigned after FileName because its setter searches Worksheets for the
+            // named sheet at once.
+            this.TableName = configuration.TableName;
+            this.DisplayData = configuration.DisplayData;
+        }
+
+        public void ReadTable(ReaderConfiguration configuration, bool toDetermineFields)
+        {
+            this.tableName = configuration.TableName;
+            this.determineWorksheet(this.tableName);
+            if (this.worksheet != null)
+            {
+                // Shared strings are loaded before the worksheet reader starts, and this happens
+                // only once per workbook instance.
+                if (!this.sharedStringsInitialized)
+                {
+                    this.InitSharedStrings();
+                    this.worksheet.ExecuteReader();
+                }
+                if (this.worksheet.EnsureHeadersAreRead())
+                {
+                    if (toDetermineFields)
+                    {
+                        this.Fields.Clear();
+                        for (int i = 0; i < this.worksheet.FieldCount; i++)
+                        {
+                            Field field = new Field();
+                            this.Fields.Add(field);
+                            string str = "";
+                            object obj2 = this.worksheet[i];
+                            bool flag = false;
+                            if ((obj2 != null) && (obj2 != DBNull.Value))
+                            {
+                                str = obj2.ToString().Trim();
+                                flag = string.IsNullOrEmpty(str);
+                            }
+                            else
+                            {
+                                flag = true;
+                            }
+                            if (flag)
+                            {
+                                str = "Col " + i.ToString();
+                            }
+                            // Duplicate names get a numeric suffix starting at 2. For example,
+                            // headers "Name", "Name", "Name" become "Name", "Name2" and "Name3",
+                            // skipping any suffixed name already taken.
+                            if (this.Fields[str] != null)
+                            {
+                                for (int j = 2; true; j++)
+                                {
+                                    string name = str + j.ToString();
+                                    if (this.Fields[name] == null)
+                                    {
+                                        str = name;
+                                        break;
+                                    }
+                                }
+                            }
+                            field.Name = str;
+                        }
+                    }
+                    else
+                    {
+                        this.isStructureSame();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lists every sheet in the same TABLE_NAME and TABLE_SCHEMA shape that database sources
+        /// use. The schema is always empty.
+        /// </summary>
+        public DataTable GetTables()
+        {
+            DataTable table = new DataTable("tables");
+            table.Columns.Add(new DataColumn("TABLE_NAME", typeof(string)));
+            table.Columns.Add(new DataColumn("TABLE_SCHEMA", typeof(string)));
+            for (int i = 0; i < this.Worksheets.Count; i++)
+            {
+                DataRow row = table.NewRow();                
+                row["TABLE_NAME"] = this.Worksheets[i].Name;
+                row["TABLE_SCHEMA"] = "";
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// Disconnecting disposes the workbook, so this instance cannot be used afterwards.
+        /// </summary>
+        public void Disconnect()
+        {
+            this.Dispose();
+        }
+
+        public string TypeIdentification
+        {
+            get
+            {
+                return SourceDb.EXCEL.ToString();
+            }
+        }
+
+        public override string FileName
+        {
+            get
+            {
+                return base.FileName;
+            }
+            set
+            {
+                base.FileName = value;
+            }
+        }
+
+        #region IGardeLioReader Members
+
+
+        public void ExecuteReader(string cmdText, bool toDetermineFields)
+        {
+            this.worksheet.ExecuteReader();
+        }
+
+        public void MarkFieldsForRead()
+        {
+            this.Fields.ExtractFieldsForRead(false);
+        }
+
+        public bool Read()
+        {
+            return this.worksheet.Read();
+        }
+
+        /// <summary>
+        /// This counts the configured fields, not the columns of the current sheet.
+        /// </summary>
+        public int FieldCount
+        {
+            get { return this.fields.RecordCount; }
+        }
+
+        /// <summary>
+        /// Empty cells come back as DBNull.Value rather than null, matching what data readers
+        /// return.
+        /// </summary>
+        public object Value(int columnIndex)
+        {
+            object result = DBNull.Value;
+            object value = this.worksheet[columnIndex];
+            if (value != null)
+            {
+                result = value;
+            }
+            return result;
+        }
+
+        public int DataSourceId
+        {
+            get
+            {
+                return this.dataSourceId;
+            }
+            set
+            {
+                this.dataSourceId = value;
+            }
+        }
+
+        #endregion        
+
+
+        #region IFields Members
+        public Fields Fields
+        {
+            get { return this.fields; }
+        }
+        #endregion
+    }
+}

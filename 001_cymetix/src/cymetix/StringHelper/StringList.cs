@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.IO;
+
+namespace cymetix.StringHelper
+{
+    /// <summary>
+    /// Ordered list of strings in which items of the form name=value can be looked up by name.
+    /// </summary>
+    public class StringList
+    {
+       List<string> items = new List<string>();
+       private const char nameValueSeparator = '=';
+
+        public string this[int index]
+        {
+           get { return  items[index]; }
+           set { items[index] = value; }
+        }
+
+        /// <summary>
+        /// The getter returns "" both for a missing name and for an empty value. The setter
+        /// replaces the first item with that name or else appends "name=value".
+        /// </summary>
+        public string this[string Values]
+        {
+           get 
+           {
+              string Result = "";
+              int j = findName(Values);
+              if (j != -1) 
+              {
+                 Result = getValue(items[j]); 
+              }
+              return Result;
+           }
+           set 
+           {
+              int j = findName(Values);
+              if (j != -1) 
+              {
+                 items[j] = Values + nameValueSeparator + value;
+              }
+              else
+              {
+                  string str2 = Values + nameValueSeparator + value;
+                  items.Add(str2);
+              }
+           }
+        }
+
+        /**
+         * <summary>Appends a string to the end of the list.</summary>
+         * <param name="s">String to append to the end of the list</param> */
+        public void Add(string s)
+        {
+            items.Add(s);
+        }
+
+        public int Count
+        {
+            get
+            {
+                return items.Count;
+            }
+        }
+
+        /// <summary>
+        /// The default separator is a marker line wrapped in CRLFs, so that items holding line
+        /// breaks survive ToString and LoadFromString.
+        /// </summary>
+        private string itemSeparator = "\r\n!$#@\r\n";
+        
+        /**
+         * <summary>Appends a string list to the end of the list.</summary>
+         * <param name="list">String list to append to the end of the list</param> */
+        public void AddStrings(StringList list)
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                items.Add(list[i]);
+            }            
+        }
+
+        public void Delete(int index)
+        {
+            items.RemoveAt(index);
+        }
+        
+        /**
+         * <summary>Removes all items from the string list.</summary> */
+        public virtual void Clear()
+        {
+           items.Clear();
+        }
+        
+        /// <summary>
+        /// Only the first '=' splits, so "a=b=c" has the value "b=c".
+        /// </summary>
+        private string getValue(string s)
+        {
+            string Result = "";
+            int j = s.IndexOf(nameValueSeparator);
+            if (j > -1)
+            {
+                Result = s.Substring(j + 1);
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// An item without '=' has the name "", so findName("") can match it.
+        /// </summary>
+        public string GetName(string s)
+        {
+            string Result = "";
+            int j = s.IndexOf(nameValueSeparator);
+            if (j > -1)
+            {
+                Result = s.Substring(0, j);
+            }
+            return Result;
+        }
+        
+        private int findName(string name)
+        {
+            int Result = -1;
+            for (int i = 0; i < items.Count; i++)
+            {
+                // Exact, case-sensitive match; only the first match is used.
+                if (GetName(items[i]) == name)
+                {
+                    Result = i;
+                    break;
+                }
+            }
+            return Result;
+        }
+        
+        public string ItemSeparator
+        {
+            get
+            {
+                return itemSeparator;
+            }
+            set
+            {
+                itemSeparator = value;
+            }
+        }
+        
+        /// <summary>
+        /// The separator follows every item, including the last one.
+        /// </summary>
+        public override string ToString()
+        {
+            StringBuilder stb = new StringBuilder();
+            foreach (string str in items)
+            {
+                stb.Append(str);
+                stb.Append(ItemSeparator);
+            }
+            return stb.ToString();
+        }
+        
+        public void LoadFromString(string s)
+        {
+            items.Clear();
+            // Because the last item is followed by a separator, splitting ToString output gives
+            // one extra empty item at the end.
+            string[] sParts = s.Split(new string[] { ItemSeparator }, StringSplitOptions.None);
+            foreach (string str in sParts)
+            {
+                items.Add(str);
+            }            
+        }
+        
+        public void SaveToFile(string fileName)
+        {
+            // StreamWriter writes UTF-8 and replaces any existing file.
+            StreamWriter sw = new StreamWriter(fileName);
+            sw.Write(ToString());
+            sw.Close();
+        }
+        
+        /// <summary>
+        /// Reads line by line, which is not the inverse of SaveToFile: each physical line becomes
+        /// one item, and the separator lines become items of their own.
+        /// </summary>
+        public void LoadFromFile(string fileName)
+        {
+            items.Clear();
+            if (File.Exists(fileName))
+            {
+                StreamReader sr = new StreamReader(fileName);
+                string idRec;
+                while ((idRec = sr.ReadLine()) != null)
+                {
+                    // A line returned by ReadLine holds no CR or LF, so a separator that contains
+                    // them never matches here.
+                    idRec = idRec.Replace(ItemSeparator, "\r\n");
+                    items.Add(idRec);
+                }
+                sr.Close();
+            }
+        }        
+    }
+}

@@ -1,0 +1,11 @@
+namespace BrivoRia.BusinessLayer.Entities
+{
+	public enum TreeItemType
+	{
+		Column, 
+		Property, 
+		VocabWord, 
+		Trigger,
+		TriggerPart
+	}
+}

@@ -1,0 +1,10 @@
+namespace BrivoRia.BusinessLayer.Entities
+{
+	public enum TreeLevelType
+	{
+		Definition,
+		Property,
+		Attribute, 
+		KeyWord 
+	}
+}

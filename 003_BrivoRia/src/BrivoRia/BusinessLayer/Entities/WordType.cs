@@ -1,0 +1,14 @@
+namespace BrivoRia.BusinessLayer.Entities
+{
+	public enum WordType
+	{
+		None,
+		KeyWord,
+		Excluded,
+		CanNotBeMatched,
+		Selected,
+		Suggestion,
+		SelectedSuggestion
+		
+	}
+}

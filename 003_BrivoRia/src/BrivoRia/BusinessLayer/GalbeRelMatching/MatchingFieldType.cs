@@ -1,0 +1,8 @@
+namespace BrivoRia.BusinessLayer.GalbeRelMatching
+{
+    public enum MatchingFieldType
+    {
+        Text,
+        Numeric
+    }
+}

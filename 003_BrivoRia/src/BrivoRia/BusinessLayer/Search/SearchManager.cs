@@ -1,0 +1,18 @@
+using BrivoRia.Core.Entities;
+using BrivoRia.BusinessLayer.Comporator;
+using BrivoRia.Core.Entities.Data;
+using BrivoRia.BusinessLayer.Dispatcher;
+using BrivoRia.BusinessLayer.Helpers;
+using BrivoRia.BusinessLayer.MainLogic.Services;
+using BrivoRia.BusinessLayer.Services;
+using BrivoRia.Storage.MsSqlStorage;
+
+namespace BrivoRia.BusinessLayer.Search
+{
+    /// <summary>
+    /// No members; the using directives are its only content.
+    /// </summary>
+    public static class SearchManager
+    {
+    }
+}

@@ -1,0 +1,277 @@
+using log4net;
+
+namespace BrivoRia.BusinessLayer.Services
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Data;
+    using System.Data.SqlClient;
+    using BrivoRia.Core.Entities;
+
+    using Core.Entities.Data;
+    using Core.Entities.Security;
+    using Core.DataStorage;
+    using StandardFactory;
+    using Storage.MsSqlStorage;
+
+    /// <summary>
+    /// Source Files Service. Contains all source file methods.
+    /// </summary>
+    internal sealed partial class DataSourceService : BaseService<BrivoRia.Storage.MsSqlStorage.DataSet, Guid>, IDataSourceService
+    {
+        #region IDataSourceService
+
+        /// <summary>
+        /// Gets the data set id by cource.
+        /// </summary>
+        /// <param name="d">The d.</param>
+        /// <returns></returns>
+        public Guid GetDataSetIdByCource(DataSource d)
+        {
+            // A data set counts as the same only when the project, connection string, table,
+            // caption, description and source type all match exactly; any one difference gives
+            // Guid.Empty.
+            var res = DataContext.DataSets.FirstOrDefault(x =>
+                x.ProjectId == Session.Current.CurrentProject.Id && x.ConnString == d.ConnectionString &&
+                x.TableName == d.TableName && x.DataSetCaption == d.DataSetCaption &&
+                x.DataSetDescription == d.DataSetDescription && x.SourceType == (int) d.SourceDbType);
+
+            // Guid.Empty means that no matching data set exists in the current project.
+            return res != null ? res.Id : Guid.Empty;
+        }
+
+        /// <summary>
+        /// Creates the source.
+        /// </summary>
+        /// <param name="d">The d.</param>
+        public void CreateSource(BrivoRia.Core.Entities.Data.DataSet d)
+        {
+            var res = new BrivoRia.Storage.MsSqlStorage.DataSet
+            {
+                Id = Guid.NewGuid(),
+                ConnString = d.ConnectionString,
+                TableName = d.TableName,
+                ProjectId = d.ProjectId,
+                SourceType = (Int32)d.SourceType,
+                CreatedBy = Session.Current.User.Id,
+                CreateDate = DateTime.Now,
+                DataSetCaption = d.DataSetCaption,
+                DataSetDescription = d.DataSetDescription
+            };
+
+            DataContext.DataSets.InsertOnSubmit(res);
+            // The date is copied before SubmitChanges, while the Id is copied only after it
+            // succeeds, so a failed submit leaves the caller's Id untouched.
+            d.CreateDate = res.CreateDate;
+            DataContext.SubmitChanges();
+            d.Id = res.Id;
+        }
+
+        /// <summary>
+        /// Adds the product items.
+        /// </summary>
+        /// <param name="d">The d.</param>
+        /// <param name="f">The f.</param>
+        /// <param name="o">The o.</param>
+        public void AddProductItems(List<RawData> d, DoProgressStep f, Int32 o)
+        {
+            if ((d == null) || (d.Count == 0))
+                return;
+
+            // create table:
+            var dt = new DataTable("ProductItems");
+            dt.Columns.Add(new DataColumn("Id", typeof(Guid)));
+            dt.Columns.Add(new DataColumn("Data", typeof(string)));
+            dt.Columns.Add(new DataColumn("SourceId", typeof(Guid)));
+            dt.Columns.Add(new DataColumn("ItemName", typeof(string)));
+            dt.Columns.Add(new DataColumn("Hyperlink", typeof(string)));
+            dt.Columns.Add(new DataColumn("PictureLink", typeof(string)));
+            dt.Columns.Add(new DataColumn("Hash", typeof(string)));
+            dt.Columns.Add(new DataColumn("Deleted", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("ProjectId", typeof(Guid)));
+            dt.Columns.Add(new DataColumn("CreateDate", typeof(DateTime)));
+            dt.Columns.Add(new DataColumn("Loaded", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("MatchingRaw", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("ImportRetouched", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("ValueColumn", typeof(string)));
+
+            if (log.IsDebugEnabled)
+                log.DebugFormat(@"Number of produce item being processed - {0}", d.Count());
+
+            // fill table:
+            using (var bulkCopy = new SqlBulkCopy(Session.Current.Connection.ConnectionString))
+            {
+                bulkCopy.BatchSize = 1000;
+                // The timeout is in seconds and applies to each WriteToServer call.
+                bulkCopy.BulkCopyTimeout = 300;
+                bulkCopy.DestinationTableName = dt.TableName;
+
+                // Columns are mapped by name, so each DataTable column name must exist in the
+                // destination table; column order does not matter.
+                foreach (DataColumn col in dt.Columns)
+                    bulkCopy.ColumnMappings.Add(col.ColumnName, col.ColumnName);
+
+                Int32 nLineNoAbs = 0;
+                Int32 nLineNo = 0;
+
+                foreach (var row in d)
+                {
+                    var ri = dt.NewRow();
+                    ++nLineNo;
+                    ++nLineNoAbs;
+                    // A new ProductItemId is assigned to every item, even one that is skipped, and
+                    // SaveRawDataParts later reads it back as the foreign key for its values, so
+                    // this method must run before that one on the same list.
+                    row.ProductItemId = Guid.NewGuid();
+
+                    //I have to add filter for skipping product items with empty ItemName
+                    if (!string.IsNullOrEmpty(row.ItemName))
+                    {
+                        ri["Id"] = row.ProductItemId;
+                        ri["Data"] = row.Data;
+                        ri["ItemName"] = row.ItemName;
+                        ri["SourceId"] = row.SourceId;
+                        ri["Hyperlink"] = row.Hyperlink;
+                        ri["PictureLink"] = row.PictureLink;
+                        ri["Hash"] = null;
+                        ri["Deleted"] = 0;
+                        ri["ProjectId"] = row.ProjectId;
+                        ri["CreateDate"] = row.CreateDate;
+                        // Loaded holds the item's 1-based position in the whole input, counting
+                        // skipped items, so the numbers can have gaps (for example 1, 2, 4 when
+                        // the third item has no name).
+                        ri["Loaded"] = nLineNoAbs;
+                        ri["MatchingRaw"] = 0;
+                        ri["ImportRetouched"] = 0;
+                        ri["ValueColumn"] = row.ValueColumn;
+                        dt.Rows.Add(ri);
+                    }
+
+                    // A batch is flushed after every o input items, counted before the empty-name
+                    // filter, so a batch can hold fewer than o rows. If o is zero or negative this
+                    // test never matches and everything is sent in one final write.
+                    if (nLineNo == o)
+                    {
+                        bulkCopy.WriteToServer(dt);
+                        nLineNo = 0;
+                        dt.Rows.Clear();
+                    }
+                }
+
+                // nLineNo counts every input item, including skipped ones, so it is non-zero here
+                // whenever rows remain since the last full batch; if the skipped items are the
+                // only ones left, an empty table is sent.
+                if (nLineNo > 0)
+                    bulkCopy.WriteToServer(dt);
+            }
+
+            log.Debug(@"Table with produce items successfully loaded.");
+        }
+
+        /// <summary>
+        /// Saves the import fields.
+        /// </summary>
+        /// <param name="d">The d.</param>
+        /// <param name="f">The f.</param>
+        public void SaveImportFields(List<ImportField> d, Guid f)
+        {
+            // Every field is inserted with a new row and nothing is deduplicated, so saving the
+            // same UIds twice conflicts on Id when SubmitChanges runs.
+            foreach (var item in d)
+            {
+                DataContext.ProductItem_ImportFields.InsertOnSubmit(new ProductItem_ImportField
+                {
+                    Id = item.UId,
+                    DataSetId = f,
+                    FieldName = item.FieldName,
+                    IsTitlePart = item.TitleForRawMatching,
+                    IsAttributesPart = item.AttributesForRawMatching,
+                    IsDescriptionPart = item.DescriptionForRawMatching,
+                    IsTextForRawMatching = item.TextForRowMatching,
+                    ProjectId = Session.Current.CurrentProject.Id
+                });
+            }
+
+            // All fields are sent in one SubmitChanges call, so either all of them are stored or
+            // the call throws.
+            DataContext.SubmitChanges();
+        }
+
+        /// <summary>
+        /// Saves the raw data parts.
+        /// </summary>
+        /// <param name="d">The d.</param>
+        /// <param name="f">The f.</param>
+        /// <param name="o">The o.</param>
+        public void SaveRawDataParts(List<RawData> d, DoProgressStep f, Int32 o)
+        {
+            if ((d == null) || (d.Count == 0))
+                return;
+
+            // create table:
+            var dt = new DataTable("ProductItemValues");
+            dt.Columns.Add(new DataColumn("Id", typeof(Guid)));
+            dt.Columns.Add(new DataColumn("ProductItemId", typeof(Guid)));
+            dt.Columns.Add(new DataColumn("FieldId", typeof(Guid)));
+            dt.Columns.Add(new DataColumn("Data", typeof(string)));
+
+            if (log.IsDebugEnabled)
+                log.DebugFormat(@"Number of produce item being processed - {0}", d.Count());
+
+            // fill table:
+            using (var bulkCopy = new SqlBulkCopy(Session.Current.Connection.ConnectionString))
+            {
+                bulkCopy.BatchSize = 1000;
+                bulkCopy.BulkCopyTimeout = 300;
+                bulkCopy.DestinationTableName = dt.TableName;
+
+                foreach (DataColumn col in dt.Columns)
+                    bulkCopy.ColumnMappings.Add(col.ColumnName, col.ColumnName);
+
+                Int32 nLineNo = 0;
+
+                for (Int32 i = 0; i < d.Count; i++)
+                {
+                    var rd = d[i];
+
+                    // One row goes out for each imported column of the item, keyed by the field's
+                    // UId, so those UIds must match the ids stored by SaveImportFields.
+                    foreach (var pair in rd.ImportedDataColumns)
+                    {
+                        var ri = dt.NewRow();
+                        ++nLineNo;
+
+                        //I have to add filter for skipping product items with empty ItemName
+
+                        if (!string.IsNullOrEmpty(rd.ItemName))
+                        {
+                            ri["Id"] = Guid.NewGuid();
+                            ri["ProductItemId"] = rd.ProductItemId;
+                            ri["FieldId"] = pair.Key.UId;
+                            ri["Data"] = pair.Value;
+                            dt.Rows.Add(ri);
+                        }
+
+                        // The count here is per field value, not per item: 3 items with 4 columns
+                        // each give 12, so with o = 5 the rows go out in writes of 5, 5 and 2, and
+                        // values of skipped items still count.
+                        if (nLineNo == o)
+                        {
+                            bulkCopy.WriteToServer(dt);
+                            nLineNo = 0;
+                            dt.Rows.Clear();
+                        }
+                    }
+                }
+
+                if (nLineNo > 0)
+                    bulkCopy.WriteToServer(dt);
+            }
+
+            log.Debug(@"Table with produce items successfully loaded.");
+        }
+
+        #endregion IDataSourceService
+    }
+}

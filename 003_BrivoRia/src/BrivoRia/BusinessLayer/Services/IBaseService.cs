@@ -1,0 +1,21 @@
+using System;
+using System.ServiceModel;
+
+namespace BrivoRia.BusinessLayer.Services
+{
+    /// <summary>
+    /// This is the base WCF contract. Delete takes a Guid array whatever TKey is.
+    /// </summary>
+    [ServiceContract]
+    public interface IBaseService<T, TKey> 
+    {
+        [OperationContract]
+        T GetById(TKey id);
+        [OperationContract]
+        void Update(T data);
+        [OperationContract]
+        void Delete(Guid[] ids);
+        [OperationContract]
+        TKey Add(T data);
+    }
+}

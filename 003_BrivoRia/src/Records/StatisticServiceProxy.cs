@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using BrivoRia.BusinessLayer;
+using BrivoRia.BusinessLayer.Entities;
+using BrivoRia.BusinessLayer.Services;
+using BrivoRia.Core.Entities.Security;
+
+namespace Records
+{
+    /// <summary>
+    /// Role-checking wrapper over StatisticService. Every read admits Developer, Administrator and
+    /// Standardizer and delegates only after the check passes.
+    /// </summary>
+    internal sealed class StatisticServiceProxy : BaseServiceProxy, System.IDisposable, BrivoRia.BusinessLayer.Services.IStatisticService
+    {
+        /// <summary>
+        /// Created together with the proxy and owned by it, so disposing the proxy disposes this
+        /// service.
+        /// </summary>
+        private readonly BrivoRia.BusinessLayer.Services.StatisticService _instance = new BrivoRia.BusinessLayer.Services.StatisticService();
+
+        public StatisticServiceProxy()
+        { }
+
+        public MatchingStatisticInfo GetMatchingStatistic()
+        {
+            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            MatchingStatisticInfo ret_ = _instance.GetMatchingStatistic();
+            return ret_;
+        }
+
+        public ProjectStatisticInfo GetProjectStatistic()
+        {
+            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            ProjectStatisticInfo ret_ = _instance.GetProjectStatistic();
+            return ret_;
+        }
+
+        public ApproveStatisticInfo GetApproveStatistic()
+        {
+            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            ApproveStatisticInfo ret_ = _instance.GetApproveStatistic();
+            return ret_;
+        }
+
+        /// <summary>
+        /// Both optional flags default to false and, like the id lists, are forwarded unchanged.
+        /// </summary>
+        public PeriodMatchingStatisticInfo GetPeriodMatchingStatistic(List<System.Guid> periodIds, List<System.Guid> projectIds, bool excludeSecondSource = false, bool fillEmptyRecords = false)
+        {
+            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            PeriodMatchingStatisticInfo ret_ = _instance.GetPeriodMatchingStatistic(periodIds, projectIds, excludeSecondSource, fillEmptyRecords);
+            return ret_;
+        }
+
+        public PeriodApproveStatisticInfo GetPeriodApproveStatistic(bool excludePrevious)
+        {
+            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            PeriodApproveStatisticInfo ret_ = _instance.GetPeriodApproveStatistic(excludePrevious);
+            return ret_;
+        }
+
+        public void Dispose()
+        {
+            _instance.Dispose();
+        }
+    }
+}

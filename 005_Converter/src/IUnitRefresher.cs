@@ -1,0 +1,7 @@
+internal interface IUnitRefresher
+{
+    /// <summary>
+    /// Reloads the unit data.
+    /// </summary>
+    void Refresh();
+}

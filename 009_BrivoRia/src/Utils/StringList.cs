@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+
+namespace BrivoRia.Utils
+{
+	/// <summary>
+	/// Lines in the form name=value; only the first '=' splits name from value, so values may
+	/// contain '='.
+	/// </summary>
+	public class StringList
+	{
+		private const char nameValueSeparator = '=';
+		private List<string> items = new List<string>();
+		private string itemSeparator = "\r\n!$#@\r\n";
+
+		public string this[int index]
+		{
+			get { return items[index]; }
+			set { items[index] = value; }
+		}
+
+		public string this[string Values]
+		{
+			set
+			{
+				// A new item is added only when the name is absent. For an existing name the whole
+				// line is replaced, not just its value.
+				int n = findName(Values);
+				if (n != -1)
+				{
+					items[n] = value;
+					return;
+				}
+				string s = Values + nameValueSeparator + value;
+				items.Add(s);
+			}
+			get
+			{
+				// A missing name, or a line without '=', gives an empty string.
+				string v = "";
+				int n = findName(Values);
+				if (n != -1)
+					v = getValue(items[n]);
+				return v;
+			}
+		}
+
+		public void Add(string s)
+		{
+			items.Add(s);
+		}
+
+		public int Count
+		{
+			get { return items.Count; }
+		}
+
+		public void AddStrings(StringList list)
+		{
+			for (int i = 0; i < list.Count; i++)
+			{
+				items.Add(list[i]);
+			}
+		}
+
+		public void Delete(int index)
+		{
+			items.RemoveAt(index);
+		}
+
+		public virtual void Clear()
+		{
+			items.Clear();
+		}
+
+		private string getValue(string s)
+		{
+			string res = "";
+			int p = s.IndexOf(nameValueSeparator);
+			if (p > -1)
+				res = s.Substring(p + 1);
+			return res;
+		}
+
+		public string GetName(string s)
+		{
+			string res = "";
+			int p = s.IndexOf(nameValueSeparator);
+			if (p > -1)
+				res = s.Substring(0, p);
+			return res;
+		}
+
+		private int findName(string name)
+		{
+			int index = -1;
+			for (int i = 0; i < items.Count; i++)
+			{
+				// The first match wins if a name repeats; the compare is case-sensitive.
+				if (GetName(items[i]) == name)
+				{
+					index = i;
+					break;
+				}
+			}
+			return index;
+		}
+
+		public string ItemSeparator
+		{
+			get { return itemSeparator; }
+			set { itemSeparator = value; }
+		}
+
+		public override string ToString()						//string representation of list
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (string s in items)
+			{
+				sb.Append(s);
+				// The separator follows every item, including the last, so LoadFromString on this
+				// text yields one extra empty item.
+				sb.Append(ItemSeparator);
+			}
+			return sb.ToString();
+		}
+
+		public void LoadFromString(string s)
+		{
+			items.Clear();
+			string[] result = s.Split(new string[] { ItemSeparator }, StringSplitOptions.None);
+			foreach (string item in result)
+			{
+				items.Add(item);
+			}
+		}
+
+		public void SaveToFile(string fileName)
+		{
+			StreamWriter sw = new StreamWriter(fileName);
+			sw.Write(ToString());
+			sw.Close();
+		}
+
+		public void LoadFromFile(string fileName)
+		{
+			// Items are read line by line, not split on ItemSeparator; its line breaks make each
+			// part a separate line.
+			items.Clear();
+			if (File.Exists(fileName))
+			{
+				StreamReader sr = new StreamReader(fileName);
+				while (true)
+				{
+					string line = sr.ReadLine();
+					if (line == null)
+						break;
+					line = line.Replace(ItemSeparator, "\r\n");
+					items.Add(line);
+				}
+				sr.Close();
+			}
+		}
+	}
+}
