@@ -21,7 +21,7 @@ namespace BrivoRia.Converter.Factoryes
             loadFromFile();
         }
 
-        public static BrivoRia.Converter.Contracts.IConverter FindConverter(UnitDescriptior fromDescriptior, UnitDescriptior toDescriptior)
+        public static BrivoRia.Converter.Contracts.IConverter GetConverter(UnitDescriptior fromDescriptior, UnitDescriptior toDescriptior)
         {
             BrivoRia.Converter.Contracts.IConverter exist = _converters.FirstOrDefault(c => c.CanConvert(fromDescriptior, toDescriptior));
 
