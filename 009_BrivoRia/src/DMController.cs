@@ -46,12 +46,14 @@ using BrivoRia.ProcessingEngine;
 using BrivoRia.Properties;
 using BrivoRia.Storage.MsSqlStorage;
 using BrivoRia.Users;
+using BrivoRia.FuncExpression;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using cymetix.Data;
 using cymetix.Data.Format;
 using log4net;
+using Format = BrivoRia.Core.Entities.Data.Format;
 
 namespace BrivoRia
 {

@@ -201,7 +201,7 @@ namespace BrivoRia
             }
         }
 
-        private void ProjectChanged(object sender, ProjectChangedEventArgs e)
+        private void ProjectChanged(object sender, Core.Entities.Security.ProjectChangedEventArgs e)
         {
             UpdateProjectName();
             UpdateUserName();
@@ -510,7 +510,7 @@ namespace BrivoRia
         private void HelpBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             // Opens Paths.HelpFilePath, not HelpNamespace. HelpNamespace serves only as the check.
-            if (Path.GetFileName(helpProvider.HelpNamespace) != null) { Help.ShowHelp(this, Utils.Paths.HelpFilePath, HelpNavigator.TableOfContents); }
+            if (Path.GetFileName(helpProvider.HelpNamespace) != null) { Help.ShowHelp(this, Paths.HelpFilePath, HelpNavigator.TableOfContents); }
         }
 
         private void HomeBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)

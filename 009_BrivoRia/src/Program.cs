@@ -5,13 +5,9 @@ using System.Threading;
 using System.Windows.Forms;
 using GardeLio;
 using BrivoRia.BusinessLayer;
-using BrivoRia.BusinessLayer.DataMatch;
 using BrivoRia.Core;
-using BrivoRia.Core.CommonUI;
-using BrivoRia.Core.Errors;
 using BrivoRia.Core.Extensions;
 using BrivoRia.Core.Licensing;
-using BrivoRia.Core.Logging;
 using BrivoRia.Core.SplashScreen;
 using BrivoRia.ErrorHandler;
 using BrivoRia.Properties;
@@ -19,7 +15,6 @@ using BrivoRia.Utils;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
 using log4net;
-using BrivoRia.Core.OptionPage;
 
 namespace BrivoRia {
     public class Program {
@@ -64,7 +59,7 @@ namespace BrivoRia {
 
             var msgFilter = new DoubleClickMessageFilter();
 
-            cymetix.Data.VariableTypesTable.CommonPath = GardeLio.App.Paths.TempDB;
+            cymetix.Data.VariableTypesTable.CommonPath = gardelio.App.Paths.TempDB;
 
             // When the license has expired, no main form is built and no message loop starts, so
             // Main simply ends.

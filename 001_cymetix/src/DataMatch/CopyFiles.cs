@@ -1,4 +1,4 @@
-using gardelio.App;
+using static gardelio.App;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -10,24 +10,18 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.LookAndFeel;
 using cymetix.Data.Format;
-using cymetix.Data.ValueEditorII;
 using DevExpress.XtraGrid.Columns;
 using cymetix;
 using cymetix.Data.MatchDefinition;
 using cymetix.FuzzyDups;
-using cymetix.FuzzyDups.Matchers;
 using System.Data.OleDb;
 using MySql.Data.MySqlClient;
-using cymetix.Data.Storage;
-using cymetix.Data.Sort;
 using IBM.Data.DB2;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.BusinessLayer.GalbeRelMatching;
 using BrivoRia.BusinessLayer;
-using cymetix.Data.Exports;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using cymetix.Log;
 
 
 namespace DataMatch
@@ -1316,7 +1310,7 @@ namespace DataMatch
                     {
                         this[i2].DataFormatter.Refresh(true);
                         this[i2].DataFormatter.OutputFieldsList.RefreshColumnsSettings(
-                            (DataTable)DataSetsTable.Rows[i2][DataSourceFieldNames.OutputFieldsFormatSettings]);
+                            (DataTable)DataSetsTable.Rows[i2][DataSourceFieldNames.OutputFieldsFormatSettings], null);
                     }
                     FormatOutputFieldsMapper.Refresh();
                 }
@@ -1641,7 +1635,7 @@ namespace DataMatch
                 DMDataSource ds = this[i];
                 ReaderConfiguration configuration = ds.InputGardeLioReader.GetConfiguration();
 
-                if (configuration.DataSourceTypeDescription != SourceDb.DB2400.ToString())
+                if (configuration.DataSourceTypeDescription != SourceDb.DB2.ToString())
                 {
 
                     if (!File.Exists(configuration.FileName))

@@ -12,7 +12,7 @@ namespace DataMatch
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
-    using gardelio.App;
+    using static gardelio.App;
     using BrivoRia.Core.Entities.Data;
     using DevExpress.XtraEditors;
     using DevExpress.XtraTab;
@@ -654,12 +654,12 @@ namespace DataMatch
 
         private void barButtonItem4_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.newDataSource(SourceDb.MySql);
+            this.newDataSource(SourceDb.Mysql);
         }
 
         private void odbcBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.newDataSource(SourceDb.OdbcDsn);
+            this.newDataSource(SourceDb.Odbc);
         }
 
         private void accessBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -679,12 +679,12 @@ namespace DataMatch
 
         private void csvBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.newDataSource(SourceDb.Csv);
+            this.newDataSource(SourceDb.CSV);
         }
 
         private void fixedWidthBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.newDataSource(SourceDb.Txt);
+            this.newDataSource(SourceDb.FixedWidthTextFile);
         }
 
         private void oleUniversalBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -719,7 +719,7 @@ namespace DataMatch
                 // CSV sources are rejected before the reader is replaced, so their configuration
                 // is left untouched.
                 if (dataSource.InputGardeLioReader.GetConfiguration().DataSourceType == 
-                    SourceDb.Csv)
+                    SourceDb.CSV)
                 {// non-Managed CSV remaining inconsistant
                     // limit the damages...
                     XtraMessageBox.Show("CSV type not supported.");

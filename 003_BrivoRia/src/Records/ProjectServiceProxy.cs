@@ -6,6 +6,7 @@ namespace Records
     using BrivoRia.Storage.MsSqlStorage;
     using System;
     using System.Collections.Generic;
+    using Project = BrivoRia.Core.Entities.Security.Project;
 
     /// <summary>
     /// Gates every IProjectService call with a role check before passing it to the wrapped
@@ -27,7 +28,7 @@ namespace Records
             // so callers never get null here.
             if (Session.Current.User != null)
             {
-                this.CheckAccess(UserRoles.User, UserRoles.Manager, UserRoles.Admin);
+                this.CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
                 retValue = this.projectSvc.GetAvailableProjects();
             }
             else
@@ -38,16 +39,16 @@ namespace Records
 
         public Guid AddProject(string projectName, string description)
         {
-            // Admin is absent from every write except UpdateProjectState, so Admin can read
+            // Viewer is absent from every write except UpdateProjectState, so Viewer can read
             // projects but not create, archive or purge them.
-            this.CheckAccess(UserRoles.User, UserRoles.Manager);
+            this.CheckAccess(UserRoles.Admin, UserRoles.User);
 
             return projectSvc.CreateProject(projectName, description);            
         }
 
         public void DeleteProject(Guid projectId)
         {
-            this.CheckAccess(UserRoles.User, UserRoles.Manager);
+            this.CheckAccess(UserRoles.Admin, UserRoles.User);
 
             // DeleteProject archives rather than removes; PurgeProject is the call that removes
             // the project.
@@ -56,58 +57,58 @@ namespace Records
 
         public void PurgeProject(Guid projectId)
         {
-            this.CheckAccess(UserRoles.User, UserRoles.Manager);
+            this.CheckAccess(UserRoles.Admin, UserRoles.User);
 
             projectSvc.RemoveProject(projectId);
         }
 
         public Project GetProjectByName(string projectName)
         {
-            this.CheckAccess(UserRoles.User, UserRoles.Manager, UserRoles.Admin);
+            this.CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
 
             return projectSvc.FindProjectByName(projectName);
         }
 
         public void UpdateProject(Project project)
         {
-            this.CheckAccess(UserRoles.User, UserRoles.Manager);
+            this.CheckAccess(UserRoles.Admin, UserRoles.User);
 
             this.projectSvc.UpdateProject(project);
         }
 
         public Project GetById(Guid projectId)
         {
-            this.CheckAccess(UserRoles.User, UserRoles.Manager, UserRoles.Admin);
+            this.CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
 
             return this.projectSvc.FindProjectById(projectId);
         }
 
         public void RestoreProject(Guid projectId)
         {
-            // Only the User role may restore; Manager and Admin, allowed to archive or purge
-            // elsewhere, are not listed.
-            this.CheckAccess(UserRoles.User);
+            // Only the Admin role may restore; User, allowed to archive or purge
+            // elsewhere, is not listed.
+            this.CheckAccess(UserRoles.Admin);
 
             this.projectSvc.RestoreProject(projectId);
         }
         
         public Boolean IsVocabularyBuiltForProject()
         {
-            this.CheckAccess(UserRoles.User, UserRoles.Manager, UserRoles.Admin);            
+            this.CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);            
 
             return projectSvc.IsVocabularyBuilt();
         }
 
         public void UpdateProjectState(ProjectState projectState)
         {
-            this.CheckAccess(UserRoles.User, UserRoles.Manager, UserRoles.Admin);
+            this.CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
 
             projectSvc.SaveProjectState(projectState);
         }
 
         public String GetProjectRuleHash(Guid projectId)
         {
-            this.CheckAccess(UserRoles.User, UserRoles.Manager, UserRoles.Admin);
+            this.CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
 
             return this.projectSvc.GetRuleHash(projectId);
         }

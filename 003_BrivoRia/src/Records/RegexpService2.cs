@@ -13,6 +13,7 @@ using BrivoRia.Core.Trees;
 using BrivoRia.Core.Utils.Attributes;
 using BrivoRia.Storage;
 using BrivoRia.Storage.MsSqlStorage;
+using Variable = BrivoRia.Core.Entities.Variable;
 
 #pragma warning disable 1591
 
@@ -20,8 +21,8 @@ namespace Records
 {
     /// <summary>
     /// Wraps RegexpService so that every data call first passes CheckAccess with the roles allowed
-    /// for it; only Dispose skips the check. Read calls admit None, Administrator and User, while
-    /// calls that change or copy patterns drop User.
+    /// for it; only Dispose skips the check. Read calls admit Admin, User and Viewer, while
+    /// calls that change or copy patterns drop Viewer.
     /// </summary>
     internal sealed class RegexpService2 : BaseServiceProxy, IBaseService<Regexp, Guid>, IDisposable, IRegexpService
     {
@@ -37,69 +38,69 @@ namespace Records
 
         public List<RegexpItem> GetRegexpList(Guid regexpId, Guid projectId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.FindRegexpItems(regexpId, projectId);
         }
 
         public Regexp GetRegexpByName(string name)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetByName(name);
         }
 
         public Regexp GetRegexpById(Guid id)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetById2(id);
         }
 
         public Regexp GetRegexpByName(string name, Guid projectId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetByNameAndProject(name, projectId);
         }
 
         public bool ExistsAnotherRegexpWithName(string name, Guid id)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.ExistsWithNameExcludingId(name, id);
         }
 
         /// <summary>
-        /// Only UserRoles.None is admitted here, so an Administrator or User caller cannot create a
+        /// Only UserRoles.Admin is admitted here, so a User or Viewer caller cannot create a
         /// system pattern through this gateway.
         /// </summary>
         public void MakeSystemRegexp(Guid id, string name)
         {
-            CheckAccess(UserRoles.None);
+            CheckAccess(UserRoles.Admin);
             regexpService.CreateSystemRegexp(id, name);
         }
 
         public List<Regexp> GetAllRegexpes()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetAvailableRegexps();
         }
 
         public RegexpTree GetRegexpTreeForParentRegexp(Guid parentId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.BuildRegexpTree(parentId);
         }
 
         /// <summary>
-        /// This overload lets User remove a pattern by id, while the overload taking a number is
-        /// limited to None and Administrator. Changing either role list changes who can delete.
+        /// This overload lets Viewer remove a pattern by id, while the overload taking a number is
+        /// limited to Admin and User. Changing either role list changes who can delete.
         /// </summary>
         public void RemoveRegexp(Guid id)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             regexpService.DeleteRegexp(id);
         }
 
         public List<Regexp> GetVisibleRegexpList(Guid projectId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetVisibleRegexps(projectId);
         }
 
@@ -109,7 +110,7 @@ namespace Records
         /// </summary>
         public bool RemoveRegexp(int number, Guid id)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             return regexpService.DeleteRegexpByNumber(number, id);
         }
 
@@ -119,105 +120,105 @@ namespace Records
         /// </summary>
         public void UpdateRegexpWithRelations(Regexp regexp, List<RegexpRelationItem> relations, bool saveRelations = true)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             regexpService.UpdateWithRelations(regexp, relations, saveRelations);
         }
 
         public IEnumerable<DefinitionItem> GetDefinitionsAssociatedWithRegexp(Guid id)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetAssociatedDefinitions(id);
         }
 
         public List<RegexpItem> GetRegexpsForInput(string input)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.FindMatchingItems(input);
         }
 
         public Dictionary<Guid, RegexpTree> GetRegexpTrees()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetRegexpTrees();
         }
 
         public List<RegexpRelationItem> GetAllRegexpRelations()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetAllRelationItems();
         }
 
         public List<RegexpRelationItem> GetRegexpRelationsByParentId(Guid parentId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetRelationItems(parentId);
         }
 
         public Dictionary<Guid, List<RegexpRelationItem>> GetRegexpRelations(List<Guid> parentIds)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.LoadRelationsByParentIds(parentIds);
         }
 
         public List<RegexpRelationItem> GetRegexpRelations(Guid id)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.LoadRelationItems(id);
         }
 
         /// <summary>
-        /// Writing relations requires None or Administrator, the same roles as
+        /// Writing relations requires Admin or User, the same roles as
         /// UpdateRegexpWithRelations.
         /// </summary>
         public void AddRegexpRelations(Regexp regexp, IEnumerable<RegexpRelationItem> relations)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             regexpService.SaveRelationItems(regexp, relations);
         }
 
         public List<Variable> GetVariables(List<Guid> ids)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.LoadVariables(ids);
         }
 
         public List<Variable> GetVariablesByParentId(Guid parentId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.LoadVariablesByParent(parentId);
         }
 
         public Dictionary<Guid, List<Variable>> GetVariablesForAllParentIds()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.LoadVariableMap();
         }
 
         public bool IsRegexpHasChilds(Guid id)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.HasRegexpRelation(id);
         }
 
         public List<RegexpRelation> GetRegexpRelationsByParentRegexp(Guid parentId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetRegexpRelations(parentId);
         }
 
         /// <summary>
-        /// Listing a project's patterns excludes User, although GetVisibleRegexpList with the same
-        /// project id admits User.
+        /// Listing a project's patterns excludes Viewer, although GetVisibleRegexpList with the same
+        /// project id admits Viewer.
         /// </summary>
         public List<Regexp> GetProjectRegexps(Guid projectId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             return regexpService.GetRegexpsByProject(projectId);
         }
 
         public Guid CopyToProject(Guid regexpId, string name, Guid projectId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             return regexpService.CopyRegexp(regexpId, name, projectId);
         }
 
@@ -226,13 +227,13 @@ namespace Records
         /// </summary>
         public BusinessList<PatternListItem> GetPatternsByCategory(ListAttributes attributes, bool includeAll, string category = default(string))
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetPatternListItems(attributes, includeAll, category);
         }
 
         public List<PatternCategory> GetPatternCategories()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetPatternCategories();
         }
 
@@ -242,7 +243,7 @@ namespace Records
         /// </summary>
         public Dictionary<Guid, RegexpTree> GetRegexpTreeForParentRegexp(List<StandardizationRule> rules)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.BuildRegexpTrees(rules);
         }
 
@@ -255,36 +256,36 @@ namespace Records
         }
 
         /// <summary>
-        /// IBaseService members follow below. Reads admit User, and Update, Delete and Add admit
-        /// only None and Administrator.
+        /// IBaseService members follow below. Reads admit Viewer, and Update, Delete and Add admit
+        /// only Admin and User.
         /// </summary>
         public Regexp GetById(Guid id)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetById(id);
         }
 
         public void Update(Regexp regexp)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             regexpService.Update(regexp);
         }
 
         public void Delete(Guid[] ids)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             regexpService.Delete(ids);
         }
 
         public Guid Add(Regexp regexp)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             return regexpService.Add(regexp);
         }
 
         public List<Regexp> LoadPatterns()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.LoadCompiledRegexps();
         }
 
@@ -293,13 +294,13 @@ namespace Records
         /// </summary>
         public List<Regexp> GetRegexpForTestAttributeValues()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetAllRegexps();
         }
 
         public HashSet<string> GetAllRegexpNames()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return regexpService.GetRegexpNames();
         }
     }

@@ -7,6 +7,7 @@ namespace Records
     using System.Linq;
     using System.Text.RegularExpressions;
 
+    using BrivoRia.BusinessLayer;
     using BrivoRia.BusinessLayer.Helper;
     using BrivoRia.BusinessLayer.Services;
     using BrivoRia.Core.Common;
@@ -269,7 +270,7 @@ namespace Records
                     // insert impact record
                     foreach (var propertyId in definitionWhithSpesialRuleId)
                     {
-                        this.InsertRuleInputBatch(dtToView, sourcePropertyId, new Guid?(propertyId), InputTypes.Definition);
+                        this.InsertRuleInputBatch(dtToView, sourcePropertyId, new Guid?(propertyId), InputTypes.RegularExpressionPart);
                     }
 
                     // calculate index and count
@@ -446,7 +447,7 @@ namespace Records
             {
                 rules = (from ruleRegExp in this.DataContext.vwRegexpRules
                          where
-                             ruleRegExp.RuleType == (int)InputTypes.Definition &&
+                             ruleRegExp.RuleType == (int)InputTypes.RegularExpressionPart &&
                             (propertyDefinitionId == null || ruleRegExp.DefinitionId == propertyDefinitionId) &&
                             (ruleRegExp.ProjectId == null || ruleRegExp.ProjectId == Session.Current.CurrentProject.Id)
                          orderby ruleRegExp.DefinitionId, ruleRegExp.PropertyName, ruleRegExp.Expression
@@ -456,7 +457,7 @@ namespace Records
                              null,
                              ruleRegExp.DefinitionId,
                              ruleRegExp.DefinitionName,
-                             RuleMatchType.Regexp,
+                             RuleMatchType.RegEx,
                              ruleRegExp.IsRequired,
                              ruleRegExp.IsExclude,
                              (short)ruleRegExp.Weight,
@@ -524,7 +525,7 @@ namespace Records
                             reader[StringResolver.DecodeString(-216902726)] == DBNull.Value ? string.Empty : (string)reader[StringResolver.DecodeString(-216902726)],
                             (Guid)reader["DefinitionId"],
                             (string)reader["DefinitionName"],
-                            RuleMatchType.Full,
+                            RuleMatchType.VocabularyWord,
                             (bool)reader["IsRequired"],
                             reader["IsExclude"] != DBNull.Value && (bool)reader["IsExclude"],
                             (short)(int)reader["Weight"],
@@ -575,7 +576,7 @@ namespace Records
                         x.Word,
                         x.DefinitionId,
                         x.DefinitionName,
-                        RuleMatchType.Full,
+                        RuleMatchType.VocabularyWord,
                         x.IsRequired,
                         x.IsExclude,
                         (short)x.Weight,
@@ -622,7 +623,7 @@ namespace Records
                                 (string)reader[StringResolver.DecodeString(-216902726)],
                                 (Guid)reader["DefinitionId"],
                                 (string)reader["DefinitionName"],
-                                RuleMatchType.Full,
+                                RuleMatchType.VocabularyWord,
                                 (bool)reader["IsRequired"],
                                 (bool)reader["IsExclude"],
                                 (short)(int)reader["Weight"],
@@ -685,7 +686,7 @@ namespace Records
                             (string)reader[StringResolver.DecodeString(-216902726)],
                             (Guid)reader["DefinitionId"],
                             (string)reader["DefinitionName"],
-                            RuleMatchType.Full,
+                            RuleMatchType.VocabularyWord,
                             (bool)reader["IsRequired"],
                             reader["IsExclude"] != DBNull.Value ? (bool)reader["IsExclude"] : false,
                             (short)(int)reader["Weight"],
@@ -758,7 +759,7 @@ namespace Records
                             reader["Word"] == DBNull.Value ? string.Empty : (string)reader["Word"],
                             (Guid)reader["DefinitionId"],
                             (string)reader["DefinitionName"],
-                            RuleMatchType.Full,
+                            RuleMatchType.VocabularyWord,
                             (bool)reader["IsRequired"],
                             reader["IsExclude"] != DBNull.Value && (bool)reader["IsExclude"],
                             (short)(int)reader["Weight"],
@@ -820,7 +821,7 @@ namespace Records
                             (string)reader["Word"],
                             (Guid)reader["DefinitionId"],
                             (string)reader["DefinitionName"],
-                            RuleMatchType.Full,
+                            RuleMatchType.VocabularyWord,
                             (bool)reader["IsRequired"],
                             reader["IsExclude"] != DBNull.Value && (bool)reader["IsExclude"],
                             (short)(int)reader["Weight"],
@@ -900,7 +901,7 @@ namespace Records
                             else
                             {
                                 res.Add(rule.Expression, new RulesElementForDictionary(rule.Expression, rule));
-                                if (res[rule.Expression].Type == RuleMatchType.Regexp)
+                                if (res[rule.Expression].Type == RuleMatchType.RegEx)
                                 {
                                     // Regexes are compiled and case-insensitive with a 5-second
                                     // match timeout. A match that runs longer throws
@@ -970,7 +971,7 @@ namespace Records
                             reader["Word"] == DBNull.Value ? null : (string)reader["Word"],
                             (Guid)reader["DefinitionId"],
                             (string)reader["DefinitionName"],
-                            RuleMatchType.Regexp,
+                            RuleMatchType.RegEx,
                             (bool)reader["IsRequired"],
                             reader["IsExclude"] != DBNull.Value && (bool)reader["IsExclude"],
                             (short)(int)reader["Weight"],
@@ -1029,7 +1030,7 @@ namespace Records
                             reader["Word"] == DBNull.Value ? null : (string)reader["Word"],
                             (Guid)reader["DefinitionId"],
                             (string)reader["DefinitionName"],
-                            RuleMatchType.Regexp,
+                            RuleMatchType.RegEx,
                             (bool)reader["IsRequired"],
                             reader["IsExclude"] != DBNull.Value && (bool)reader["IsExclude"],
                             (short)(int)reader["Weight"],
@@ -1102,6 +1103,61 @@ namespace Records
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Files every rule the columns of the format take: by column and rule, by rule and by
+        /// column.
+        /// </summary>
+        public void FillRulesForColumns(Guid formatId, Dictionary<string, Column2Output> ruleColumnDict,
+            Dictionary<Guid, List<Column2Output>> ruleDict, Dictionary<Guid, List<Column2Output>> columnsGroupedByColumn)
+        {
+            var rows = (from ocr in this.DataContext.OutputColumnRules
+                        join oc in this.DataContext.OutputColumns on ocr.ColumnId equals oc.Id
+                        join r in this.DataContext.Rules on ocr.RuleId equals r.Id
+                        join p in this.DataContext.Properties on r.PropertyId equals p.Id
+                        where oc.FormatId == formatId && oc.ProjectId == Session.Current.CurrentProject.Id
+                        select new { oc, ocr, r, PropertyName = p.Name }).ToList();
+
+            foreach (var row in rows)
+            {
+                var rule = new BrivoRia.Storage.Entities.OutputColumnRule
+                {
+                    Id = row.ocr.Id,
+                    ColumnId = row.ocr.ColumnId,
+                    RuleId = row.ocr.RuleId,
+                    Output = row.ocr.Output,
+                    Conversion = row.ocr.Conversion,
+                    PropertyName = row.PropertyName,
+                    Rule = new BrivoRia.Storage.Entities.Rule
+                    {
+                        Id = row.r.Id,
+                        Type = (InputTypes)row.r.Type,
+                        DefinitionId = row.r.DefinitionId,
+                        PropertyId = row.r.PropertyId,
+                        InputId = row.r.InputId
+                    }
+                };
+                var item = new Column2Output(row.oc, rule);
+
+                ruleColumnDict[string.Format("{0}{1}", row.oc.Id, row.ocr.RuleId)] = item;
+
+                List<Column2Output> byRule;
+                if (!ruleDict.TryGetValue(row.ocr.RuleId, out byRule))
+                {
+                    byRule = new List<Column2Output>();
+                    ruleDict.Add(row.ocr.RuleId, byRule);
+                }
+                byRule.Add(item);
+
+                List<Column2Output> byColumn;
+                if (!columnsGroupedByColumn.TryGetValue(row.oc.Id, out byColumn))
+                {
+                    byColumn = new List<Column2Output>();
+                    columnsGroupedByColumn.Add(row.oc.Id, byColumn);
+                }
+                byColumn.Add(item);
+            }
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Records
 {
     /// <summary>
     /// Role-checking wrapper over RuleService. Each call first runs CheckAccess with the roles
-    /// allowed for that operation and only then delegates. Read methods also admit Standardizer,
+    /// allowed for that operation and only then delegates. Read methods also admit Viewer,
     /// while most write methods do not.
     /// </summary>
     internal sealed class RulesServiceProxy : BaseServiceProxy, System.IDisposable, BrivoRia.BusinessLayer.Services.IRulesService
@@ -36,58 +36,58 @@ namespace Records
 
         public List<BrivoRia.Storage.Entities.RuleData> GetRuleDataForDefinitions(List<System.Guid> definitionIds)
         {
-            // Only the Developer role is allowed here. This is narrower than the other rule
+            // Only the Admin role is allowed here. This is narrower than the other rule
             // readers.
-            CheckAccess(new UserRoles[1] { UserRoles.Developer });
+            CheckAccess(new UserRoles[1] { UserRoles.Admin });
             var ret_ = _instance.GetRuleDataByInputIds(definitionIds);
             return ret_;
         }
 
         public void FillRulesForColumns(System.Guid definitionId, Dictionary<string, BrivoRia.Storage.Entities.Column2Output> allColumns, Dictionary<System.Guid, List<BrivoRia.Storage.Entities.Column2Output>> rules, Dictionary<System.Guid, List<BrivoRia.Storage.Entities.Column2Output>> outputs)
         {
-            CheckAccess(new UserRoles[1] { UserRoles.Developer });
+            CheckAccess(new UserRoles[1] { UserRoles.Admin });
             _instance.FillRulesForColumns(definitionId, allColumns, rules, outputs);
         }
 
         public void AddRule(BrivoRia.Storage.MsSqlStorage.Rule objectToAdd)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.AddRule(objectToAdd);
         }
 
         public void RemoveRule(System.Guid propertyId, System.Guid projectId, System.Guid inputId, BrivoRia.Core.Common.InputTypes type)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.RemoveRule(propertyId, projectId, inputId, type);
         }
 
         public void CreateRule(System.Guid propertyId, System.Guid projectId, System.Guid inputId, BrivoRia.Core.Common.InputTypes type)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.CreateRule(propertyId, projectId, inputId, type);
         }
 
         public void CopyRulesFromPropertyDefinition(System.Guid sourceDefinitionId, System.Guid targetDefinitionId, List<System.Guid> propertyIds, List<BrivoRia.Storage.MsSqlStorage.Rule> toSkip)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.CopyRulesFromPropertyDefinition(sourceDefinitionId, targetDefinitionId, propertyIds, toSkip);
         }
 
         public void AddRulesForDefinitions(System.Data.DataTable propDefPairs, System.Data.DataTable toSkip)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.ExecuteBulkRuleInsert(propDefPairs, toSkip);
         }
 
         public void AddExistingRegexp(System.Guid propId, System.Guid dsId, List<System.Guid> regexpIds, List<System.Guid> toSkip)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.ReplaceRulesForDefinition(propId, dsId, regexpIds, toSkip);
         }
 
         public void RemoveVocabularyWords(System.Data.DataTable propDefCatPairs, System.Guid projectId, System.Guid removeFromDsId)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.DeleteRulesByInputTable(propDefCatPairs, projectId, removeFromDsId);
         }
 
@@ -97,7 +97,7 @@ namespace Records
         /// </summary>
         public void RemoveRulesForDefinitions(System.Data.DataTable propDefPairs, System.Guid propertyId, System.Nullable<System.Guid> inputId, BrivoRia.Core.Common.InputTypes inputType)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.InsertRuleInputBatch(propDefPairs, propertyId, inputId, inputType);
         }
 
@@ -107,20 +107,20 @@ namespace Records
         /// </summary>
         public void SetUpdateRuleTrigger(bool value)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.SetBulkMode(value);
         }
 
         public List<BrivoRia.Storage.MsSqlStorage.Rule> GetRulesByPropertyAndDefinition(System.Guid propId, System.Guid defId)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             var ret_ = _instance.GetRulesByPropertyAndDefinition(propId, defId);
             return ret_;
         }
 
         public List<BrivoRia.Storage.MsSqlStorage.Rule> GetRulesByPropertyDefinitionInputIdAndType(System.Guid propertyId, System.Guid inputId, System.Guid definitionId, BrivoRia.Core.Common.InputTypes type)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             var ret_ = _instance.GetRulesByPropertyDefinitionInputIdAndType(propertyId, inputId, definitionId, type);
             return ret_;
         }
@@ -131,7 +131,7 @@ namespace Records
         /// </summary>
         public void EnableOrDisableRule(System.Data.DataTable defIds, System.Guid propertyId, System.Guid inputId, BrivoRia.Core.Common.InputTypes type, bool isEnabled)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.InsertRuleInputsFlagged(defIds, propertyId, inputId, type, isEnabled);
         }
 
@@ -140,14 +140,14 @@ namespace Records
         /// </summary>
         public List<StandardizationRule> GetRegexpRules(System.Nullable<System.Guid> propertyId = default(System.Nullable<System.Guid>))
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.GetRegexpStandardizationRules(propertyId);
             return ret_;
         }
 
         public List<StandardizationRule> GetExactRules(System.Nullable<System.Guid> propertyId = default(System.Nullable<System.Guid>))
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.GetOrderedStandardizationRules(propertyId);
             return ret_;
         }
@@ -157,79 +157,79 @@ namespace Records
         /// </summary>
         public List<StandardizationRule> GetSpecialRules(List<System.Guid> propertyIds = null)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.GetSpecialRules(propertyIds);
             return ret_;
         }
 
         public List<StandardizationRule> GetSpecialRulesForFormat(System.Nullable<System.Guid> propertyId)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.GetProjectStandardizationRules(propertyId);
             return ret_;
         }
 
         public List<StandardizationRule> GetExactRulesForStandardization(System.Nullable<System.Guid> definitionId, bool includeHierarchy)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.GetRulesByDefinitionAndFlag(definitionId, includeHierarchy);
             return ret_;
         }
 
         public List<StandardizationRule> GetExactRulesForApproval(List<System.Guid> definitionIds)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.GetRulesForDefinitions(definitionIds);
             return ret_;
         }
 
         public Dictionary<System.String, RulesElementForDictionary> GetRulesDictionary(List<StandardizationRule> rules, Dictionary<System.Guid, CategoryInfo> categories, bool replaceGalbeRel)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.BuildRulesDictionary(rules, categories, replaceGalbeRel);
             return ret_;
         }
 
         public List<StandardizationRule> GetRegexpRulesForStandardization(System.Nullable<System.Guid> definitionId, bool includeHierarchy)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.GetRegexpRules(definitionId, includeHierarchy);
             return ret_;
         }
 
         public List<StandardizationRule> GetRegexpRulesForApproval(List<System.Guid> definitionIds)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             var ret_ = _instance.GetOrderedRulesForDefinitions(definitionIds);
             return ret_;
         }
 
         public BrivoRia.Storage.MsSqlStorage.Rule GetRule(System.Guid id)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             BrivoRia.Storage.MsSqlStorage.Rule ret_ = _instance.GetById(id);
             return ret_;
         }
 
         public void UpdateRule(BrivoRia.Storage.MsSqlStorage.Rule updatedObject)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.Update(updatedObject);
         }
 
         public void DeleteRules(System.Guid[] idsToRemove)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
             _instance.Delete(idsToRemove);
         }
 
         /// <summary>
-        /// This role set differs from the other write methods: Standardizer may insert here, but
-        /// Administrator is not listed. The new id comes from the service.
+        /// This role set differs from the other write methods: Viewer may insert here, but
+        /// User is not listed. The new id comes from the service.
         /// </summary>
         public System.Guid InsertRule(BrivoRia.Storage.MsSqlStorage.Rule objectToAdd)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.Viewer });
             
             System.Guid ret_ = _instance.Add(objectToAdd);
             return ret_;

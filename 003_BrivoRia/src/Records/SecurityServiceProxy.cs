@@ -39,9 +39,9 @@ namespace Records
 
         public void UpdateUserPassword(Guid id, string oldPassword, string newPassword)
         {
-            CheckAccess(new[] { UserRoles.Administrator, UserRoles.ProjectAdministrator, UserRoles.ProjectUser });
+            CheckAccess(new[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
 
-            if (Session.Current.User.Role != UserRoles.Administrator && Session.Current.User.Id != id)
+            if (Session.Current.User.Role != UserRoles.Admin && Session.Current.User.Id != id)
             {
                 throw new UnauthorizedAccessException(AccessDeniedMessage);
             }
@@ -51,9 +51,9 @@ namespace Records
 
         public void UpdateUser(UserInfo user)
         {
-            CheckAccess(new[] { UserRoles.Administrator, UserRoles.ProjectAdministrator, UserRoles.ProjectUser });
+            CheckAccess(new[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
 
-            if (Session.Current.User.Role != UserRoles.Administrator &&
+            if (Session.Current.User.Role != UserRoles.Admin &&
                 (Session.Current.User.Id != user.Id || user.Role != Session.Current.User.Role))
             {
                 throw new UnauthorizedAccessException(AccessDeniedMessage);
@@ -65,41 +65,41 @@ namespace Records
         public Guid AddUser(UserInfo user, string password)
         {
             if (Session.Current.User != null || _securityManager.IsAnyUserExists())
-                CheckAccess(new[] { UserRoles.Administrator });
+                CheckAccess(new[] { UserRoles.Admin });
 
             return _securityManager.AddUser(user, password);
         }
 
         public void AddProjectUser(Guid userId, Guid projectId)
         {
-            CheckAccess(new[] { UserRoles.Administrator });
+            CheckAccess(new[] { UserRoles.Admin });
 
             _securityManager.AddProjectUser(userId, projectId);
         }
 
         public void DeleteUser(Guid id)
         {
-            CheckAccess(new[] { UserRoles.Administrator });
+            CheckAccess(new[] { UserRoles.Admin });
             _securityManager.DeleteUser(id);
         }
 
         public void DeleteProjectUser(Guid userId, Guid projectId)
         {
-            CheckAccess(new[] { UserRoles.Administrator });
+            CheckAccess(new[] { UserRoles.Admin });
 
             _securityManager.DeleteProjectUser(userId, projectId);
         }
 
         public bool IsCurrentUserHasAccessToProject(Guid projectId)
         {
-            CheckAccess(new[] { UserRoles.Administrator, UserRoles.ProjectAdministrator, UserRoles.ProjectUser });
+            CheckAccess(new[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
 
             return _securityManager.IsCurrentUserHasAccessToProject(projectId);
         }
 
         public UserInfo GetUser(Guid id)
         {
-            CheckAccess(new[] { UserRoles.Administrator, UserRoles.ProjectAdministrator, UserRoles.ProjectUser });
+            CheckAccess(new[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
 
             return _securityManager.GetUser(id);
         }
@@ -107,20 +107,20 @@ namespace Records
         public UserInfo GetUserByLogin(string login)
         {
             if(Session.Current.User!=null)
-                CheckAccess(new[] { UserRoles.Administrator, UserRoles.ProjectAdministrator});
+                CheckAccess(new[] { UserRoles.Admin, UserRoles.User});
 
             return _securityManager.GetUserByLogin(login);
         }
 
         public List<UserInfo> GetAllUsers()
         {
-            CheckAccess(new[] { UserRoles.Administrator });
+            CheckAccess(new[] { UserRoles.Admin });
             return _securityManager.GetAllUsers();
         }
 
         public List<vwProjectsUser> GetProjectsByUser(Guid userId)
         {
-            CheckAccess(new[] { UserRoles.Administrator, UserRoles.ProjectAdministrator, UserRoles.ProjectUser });
+            CheckAccess(new[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
 
             return _securityManager.GetProjectsByUser(userId);
         }
@@ -132,7 +132,7 @@ namespace Records
 
         public List<vwDeletedProject> GetDeletedProjects()
         {
-            CheckAccess(new[] { UserRoles.Administrator });
+            CheckAccess(new[] { UserRoles.Admin });
 
             return _securityManager.GetDeletedProjects();
         }

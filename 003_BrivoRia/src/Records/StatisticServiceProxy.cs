@@ -7,8 +7,8 @@ using BrivoRia.Core.Entities.Security;
 namespace Records
 {
     /// <summary>
-    /// Role-checking wrapper over StatisticService. Every read admits Developer, Administrator and
-    /// Standardizer and delegates only after the check passes.
+    /// Role-checking wrapper over StatisticService. Every read admits Admin, User and
+    /// Viewer and delegates only after the check passes.
     /// </summary>
     internal sealed class StatisticServiceProxy : BaseServiceProxy, System.IDisposable, BrivoRia.BusinessLayer.Services.IStatisticService
     {
@@ -23,21 +23,21 @@ namespace Records
 
         public MatchingStatisticInfo GetMatchingStatistic()
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             MatchingStatisticInfo ret_ = _instance.GetMatchingStatistic();
             return ret_;
         }
 
         public ProjectStatisticInfo GetProjectStatistic()
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             ProjectStatisticInfo ret_ = _instance.GetProjectStatistic();
             return ret_;
         }
 
         public ApproveStatisticInfo GetApproveStatistic()
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             ApproveStatisticInfo ret_ = _instance.GetApproveStatistic();
             return ret_;
         }
@@ -47,14 +47,14 @@ namespace Records
         /// </summary>
         public PeriodMatchingStatisticInfo GetPeriodMatchingStatistic(List<System.Guid> periodIds, List<System.Guid> projectIds, bool excludeSecondSource = false, bool fillEmptyRecords = false)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             PeriodMatchingStatisticInfo ret_ = _instance.GetPeriodMatchingStatistic(periodIds, projectIds, excludeSecondSource, fillEmptyRecords);
             return ret_;
         }
 
         public PeriodApproveStatisticInfo GetPeriodApproveStatistic(bool excludePrevious)
         {
-            CheckAccess(new UserRoles[] { UserRoles.Developer, UserRoles.Administrator, UserRoles.Standardizer });
+            CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
             PeriodApproveStatisticInfo ret_ = _instance.GetPeriodApproveStatistic(excludePrevious);
             return ret_;
         }

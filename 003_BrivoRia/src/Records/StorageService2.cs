@@ -12,8 +12,8 @@ namespace Records
 {
     /// <summary>
     /// Gateway to StorageService. Each call checks the caller's role and then delegates with the
-    /// same arguments. Export and the existence check admit User, while import, generation and
-    /// migration need None or Administrator.
+    /// same arguments. Export and the existence check admit Viewer, while import, generation and
+    /// migration need Admin or User.
     /// </summary>
     internal sealed class StorageService2 : BaseServiceProxy, IDisposable, IStorageService
     {
@@ -29,41 +29,41 @@ namespace Records
         /// </summary>
         public void ExportToXML(string fileName, Guid projectId, ref int progress)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             storageService.ExportToXML(fileName, projectId, ref progress);
         }
 
         public void ExportToXML(string fileName, Guid projectId, List<Guid> ids, ref int progress)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             storageService.ExportToXML(fileName, projectId, ids, ref progress);
         }
 
         public bool IsProjectExists(string name, out Guid projectId)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return storageService.IsProjectExists(name, out projectId);
         }
 
         /// <summary>
-        /// Import can overwrite existing data when overwrite is true, so it admits only None and
-        /// Administrator. The returned Guid comes from the service unchanged.
+        /// Import can overwrite existing data when overwrite is true, so it admits only Admin and
+        /// User. The returned Guid comes from the service unchanged.
         /// </summary>
         public Guid ImportFromXML(string fileName, bool overwrite, ref int progress)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             return storageService.ImportFromXML(fileName, overwrite, ref progress);
         }
 
         public void GenerateVocabularyFromProductItems(CalculateAsync calculate, DoProgressStep progressStep, int count)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             storageService.GenerateVocabulary(calculate, progressStep, count);
         }
 
         public void GenerateVocabularyFromProductItems(Guid projectId, CalculateAsync calculate, DoProgressStep progressStep, int count)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             storageService.GenerateVocabulary(projectId, calculate, progressStep, count);
         }
 
@@ -74,13 +74,13 @@ namespace Records
         public void SaveGeneretedHierarchy(SortedDictionary<string, IHierarchyNode> nodes, List<string> names, CalculateAsync calculate,
                                            DoProgressStep progressStep, InitProgressStepDelegate initProgressStep)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             storageService.SaveGeneretedHierarchy(nodes, names, calculate, progressStep, initProgressStep);
         }
 
         public void MigrateDataFromPM2_7(MigrationParameters parameters, ProgressChanged progressChanged, CurrentProgressChanged currentProgressChanged)
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             storageService.MigrateDataFromPM2_7(parameters, progressChanged, currentProgressChanged);
         }
 
@@ -90,7 +90,7 @@ namespace Records
         /// </summary>
         public void CancelMigrationFromPM2_7()
         {
-            CheckAccess(UserRoles.None, UserRoles.Administrator);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             storageService.CancelMigrationFromPM2_7();
         }
 

@@ -1,4 +1,5 @@
 using System;
+using BrivoRia.Core.Entities.Data;
 
 namespace BrivoRia.Core.Entities
 {

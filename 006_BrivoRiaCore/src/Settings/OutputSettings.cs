@@ -2,7 +2,7 @@ namespace BrivoRia.Core.Settings
 {
     using System;
 
-    using BrivoRia.Core.Entities.Security;
+    using global::BrivoRia.Core.Entities.Security;
 
     /// <summary>
     /// Output options. Unlike the import and matching settings nothing here is cached: every getter

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using BrivoRia.Core.Entities.Data.PropertyObjects;
 using BrivoRia.Core.Helpers;
-using BrivoRia.Core.Interfaces;
 using BrivoRia.Core.Entities.Data;
 using System.Collections.Generic;
 

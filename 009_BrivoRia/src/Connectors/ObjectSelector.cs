@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using BrivoRia.Data;
-using BrivoRia.Localization;
 using ProductMatch.Common.UI;
 using DevExpress.XtraEditors;
 
@@ -15,7 +14,7 @@ namespace BrivoRia.Connectors
     /// Dialog that records a chosen schema and table, or a custom SQL text, and hands them to a
     /// DbHelper reader.
     /// </summary>
-    public class ObjectSelector : OkCancelForm
+    public class ObjectSelector : DataMatch.OkCancelForm
     {
         private DataTable objects;
         private IReader iReader;

@@ -6,6 +6,8 @@ using BrivoRia.Statistic;
 
 namespace BrivoRia.Dashboard
 {
+    using Project = BrivoRia.Core.Entities.Security.Project;
+
     /// <summary>
     /// Виджет для аппрувинга
     /// </summary>

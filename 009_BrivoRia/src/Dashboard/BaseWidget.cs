@@ -1,7 +1,6 @@
 using BrivoRia.Core;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Dashboard.Controls.UploadDownload;
 using BrivoRia.DataGovernance.ChartFillers;
 using BrivoRia.Engine;
 using BrivoRia.Engine.EventArguments;
@@ -19,6 +18,8 @@ using System.Windows.Forms;
 
 namespace BrivoRia.Dashboard
 {
+    using Project = BrivoRia.Core.Entities.Security.Project;
+
   public partial class BaseWidget : UserControl, IWidget, IMasterView
   {
     /// <summary>

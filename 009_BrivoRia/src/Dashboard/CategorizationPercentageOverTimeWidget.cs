@@ -5,6 +5,8 @@ using BrivoRia.Statistic;
 
 namespace BrivoRia.Dashboard
 {
+    using Project = BrivoRia.Core.Entities.Security.Project;
+
     /// <summary>
     /// Виджет для категоризации процента прогресса по времени
     /// </summary>

@@ -11,7 +11,6 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Docking2010;
-using DevExpress.XtraBars.Docking2010.Base;
 using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.Docking2010.Views.Widget;
 using DevExpress.XtraEditors;
@@ -21,6 +20,8 @@ using Message = System.Windows.Forms.Message;
 
 namespace BrivoRia.Dashboard
 {
+    using Project = BrivoRia.Core.Entities.Security.Project;
+
     public partial class DashboardControl : XtraUserControl
     {
         private const int WM_KEYDOWN = 0x100;

@@ -1,5 +1,4 @@
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Session.Commands;
 using ProductMatch.Common.UI.Contracts;
 using BrivoRia.Core;
 using System.ComponentModel;

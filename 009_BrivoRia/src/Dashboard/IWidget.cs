@@ -2,6 +2,8 @@ using BrivoRia.Core.Entities.Security;
 
 namespace BrivoRia.Dashboard
 {
+    using Project = BrivoRia.Core.Entities.Security.Project;
+
     /// <summary>
     /// Implemented by dashboard widgets. The optional flags let callers choose whether loading
     /// happens asynchronously, which is the default.

@@ -1,6 +1,5 @@
 using BrivoRia.Core;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Session.Commands;
 using ProductMatch.Common.UI.Contracts;
 using System.ComponentModel;
 using System.Drawing;

@@ -6,8 +6,6 @@ using BrivoRia.Controls;
 using BrivoRia.Core;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Session.Exchange;
-using ProductMatch.Common.UI.Contracts.Controls;
 using ProductMatch.Common.UI.Help;
 using BrivoRia.Project;
 

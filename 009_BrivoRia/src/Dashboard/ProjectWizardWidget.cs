@@ -2,8 +2,6 @@ using System;
 using BrivoRia.Core;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Session.Commands;
-using BrivoRia.Core.Session.Data;
 using ProductMatch.Common.UI.Contracts;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using BrivoRia.Entities;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -6,10 +5,7 @@ using BrivoRia.Controls;
 using BrivoRia.Core;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Session.Commands;
-using BrivoRia.Core.Session.Data;
 using ProductMatch.Common.UI.Help;
-using BrivoRia.Tasks;
 
 namespace BrivoRia.Dashboard
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Session.Commands;
 using ProductMatch.Common.UI.Contracts;
 using BrivoRia.Core;
 using System.ComponentModel;

@@ -1,12 +1,8 @@
 using System;
 using System.Data.OleDb;
-using BrivoRia.Core.DbEntities;
 using log4net;
-using BrivoRia.Core.Entities.Transformations;
-using BrivoRia.Core.DbEntities.X_tables;
 using BrivoRia.Core;
 using BrivoRia.Core.Entities.Data;
-using BrivoRia.Core.Entities.Matching;
 using MSDASC;
 using DevExpress.XtraEditors;
 

@@ -7,7 +7,6 @@ using System.Reflection;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core.Entities;
-using BrivoRia.Core.Entities.Extensions;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Settings;
 using BrivoRia.DataGovernance.ChartFillers;

@@ -1,5 +1,4 @@
 using System;
-using BrivoRia.Import.Folder;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Storage.MsSqlStorage;
 using DevExpress.XtraEditors;

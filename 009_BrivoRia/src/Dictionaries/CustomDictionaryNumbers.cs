@@ -5,7 +5,6 @@ using System.Linq;
 using BrivoRia.Analysis;
 using BrivoRia.Dictionaries.Entity;
 using BrivoRia.Core.Entities.Data;
-using BrivoRia.Core.Entities.EntityList;
 
 namespace BrivoRia.Dictionaries
 {

@@ -5,19 +5,15 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BrivoRia.BusinessLayer.Entities;
-using BrivoRia.BusinessLayer.Entities.MatchingData;
 using BrivoRia.BusinessLayer.Interfaces;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Helpers;
-using BrivoRia.Core.Serialization;
 using BrivoRia.Storage.MsSqlStorage;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ProductMatch.Common.UI;
 using ProductMatch.Common.UI.Contracts;
-using ProductMatch.Common.UI.Utility;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Controller;
 
 namespace BrivoRia.Dictionaries
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using BrivoRia.BL;
 using DevExpress.XtraEditors;
 
 

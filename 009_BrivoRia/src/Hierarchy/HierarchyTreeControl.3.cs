@@ -15,7 +15,6 @@ using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Extensions;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
-using DevExpress.XtraRichEdit.Model;
 using ProductMatch.Common.UI.Controls;
 using ProductMatch.Common.UI.Help;
 using DevExpress.XtraTreeList;

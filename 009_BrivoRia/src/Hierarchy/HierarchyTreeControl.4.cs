@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using GardeLio.DataMatch.Search.Fields;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
@@ -14,20 +13,16 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
-using BrivoRia.BLL.Converters;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.Core;
 using BrivoRia.Core.DefinitionHierarchy;
 using BrivoRia.Core.Dictionary;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
-using BrivoRia.Core.Entities.ParserDefinition;
 using BrivoRia.Core.Extensions;
 using BrivoRia.Data;
-using BrivoRia.Managers;
 using ProductMatch.Common.UI;
 using ProductMatch.Common.UI.Controls;
-using ProductMatch.Common.UI.Dialogs;
 using ProductMatch.Common.UI.Help;
 
 namespace BrivoRia.Hierarchy

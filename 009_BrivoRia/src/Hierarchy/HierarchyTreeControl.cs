@@ -10,30 +10,21 @@ using System.Linq;
 using BrivoRia.Core;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
-using ProductMatch.Common.UI.Utils;
 using ProductMatch.Common.UI.Controls;
-using BrivoRia.Core.GeneralCache;
 using BrivoRia.Core.DefinitionHierarchy;
 
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.Behaviors;
-using DevExpress.XtraRichEdit.Export;
-using DevExpress.XtraRichEdit.API.Export;
 using DevExpress.XtraRichEdit.Services;
-using DevExpress.XtraRichEdit.Commands;
 
 using System.Collections.Concurrent;
-using BrivoRia.BusinessLayer.BLmySQL.mySQLRulesManagement;
 using ProductMatch.Common.UI.Help;
 using BrivoRia.Core.Settings;
 using DevExpress.XtraEditors.Repository;
 using ProductMatch.Common.UI.Contracts;
-using BrivoRia.BusinessLayer.BLmySQL;
 
-using FuzzyString;
 using BrivoRia.Core.Dictionary;
 using BrivoRia.Core.Utils;
 #endregion

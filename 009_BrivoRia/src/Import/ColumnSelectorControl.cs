@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BrivoRia.Core.Collections;
 using BrivoRia.Core.Entities;
-using BrivoRia.Core.Internals;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;

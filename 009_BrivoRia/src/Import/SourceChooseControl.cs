@@ -13,7 +13,6 @@ using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Licensing;
-using BrivoRia.Core.Utils.Exceptions;
 using BrivoRia.Core.Utils.Attributes;
 using System.Drawing;
 using BrivoRia.Controls;

@@ -6,7 +6,6 @@ using BrivoRia.Core.Entities.Security;
 using DevExpress.XtraEditors.Controls;
 using log4net;
 using System.Reflection;
-using cymetix.SqlLib;
 
 namespace BrivoRia.Options
 {

@@ -11,7 +11,6 @@ using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core;
 using BrivoRia.Core.Entities;
 using BrivoRia.Hierarchy;
-using BrivoRia.UI;
 
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;

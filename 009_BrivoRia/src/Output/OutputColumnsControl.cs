@@ -11,7 +11,6 @@ using BrivoRia.Core.Entities;
 using BrivoRia.Core.Extensions;
 using BrivoRia.Core.Utils;
 using BrivoRia.ErrorHandler;
-using BrivoRia.Output.Helpers;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

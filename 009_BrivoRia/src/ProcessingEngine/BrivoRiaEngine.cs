@@ -9,7 +9,6 @@ using BrivoRia.Core.DefinitionHierarchy;
 using System.Linq;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Dialogs;
-using BrivoRia.Core.Entities.DefinitionHierarchy;
 using BrivoRia.Data.DataStorage;
 using DevExpress.XtraGrid.Views.Grid;
 using BrivoRia.Data;
@@ -18,19 +17,15 @@ using BrivoRia.Converter;
 using BrivoRia.Core.Common;
 using BrivoRia.Common;
 using BrivoRia.Compressor;
-using BrivoRia.Common.Entities;
-using BrivoRia.Data.NumericDictionaryBuilder;
 using BrivoRia.Dictionaries;
-using BrivoRia.Data.NumericDictionaryBuilder.Entity;
 using BrivoRia.Dictionaries.Entity;
 using BrivoRia.Engine;
 using BrivoRia.Engine.Tasks;
-using BrivoRia.Storage.BusinessLayer;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.ProcessingEngine.Tasks;
-using BrivoRia.ProcessingEngineEngine.Tasks;
 using BrivoRia.Core.Extensions;
 using BrivoRia.Core.Entities.Security;
+using BrivoRia.FuncExpression;
 
 namespace BrivoRia.ProcessingEngine
 {
@@ -44,40 +39,40 @@ namespace BrivoRia.ProcessingEngine
         ///<summary>
         /// Нацеленное выполнение задач
         ///</summary>
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.AcceptAllSuggestionsTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.AddExistingRegexpTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.AddExistingWordTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.AddNewRegexpTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.AddNewRulesTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.AddNewWordTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.AutoAssignOutputTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.AutoProcessDataTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.CalculateCategories)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.EnableOrDisableRuleTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.GenerateStandardizationRulesTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.GenerateVocabularyTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.ImportDataFromXMLTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.ImportSourceTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.LoadWordsTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.MergeHierarchyTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.NumericDictionaryTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.RegexpDictionaryTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.WordDictionaryTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.ProcessOutputTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.AcceptAllSuggestionsTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.AddExistingRegexpTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.AddExistingWordTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.AddNewRegexpTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.AddNewRuleTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.AddNewWordTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.AutoAssignOutputTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.AutoProcessAllGroup)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.CalculateCategoryTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.EnableOrDisableRuleTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.GenerateStandardizationRulesTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.GenerateVocabularyTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ImportFromXMLTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ImportSourceTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.LoadDictionaryTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.MergeHierarchyTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ProcessingDictionaryNumericTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ProcessingDictionaryRegexpTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ProcessingDictionaryTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ProcessingOutputTask)]
         [EngineTaskCallBackMethod("Processing rules")]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.ProcessStandardsTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.RawDataTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.RemoveAllCategoriesTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.RemoveDataSetsFromProjectDictionaryTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.RemoveDictionaryTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.RemoveRegexpTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.RemoveWordTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.SaveLoadRulesTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.StandardDeviationAnalysisTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.ReloadStandardizationTableTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ProcessingStandardsTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.RawDataGenerationTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.RemoveAllCategoriesTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.RemoveDictionaryDataSetsTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.RemoveDictionaryTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.RemoveRegexpTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.RemoveWordTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.SaveLoadRulesTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.StandardDeviationAnalysisTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ReloadStandardizationTableTask)]
         [EngineTaskCallBackMethod("Reload table with approval results")]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.ReloadRulesTask)]
-        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.Names.FetchDataGovernanceTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.ReloadRulesTask)]
+        [EngineTaskCallBackMethod(BrivoRia.ProcessingEngine.Tasks.TaskNames.FetchDataGovernanceTask)]
         [EngineTaskCallBackMethod("Add a package of words to attribute task group")]
         public void EngineTaskCallBackMethod(Engine.Tasks.TaskWorkResult result)
         {

@@ -15,6 +15,8 @@ using ProductMatch.Common.UI.Help;
 
 namespace BrivoRia.RegularExpressions
 {
+    using Project = BrivoRia.Core.Entities.Security.Project;
+
     /// <summary>
     /// Modal dialog that copies the pattern identified by CurrentRegexpId into the project focused
     /// in ProjectGrid, under the name typed in RegexpNameTextBox.

@@ -1,6 +1,4 @@
 using BrivoRia.Engine;
-using BrivoRia.Engine.Contracts;
-using BrivoRia.Engine.Services;
 using BrivoRia.Engine.Tasks;
 using ProductMatch.Common.UI.Contracts;
 
@@ -16,10 +14,8 @@ namespace BrivoRia.Statistic
     using DevExpress.XtraCharts;
 
     using BusinessLayer.Services;
-    using Engine.Modules;
     using ProductMatch.Common.UI.Controls;
     using Core.Entities.Security;
-    using Core.Entities.Sources.Definitions;
 
     using ProductMatch.Common.UI.Help;
 

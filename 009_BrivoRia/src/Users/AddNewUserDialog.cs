@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using BrivoRia.BusinessLayer.Managed;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Dialogs;
 using DevExpress.XtraEditors;

@@ -10,7 +10,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 
-using BrivoRia.Core.Contracts;
 
 namespace BrivoRia.Utils
 {

@@ -62,28 +62,28 @@ namespace ProductMatch.Common.UI.Controls
             // An item already disabled stays disabled unless the access list says otherwise; a
             // NotVisible entry replaces the flag rather than adding to it.
             if (!menuItem.Enabled)
-                flag = CommandFlag.DisableCommand;
+                flag = CommandFlag.Disabled;
 
             // If user has access to menuItem ...
             if (uiAccessList.ContainsKey(menuItem.Name))
             {
                 CommandFlag f = uiAccessList[menuItem.Name];
                 // Override initial value based on access list.
-                if (f == CommandFlag.DisableCommand)
-                    flag = CommandFlag.DisableCommand;
-                else if (f == CommandFlag.NotVisible)
-                    flag = CommandFlag.NotVisible;
+                if (f == CommandFlag.Disabled)
+                    flag = CommandFlag.Disabled;
+                else if (f == CommandFlag.Unvisible)
+                    flag = CommandFlag.Unvisible;
             }
             else // User lacks access to menuItem
             {
                 // Items with no entry in the access list are disabled by default.
-                flag = CommandFlag.DisableCommand;
+                flag = CommandFlag.Disabled;
             }
 
             // Disabled
-            menuItem.Enabled = !flag.HasFlag(CommandFlag.DisableCommand);
+            menuItem.Enabled = !flag.HasFlag(CommandFlag.Disabled);
             // Visibility
-            if (flag.HasFlag(CommandFlag.NotVisible))
+            if (flag.HasFlag(CommandFlag.Unvisible))
                 menuItem.Visible = false;
         }
 

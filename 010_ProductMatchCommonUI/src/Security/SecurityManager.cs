@@ -1,3 +1,4 @@
+using BrivoRia.BusinessLayer;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core.Entities;
 using System.Collections.Generic;

@@ -27,6 +27,7 @@ namespace DevExpress.LookAndFeel
         public static UserLookAndFeel Default { get { return _default; } }
 
         public object Owner { get; private set; }
+        public System.Windows.Forms.Control OwnerControl { get { return Owner as System.Windows.Forms.Control; } }
 
         public LookAndFeelStyle Style { get { return _style; } set { _style = value; OnStyleChanged(); } }
         public string SkinName { get { return _skinName; } set { _skinName = value; OnStyleChanged(); } }
@@ -108,7 +109,27 @@ namespace DevExpress.Skins
 
 namespace DevExpress.Skins.XtraForm
 {
-    internal static class FormSkinsNamespace
+    using System.Reflection;
+    using System.Windows.Forms;
+
+    public static class FormPainter
     {
+        private const int WM_SYSCOMMAND = 0x0112;
+
+        /// <summary>Delivers a WM_SYSCOMMAND to the form's window on its UI thread (there is no PostMessage under Mono).</summary>
+        public static void PostSysCommand(Form form, IntPtr hWnd, int cmd)
+        {
+            Control target = Control.FromHandle(hWnd) ?? form;
+            if (target == null || target.IsDisposed) return;
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInvoker deliver = delegate
+            {
+                if (target.IsDisposed) return;
+                Message message = Message.Create(hWnd, WM_SYSCOMMAND, (IntPtr)cmd, IntPtr.Zero);
+                wndProc.Invoke(target, new object[] { message });
+            };
+            if (target.IsHandleCreated) target.BeginInvoke(deliver);
+            else deliver();
+        }
     }
 }

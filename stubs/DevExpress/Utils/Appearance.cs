@@ -125,6 +125,7 @@ namespace DevExpress.Utils
 
         public Color BackColor { get { return _backColor; } set { _backColor = value; _options.UseBackColor = true; OnChanged(); } }
         public Color BackColor2 { get { return _backColor2; } set { _backColor2 = value; OnChanged(); } }
+        public Color ForeColor2 { get; set; }
         public Color ForeColor { get { return _foreColor; } set { _foreColor = value; _options.UseForeColor = true; OnChanged(); } }
         public Color BorderColor { get { return _borderColor; } set { _borderColor = value; _options.UseBorderColor = true; OnChanged(); } }
         public Font Font { get { return _font ?? Control_DefaultFont; } set { _font = value; _options.UseFont = value != null; OnChanged(); } }
@@ -234,7 +235,7 @@ namespace DevExpress.Utils.Drawing
     using System.Windows.Forms;
 
     /// <summary>A Graphics with the brushes and pens a painter asks for.</summary>
-    public class GraphicsCache : IDisposable
+    public partial class GraphicsCache : IDisposable
     {
         public GraphicsCache(Graphics graphics)
         {

@@ -79,7 +79,7 @@ namespace DataMatch.Wizard
 
         private void mySqlBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            newDataSource(SourceDb.MySql);
+            newDataSource(SourceDb.Mysql);
         }
 
         private void odbcBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -104,7 +104,7 @@ namespace DataMatch.Wizard
 
         private void csvBarButtonItem_ItemClick(object sender,  DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            newDataSource(SourceDb.Csv);
+            newDataSource(SourceDb.CSV);
         }
 
         private void fixedWidthBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -114,7 +114,7 @@ namespace DataMatch.Wizard
 
         private void oleUniversalBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            newDataSource(SourceDb.OleDbUniversal);
+            newDataSource(SourceDb.OleUniversal);
         }
 
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -51,7 +51,7 @@ namespace cymetix.Data
 
 		override public string TypeIdentification
 		{
-			get { return SourceDb.AccessDb.ToString(); }
+			get { return SourceDb.Access.ToString(); }
 		}
 		override public string FileName
 		{

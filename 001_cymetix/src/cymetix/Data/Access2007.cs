@@ -63,7 +63,7 @@ namespace cymetix.Data
 
 		public override string TypeIdentification
 		{
-			get { return SourceDb.MSAccess2007Database.ToString(); }
+			get { return SourceDb.Access2007.ToString(); }
 		}
 
         public override string FileName 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ReguLazy;
 using System.IO;
 using System.Windows.Forms;
 using BrivoRia.Core.Entities.Data;
@@ -254,27 +253,21 @@ namespace cymetix.Data
                     ScriptExecutor = new ExcelScriptExecutor(dbHelper);
                     break;
                 case SourceDb.Excel2007:
-                case SourceDb.FixedWidth:
+                case SourceDb.FixedWidthTextFile:
                     schemaName = readerConfiguration.FileName;
                     break;
-                case SourceDb.OleDbAdo:
+                case SourceDb.OleUniversal:
                     schemaName = "";
                     break;
-                case SourceDb.OleDbAdoSchema:
-                    schemaName = "";
-                    break;
-                case SourceDb.OleDbWithdotNet:
-                    schemaName = "";
-                    break;
-                case SourceDb.SqlServerAdoSchema:
+                case SourceDb.SqlServer:
                     schemaName = "dbo";
                     ScriptExecutor = new SqlServerScriptExecutor(dbHelper);
                     break;
-                case SourceDb.MySql:
+                case SourceDb.Mysql:
                     schemaName = ((MysqlDbHelper)iGardeLioReader).SchemaName;
                     ScriptExecutor = new MySqlScriptExecutor(dbHelper);
                     break;
-                case SourceDb.Db2:
+                case SourceDb.DB2:
                     schemaName = ((Db2Helper)iGardeLioReader).SchemaName;
                     break;
                 case SourceDb.Odbc:

@@ -28,7 +28,7 @@ namespace cymetix.Data
         private static bool saveCheckFileExists;
         private cymetix.Data.Format.DataFormatter dataFormatter;
         private cymetix.Data.Format.FieldFormatMappersList fieldFormatMappersList;
-        private DataMatch.DataContainer inputData;
+        private DataContainer inputData;
         private string name;
         private string shortDescription;
         private string outputName;
@@ -67,7 +67,7 @@ namespace cymetix.Data
             }
         }
 
-        public DataMatch.DataContainer InputData
+        public DataContainer InputData
         {
             get
             {
@@ -207,13 +207,13 @@ namespace cymetix.Data
             {
                 bool fileExists = true;
                 ReaderConfiguration readerConfiguration = this.InputGardeLioReader.GetConfiguration();
-                if (readerConfiguration.DataSourceTypeDescription != SourceDb.MSSQL.ToString())
+                if (readerConfiguration.DataSourceTypeDescription != SourceDb.SqlServer.ToString())
                 {
-                    if (readerConfiguration.DataSourceTypeDescription != SourceDb.MySQL.ToString())
+                    if (readerConfiguration.DataSourceTypeDescription != SourceDb.Mysql.ToString())
                     {
                         if (readerConfiguration.DataSourceTypeDescription != SourceDb.DB2.ToString())
                         {
-                            if (readerConfiguration.DataSourceTypeDescription != SourceDb.ODBC.ToString())
+                            if (readerConfiguration.DataSourceTypeDescription != SourceDb.Odbc.ToString())
                             {
                                 if (readerConfiguration.DataSourceTypeDescription != SourceDb.OleUniversal.ToString())
                                 {
@@ -337,11 +337,11 @@ namespace cymetix.Data
             {
                 string sourceDbString = (string)row[DataMatch.Project.DataSourceFieldNames.DataSourceType];
 
-                if (sourceDbString == SourceDb.MSSQL.ToString())
+                if (sourceDbString == SourceDb.SqlServer.ToString())
                 {
                     this.InputGardeLioReader = new SqlDbHelper();
                 }
-                else if (sourceDbString == SourceDb.MySQL.ToString())
+                else if (sourceDbString == SourceDb.Mysql.ToString())
                 {
                     this.InputGardeLioReader = new MysqlDbHelper();
                 }
@@ -349,7 +349,7 @@ namespace cymetix.Data
                 {
                     this.InputGardeLioReader = new Db2Helper();
                 }
-                else if (sourceDbString == SourceDb.AccessMDB.ToString())
+                else if (sourceDbString == SourceDb.Access.ToString())
                 {
                     this.InputGardeLioReader = new Access();
                 }
@@ -357,7 +357,7 @@ namespace cymetix.Data
                 {
                     this.InputGardeLioReader = new Access2007();
                 }
-                else if (sourceDbString == SourceDb.Dbase.ToString())
+                else if (sourceDbString == SourceDb.DBase.ToString())
                 {
                     this.InputGardeLioReader = new DBase();
                 }
@@ -369,15 +369,15 @@ namespace cymetix.Data
                 {
                     this.InputGardeLioReader = new Excel2007();
                 }
-                else if (sourceDbString == SourceDb.Text.ToString())
+                else if (sourceDbString == SourceDb.CSV.ToString())
                 {
                     this.InputGardeLioReader = new Text();
                 }
-                else if (sourceDbString == SourceDb.FixedWidth.ToString())
+                else if (sourceDbString == SourceDb.FixedWidthTextFile.ToString())
                 {
                     this.InputGardeLioReader = new cymetix.Data.FixedWidth.FixedWidthFile();
                 }
-                else if (sourceDbString == SourceDb.ODBC.ToString())
+                else if (sourceDbString == SourceDb.Odbc.ToString())
                 {
                     this.InputGardeLioReader = new OdbcHelper();
                 }
@@ -607,7 +607,7 @@ namespace cymetix.Data
             saveFileDialog.Filter = description + " (" + filter + ")|" + filter;
             saveFileDialog.InitialDirectory = gardelio.App.Paths.GetLastVisitedPath(
                 gardelio.App.Paths.VisitedPathKind.Export,
-                SourceDb.AccessMDB);
+                SourceDb.Access);
             saveFileDialog.OverwritePrompt = saveFileOverwritePrompt;
             saveFileDialog.CheckFileExists = saveCheckFileExists;
             saveFileDialog.FileName = fileName;
@@ -618,7 +618,7 @@ namespace cymetix.Data
                 gardelio.App.Paths.SetLastVisitedPath(
                     Path.GetDirectoryName(fileName),
                     gardelio.App.Paths.VisitedPathKind.Export,
-                    SourceDb.AccessMDB);
+                    SourceDb.Access);
                 fileSelected = true;
             }
 
@@ -668,7 +668,7 @@ namespace cymetix.Data
             saveCheckFileExists = false;
             switch (sourceDb)
             {
-                case SourceDb.MSSQL:
+                case SourceDb.SqlServer:
                     DataMatch.Connectors.MsSqlConnectXtraForm msSqlConnectXtraForm =
                         new DataMatch.Connectors.MsSqlConnectXtraForm();
                     msSqlConnectXtraForm.LookAndFeel.Assign(lookAndFeel);
@@ -684,7 +684,7 @@ namespace cymetix.Data
                     }
 
                     break;
-                case SourceDb.MySQL:
+                case SourceDb.Mysql:
                     DataMatch.Connectors.MySqlConnectorForm mySqlConnectorForm = new DataMatch.Connectors.MySqlConnectorForm();
                     mySqlConnectorForm.LookAndFeel.Assign(lookAndFeel);
                     if (mySqlConnectorForm.ShowDialog() == DialogResult.OK)
@@ -710,7 +710,7 @@ namespace cymetix.Data
                     }
 
                     break;
-                case SourceDb.ODBC:
+                case SourceDb.Odbc:
                     DataMatch.Connectors.OdbcVisualConnectionStringBuilder odbcVisualConnectionStringBuilder =
                         new DataMatch.Connectors.OdbcVisualConnectionStringBuilder();
                     odbcVisualConnectionStringBuilder.LookAndFeel.Assign(lookAndFeel);
@@ -732,7 +732,7 @@ namespace cymetix.Data
                     }
 
                     break;
-                case SourceDb.Text:
+                case SourceDb.CSV:
                     DataMatch.Connectors.CsvConnectorXtraForm csvConnectorXtraForm = save ? new DataMatch.Connectors.CsvConnectorXtraForm(fileName) : new DataMatch.Connectors.CsvConnectorXtraForm();
                     csvConnectorXtraForm.ForExport = save;
                     csvConnectorXtraForm.LookAndFeel.Assign(lookAndFeel);
@@ -784,7 +784,7 @@ namespace cymetix.Data
                     }
 
                     break;
-                case SourceDb.FixedWidth:
+                case SourceDb.FixedWidthTextFile:
                     if (save)
                     {
                         if (selectFile(sourceDb, "*.prn", "Fixed with files", ref fileName, save))
@@ -844,7 +844,7 @@ namespace cymetix.Data
                     }
 
                     break;
-                case SourceDb.AccessMDB:
+                case SourceDb.Access:
                     saveFileOverwritePrompt = false;
                     saveCheckFileExists = false;
                     if (selectFile(sourceDb, "*.mdb", "Access files", ref fileName, save))
@@ -890,7 +890,7 @@ namespace cymetix.Data
                     }
 
                     break;
-                case SourceDb.Dbase:
+                case SourceDb.DBase:
                     if (selectFile(sourceDb, "*.dbf", "DBase files", ref fileName, save))
                     {
                         if (existingGardeLioReader != null)

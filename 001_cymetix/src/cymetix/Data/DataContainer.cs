@@ -6,7 +6,6 @@ using DevExpress.Utils;
 using DevExpress.Data;
 
 using cymetix.XtraGridHelper;
-using BrivoRia.Core.Database.MySQL;
 using cymetix.EncryptDecrypt;
 using cymetix.Compression;
 

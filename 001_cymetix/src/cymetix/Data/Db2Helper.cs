@@ -129,7 +129,7 @@ namespace cymetix.Data
 		{
 			get
 			{
-				return BrivoRia.Core.Entities.Data.SourceDb.IBMDB2.ToString();
+				return BrivoRia.Core.Entities.Data.SourceDb.DB2.ToString();
 			}
 		}
 		override public string FileName

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using cymetix.Environment;
 using DevExpress.XtraEditors;
-using ReguLazy;
 using System.Text.RegularExpressions;
 
 namespace cymetix.Data
@@ -1026,7 +1025,7 @@ namespace cymetix.Data
 
         public override string TypeIdentification
         {
-            get { return BrivoRia.Core.Entities.Data.SourceDb.MySQLDb.ToString(); }
+            get { return BrivoRia.Core.Entities.Data.SourceDb.Mysql.ToString(); }
         }
 
         public override string FileName

@@ -388,7 +388,7 @@ namespace cymetix.Data
 
         #region ISimpleReader Members
 
-        public string TypeIdentification => BrivoRia.Core.Entities.Data.SourceDb.Microsoft_Excel.ToString();
+        public string TypeIdentification => BrivoRia.Core.Entities.Data.SourceDb.Excel.ToString();
 
         public void ExecuteReader(string cmdText, bool toDetermineFields)
         {

@@ -4,7 +4,6 @@ namespace cymetix.Data
     using BrivoRia.BusinessLayer;
     using BrivoRia.Core.Entities.Data;
     using BrivoRia.Core.Extensions;
-    using cymetix.tools;
     using System;
     using System.Data;
 
@@ -218,7 +217,7 @@ namespace cymetix.Data
         {
             get
             {
-                return SourceDb.EXCEL.ToString();
+                return SourceDb.Excel2007.ToString();
             }
         }
 

@@ -7,6 +7,12 @@ namespace cymetix.Data
 
   public partial class GridFiltersStorage
   {
+    internal enum FilterStorageFields
+    {
+      Name,
+      Filter
+    }
+
     /// <summary>
     /// Holds at most one view per name. AddOrReplace keeps this rule, and only name and filter text
     /// are persisted.

@@ -115,7 +115,7 @@ namespace cymetix.Data
         {
             get
             {
-                return BrivoRia.Core.Entities.Data.SourceDb.ODBCString.ToString();
+                return BrivoRia.Core.Entities.Data.SourceDb.Odbc.ToString();
             }
         }
 

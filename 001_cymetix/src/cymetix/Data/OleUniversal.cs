@@ -74,7 +74,7 @@ namespace cymetix.Data
         {
             get
             {
-                return BrivoRia.Core.Entities.Data.SourceDb.OLEDB.ToString();
+                return BrivoRia.Core.Entities.Data.SourceDb.OleUniversal.ToString();
             }
         }
 

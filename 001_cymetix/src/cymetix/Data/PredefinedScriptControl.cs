@@ -105,15 +105,15 @@ namespace cymetix.Data
                 dbType = value;
                 // Other source types leave initialDir as it was, so an earlier folder stays in
                 // effect.
-                if (dbType == SourceDb.MySqlDatabase)
+                if (dbType == SourceDb.Mysql)
                 {
                     initialDir = gardelio.App.Paths.MySqlScripts;
                 }
-                else if (dbType == SourceDb.SqlServerDatabase)
+                else if (dbType == SourceDb.SqlServer)
                 {
                     initialDir = gardelio.App.Paths.SqlServerScripts;
                 }
-                else if (dbType == SourceDb.ExcelDocumentAsOleDb || dbType == SourceDb.ExcelDocumentAsODBC)
+                else if (dbType == SourceDb.Excel || dbType == SourceDb.Excel2007)
                 {
                     initialDir = gardelio.App.Paths.ExcelScripts;
                 }

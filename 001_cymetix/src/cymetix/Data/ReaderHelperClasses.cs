@@ -9,10 +9,7 @@ using BrivoRia.Core.Entities.Data;
 using DataSourceFieldNames = DataMatch.Project.DataSourceFieldNames;
 using DevExpress.XtraEditors;
 using System.Xml.Serialization;
-using BrivoRia.BusinessLayer.ColumnList;
-using BrivoRia.BusinessLayer.MetaColumn;
-using BrivoRia.Core.Entities.AccessLayer.DataSettings;
-using gardelio.App;
+using static gardelio.App;
 using gardelio.EncryptDecrypt;
 
 namespace cymetix.Data
@@ -30,30 +27,30 @@ namespace cymetix.Data
         public static SourceDb GetDbTypeFromTypeIdentification(string typeIdentification)
         {
             SourceDb dbType = SourceDb.Excel;
-            if (typeIdentification == SourceDb.MicrosoftAccessDatabase.ToString())
-                dbType = SourceDb.MicrosoftAccessDatabase;
+            if (typeIdentification == SourceDb.Access.ToString())
+                dbType = SourceDb.Access;
             else if (typeIdentification == SourceDb.DBase.ToString())
                 dbType = SourceDb.DBase;
             else if (typeIdentification ==  SourceDb.Excel2007.ToString())
                 dbType = SourceDb.Excel2007;
             else if (typeIdentification == SourceDb.Excel.ToString())
                 dbType = SourceDb.Excel;
-            else if (typeIdentification == SourceDb.Text.ToString())
-                dbType = SourceDb.Text;
-            else if (typeIdentification == SourceDb.SQLServer.ToString())
-                dbType = SourceDb.SQLServer;
-            else if (typeIdentification == SourceDb.MySQL.ToString())
-                dbType = SourceDb.MySQL;
+            else if (typeIdentification == SourceDb.CSV.ToString())
+                dbType = SourceDb.CSV;
+            else if (typeIdentification == SourceDb.SqlServer.ToString())
+                dbType = SourceDb.SqlServer;
+            else if (typeIdentification == SourceDb.Mysql.ToString())
+                dbType = SourceDb.Mysql;
             else if (typeIdentification == SourceDb.DB2.ToString())
                 dbType = SourceDb.DB2;
-            else if (typeIdentification == SourceDb.ODBCString.ToString())
-                dbType = SourceDb.ODBCString;
+            else if (typeIdentification == SourceDb.Odbc.ToString())
+                dbType = SourceDb.Odbc;
             else if (typeIdentification == SourceDb.None.ToString())
                 dbType = SourceDb.None;
-            else if (typeIdentification == SourceDb.FixedWidthFile.ToString())
-                dbType = SourceDb.FixedWidthFile;
-            else if (typeIdentification == SourceDb.Json.ToString())
-                dbType = SourceDb.Json;            
+            else if (typeIdentification == SourceDb.FixedWidthTextFile.ToString())
+                dbType = SourceDb.FixedWidthTextFile;
+            else if (typeIdentification == SourceDb.JSON.ToString())
+                dbType = SourceDb.JSON;            
             return dbType;
         }
 
@@ -70,17 +67,17 @@ namespace cymetix.Data
             else if (extension == "xlsx")
                 dbType = SourceDb.Excel2007;
             else if (extension == "mdb")
-                dbType = SourceDb.MicrosoftAccessDatabase;
+                dbType = SourceDb.Access;
             else if (extension == "accdb")
-                dbType = SourceDb.MicrosoftAccess2007Database;
+                dbType = SourceDb.Access2007;
             else if (extension == "dbf")
                 dbType = SourceDb.DBase;
             else if (extension == "txt")
-                dbType = SourceDb.Text;
+                dbType = SourceDb.CSV;
             else if (extension == "prn")
-                dbType = SourceDb.FixedWidthFile;
+                dbType = SourceDb.FixedWidthTextFile;
             else if (extension == "json")
-                dbType = SourceDb.Json;
+                dbType = SourceDb.JSON;
 
             return dbType;
         }
@@ -96,15 +93,15 @@ namespace cymetix.Data
                 reader = new Excel(fileName);
             else if (dbType == SourceDb.Excel2007)
                 reader = new Excel2007(fileName);
-            else if (dbType == SourceDb.MicrosoftAccessDatabase)
+            else if (dbType == SourceDb.Access)
                 reader = new Access(fileName, "");
-            else if (dbType == SourceDb.MicrosoftAccess2007Database)
+            else if (dbType == SourceDb.Access2007)
                 reader = new Access2007(fileName, "");
             else if (dbType == SourceDb.DBase)
                 reader = new DBase(fileName);
-            else if (dbType == SourceDb.Text)
+            else if (dbType == SourceDb.CSV)
                 reader = new Text(fileName);
-            else if (dbType == SourceDb.FixedWidthFile)
+            else if (dbType == SourceDb.FixedWidthTextFile)
                 reader = new FixedWidthFile(fileName);
 
             if (reader != null)
@@ -155,11 +152,11 @@ namespace cymetix.Data
                     gardeLio = new Excel2007();
                     break;
 
-                case SourceDb.MicrosoftAccessDatabase:
+                case SourceDb.Access:
                     gardeLio = new Access();
                     break;
 
-                case SourceDb.MicrosoftAccess2007Database:
+                case SourceDb.Access2007:
                     gardeLio = new Access2007();
                     break;
 
@@ -167,34 +164,31 @@ namespace cymetix.Data
                     gardeLio = new DBase();
                     break;
 
-                case SourceDb.Text:
+                case SourceDb.CSV:
                     gardeLio = new Text();
                     break;
 
-                case SourceDb.FixedWidthFile:
+                case SourceDb.FixedWidthTextFile:
                     gardeLio = new FixedWidthFile();
                     break;
 
-                case SourceDb.SQLServer:
+                case SourceDb.SqlServer:
                     gardeLio = new SqlDbHelper();
                     break;
 
-                case SourceDb.MySQL:
+                case SourceDb.Mysql:
                     break;
 
                 case SourceDb.DB2:
                     break;
 
-                case SourceDb.ODBCString:
+                case SourceDb.Odbc:
                     break;
 
-                case SourceDb.ODBCDsn:
+                case SourceDb.OleUniversal:
                     break;
 
-                case SourceDb.OLEDB:
-                    break;
-
-                case SourceDb.Json:
+                case SourceDb.JSON:
                     break;
             }
 

@@ -145,7 +145,7 @@ where c.CONSTRAINT_TYPE = 'PRIMARY KEY' and
         {
             get
             {
-                return SourceDb.MSSQL.ToString();
+                return SourceDb.SqlServer.ToString();
             }
         }
 

@@ -416,7 +416,7 @@ namespace cymetix.Data
 
         public string TypeIdentification
         {
-            get { return SourceDb.TXT.ToString(); }
+            get { return SourceDb.CSV.ToString(); }
         }
 
         public string FileName

@@ -1,6 +1,5 @@
 using System;
 
-using GardeLio.Analysis;
 
 namespace cymetix.FuzzyDups
 {

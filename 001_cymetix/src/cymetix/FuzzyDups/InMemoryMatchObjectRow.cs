@@ -1,4 +1,3 @@
-using GardeLio.Analysis;
 
 namespace cymetix.FuzzyDups
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GardeLio.Analysis;
 using cymetix.Generics;
 
 namespace cymetix.FuzzyDups

@@ -14,7 +14,8 @@ namespace cymetix.FuzzyDups
         MaxScore,
         Selected,
         Master,
-        NotDuplicate
+        NotDuplicate,
+        MatchDefinitionIndex
     }
 
     public enum SummaryReservedColumns 

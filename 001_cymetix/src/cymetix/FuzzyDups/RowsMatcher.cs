@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SimMetricsApi;
-using SimMetricsMetricUtilities;
+using SimMetrics.Net.Metric;
 
 namespace cymetix.FuzzyDups
 {

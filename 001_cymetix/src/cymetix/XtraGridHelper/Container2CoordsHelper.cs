@@ -8,7 +8,7 @@ using cymetix.Data;
 using gardelio;
 using BrivoRia.Core.Entities.Data;
 
-using cymetix.Data.DataEvents;
+using static cymetix.Data.DataEvents;
 
 namespace cymetix.XtraGridHelper
 {
@@ -182,7 +182,7 @@ namespace cymetix.XtraGridHelper
             SourceDb sourceDb = IReaderHelper.GetDbTypeFromFileName(fileName);
             // XML files replace the mapper contents from a DataTable; any other file type is read
             // row by row through a reader.
-            if (sourceDb == SourceDb.XMLFile)
+            if (sourceDb == SourceDb.XML)
             {
                 DataTable table = new DataTable();
                 table.ReadXml(fileName);
@@ -195,7 +195,7 @@ namespace cymetix.XtraGridHelper
 
                 DMDataSource ds = new DMDataSource(null);
                 ds.InputGardeLioReader = reader;
-                ds.Connect(SourceDb.Text, fileName, null);
+                ds.Connect(SourceDb.CSV, fileName, null);
 
                 mapper.ClearMapper();
 

@@ -51,7 +51,7 @@ namespace BrivoRia.Analysis
                 };
                 // Deleted suggestions never count; the accepted filter applies only when
                 // acceptedOnly is true.
-                rules.FindAll(r => (!acceptedOnly || r.IsAccepted) && r.State != SuggestionState.Deleted).ForEach(rule =>
+                rules.FindAll(r => (!acceptedOnly || r.IsAccepted) && r.State != RuleState.NotActual).ForEach(rule =>
             {
                     if (rule.Standards == null) return;
                     foreach (var standard in rule.Standards)
@@ -59,7 +59,7 @@ namespace BrivoRia.Analysis
                         // A definition that is already excluded is skipped, including in later
                         // negative rules.
                         if (string.IsNullOrEmpty(standard.ItemDefinition) || negativeDefs.Contains(standard.ItemDefinition)) continue;
-                        if (rule.Type == RuleType.Negative)
+                        if (rule.Type == RuleType.Excluding)
                         {
                         negativeDefs.Add(standard.ItemDefinition);
                         // Drops any score the definition gathered from earlier positive rules, so

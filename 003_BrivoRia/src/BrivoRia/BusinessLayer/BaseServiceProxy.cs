@@ -4,26 +4,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Transactions;
-using BrivoRia.BusinessLayer.BrivoRiaServices;
-using BrivoRia.BusinessLayer.Helpers;
-using BrivoRia.Core.BusinessLayer.Entities;
-using BrivoRia.Core.Cache;
 using BrivoRia.Core.Entities;
-using BrivoRia.Core.Entities.KM;
-using BrivoRia.Core.Entities.Logging;
-using BrivoRia.Core.Entities.Rules;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Entities.Workflow;
-using BrivoRia.Core.Helpers.Export;
-using BrivoRia.Core.Helpers.Export.Catalog;
-using BrivoRia.Core.Helpers.Import;
-using BrivoRia.Core.Helpers.Logging;
-using BrivoRia.Core.Helpers.MergeAndPurge;
-using BrivoRia.Core.Helpers.Rules;
-using BrivoRia.Core.Helpers.Scrubbing;
-using BrivoRia.Core.Helpers.Security;
-using BrivoRia.Core.Helpers.Staging;
-using BrivoRia.Storage.Core;
 
 namespace BrivoRia.BusinessLayer
 {

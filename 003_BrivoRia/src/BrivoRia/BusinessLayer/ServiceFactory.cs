@@ -1,4 +1,5 @@
 using BrivoRia.BusinessLayer.Interfaces;
+using BrivoRia.BusinessLayer.Services;
 using Records;
 
 namespace BrivoRia.BusinessLayer

@@ -3,7 +3,8 @@ using System;
 namespace BrivoRia.Core.Entities.Data
 {
     /// <summary>
-    /// Has no ordering or comparison members. Guid members read Guid.Empty until they are set.
+    /// Guid members read Guid.Empty until they are set. Columns built from a base column order by
+    /// Order through Comparer, which the attribute columns override.
     /// </summary>
     public class OutputColumn
     {
@@ -12,12 +13,21 @@ namespace BrivoRia.Core.Entities.Data
         private Guid id;
         private string name;
         private Guid formatId;
+        private string baseColumnName;
+        private int order;
 
         #endregion Fields
 
-        #region Constructors (1)
+        #region Constructors (2)
 
         public OutputColumn() { }
+
+        public OutputColumn(string baseColumnName, string name, int order)
+        {
+            this.baseColumnName = baseColumnName;
+            this.name = name;
+            this.order = order;
+        }
 
         #endregion Constructors
 
@@ -41,6 +51,21 @@ namespace BrivoRia.Core.Entities.Data
             set { this.formatId = value; }
         }
 
+        public string BaseColumnName
+        {
+            get { return this.baseColumnName; }
+        }
+
+        public int Order
+        {
+            get { return this.order; }
+        }
+
         #endregion Properties
+
+        protected virtual int Comparer(OutputColumn other)
+        {
+            return this.order.CompareTo(other.order);
+        }
     }
 }

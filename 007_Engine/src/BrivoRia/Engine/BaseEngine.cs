@@ -111,11 +111,11 @@ namespace BrivoRia.Engine
         {
             // The running task is matched first and the method returns, so a queued task with the
             // same handler is not cancelled on this path.
-            if (_currentTask != null && _currentTask.Handler == handler)
+            if (_currentTask != null && _currentTask.GetSequenceNumber() == handler)
             {
                 // Cancelling only sets a flag that the task reads; the engine thread keeps running
                 // Execute until the task checks CancelationPending itself.
-                _currentTask.Task.Cancel();
+                _currentTask.GetTask().Cancel();
                 return;
             }
 
@@ -123,9 +123,9 @@ namespace BrivoRia.Engine
             {
                 foreach (var task in Tasks)
                 {
-                    if (task.Handler == handler)
+                    if (task.GetSequenceNumber() == handler)
                     {
-                        task.Task.Cancel();
+                        task.GetTask().Cancel();
                     }
                 }
             }
@@ -139,18 +139,18 @@ namespace BrivoRia.Engine
         {
             // Matching is by name, so every running and queued task with this name is cancelled,
             // not only the first one found.
-            if (_currentTask != null && _currentTask.TaskName == taskName)
+            if (_currentTask != null && _currentTask.GetDisplayName() == taskName)
             {
-                CancelTask(_currentTask.Handler);
+                CancelTask(_currentTask.GetSequenceNumber());
             }
 
             lock (Tasks)
             {
                 foreach (var task in Tasks)
                 {
-                    if (task.TaskName == taskName)
+                    if (task.GetDisplayName() == taskName)
                     {
-                        CancelTask(task.Handler);
+                        CancelTask(task.GetSequenceNumber());
                     }
                 }    
             }
@@ -201,12 +201,12 @@ namespace BrivoRia.Engine
             {
                 if (_currentTask != null)
                 {
-                    descriptors.Add(new TaskDescriptor(_currentTask.TaskName, _currentTask.Handler));
+                    descriptors.Add(new TaskDescriptor(_currentTask.GetDisplayName(), _currentTask.GetSequenceNumber()));
                 }
                 
                 foreach (var t in Tasks)
                 {
-                    descriptors.Add(new TaskDescriptor(t.TaskName, t.Handler));
+                    descriptors.Add(new TaskDescriptor(t.GetDisplayName(), t.GetSequenceNumber()));
                 }
             }
 
@@ -241,11 +241,11 @@ namespace BrivoRia.Engine
             // runs only after AcceptTaskGroup queues the group.
             if (taskGroup != null)
             {
-                ((GroupRootTask)_taskGroup.Task).TaskQueue.Enqueue(task);
-                return _taskGroup.Handler;
+                ((GroupRootTask)_taskGroup.GetTask()).GetTaskQueue().Enqueue(task);
+                return _taskGroup.GetSequenceNumber();
             }
             Tasks.Enqueue(task);
-            Logger.DebugFormat("Задача \"{0}\" запущениа. Обработка данных начинается асинхронно.", task.TaskName);
+            Logger.DebugFormat("Задача \"{0}\" запущениа. Обработка данных начинается асинхронно.", task.GetDisplayName());
 
             // A worker thread that has exited after emptying the queue cannot be restarted, so a
             // new Thread is created for each idle period.
@@ -256,7 +256,7 @@ namespace BrivoRia.Engine
             }
 
             OnTaskEnqueued(EventArgs.Empty);
-            return task.Handler;
+            return task.GetSequenceNumber();
         }
 
         private long GenerateHandler()
@@ -328,27 +328,27 @@ namespace BrivoRia.Engine
 
                 try
                 {
-                    using (var performanceMeter = new PerformanceMeter(string.Format("{0} task execute time", CurrentTask.TaskName), PerformanceLogger))
+                    using (var performanceMeter = new PerformanceMeter(string.Format("{0} task execute time", CurrentTask.GetDisplayName()), PerformanceLogger))
                     {
-                        if (CurrentTask.Task.CancelationPending)
+                        if (CurrentTask.GetTask().CancelationPending)
                         {
                             // A task cancelled while it waited is skipped without raising events
                             // or calling callbacks. The performance meter is still disposed.
                             continue;
                         }
 
-                        CurrentTask.Task.StateChanged += OnTaskStateChanged;
-                        Logger.DebugFormat("Задача \"{0}\" начала работу", CurrentTask.TaskName);
-                        var taskResult = CurrentTask.Task.Execute(CurrentTask.Data);
-                        Logger.DebugFormat("Задача \"{0}\" закончила работу", CurrentTask.TaskName);
+                        CurrentTask.GetTask().StateChanged += OnTaskStateChanged;
+                        Logger.DebugFormat("Задача \"{0}\" начала работу", CurrentTask.GetDisplayName());
+                        var taskResult = CurrentTask.GetTask().Execute(CurrentTask.GetTaskArgument());
+                        Logger.DebugFormat("Задача \"{0}\" закончила работу", CurrentTask.GetDisplayName());
 
                         // Callbacks run on the worker thread before the next task is dequeued, so
                         // a slow callback delays the whole queue.
-                        OnTaskFinished(CurrentTask.TaskName, taskResult);
+                        OnTaskFinished(CurrentTask.GetDisplayName(), taskResult);
 
                         // The handler is detached only after a normal finish; if Execute or a
                         // callback throws, the subscription stays on that task instance.
-                        CurrentTask.Task.StateChanged -= OnTaskStateChanged;
+                        CurrentTask.GetTask().StateChanged -= OnTaskStateChanged;
                     }
                 }
                 catch (Exception ex)
@@ -370,8 +370,8 @@ namespace BrivoRia.Engine
         {
             // Name and handler are filled from the engine's current task, not from the sender, so
             // events must be raised while that task is current.
-            eventArgs.TaskName = CurrentTask.TaskName;
-            eventArgs.Handler = CurrentTask.Handler;
+            eventArgs.TaskName = CurrentTask.GetDisplayName();
+            eventArgs.Handler = CurrentTask.GetSequenceNumber();
             if (CurrentTaskStateChanged != null)
             {
                 CurrentTaskStateChanged(sender, eventArgs);
@@ -394,7 +394,7 @@ namespace BrivoRia.Engine
             {
                 return;
             }
-            taskResult.TaskName = CurrentTask.TaskName;
+            taskResult.TaskName = CurrentTask.GetDisplayName();
             foreach (var taskProc in _mapTaskFacility[taskName])
             {
                 // The invoke target is this engine, so callback methods must be declared on the
@@ -631,6 +631,24 @@ namespace BrivoRia.Engine
                 Init(engine);
                 GetEngine().StartTaskGroup(groupName);
             }
+
+            private void Init(BaseEngine engine)
+            {
+                _engine = engine;
+            }
+
+            private BaseEngine GetEngine()
+            {
+                return _engine;
+            }
+
+            /// <summary>
+            /// Closes the group; a group not accepted by then is dropped.
+            /// </summary>
+            public void Dispose()
+            {
+                GetEngine().EndTaskGroup();
+            }
         }
 
         private sealed partial class TaskRegistration
@@ -644,6 +662,24 @@ namespace BrivoRia.Engine
                 DataType = dataType;
                 TaskType = taskType;
                 TaskName = taskName;
+            }
+
+            public Type DataType
+            {
+                get { return _dataType; }
+                set { _dataType = value; }
+            }
+
+            public Type TaskType
+            {
+                get { return _taskType; }
+                set { _taskType = value; }
+            }
+
+            public string TaskName
+            {
+                get { return _taskName; }
+                set { _taskName = value; }
             }
         }
     }

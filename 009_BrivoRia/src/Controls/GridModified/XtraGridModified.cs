@@ -10,7 +10,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 
-using BrivoRia.Controls.Forms;
 using BrivoRia.Utils;
 
 using DevExpress.XtraGrid.Views.Grid;

@@ -1,6 +1,7 @@
 using BrivoRia.Core.Settings;
 using DevExpress.XtraCharts;
 using System.Data;
+using System.Windows.Forms;
 
 namespace BrivoRia.DataGovernance.ChartFillers
 {
@@ -19,6 +20,22 @@ namespace BrivoRia.DataGovernance.ChartFillers
         {
         }
         #endregion
+
+        /// <summary>
+        /// Shows the first ItemsOnScreen bars and lets the X axis scroll to the rest; the labels
+        /// get the width of the longest argument.
+        /// </summary>
+        protected override void TuneChartAppearance()
+        {
+            var diagram = m_chart.Diagram as XYDiagram;
+            if (diagram == null)
+            {
+                return;
+            }
+            diagram.EnableAxisXScrolling = EnableAxisXScrolling();
+            diagram.AxisX.VisualRange.SetMinMaxValues(MinVisibleValue(), MaxVisibleValue());
+            diagram.AxisX.Label.MaxWidth = TextRenderer.MeasureText(new string('x', MaxXLabelWidth), m_chart.Font).Width;
+        }
 
         private bool EnableAxisXScrolling()
         {

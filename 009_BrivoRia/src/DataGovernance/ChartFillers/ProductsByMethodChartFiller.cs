@@ -53,6 +53,14 @@ namespace BrivoRia.DataGovernance.ChartFillers
         }
 
         /// <summary>
+        /// The legend names each slice with its amount.
+        /// </summary>
+        protected override void TuneChartAppearance()
+        {
+            m_series.LegendTextPattern = "{A}: {V:N0}";
+        }
+
+        /// <summary>
         /// Maps data source method keys to the names shown on the pie; keys not listed here never
         /// reach the chart.
         /// </summary>

@@ -1,6 +1,5 @@
 using System.Linq;
 using BrivoRia.Dictionaries.Entity;
-using BrivoRia.Entity;
 using System.Collections.Generic;
 using System;
 using BrivoRia.Core.Entities.Data;

@@ -6,8 +6,6 @@ namespace BrivoRia.Hierarchy.Definitions
 	using System.Linq;
 	using System.Windows.Forms;
 
-	using BrivoRia.Core.Attributes;
-	using BrivoRia.Core.Attributes.Refs;
 	using BrivoRia.Core.Entities;
 	using BrivoRia.BusinessLayer.Services;
 

@@ -13,7 +13,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using ProductMatch.Common.UI.EventAndDelegate;
 using ProductMatch.Common.UI.Controls;
 using ProductMatch.Common.UI.Contracts;
 // ReSharper disable InconsistentNaming

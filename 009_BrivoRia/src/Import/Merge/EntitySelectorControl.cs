@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BrivoRia.Core.DefinitionHierarchy;
-using BrivoRia.Import.Export;
 
 namespace BrivoRia.Import.Merge
 {

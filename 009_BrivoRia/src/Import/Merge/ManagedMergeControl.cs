@@ -1,11 +1,7 @@
 using System.Data.SqlClient;
-using BrivoRia.Common;
 using BrivoRia.Core;
 using BrivoRia.Core.DefinitionHierarchy;
-using BrivoRia.Core.Merge;
 using BrivoRia.Dialogs;
-using BrivoRia.Dialogs.Interfaces;
-using BrivoRia.Import.Export;
 
 namespace BrivoRia.Import.Merge
 {

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using BrivoRia.Converter;
 using BrivoRia.Dialogs;
-using BrivoRia.Dialogs.Interfaces;
 using BrivoRia.Core;
 
 namespace BrivoRia.Import.Merge

@@ -16,7 +16,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
     /// Input and output of the word-list task: WordIds is filled by the task, so the caller must
     /// pass a non-null list.
     /// </summary>
-    [EngineTaskData(Names.AddNewWordListTask)]
+    [EngineTaskData(TaskNames.AddNewWordListTask)]
     public class AddNewWordListTaskData
     {
         public List<string> WordsToAdd { get; private set; }
@@ -31,7 +31,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
         }
     }
 
-    [EngineTask(Names.AddNewWordListTask)]
+    [EngineTask(TaskNames.AddNewWordListTask)]
     public class AddNewWordListTask : Engine.Tasks.BaseTask<AddNewWordListTaskData>
     {
         // Optimized algo with dynamic group of words

@@ -1,7 +1,5 @@
 using System;
 using BrivoRia.BusinessLayer.Services;
-using BrivoRia.BusinessLayer.Services.Productivity;
-using BrivoRia.Common.Helpers;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using BrivoRia.BusinessLayer.Services;
-using BrivoRia.BusinessLayer.Services.Productivity;
 using BrivoRia.DataGovernance.ChartFillers;
 using BrivoRia.Core.Settings;
 using BrivoRia.Engine.Attributes;

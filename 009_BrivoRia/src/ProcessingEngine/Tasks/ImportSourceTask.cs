@@ -5,7 +5,6 @@ using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Data;
 using BrivoRia.Data.DataStorage;
-using BrivoRia.Data.Storage;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Exceptions;

@@ -5,7 +5,6 @@ using BrivoRia.Core.DefinitionHierarchy;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
 using BrivoRia.BusinessLayer.Services;
-using BrivoRia.Core.Data;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Storage.MsSqlStorage;
@@ -18,8 +17,6 @@ using BrivoRia.Core.Settings;
 using Definition = BrivoRia.Storage.MsSqlStorage.Definition;
 using BrivoRia.Core.Helpers;
 using System.Windows.Forms;
-using BrivoRia.BusinessLayer.Definitions;
-using BrivoRia.Core.Interfaces;
 using BrivoRia.Core.Exeptions;
 using DevExpress.XtraEditors;
 

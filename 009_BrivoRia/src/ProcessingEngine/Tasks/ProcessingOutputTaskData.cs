@@ -2,20 +2,16 @@ using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Enums;
 using BrivoRia.Data.DataStorage;
 using BrivoRia.Core.Helpers;
 using BrivoRia.Converter;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
 using BrivoRia.Storage.MsSqlStorage;
-using BrivoRia.Core.Entities.Status;
 using Definition = BrivoRia.Storage.MsSqlStorage.Definition;
 using Property = BrivoRia.Storage.MsSqlStorage.Property;
-using BrivoRia.Core.Log;
 using BrivoRia.Core.Settings;
 using BrivoRia.Core.Trees;
-using BrivoRia.Core.Helpers.DataImport.Analyze;
 using BrivoRia.BusinessLayer.RegularExpression;
 
 namespace BrivoRia.ProcessingEngine.Tasks

@@ -1,7 +1,6 @@
 using System;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.BusinessLayer.Services;
-using BrivoRia.BusinessLayer.Services.Productivity;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
 

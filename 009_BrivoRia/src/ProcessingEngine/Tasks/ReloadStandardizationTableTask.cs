@@ -5,12 +5,9 @@ using System.Globalization;
 using System.Linq;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.BusinessLayer.Services;
-using BrivoRia.BusinessLayer.Services.Productivity;
-using BrivoRia.Common.Helpers;
 using BrivoRia.Core.Settings;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
-using BrivoRia.Runtime.Diagnostics;
 
 namespace BrivoRia.ProcessingEngine.Tasks
 {

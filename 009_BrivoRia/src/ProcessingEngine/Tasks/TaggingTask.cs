@@ -8,6 +8,7 @@ using BrivoRia.Data.DataStorage;
 using BrivoRia.Dialogs;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
+using BrivoRia.FuncExpression;
 using log4net;
 
 namespace BrivoRia.ProcessingEngine.Tasks

@@ -7,7 +7,7 @@ using BrivoRia.Engine.Attributes;
 
 namespace BrivoRia.ProcessingEngine.Tasks
 {
-    [EngineTaskData(Names.UpdateProductItemTypesTask)]
+    [EngineTaskData(TaskNames.UpdateProductItemTypesTask)]
     public class UpdateProductItemTypesTaskData
     {
         public System.Collections.Generic.List<MasterDataItem> ProductsToUpdate
@@ -22,7 +22,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
         }
     }
 
-    [EngineTask(Names.UpdateProductItemTypesTask)]
+    [EngineTask(TaskNames.UpdateProductItemTypesTask)]
     public class UpdateProductItemTypesTask : Engine.Tasks.BaseTask<UpdateProductItemTypesTaskData>
     {
         private const int ProductsPortionForUpdate = 1000;

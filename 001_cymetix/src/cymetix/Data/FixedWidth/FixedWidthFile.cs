@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using BrivoRia.BusinessLayer.CRUD;
 using System.IO;
 using System.Windows.Forms;
 using BrivoRia.Core.Entities.Data;
@@ -483,7 +482,7 @@ namespace cymetix.Data.FixedWidth
 
         #region IGardeLioReader Members
 
-        public BrivoRia.BusinessLayer.CRUD.ReaderConfiguration GetConfiguration()
+        public ReaderConfiguration GetConfiguration()
         {
             ReaderConfiguration configuration = new ReaderConfiguration();
             configuration.FileName = FileName;
@@ -569,7 +568,7 @@ namespace cymetix.Data.FixedWidth
 
         public string TypeIdentification
         {
-            get { return SourceDb.FixedWidth.ToString(); }
+            get { return SourceDb.FixedWidthTextFile.ToString(); }
         }
 
         public void ExecuteReader(string cmdText, bool toDetermineFields)

@@ -296,15 +296,15 @@ namespace cymetix.Data.FixedWidth
             string fileName = "";
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.RestoreDirectory = false;
-            // The start folder is the last data folder remembered under SourceDb.TextDelimited,
+            // The start folder is the last data folder remembered under SourceDb.CSV,
             // which the schema save and load dialogs share.
-            openFileDialog.InitialDirectory = App.Paths.GetLastVisitedPath(App.Paths.VisitedPathKind.Data, SourceDb.TextDelimited);
+            openFileDialog.InitialDirectory = App.Paths.GetLastVisitedPath(App.Paths.VisitedPathKind.Data, SourceDb.CSV);
             openFileDialog.Multiselect = false;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 fileName = openFileDialog.FileName;
                 // The folder is remembered only when a file is chosen.
-                App.Paths.SetLastVisitedPath(Path.GetDirectoryName(openFileDialog.FileName), App.Paths.VisitedPathKind.Data, SourceDb.TextDelimited);
+                App.Paths.SetLastVisitedPath(Path.GetDirectoryName(openFileDialog.FileName), App.Paths.VisitedPathKind.Data, SourceDb.CSV);
             }
 
             return fileName;
@@ -684,12 +684,12 @@ namespace cymetix.Data.FixedWidth
                 saveFileDialog.OverwritePrompt = true;
                 saveFileDialog.CheckFileExists = false;
                 saveFileDialog.AddExtension = true;
-                saveFileDialog.InitialDirectory = App.Paths.GetLastVisitedPath(App.Paths.VisitedPathKind.Data, SourceDb.TextDelimited);
+                saveFileDialog.InitialDirectory = App.Paths.GetLastVisitedPath(App.Paths.VisitedPathKind.Data, SourceDb.CSV);
 
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     fixedWidthFile.SaveHeader(saveFileDialog.FileName);
-                    App.Paths.SetLastVisitedPath(Path.GetDirectoryName(saveFileDialog.FileName), App.Paths.VisitedPathKind.Data, SourceDb.TextDelimited);
+                    App.Paths.SetLastVisitedPath(Path.GetDirectoryName(saveFileDialog.FileName), App.Paths.VisitedPathKind.Data, SourceDb.CSV);
                 }
             }
         }
@@ -707,7 +707,7 @@ namespace cymetix.Data.FixedWidth
                 openFileDialog.Filter = "Schema files | *.ini";
                 openFileDialog.DefaultExt = ".ini";
                 openFileDialog.RestoreDirectory = false;
-                openFileDialog.InitialDirectory = App.Paths.GetLastVisitedPath(App.Paths.VisitedPathKind.Data, SourceDb.TextDelimited);
+                openFileDialog.InitialDirectory = App.Paths.GetLastVisitedPath(App.Paths.VisitedPathKind.Data, SourceDb.CSV);
                 openFileDialog.Multiselect = false;
 
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
@@ -723,7 +723,7 @@ namespace cymetix.Data.FixedWidth
                     initFieldsGrid();
                     showAndAnalyzeFile();
                     //saves also last visited path 
-                    App.Paths.SetLastVisitedPath(Path.GetDirectoryName(openFileDialog.FileName), App.Paths.VisitedPathKind.Data, SourceDb.TextDelimited);
+                    App.Paths.SetLastVisitedPath(Path.GetDirectoryName(openFileDialog.FileName), App.Paths.VisitedPathKind.Data, SourceDb.CSV);
                 }
             }
         }
@@ -799,7 +799,7 @@ namespace cymetix.Data.FixedWidth
         private SimpleButton moveDownSimpleButton;
         private SimpleButton moveUpSimpleButton;
         private SimpleButton removeSimpleButton;
-        private BarManager barManager;
+        private DevExpress.XtraBars.BarManager barManager;
         private BarDockControl barDockControlTop;
         private BarDockControl barDockControlBottom;
         private BarDockControl barDockControlLeft;

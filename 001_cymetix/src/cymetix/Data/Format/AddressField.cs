@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using cymetix.Parsers;
 using cymetix.Data.QualityII;
-using gardelio.App;
+using static gardelio.App;
 
 namespace cymetix.Data.Format
 {

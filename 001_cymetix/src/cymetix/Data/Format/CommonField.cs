@@ -30,7 +30,7 @@ namespace cymetix.Data.Format
 		private IContainer2CoordsMapper inputData;
         private bool isMerged;
 
-        protected char[] allWhiteSpaces = StringHelper.GetAllWhiteSpaces();
+        protected char[] allWhiteSpaces = gardelio.StringHelper.StringHelper.GetAllWhiteSpaces();
 
         private string trialInfo = Registration.TrialInfo;
 
@@ -88,7 +88,7 @@ namespace cymetix.Data.Format
                     if (replacingSteps[i].Replacement != null)
                     {
                         string w = replacingSteps[i].Word;
-                        int start = StringHelper.IndexOfWholeWord(separatedToWords.ToLower(), w.ToLower());
+                        int start = gardelio.StringHelper.StringHelper.IndexOfWholeWord(separatedToWords.ToLower(), w.ToLower());
                         if (start != -1)
                         {
                             int len = w.Length;

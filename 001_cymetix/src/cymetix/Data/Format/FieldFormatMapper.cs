@@ -5,7 +5,6 @@ using System.Linq;
 using System.Collections;
 using cymetix.Data.Format.RegEx;
 using cymetix.Data.QualityII;
-using cymetix.StringEditInterface;
 
 namespace cymetix.Data.Format
 {
@@ -716,7 +715,7 @@ namespace cymetix.Data.Format
 			// An empty header leaves the best match unchanged, so the final result is Undefined.
 			if (!String.IsNullOrEmpty(fieldName))
 			{
-				var metric = new SimMetricsMetricUtilities.JaroWinkler();
+				var metric = new SimMetrics.Net.Metric.JaroWinkler();
 				var result = metric.GetSimilarity(typeName.ToLower(), fieldName.ToLower());
 				if (result > maxSimilarity)
 				{

@@ -9,12 +9,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Layout;
 using cymetix.XtraCopmonents;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using cymetix.Data.Select;
 using BrivoRia.BusinessLayer;
-using cymetix.Data.Format.CommonUserControls;
-using cymetix.Data.Format.AddressSupport;
-using nGramFormat;
-using cymetix.Data.Format.WordReplacing;
 
 
 namespace cymetix.Data.Format

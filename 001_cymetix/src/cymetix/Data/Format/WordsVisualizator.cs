@@ -1,13 +1,10 @@
 using System;
 using System.Data;
-using BrivoRia.BusinessLayer.Parser;
 using System.Collections.Generic;
 using System.IO;
 using BrivoRia.BusinessLayer;
 using System.Windows.Forms;
 using SimMetrics.Net.Metric;
-using SimMetrics.Net.Utility;
-using BrivoRia.BusinessLayer.DataParsers;
 using cymetix.XtraGridHelper;
 
 namespace cymetix.Data.Format {

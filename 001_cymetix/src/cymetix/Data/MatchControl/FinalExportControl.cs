@@ -2,22 +2,13 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 
-using cymetix.Data.Query;
-using cymetix.Data.Mapping;
 
 using DataMatch;
 using cymetix.Data.Format;
-using cymetix.FleXcel;
-using DataMatch.FuzzyDupsSelect;
-using DataMatch.Common;
-using DataMatch.MatchSetting;
-using DataMatch.ManualDataFixer;
 
 using cymetix.XtraGridHelper;
 using cymetix.FuzzyDups;
-using cymetix.Base;
 
-using DataMatch.MatchIndexer;
 
 using ProductMatch.Common.UI.Help;
 

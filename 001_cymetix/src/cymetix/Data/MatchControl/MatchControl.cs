@@ -17,7 +17,6 @@ using BrivoRia.BusinessLayer.GalbeRelMatching;
 using BrivoRia.Core;
 using BrivoRia.Core.Licensing;
 using BrivoRia.Engine;
-using BrivoRia.Engine.Shared;
 using DevExpress.Data;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -432,7 +431,7 @@ namespace cymetix.Data.MatchControl
                     gridColumn.AppearanceHeader.BackColor2 = gridHeaderColors.BackColor2;
                     gridColumn.AppearanceHeader.ForeColor = gridHeaderColors.ForeColor;
 
-                    if (scoreColumnInfo.ScoreType == ScoreColumnInfo.ScoreTypes.Comparison || scoreColumnInfo.ScoreType == ScoreColumnInfo.ScoreTypes.MatchDefinitionTotal)
+                    if (scoreColumnInfo.ScoreType == ScoreColumnInfo.ScoreTypes.Total || scoreColumnInfo.ScoreType == ScoreColumnInfo.ScoreTypes.MatchDefinitionTotal)
                     {
                         gridColumn.AppearanceHeader.Font = new Font(gridColumn.AppearanceHeader.Font, FontStyle.Bold);
                     }
@@ -1239,7 +1238,7 @@ namespace cymetix.Data.MatchControl
                 saveFileDialog.Filter = XtraGridHelper.Container2CoordsHelper.DialogFilter;
                 saveFileDialog.RestoreDirectory = false;
                 saveFileDialog.InitialDirectory = global::gardelio.App.Paths.Export;
-                DataMatch.DMDataSource dmDataSource = this.Project.GetMasterDataSource();
+                DMDataSource dmDataSource = this.Project.GetMasterDataSource();
                 string tableName = "";
                 if (dmDataSource != null)
                 {
@@ -1270,7 +1269,7 @@ namespace cymetix.Data.MatchControl
         /// </summary>
         public bool onExportResultTableCriteria(int rowIndex)
         {
-            return (bool)this.Indexer.ResultTable.Rows[rowIndex][(int)ReservedColumns.DeleteDuplicate] == false;
+            return (bool)this.Indexer.ResultTable.Rows[rowIndex][(int)ReservedColumns.Selected] == false;
         }
 
         private void recreateColumnsAndRebind(ItemClickEventArgs e)
@@ -1353,9 +1352,9 @@ namespace cymetix.Data.MatchControl
         /// </summary>
         private void matchedGridView_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
-            if (e.Column.AbsoluteIndex == (int)ReservedColumns.FuzzyMerge ||
-                e.Column.AbsoluteIndex == (int)ReservedColumns.Merge ||
-                e.Column.AbsoluteIndex == (int)ReservedColumns.DeleteDuplicate)
+            if (e.Column.AbsoluteIndex == (int)ReservedColumns.NotDuplicate ||
+                e.Column.AbsoluteIndex == (int)ReservedColumns.Master ||
+                e.Column.AbsoluteIndex == (int)ReservedColumns.Selected)
             {
                 int SourceDR_Index = matchedGridView.GetDataSourceRowIndex(e.RowHandle);
                 this.GroupDataRows.SetData(e.Value, SourceDR_Index, e.Column.ColumnHandle);
@@ -1448,9 +1447,9 @@ namespace cymetix.Data.MatchControl
         /// </summary>
         private void singleGridView_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
-            if (e.Column.AbsoluteIndex == (int)ReservedColumns.FuzzyMerge ||
-                e.Column.AbsoluteIndex == (int)ReservedColumns.Merge ||
-                e.Column.AbsoluteIndex == (int)ReservedColumns.DeleteDuplicate)
+            if (e.Column.AbsoluteIndex == (int)ReservedColumns.NotDuplicate ||
+                e.Column.AbsoluteIndex == (int)ReservedColumns.Master ||
+                e.Column.AbsoluteIndex == (int)ReservedColumns.Selected)
             {
                 int sourceIndex = this.singleGridView.GetDataSourceRowIndex(e.RowHandle);
                 this.Indexer.ResultTable.SetData(e.Value, sourceIndex, e.Column.ColumnHandle);
@@ -1487,9 +1486,9 @@ namespace cymetix.Data.MatchControl
                         row = this.GroupDataRows[rowIndex];
                     }
                     int index = this.Indexer.ResultTable.Rows.IndexOf(row);
-                    int incorrect = (int)row[(int)ReservedColumns.Incorrect];
-                    int matchDefinitionTableIndex = (int)row[(int)ReservedColumns.MatchDefinitionTableId];
-                    int groupingId = (int)row[(int)ReservedColumns.GroupingId];
+                    int incorrect = (int)row[(int)ReservedColumns.Group];
+                    int matchDefinitionTableIndex = (int)row[(int)ReservedColumns.SourceId];
+                    int groupingId = (int)row[(int)ReservedColumns.Group];
                     DataRow originalRow;
                     // The change log is keyed by grouping id and column and yields the row whose
                     // value was used for that column. Only when the logged row is this row do data
@@ -1551,7 +1550,7 @@ namespace cymetix.Data.MatchControl
 
                     // new Font(font, FontStyle.Strikeout) replaces the style set above, so a bold
                     // cell in a deleted row is drawn struck out but not bold.
-                    if ((bool)row[(int)ReservedColumns.DeleteDuplicate]) //IsMarkedForDeletion
+                    if ((bool)row[(int)ReservedColumns.Selected]) //IsMarkedForDeletion
                     {
                         //Crossing out the cell text means this row is going to be removed by the merge event
                         e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Strikeout);
@@ -2012,7 +2011,7 @@ namespace cymetix.Data.MatchControl
                     //Display the legend for the overwritten columns.
                     this.overwrittenLegendPanelControl.Visible = true;
                     this.overwriteRecordsPanelControl.Visible = true;
-                    this.Project.MasterRecordAssignment.DetermineMasterRecords(this.Indexer, isRewrited: true);
+                    this.Project.MasterRecordAssignment.DetermineMasterRecords(this.Indexer, true);
                     this.overwriteRecordsPanelControl.Visible = false;
 
                     this.mainXtraTabControl.SelectedTabPage = this.matchedXtraTabPage;

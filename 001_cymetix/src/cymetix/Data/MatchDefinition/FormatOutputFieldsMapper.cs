@@ -6,7 +6,6 @@ using System.Text;
 using DataMatch;
 using cymetix.XtraGridHelper;
 using cymetix.Data.Format;
-using DataMatch.MatchDefinition;
 
 namespace cymetix.Data.MatchDefinition
 {
@@ -51,7 +50,7 @@ namespace cymetix.Data.MatchDefinition
 
                 // Names are lowercased before the similarity is computed, so "CustomerID" and
                 // "customerid" score 1.0.
-                SimMetricsMetricUtilities.JaroWinkler jaroWinkler = new SimMetricsMetricUtilities.JaroWinkler();
+                SimMetrics.Net.Metric.JaroWinkler jaroWinkler = new SimMetrics.Net.Metric.JaroWinkler();
 
                 score = jaroWinkler.GetSimilarity(masterField.Name.ToLower(), nonMasterField.Name.ToLower());
             }
@@ -414,7 +413,7 @@ namespace cymetix.Data.MatchDefinition
                     }
                     // A special predefined type matches its equal on the master side whenever the
                     // non-master field is still unmapped, whatever the names.
-                    if ((nonMasterField.PredefinedType != PredefinedFieldTypes.NormalField) && (nonMasterField.PredefinedType == masterField.PredefinedType) && (string.IsNullOrEmpty(nonMasterField.MappedFieldName)))
+                    if ((nonMasterField.PredefinedType != cymetix.Data.Format.FieldFormatMapper.SpecTypes.Undefined) && (nonMasterField.PredefinedType == masterField.PredefinedType) && (string.IsNullOrEmpty(nonMasterField.MappedFieldName)))
                     {
                         isSimilar = true;
                     }
@@ -565,7 +564,7 @@ namespace cymetix.Data.MatchDefinition
                     
                     // The grid shows the algorithm as text, but the table stores it as the enum's
                     // integer. RestoreSettings casts that integer back.
-                    Field.AlgoTypes algo = DataMatch.MatchDefinition.Field.String2AlgoType((string)GetData(i, (int)StaticFields.Algo));
+                    Field.AlgoTypes algo = Field.String2AlgoType((string)GetData(i, (int)StaticFields.Algo));
                     row[StaticFields.Algo.ToString()] = (int)algo;
 
                     row[StaticFields.FuzzyLevel.ToString()] = GetData(i, (int)StaticFields.FuzzyLevel);
@@ -920,7 +919,7 @@ namespace cymetix.Data.MatchDefinition
                             result = MasterDataSource.DataFormatter.OutputFieldsList[rowIndex].HierarchyIndex;
                             break;
                         case StaticFields.Algo:
-                            result = DataMatch.MatchDefinition.Field.AlgoType2String(MasterDataSource.DataFormatter.OutputFieldsList[rowIndex].AlgoType);
+                            result = Field.AlgoType2String(MasterDataSource.DataFormatter.OutputFieldsList[rowIndex].AlgoType);
                             break;
                         case StaticFields.FuzzyLevel:
                             result = MasterDataSource.DataFormatter.OutputFieldsList[rowIndex].DisplayFuzzyLevel;
@@ -1025,17 +1024,17 @@ namespace cymetix.Data.MatchDefinition
                                 Project.Saved = false;
                                 break;
                             case StaticFields.Algo:
-                                DataMatch.MatchDefinition.Field.AlgoTypes algo = DataMatch.MatchDefinition.Field.AlgoTypes.None;
+                                Field.AlgoTypes algo = Field.AlgoTypes.None;
                                 try
                                 {
 
                                     if (obj is int)
                                     {
-                                        algo = (DataMatch.MatchDefinition.Field.AlgoTypes)obj;
+                                        algo = (Field.AlgoTypes)obj;
                                     }
                                     else if (obj is string)
                                     {
-                                        algo = DataMatch.MatchDefinition.Field.String2AlgoType((string)obj);
+                                        algo = Field.String2AlgoType((string)obj);
                                     }
                                 }
                                 catch { }

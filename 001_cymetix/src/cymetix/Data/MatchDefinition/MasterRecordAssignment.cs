@@ -43,7 +43,7 @@ namespace cymetix.Data.MatchDefinition
         /// </summary>
         public void Refresh()
         {
-            DataManager.DMDataSource masterDataSource = formatOutputFieldsMapper.Project.GetMasterDataSource();
+            DMDataSource masterDataSource = formatOutputFieldsMapper.Project.GetMasterDataSource();
             if (masterDataSource != null)
             {
                 masterDataSourceName = masterDataSource.Name;

@@ -12,7 +12,6 @@ using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core;
 using BrivoRia.Core.DefinitionHierarchy;
 using BrivoRia.Core.Entities;
-using BrivoRia.Core.Entities.Products;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Settings;
 using DevExpress.Data;
@@ -37,7 +36,6 @@ using cymetix.Data.Format;
 using cymetix.Data.MatchControl;
 using cymetix.FuzzyDups;
 using cymetix.GridModified;
-using cymetix.Tools;
 using cymetix.XtraGridHelper;
 using ProductMatch.Common.UI;
 using ProductMatch.Common.UI.Contracts;
@@ -775,11 +773,11 @@ namespace cymetix.Data.MatchDefinition
             if (gridView.Columns.Count == 0)
                 return;
 
-            gridView.Columns[(int)StaticFields.Taxonomy].Visible = matchTaxonomy;
+            gridView.Columns[(int)StaticFields.HierarchyIndex].Visible = matchTaxonomy;
             setTooltipsOnDefinitionGridColumns(gridView);
-            gridView.ConvertBooleanColumnsToCheckBoxes();
+            XtraGridHelper.MiscRoutines.ConvertBooleanColumnsToCheckBoxes(gridView);
 
-            gridView.SetColumnAsSpinEdit((int)StaticFields.FuzzyLevel, false);
+            XtraGridHelper.MiscRoutines.SetColumnAsSpinEdit(gridView, (int)StaticFields.FuzzyLevel, false);
             RepositoryItemSpinEdit spinRepository =
                 gridView.Columns[(int)StaticFields.FuzzyLevel].ColumnEdit as RepositoryItemSpinEdit;
             // The fuzzy level column accepts whole numbers only.
@@ -793,19 +791,19 @@ namespace cymetix.Data.MatchDefinition
             Color mainColor = colors.BackColor;
             Color outlineColor = colors.BackColor;
             Color foreColor = colors.ForeColor;
-            gridView.SetColumnHeaderColors((int)StaticFields.ToTransfer, mainColor, outlineColor, foreColor);
-            gridView.SetColumnHeaderColors((int)StaticFields.Fuzzy, mainColor, outlineColor, foreColor);
-            gridView.SetColumnHeaderColors((int)StaticFields.CrossColumn, mainColor, outlineColor, foreColor);
+            XtraGridHelper.MiscRoutines.SetColumnHeaderColors(gridView, (int)StaticFields.ToTransfer, mainColor, outlineColor, foreColor);
+            XtraGridHelper.MiscRoutines.SetColumnHeaderColors(gridView, (int)StaticFields.Fuzzy, mainColor, outlineColor, foreColor);
+            XtraGridHelper.MiscRoutines.SetColumnHeaderColors(gridView, (int)StaticFields.CrossColumn, mainColor, outlineColor, foreColor);
 
-            gridView.SetColumnHeaderColors((int)StaticFields.FuzzyLevel, mainColor, outlineColor, foreColor);
-            gridView.SetColumnHeaderColors((int)StaticFields.Algo, mainColor, outlineColor, foreColor);
-            gridView.SetColumnHeaderColors((int)StaticFields.MasterOnThis, mainColor, outlineColor, foreColor);
+            XtraGridHelper.MiscRoutines.SetColumnHeaderColors(gridView, (int)StaticFields.FuzzyLevel, mainColor, outlineColor, foreColor);
+            XtraGridHelper.MiscRoutines.SetColumnHeaderColors(gridView, (int)StaticFields.Algo, mainColor, outlineColor, foreColor);
+            XtraGridHelper.MiscRoutines.SetColumnHeaderColors(gridView, (int)StaticFields.MasterOnThis, mainColor, outlineColor, foreColor);
 
             gridView.Columns[(int)StaticFields.FuzzyLevel].OptionsColumn.ReadOnly = false;
             gridView.Columns[(int)StaticFields.FuzzyLevel].OptionsColumn.AllowEdit = true;
 
-            gridView.Columns[(int)StaticFields.Taxonomy].DisplayFormat.FormatType = FormatType.Numeric;
-            gridView.Columns[(int)StaticFields.Taxonomy].DisplayFormat.FormatString = "n0";
+            gridView.Columns[(int)StaticFields.HierarchyIndex].DisplayFormat.FormatType = FormatType.Numeric;
+            gridView.Columns[(int)StaticFields.HierarchyIndex].DisplayFormat.FormatString = "n0";
             gridView.Columns[(int)StaticFields.Name].OptionsColumn.ReadOnly = false;
             gridView.Columns[(int)StaticFields.Name].OptionsColumn.AllowEdit = false;
 
@@ -1133,7 +1131,7 @@ namespace cymetix.Data.MatchDefinition
         private void gridView_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
             XtraGridModified gridView = sender as XtraGridModified;
-            if (e.Column.AbsoluteIndex != (int)StaticFields.Taxonomy)
+            if (e.Column.AbsoluteIndex != (int)StaticFields.HierarchyIndex)
             {
                 // Values go to the mapper on every change, before the edit is committed, except
                 // for the Taxonomy column. FuzzyLevel skips the refresh here; its grid refreshes
@@ -1170,9 +1168,9 @@ namespace cymetix.Data.MatchDefinition
                         // mapper is selected.
                         isTransferChecked = Project.FormatOutputFieldsMapper.SelectedCount == 0;
                     }
-                    else if (e.Column.AbsoluteIndex == (int) StaticFields.Taxonomy)
+                    else if (e.Column.AbsoluteIndex == (int) StaticFields.HierarchyIndex)
                     {
-                        if ((int) Project.FormatOutputFieldsMapper.GetData(e.RowHandle, (int) StaticFields.Taxonomy) ==
+                        if ((int) Project.FormatOutputFieldsMapper.GetData(e.RowHandle, (int) StaticFields.HierarchyIndex) ==
                             -1)
                         {
                             e.DisplayText = "";
@@ -1469,8 +1467,8 @@ namespace cymetix.Data.MatchDefinition
         {
             if (Project != null)
                 Project.IndexMode = indexModeCheckEdit.Checked
-                    ? StringSlices.Modes.SaveMemory
-                    : StringSlices.Modes.FastSpeed;
+                    ? StringSlices.Modes.File
+                    : StringSlices.Modes.Memory;
         }
 
         private void useMasterDataSetCheckEdit_CheckedChanged(object sender, EventArgs e)
@@ -1485,11 +1483,11 @@ namespace cymetix.Data.MatchDefinition
                 Project.MatchTaxonomy = taxonomyCheckEdit.Checked;
             if (definitionGridView.Columns.Count > 0)
             {
-                definitionGridView.Columns[(int) StaticFields.Taxonomy].Visible = matchTaxonomy;
+                definitionGridView.Columns[(int) StaticFields.HierarchyIndex].Visible = matchTaxonomy;
                 if (matchTaxonomy)
-                    definitionGridView.Columns[(int) StaticFields.Taxonomy].VisibleIndex =
+                    definitionGridView.Columns[(int) StaticFields.HierarchyIndex].VisibleIndex =
                         definitionGridView.Columns[(int) StaticFields.CrossColumn].VisibleIndex + 1;
-                definitionGridView.Columns[(int) StaticFields.Taxonomy].Width = 100;
+                definitionGridView.Columns[(int) StaticFields.HierarchyIndex].Width = 100;
             }
             // Taxonomy matching disables the between-tables option.
             findDuplicatesWithinDifferentTablesCheckEdit.Enabled = !matchTaxonomy;
@@ -1580,23 +1578,23 @@ namespace cymetix.Data.MatchDefinition
             // Without a project every command is disabled.
             if(Project == null)
             {
-                flag = CommandFlag.DisableExecute;
+                flag = CommandFlag.Disabled;
                 return;
             }
             if (commandName == RemoveDefinitionButton.Name)
             {
                 if (Project.FormatOutputFieldsMapper.MatchDefinitionsCount <= 1)
-                    flag = CommandFlag.DisableExecute;
+                    flag = CommandFlag.Disabled;
             }
             else if (commandName == RemoveDefinitionButton.Name)
             {
                 if (Project.FormatOutputFieldsMapper.MatchDefinitionsCount <= 1)
-                    flag = CommandFlag.DisableExecute;
+                    flag = CommandFlag.Disabled;
             }
             else if (commandName == RemoveDefinitionButton.Name)
             {
                 if (DefinitionTabControl.TabPages.Count == 0)
-                    flag = CommandFlag.DisableExecute;
+                    flag = CommandFlag.Disabled;
             }
         }
 

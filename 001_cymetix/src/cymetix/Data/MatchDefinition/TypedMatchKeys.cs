@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 
-using cymetix.Data.Origin;
 using cymetix.Data.Format;
 
 namespace cymetix.Data.MatchDefinition
@@ -145,7 +144,7 @@ namespace cymetix.Data.MatchDefinition
         /// repeated calls and reloading keys never overwrite. The level is stored multiplied by
         /// 100: passing 85 stores 8500.
         /// </summary>
-        public void Add(cymetix.Data.Format.FieldFormatMapper.SpecTypes specType, bool fuzzy, float fuzzyLevel)
+        public void Add(cymetix.Data.Format.FieldFormatMapper.SpecTypes specType, bool fuzzy = false, float fuzzyLevel = 0)
         {
             AssociatedFieldInfo associatedFieldInfo = null;
             // A new entry starts with an empty Fields list; AssociateFields later replaces it.

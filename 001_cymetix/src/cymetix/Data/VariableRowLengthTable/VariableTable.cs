@@ -257,7 +257,7 @@ namespace cymetix.Data.VariableRowLengthTable
                                 fld.Value = DBNull.Value;
                             else if (fld.Type == typeof(string))
                             {
-                                fld.Value = StringHelper.DeserizalizeString(dataFileStream, size, toReadValue);
+                                fld.Value = gardelio.StringHelper.StringHelper.DeserizalizeString(dataFileStream, size, toReadValue);
                             }
                             else if (fld.Type == typeof(Byte))
                             {
@@ -289,7 +289,7 @@ namespace cymetix.Data.VariableRowLengthTable
                                 Decimal decVal;
                                 // Decimals are stored as invariant-free ToString text. If parsing
                                 // fails, the value becomes 0.
-                                Decimal.TryParse(StringHelper.DeserizalizeString(dataFileStream, size, toReadValue), out decVal);
+                                Decimal.TryParse(gardelio.StringHelper.StringHelper.DeserizalizeString(dataFileStream, size, toReadValue), out decVal);
                                 fld.Value = decVal;
                             }
                             else if (fld.Type == typeof(float))

@@ -4,7 +4,6 @@ namespace cymetix.Data.Wizard
     using DevExpress.XtraEditors;
     using cymetix.Data;
     using cymetix.Data.Format;
-    using cymetix.Data.QualityII.PredefinedStringTypes;
     using cymetix.FuzzyDistances;
     using cymetix.XtraGridHelper;
     using System;

@@ -10,9 +10,7 @@ using DevExpress.XtraGrid.Views.Base;
 using cymetix.GridModified;
 using cymetix.XtraGridHelper;
 using cymetix.Data.MatchDefinition;
-using cymetix.Data.Connection;
 
-using DataMatch = GardeLio.DataMatch; 
 using DevExpress.XtraEditors.Repository;
 
 namespace cymetix.Data.Wizard
@@ -205,12 +203,12 @@ namespace cymetix.Data.Wizard
 
                 // Listing stops at Custom, so Custom and any later SpecTypes are never offered.
                 // The cast from i assumes the values are contiguous from zero.
-                if (i == (int)cymetix.Data.Format.FieldFormatMapper.SpecTypes.Custom)
+                if (i == (int)cymetix.Data.Format.FieldFormatMapper.SpecTypes.CustomRegex)
                     break;
 
                 // The Phone slot is filled with the project's determinator descriptions in place
                 // of its own name, skipping duplicates.
-                if (i == (int)cymetix.Data.Format.FieldFormatMapper.SpecTypes.Phone)
+                if (i == (int)cymetix.Data.Format.FieldFormatMapper.SpecTypes.Telephone)
                 {
                     for (int j = 0; j < project.StringDataTypeDeterminator.RecordCount; j++)
                     {

@@ -109,7 +109,7 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
                 if (M(p_word.Substring(0, p_word.Length - 3)) > 0)
                     p_word = p_word.Substring(0, p_word.Length - 1);
             }
-            else if (Regex.IsMatch("ed|ing", p_word))
+            else if (Regex.IsMatch(p_word, "(ed|ing)$"))
             {
                 // A trailing "ed" is cut if present; otherwise the last three letters are cut
                 // whatever they are.
@@ -151,7 +151,7 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
             }
 
             // Turn terminal `y` to `i` when there is another vowel in the stem.
-            if (Regex.IsMatch("[^aeiou]+[aeiouy].*", p_word))
+            if (Regex.IsMatch(p_word, "[aeiou].*y$"))
                 p_word = p_word.Substring(0, p_word.Length - 1) + "i";
 
             return p_word;

@@ -30,6 +30,22 @@ namespace BrivoRia.BusinessLayer.Entities
 
         public double RowsMatchedPercent { get; set; }
 
+        /// <summary>
+        /// The items scored in all; setting it gives RowsMatchedPercent, the share of them this
+        /// definition matched.
+        /// </summary>
+        public int ScoredItemsCount
+        {
+            get { return scoredItemsCount; }
+            set
+            {
+                scoredItemsCount = value;
+                RowsMatchedPercent = value != 0 ? MatchedItems * 100.0 / value : 0;
+            }
+        }
+
+        private int scoredItemsCount;
+
         public double GalbeRelScore { get; private set; }
 
     }

@@ -53,6 +53,16 @@ namespace BrivoRia.BusinessLayer.Entities {
             }
         }
 
+        /// <summary>
+        /// Whether the item stands at the top of the filtered hierarchy.
+        /// </summary>
+        public bool IsRoot { get; set; }
+
+        /// <summary>
+        /// The item the listed item belongs to.
+        /// </summary>
+        public Guid? OwnerId { get; set; }
+
         public HierarchyTreeListItem Parent { get; set; }
 
         public List<HierarchyTreeListItem> Children {

@@ -7,6 +7,11 @@ namespace BrivoRia.BusinessLayer.Entities {
         public PatternCategory()
         {}
 
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string DisplayName { get; set; }
+        public int Order { get; set; }
+        public int? ParentCategoryId { get; set; }
         public string CategoryName { get; set; }
         public int PatternCount { get; set; }
 

@@ -63,6 +63,17 @@ namespace BrivoRia.BusinessLayer.Entities
 		public int CountNonHarmonizedProduct { get; set; } // rows without good score
 
 		/// <summary>
+		/// The matching of one definition as the matching log keeps it: whether it ran, the items
+		/// it went through and matched, and its windows.
+		/// </summary>
+		public bool Processed { get; set; }
+		public int Count { get; set; }
+		public int MatchedCount { get; set; }
+		public int Window { get; set; }
+		public int MIWindow { get; set; }
+		public bool IsDouble { get; set; }
+
+		/// <summary>
 		/// Count of product item in prercent
 		/// </summary>
 		/// <returns>Count of product item in prercent</returns>

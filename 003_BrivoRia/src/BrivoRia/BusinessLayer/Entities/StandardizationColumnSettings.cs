@@ -1,4 +1,3 @@
-using BrivoRia.Core.Interfaces;
 
 namespace BrivoRia.BusinessLayer.Entities
 {

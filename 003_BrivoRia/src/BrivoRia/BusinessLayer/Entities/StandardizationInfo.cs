@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using BrivoRia.Core.Entities.Data;
-using BrivoRia.Core.Interfaces;
 
 namespace BrivoRia.BusinessLayer.Entities
 {

@@ -17,6 +17,12 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
         private static readonly string[] systemAttributes = new string[] { "Item Category", "MatchCount", "MatchMemo", "UPC", "Country Of Origin", "Manufacturer" };
 
         public const string itemCategoryCaption = "Item Category";
+
+        /// <summary>
+        /// Joins the values of the category columns into a category key, as the standardization
+        /// columns of a category are keyed.
+        /// </summary>
+        public const string CategoriesDelimiter = "|";
         private string name;
         private MatchingFieldType type;
         private bool isRequired;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 
 using BrivoRia.Storage.MsSqlStorage;
+using Rule = BrivoRia.Storage.MsSqlStorage.Rule;
 
 namespace BrivoRia.BusinessLayer.Helper
 {

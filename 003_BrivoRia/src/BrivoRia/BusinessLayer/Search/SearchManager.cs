@@ -1,9 +1,5 @@
 using BrivoRia.Core.Entities;
-using BrivoRia.BusinessLayer.Comporator;
 using BrivoRia.Core.Entities.Data;
-using BrivoRia.BusinessLayer.Dispatcher;
-using BrivoRia.BusinessLayer.Helpers;
-using BrivoRia.BusinessLayer.MainLogic.Services;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Storage.MsSqlStorage;
 

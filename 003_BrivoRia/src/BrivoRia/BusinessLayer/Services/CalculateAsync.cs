@@ -99,6 +99,14 @@ namespace BrivoRia.BusinessLayer.Services
             get { return _aux.Cancel; }
         }
 
+        /// <summary>
+        /// Abandoning is not supported; the operation is stopped with Cancel.
+        /// </summary>
+        public void Abandon()
+        {
+            throw new NotSupportedException();
+        }
+
 
         /// <summary>
         /// Event occurs when the progress has been changed.

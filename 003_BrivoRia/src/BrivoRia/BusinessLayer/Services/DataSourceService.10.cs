@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Storage.Interfaces;
 using BrivoRia.Storage.MsSqlStorage;
 
 namespace BrivoRia.BusinessLayer.Services
@@ -29,7 +28,7 @@ namespace BrivoRia.BusinessLayer.Services
             var count = DataContext.Property_Popularities.Join(selections, x => x.DataSetId, x => x, (x, y) => x)
                                    .Where(x => x.RuleHash == Session.Current.RuleHash)
                                    .GroupBy(x => x.PropertyId)
-                                   .ToDictionary(d => d.Key, d => d.Sum(y => y.Weight));
+                                   .ToDictionary(d => d.Key, d => d.Sum(y => y.ProductsCount ?? 0));
 
             return count;
         }
@@ -44,13 +43,13 @@ namespace BrivoRia.BusinessLayer.Services
             var res = from d in DataContext.ProductItems 
                       join c in selections on new { d.DataSetId, d.ProjectId } equals new { c.DataSetId, c.ProjectId }
                       where d.ProjectId == Session.Current.CurrentProject.Id
-                      where d.Status == (int)ProductItemStatus.OMK
+                      where d.Status == (int)Core.Entities.ApproveStatus.Approved
                       select new MasterDataItem
                           {
                               Id = d.Id,
                               Key = d.Key,
                               Description = d.Data,
-                              Type = (d.Status == (int) ProductItemStatus.OMK)? ProductItemType.Trade : ProductItemType.Reference,
+                              Type = (d.Status == (int) Core.Entities.ApproveStatus.Approved)? ProductItemType.Master : ProductItemType.New,
                               Selected = false
                           };
 

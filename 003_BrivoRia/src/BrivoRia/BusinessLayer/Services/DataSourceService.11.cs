@@ -14,7 +14,7 @@ namespace BrivoRia.BusinessLayer.Services
             // current project. A data set selected twice would return its item ids twice.
             return (from ds in DataContext.DataSetSelections
                     where ds.ProjectId == Core.Entities.Security.Session.Current.CurrentProject.Id
-                    join pi in DataContext.ProductItems.Where(pi=>(pi.ProjectId == Core.Entities.Security.Session.Current.CurrentProject.Id) && pi.Status == (byte) MasterDataItemStatus.Qualified) on new {ds.DataSetId, ds.ProjectId} equals new {pi.DataSetId, pi.ProjectId}
+                    join pi in DataContext.ProductItems.Where(pi=>(pi.ProjectId == Core.Entities.Security.Session.Current.CurrentProject.Id) && pi.Status == (int) Core.Entities.ApproveStatus.Approved) on new {ds.DataSetId, ds.ProjectId} equals new {pi.DataSetId, pi.ProjectId}
                     select pi.Id).ToList();
 
         }
@@ -33,7 +33,7 @@ namespace BrivoRia.BusinessLayer.Services
                      Id = pi.Id,
                      Key = pi.Key,
                      Description = pi.Data,
-                     Type = pi.Status == (byte)MasterDataItemStatus.Qualified ? ProductItemType.Confirned : ProductItemType.Other,
+                     Type = pi.Status == (int)Core.Entities.ApproveStatus.Approved ? ProductItemType.Master : ProductItemType.New,
                      Selected = false
                  }
 

@@ -1,6 +1,5 @@
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.BusinessLayer.Interfaces;
-using BrivoRia.BusinessLayer.Resources.Messages;
 
 using System.Collections.Generic;
 using System.Data;
@@ -8,7 +7,6 @@ using System.Data.SqlClient;
 using System.Linq;
 
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Infrastructure.Logger;
 using BrivoRia.Storage;
 using BrivoRia.Storage.Extensions;
 using BrivoRia.Storage.MsSqlStorage;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
 
-using BrivoRia.BusinessLayer.Helpers;
-using BrivoRia.Core.Data;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Storage.MsSqlStorage;
 
-using Data = BrivoRia.Core.Entities.ApplicationLayer.Data;
 
 namespace BrivoRia.BusinessLayer.Services
 {

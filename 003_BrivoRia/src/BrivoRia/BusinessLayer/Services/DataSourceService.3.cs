@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Extensions;

@@ -12,7 +12,6 @@ namespace BrivoRia.BusinessLayer.Services
     using Core.Entities.Data;
     using Core.Entities.Security;
     using Core.DataStorage;
-    using StandardFactory;
     using Storage.MsSqlStorage;
 
     /// <summary>

@@ -3,10 +3,8 @@ using System.Data.Linq.SqlClient;
 using System.Linq;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Experimental;
 using BrivoRia.Core.Helpers;
 using BrivoRia.BusinessLayer.Entities;
-using BrivoRia.BusinessLayer.Infrastructure;
 using BrivoRia.Storage.MsSqlStorage;
 
 namespace BrivoRia.BusinessLayer.Services

@@ -13,7 +13,6 @@ using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Storage.Extensions;
 using BrivoRia.Storage.MsSqlStorage;
-using BrivoRia.Core.Entities.Workflow;
 
 using BrivoRia.Core;
 

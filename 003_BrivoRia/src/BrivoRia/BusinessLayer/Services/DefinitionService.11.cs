@@ -6,7 +6,6 @@ using System.Linq;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Settings;
-using BrivoRia.Storage.Contracts.Interfaces;
 using BrivoRia.Storage.Entities;
 using BrivoRia.Storage.MsSqlStorage;
 using Definition = BrivoRia.Storage.MsSqlStorage.Definition;

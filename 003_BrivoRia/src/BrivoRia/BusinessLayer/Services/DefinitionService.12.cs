@@ -140,7 +140,7 @@ namespace BrivoRia.BusinessLayer.Services
             var ml = o.Select(ms => new MatchingLog
             {
                 Checkdate = d,
-                Checkuser = Session.Current.CurrentUser.Id,
+                Checkuser = Session.Current.User.Id,
                 DataSourceId = f,
                 DefinitionId = ms.Key,
                 ProjectId = Session.Current.CurrentProject.Id,

@@ -12,29 +12,15 @@ using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Extensions;
-using BrivoRia.Core.Import;
-using BrivoRia.Core.Import.Definitions;
-using BrivoRia.Core.Import.Filter;
-using BrivoRia.Core.QueryBuilder;
-using BrivoRia.Core.Registry;
-using BrivoRia.Core.Rules;
-using BrivoRia.Core.Rules.Common;
-using BrivoRia.Core.Rules.Context;
-using BrivoRia.Core.Rules.PropertyDefinitionRules;
-using BrivoRia.Core.Rules.RuleEngines;
 using BrivoRia.Core.Settings;
 using BrivoRia.Core.Utils;
-using BrivoRia.Core.Utils.Wrappers;
 using BrivoRia.Storage;
 using BrivoRia.Storage.MsSqlStorage;
-using DevExpress.Utils;
-using DevExpress.XtraRichEdit.Export.Rtf;
 using log4net;
 
 using Data = BrivoRia.Core.Entities.Data;
 using DBNull = System.DBNull;
 using Definition = BrivoRia.Storage.MsSqlStorage.Definition;
-using NeighbourAttribute = BrivoRia.BusinessLayer.Entities.NeighbourAttribute;
 using PropertyInfo = BrivoRia.Core.Entities.PropertyInfo;
 
 namespace BrivoRia.BusinessLayer.Services

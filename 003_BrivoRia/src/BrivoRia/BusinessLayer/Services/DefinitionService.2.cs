@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using BrivoRia.BusinessLayer.Entities;
-using BrivoRia.BusinessLayer.Helpers;
 using BrivoRia.Core;
 using BrivoRia.Core.DefinitionHierarchy;
 using BrivoRia.Core.Entities;
@@ -11,7 +10,6 @@ using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Licensing;
 using BrivoRia.Core.Settings;
-using BrivoRia.Core.Tools;
 using BrivoRia.Storage;
 using BrivoRia.Storage.MsSqlStorage;
 using System.Data.SqlClient;

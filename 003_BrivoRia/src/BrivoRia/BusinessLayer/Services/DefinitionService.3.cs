@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using BrivoRia.Core;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Extensions;
-using BrivoRia.Core.Lang;
 using BrivoRia.Storage.MsSqlStorage;
 using System.Data.SqlClient;
 using System.Data;

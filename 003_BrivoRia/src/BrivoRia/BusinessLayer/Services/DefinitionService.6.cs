@@ -8,15 +8,11 @@ namespace BrivoRia.BusinessLayer.Services
     using BrivoRia.Storage;
     using System.Data.OleDb;
     using BrivoRia.Storage.MsSqlStorage; 
-    using BrivoRia.Core.DataStorage.MsSql;
     using System.Data.SqlClient;
     using BrivoRia.BusinessLayer.Entities;
     using System.Xml.Schema;
     using BrivoRia.Core.DefinitionHierarchy;
-    using BrivoRia.Core.Entities.DefinitionHierarchy;
-    using BrivoRia.BusinessLayer.Beltalor.Utilities;
     using System.Runtime.InteropServices;    
-    using BrivoRia.Core.MapProcess;
     using BrivoRia.Core.DataStorage;
 using System.Data.Linq;
 using BrivoRia.Core.Entities.Security;

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BrivoRia.BusinessLayer.Services.ExtensionMethods;
 using BrivoRia.Storage;
 using BrivoRia.Storage.Entities;
-using BrivoRia.Storage.Enums;
 using BrivoRia.Storage.MsSqlStorage;
 using BrivoRia.Core.Entities;
-using BrivoRia.Core.Enums;
 using Definition = BrivoRia.Storage.MsSqlStorage.Definition;
 
 namespace BrivoRia.BusinessLayer.Services

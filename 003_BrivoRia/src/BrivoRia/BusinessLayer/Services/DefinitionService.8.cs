@@ -5,10 +5,7 @@ using System.Linq;
 
 using BrivoRia.BusinessLayer;
 using BrivoRia.Core;
-using BrivoRia.Core.Module;
-using BrivoRia.Core.Enums;
 using BrivoRia.Core.Entities;
-using BrivoRia.Core.Components;
 using BrivoRia.Core.Settings;
 using BrivoRia.Core.Helpers;
 using BrivoRia.Storage;

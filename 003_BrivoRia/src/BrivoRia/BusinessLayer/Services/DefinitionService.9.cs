@@ -6,15 +6,10 @@ using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Storage.MsSqlStorage;
 using System.Data;
-using BrivoRia.BusinessLayer.Utility;
 using BrivoRia.Core.Entities;
-using BrivoRia.BusinessLayer.Workflow;
-using BrivoRia.BusinessLayer.Repositories;
 using System.Text.RegularExpressions;
 using System.Data.Linq.SqlClient;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Entities.Project;
-using BrivoRia.BusinessLayer.Exceptions;
 using BrivoRia.Core.Extensions;
 
 namespace BrivoRia.BusinessLayer.Services
@@ -172,7 +167,7 @@ namespace BrivoRia.BusinessLayer.Services
                         select new { rule = r, trigger = rexp };
 
             query = from r in query
-                    where r.rule.Type == (int)RuleMatchType.IsSource
+                    where r.rule.Type == (int)RuleMatchType.RegEx
                         && r.trigger.Expression != null
                         &&  r.trigger.Expression.Length > 0
                         && r.trigger.UseForMatch == true

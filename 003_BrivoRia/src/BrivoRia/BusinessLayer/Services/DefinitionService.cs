@@ -15,6 +15,7 @@ using System.Linq.Expressions;
 using System.Transactions;
 using System.Web;
 using System.Data.SqlClient;
+using PropertyInfo = BrivoRia.Core.Entities.PropertyInfo;
 
 namespace BrivoRia.BusinessLayer.Services
 {
@@ -216,6 +217,150 @@ namespace BrivoRia.BusinessLayer.Services
             }
 
             return results;
+        }
+
+        public List<PropertyInfo> GetPropertyListForDefinition(Guid definitionId)
+        {
+            return ToPropertyInfo(DataContext.PropertyDefinitions.Where(pd => pd.DefinitionId == definitionId));
+        }
+
+        /// <summary>
+        /// The attribute as each definition of the current project holds it.
+        /// </summary>
+        public List<PropertyInfo> GetDefinitionListForProperty(Guid properyId)
+        {
+            return ToPropertyInfo(DataContext.PropertyDefinitions.Where(pd => pd.PropertyId == properyId &&
+                                                                              pd.Definition.ProjectId == Session.Current.CurrentProject.Id));
+        }
+
+        public PropertyInfo GetPropertyInfo(Guid definitionId, string propName)
+        {
+            return ToPropertyInfo(DataContext.PropertyDefinitions.Where(pd => pd.DefinitionId == definitionId && pd.Property.Name == propName)).FirstOrDefault();
+        }
+
+        public PropertyInfo GetPropertyInfo(Guid defId, Guid propId)
+        {
+            return ToPropertyInfo(DataContext.PropertyDefinitions.Where(pd => pd.DefinitionId == defId && pd.PropertyId == propId)).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The definition of the current project whose special attribute has the name, or null.
+        /// </summary>
+        public Definition GetDefinitionForSpecialProperty(string propName)
+        {
+            return DataContext.PropertyDefinitions
+                              .Where(pd => pd.IsSpecial && pd.Property.Name == propName &&
+                                           pd.Definition.ProjectId == Session.Current.CurrentProject.Id)
+                              .Select(pd => pd.Definition)
+                              .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Attributes by definition id, then by property id; all definitions of the current project
+        /// or only the given one.
+        /// </summary>
+        public Dictionary<Guid, Dictionary<Guid, PropertyInfo>> GetAllPropertyInfo(Guid? definitionId = null)
+        {
+            var query = DataContext.PropertyDefinitions.Where(pd => pd.Definition.ProjectId == Session.Current.CurrentProject.Id);
+            if (definitionId.HasValue)
+                query = query.Where(pd => pd.DefinitionId == definitionId.Value);
+
+            var result = new Dictionary<Guid, Dictionary<Guid, PropertyInfo>>();
+            foreach (var info in ToPropertyInfo(query))
+            {
+                Dictionary<Guid, PropertyInfo> attributes;
+                if (!result.TryGetValue(info.DefinitionId, out attributes))
+                {
+                    attributes = new Dictionary<Guid, PropertyInfo>();
+                    result.Add(info.DefinitionId, attributes);
+                }
+                attributes[info.PropertyId] = info;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Attribute links with their attribute and the relations each takes part in, in attribute
+        /// order.
+        /// </summary>
+        private List<PropertyInfo> ToPropertyInfo(IQueryable<PropertyDefinition> propertyDefinitions)
+        {
+            var rows = (from pd in propertyDefinitions
+                        join p in DataContext.Properties on pd.PropertyId equals p.Id
+                        orderby pd.Order, p.Name
+                        select new { pd, p.Name }).ToList();
+            var ids = rows.Select(r => r.pd.Id).ToList();
+            var relations = DataContext.PropertyDefinitionRelations
+                                       .Where(r => ids.Contains(r.GeneralPropertyId) || ids.Contains(r.DependentPropertyId))
+                                       .ToList();
+
+            return rows.Select(r =>
+            {
+                var info = new PropertyInfo
+                {
+                    Id = r.pd.Id,
+                    DefinitionId = r.pd.DefinitionId,
+                    PropertyId = r.pd.PropertyId,
+                    Name = r.Name,
+                    Weight = (short)r.pd.Weight,
+                    IsRequired = r.pd.IsRequired,
+                    IsVirtual = r.pd.IsVirtual,
+                    IsInherited = r.pd.IsInherited,
+                    IsSpecial = r.pd.IsSpecial,
+                    IsExclude = r.pd.IsExclude ?? false,
+                    DefaultValue = r.pd.DefaultValue,
+                    MinValue = (double?)r.pd.MinValue,
+                    MaxValue = (double?)r.pd.MaxValue,
+                    IsDisabled = r.pd.IsDisabled ?? false,
+                    Score = (double?)r.pd.Score,
+                    Treshold = (double?)r.pd.Treshold,
+                    IsPrimary = r.pd.IsPrimary ?? false
+                };
+                info.RelationList.AddRange(relations
+                    .Where(x => x.GeneralPropertyId == r.pd.Id || x.DependentPropertyId == r.pd.Id)
+                    .Select(x => new BrivoRia.Core.Entities.PropertyDefinitionRelation(x.GeneralPropertyId, x.DependentPropertyId)));
+                return info;
+            }).ToList();
+        }
+
+        /// <summary>
+        /// The vocabulary words of the current project, or their variations, that stand in the
+        /// record as whole words; at each place only the longest one.
+        /// </summary>
+        private List<AnalyserMatch> GetLongestMatches(string record)
+        {
+            var result = new List<AnalyserMatch>();
+            if (string.IsNullOrWhiteSpace(record))
+                return result;
+
+            var words = (from w in DataContext.VocabularyWords
+                         where w.ProjectId == Session.Current.CurrentProject.Id
+                         select new { w.Id, Text = w.Word })
+                .Concat(from v in DataContext.VocabularyWordVariations
+                        join w in DataContext.VocabularyWords on v.VocabularyWordId equals w.Id
+                        where w.ProjectId == Session.Current.CurrentProject.Id
+                        select new { w.Id, v.Text })
+                .ToList();
+
+            foreach (var word in words.Where(w => !string.IsNullOrWhiteSpace(w.Text)).Distinct())
+            {
+                var pattern = @"(?<!\w)" + System.Text.RegularExpressions.Regex.Escape(word.Text.Trim()) + @"(?!\w)";
+                foreach (System.Text.RegularExpressions.Match match in System.Text.RegularExpressions.Regex.Matches(record, pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                {
+                    result.Add(new AnalyserMatch
+                    {
+                        VocabularyWordId = word.Id,
+                        TriggerId = word.Id,
+                        StartPos = match.Index,
+                        Length = match.Length,
+                        Text = match.Value
+                    });
+                }
+            }
+
+            return result.GroupBy(m => m.StartPos)
+                         .Select(g => g.OrderByDescending(m => m.Length).First())
+                         .ToList();
         }
     }
 }

@@ -10,12 +10,10 @@ using BrivoRia.Core.Utils.Attributes;
 using BrivoRia.Storage.MsSqlStorage;
 using System.Collections.Generic;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Utils.Attributes.Filter;
 using BrivoRia.Storage;
 using BrivoRia.Core.Utils.Attributes.Sorting;
 using BrivoRia.Core.DefinitionHierarchy;
 using System.Linq;
-using BrivoRia.Core.Entities.Data;
 using BrivoRia.Storage.Entities;
 using System.Transactions;
 using BrivoRia.BusinessLayer.RegularExpression;
@@ -23,6 +21,11 @@ using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.Core.DataStorage;
 using BrivoRia.Core.Trees;
 using BrivoRia.Core.Dictionary;
+using Format = BrivoRia.Core.Entities.Data.Format;
+using OutputColumnRule = BrivoRia.Storage.MsSqlStorage.OutputColumnRule;
+using Project = BrivoRia.Core.Entities.Security.Project;
+using Rule = BrivoRia.Storage.MsSqlStorage.Rule;
+using Variable = BrivoRia.Core.Entities.Variable;
 
 namespace BrivoRia.BusinessLayer.Services
 {
@@ -210,7 +213,7 @@ namespace BrivoRia.BusinessLayer.Services
         /// </summary>
         List<string> GetConversionsForColumn(string columnName, List<Guid> definitionsIds, Guid currentFormatId, Guid? ruleId = null);
 
-        BrivoRia.Core.Entities.Data.OutputColumn AddOutputColumn(string columnName, Guid currentFormatId, OutputColumnType columnType);
+        BrivoRia.Core.Entities.Data.OutputColumn AddOutputColumn(string columnName, Guid currentFormatId, OutputColumnType columnType = OutputColumnType.AttributeColumn);
         void RemoveColumn(Guid columnId, Guid currentFormatId);
 
         List<OutputColumnForDescription> GetOutputColumnsForDescription(Guid formatId, bool onlySelected, OutputColumnType columnType);

@@ -7,6 +7,7 @@ using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.Storage.MsSqlStorage;
 using BrivoRia.Storage.Entities;
 using System;
+using Format = BrivoRia.Core.Entities.Data.Format;
 
 namespace BrivoRia.BusinessLayer.Services {
 	/// <summary>

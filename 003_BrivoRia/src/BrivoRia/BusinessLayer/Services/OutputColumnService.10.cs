@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Transactions;
 using BrivoRia.BusinessLayer.Services;
-using BrivoRia.Core.Entities.Processing;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Storage.MsSqlStorage;
 

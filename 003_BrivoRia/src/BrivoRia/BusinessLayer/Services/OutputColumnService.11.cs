@@ -5,16 +5,14 @@ using System.Data.SqlClient;
 using System.Linq;
 using BrivoRia.BusinessLayer.GalbeRelMatching;
 using BrivoRia.Core;
-using BrivoRia.Core.DataStructures;
 using BrivoRia.Core.DefinitionHierarchy;
 using BrivoRia.Core.Entities.Data;
-using BrivoRia.Core.Entities.Mapping;
-using BrivoRia.Core.Entities.Processes;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Settings;
 using BrivoRia.Storage.Entities;
 using BrivoRia.Storage.MsSqlStorage;
 using log4net;
+using OutputColumn = BrivoRia.Storage.MsSqlStorage.OutputColumn;
 
 namespace BrivoRia.BusinessLayer.Services
 {

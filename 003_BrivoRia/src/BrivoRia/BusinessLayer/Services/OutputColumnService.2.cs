@@ -116,7 +116,7 @@ namespace BrivoRia.BusinessLayer.Services
                             // below are set on it.
                             switch (vInputTypeId)
                             {
-                                case InputTypes.VocabularyWords:
+                                case InputTypes.VocabularyWord:
 
                                     input2 = new VocabularyWordNode(++id, pairId.Value,
                                         columnId ?? Guid.Empty, pairDescr)
@@ -125,7 +125,7 @@ namespace BrivoRia.BusinessLayer.Services
                                     };
                                     break;
 
-                                case InputTypes.Regexp:
+                                case InputTypes.RegularExpression:
 
                                     input2 = new RegexpNode(++id, pairId.Value, 
                                         columnId ?? Guid.Empty, pairDescr)
@@ -167,7 +167,7 @@ namespace BrivoRia.BusinessLayer.Services
             }
         }
         //---------------------------------------------------------------------
-        public OutputColumn AddOutputColumn(string name, Guid formatId, OutputColumnType columnType)
+        public OutputColumn AddOutputColumn(string name, Guid formatId, OutputColumnType columnType = OutputColumnType.AttributeColumn)
         {
             // Blank or whitespace names return null and write nothing.
             if (string.IsNullOrWhiteSpace(name))
@@ -182,7 +182,7 @@ namespace BrivoRia.BusinessLayer.Services
                 // Input columns are numbered upward from 1 after the highest existing position;
                 // other types use negative positions starting at -100, e.g. existing -100 and -99
                 // give -98.
-                if (columnType == OutputColumnType.InputColumn)
+                if (columnType == OutputColumnType.AttributeColumn)
                     pos = columns.Count == 0 ? 1 : columns.Max(c => c.Pos) + 1;
                 else
                     pos = columns.Count(c => c.Pos < 0) == 0 ? -100 : columns.Where(c => c.Pos < 0).Max(c => c.Pos) + 1;
@@ -220,7 +220,7 @@ namespace BrivoRia.BusinessLayer.Services
         public List<OutputColumnForDescription> GetItemCategoryColumns(Guid columnId, short count)
         {
             var projectId = Session.Current.CurrentProject.Id;
-            var columns = DataContext.OutputColumns.Where(c => c.ProjectId == projectId && c.FormatId == columnId && c.Type == (short) OutputColumnType.ItemCategory).ToList();
+            var columns = DataContext.OutputColumns.Where(c => c.ProjectId == projectId && c.FormatId == columnId && c.Type == (short) OutputColumnType.CategoryColumn).ToList();
             var cntCol = columns.Count();
             // Missing columns are added with the names "Output Column n" continuing from the
             // current count, e.g. 2 existing and count 4 add "Output Column 3" and "Output Column
@@ -229,7 +229,7 @@ namespace BrivoRia.BusinessLayer.Services
             {
                 for (var i = cntCol; i < count; i++)
                 {
-                    AddOutputColumn("Output Column " + (i + 1), columnId, OutputColumnType.ItemCategory);
+                    AddOutputColumn("Output Column " + (i + 1), columnId, OutputColumnType.CategoryColumn);
                 }
             }
             else
@@ -247,7 +247,7 @@ namespace BrivoRia.BusinessLayer.Services
             }
             // The result is read again after the changes and sorted by name, so "Output Column 10"
             // sorts before "Output Column 2".
-            return GetOutputColumnsForDescription(columnId, false, OutputColumnType.ItemCategory).OrderBy(c=>c.OutputColumnName).ToList();
+            return GetOutputColumnsForDescription(columnId, false, OutputColumnType.CategoryColumn).OrderBy(c=>c.OutputColumnName).ToList();
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Enums.Data;
 using BrivoRia.Storage.MsSqlStorage;
 using OutputColumn = BrivoRia.Storage.MsSqlStorage.OutputColumn;
 

@@ -10,7 +10,7 @@ using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Extensions;
 using BrivoRia.Core.Utils;
 using BrivoRia.Storage.MsSqlStorage;
-using DevExpress.XtraRichEdit.Utils;
+using OutputColumn = BrivoRia.Storage.MsSqlStorage.OutputColumn;
 
 namespace BrivoRia.BusinessLayer.Services
 {

@@ -6,10 +6,10 @@ using System.Linq;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
-using BrivoRia.Core.Entities.Management;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Storage.MsSqlStorage;
 using System.Data.SqlClient;
+using OutputColumn = BrivoRia.Storage.MsSqlStorage.OutputColumn;
 
 namespace BrivoRia.BusinessLayer.Services
 {
@@ -228,7 +228,7 @@ namespace BrivoRia.BusinessLayer.Services
                     row["Selected"] = false;
                     // A status value with no ApproveStatus name is shown as Normal.
                     row["Status"] = Enum.GetName(typeof (ApproveStatus), alpha.Status) ??
-                                    Enum.GetName(typeof (ApproveStatus), ApproveStatus.Normal);
+                                    Enum.GetName(typeof (ApproveStatus), ApproveStatus.New);
                 }
                 if (row != null)
                 {

@@ -4,10 +4,8 @@ using System.Linq;
 using BrivoRia.Storage.MsSqlStorage;
 using System.Data.Linq;
 using System.Transactions;
-using BrivoRia.BusinessLayer.ServiceProvider;
 using System.Data.SqlClient;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.BusinessLayer.Repositories;
 
 
 namespace BrivoRia.BusinessLayer.Services

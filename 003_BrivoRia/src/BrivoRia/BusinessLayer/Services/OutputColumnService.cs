@@ -9,6 +9,9 @@ using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.DefinitionHierarchy;
 using BrivoRia.Core.Common;
 using Records;
+using BrivoRia.Core.Entities.Data;
+using OutputColumn = BrivoRia.Storage.MsSqlStorage.OutputColumn;
+using RuleData = BrivoRia.Storage.Entities.RuleData;
 
 namespace BrivoRia.BusinessLayer.Services
 {
@@ -368,9 +371,9 @@ namespace BrivoRia.BusinessLayer.Services
                         // leaves node null, and the row is dropped by the null check further down.
                         switch (ruleSetType.Value)
                         {
-                            case InputTypes.Word: node = new VocabularyWordNode(++_ruleId, columnIdValue.Value, componentRuleSetId ?? Guid.Empty, ruleName) { Output = output };
+                            case InputTypes.VocabularyWord: node = new VocabularyWordNode(++_ruleId, columnIdValue.Value, componentRuleSetId ?? Guid.Empty, ruleName) { Output = output };
                                 break;
-                            case InputTypes.Regexp:
+                            case InputTypes.RegularExpression:
                                 var regexpNode = new RegexpNode(++_ruleId, columnIdValue.Value, componentRuleSetId ?? Guid.Empty, ruleName) { Output = output };
                                 // A tooltip naming the owner is attached only to pattern rules
                                 // that have a non-empty owner; word rules and ownerless pattern
@@ -404,5 +407,359 @@ namespace BrivoRia.BusinessLayer.Services
         }
 
         #endregion
+
+        #region Column assignment
+
+        /// <summary>
+        /// The column's rules for the attribute within the given definitions.
+        /// </summary>
+        public List<OutputColumnRule> GetOutputColumnRules(Guid itemId, List<Guid> definitionIds, Guid columnId, Guid currentFormatId)
+        {
+            return (from ocr in DataContext.OutputColumnRules
+                    join oc in DataContext.OutputColumns on ocr.ColumnId equals oc.Id
+                    join r in DataContext.Rules on ocr.RuleId equals r.Id
+                    where oc.Id == columnId && oc.FormatId == currentFormatId && oc.ProjectId == Session.Current.CurrentProject.Id &&
+                          r.PropertyId == itemId && definitionIds.Contains(r.DefinitionId)
+                    select ocr).ToList();
+        }
+
+        public List<string> GetConversionsForColumn(string columnName, List<Guid> definitionsIds, Guid currentFormatId, Guid? ruleId = null)
+        {
+            return ColumnRules(columnName, definitionsIds, currentFormatId)
+                .Where(ocr => ruleId == null || ocr.RuleId == ruleId.Value)
+                .Select(ocr => ocr.Conversion)
+                .ToList();
+        }
+
+        public void UpdateConversion(string column, List<Guid> definitionsIds, Guid currentFormatId, string conversion)
+        {
+            foreach (var rule in ColumnRules(column, definitionsIds, currentFormatId).ToList())
+            {
+                rule.Conversion = conversion;
+                rule.ChangedBy = Session.Current.User.Id;
+            }
+            DataContext.SubmitChanges();
+        }
+
+        /// <summary>
+        /// Takes every rule of the attribute out of the column.
+        /// </summary>
+        public void RemoveProperty(Guid columnId, Guid propertyId, Guid currentFormatId)
+        {
+            var rules = from ocr in DataContext.OutputColumnRules
+                        join oc in DataContext.OutputColumns on ocr.ColumnId equals oc.Id
+                        join r in DataContext.Rules on ocr.RuleId equals r.Id
+                        where oc.Id == columnId && oc.FormatId == currentFormatId && r.PropertyId == propertyId
+                        select ocr;
+            DataContext.OutputColumnRules.DeleteAllOnSubmit(rules);
+            DataContext.SubmitChanges();
+        }
+
+        /// <summary>
+        /// Writes the rules to the named column of the format, creating it when missing; unless
+        /// copying, the rules leave the old column.
+        /// </summary>
+        public void SetOutputColumn(string columnName, string oldColumnName, IEnumerable<RuleData> rules, bool isCopyAction, Guid currentFormatId)
+        {
+            var column = AddOutputColumn(columnName, currentFormatId, OutputColumnType.AttributeColumn);
+            if (column == null)
+                return;
+            foreach (var rule in rules)
+            {
+                if (!isCopyAction && !string.IsNullOrEmpty(oldColumnName))
+                    RemoveRuleFromColumn(oldColumnName, currentFormatId, rule.RuleId);
+                AssignRule(column.Id, rule.RuleId, null);
+            }
+            DataContext.SubmitChanges();
+        }
+
+        /// <summary>
+        /// Writes one part of the rules' patterns to the named column: the part joins the parts the
+        /// column already takes from each rule.
+        /// </summary>
+        public void SetOutputColumnForRegexpPart(string columnName, string oldColumnName, IEnumerable<RuleData> rules, bool isCopyAction, Guid regexpPartId, Guid formatId)
+        {
+            var column = AddOutputColumn(columnName, formatId, OutputColumnType.AttributeColumn);
+            if (column == null)
+                return;
+            foreach (var rule in rules)
+            {
+                if (!isCopyAction && !string.IsNullOrEmpty(oldColumnName))
+                {
+                    var old = FindColumnRule(oldColumnName, formatId, rule.RuleId);
+                    if (old != null)
+                    {
+                        var oldParts = old.RegexpParts;
+                        oldParts.Remove(regexpPartId);
+                        if (oldParts.Count == 0)
+                            DataContext.OutputColumnRules.DeleteOnSubmit(old);
+                        else
+                            old.RegexpParts = oldParts;
+                    }
+                }
+                var target = AssignRule(column.Id, rule.RuleId, null);
+                var parts = target.RegexpParts;
+                if (!parts.Contains(regexpPartId))
+                    parts.Add(regexpPartId);
+                target.RegexpParts = parts;
+            }
+            DataContext.SubmitChanges();
+        }
+
+        /// <summary>
+        /// The project's rules that no column of the format takes, by attribute name.
+        /// </summary>
+        public Dictionary<string, List<RuleData>> GetNotAssignedRules(Guid formatId)
+        {
+            var assigned = from ocr in DataContext.OutputColumnRules
+                           join oc in DataContext.OutputColumns on ocr.ColumnId equals oc.Id
+                           where oc.FormatId == formatId
+                           select ocr.RuleId;
+            var rules = from r in DataContext.Rules
+                        join p in DataContext.Properties on r.PropertyId equals p.Id
+                        join d in DataContext.Definitions on r.DefinitionId equals d.Id
+                        where r.ProjectId == Session.Current.CurrentProject.Id && !assigned.Contains(r.Id)
+                        orderby p.Name
+                        select new { r, PropertyName = p.Name, DefinitionName = d.Name, d.ParentId };
+            return rules.ToList()
+                        .GroupBy(x => x.PropertyName)
+                        .ToDictionary(g => g.Key, g => g.Select(x => new RuleData
+                        {
+                            RuleId = x.r.Id,
+                            Type = (InputTypes)x.r.Type,
+                            DefinitionId = x.r.DefinitionId,
+                            PropertyId = x.r.PropertyId,
+                            PropertyName = x.PropertyName,
+                            InputId = x.r.InputId,
+                            DefinitionParentId = x.ParentId ?? Guid.Empty,
+                            DefinitionName = x.DefinitionName
+                        }).ToList());
+        }
+
+        public OutputColumn GetOutputColumnByName(string columnName)
+        {
+            return DataContext.OutputColumns.FirstOrDefault(c => c.ProjectId == Session.Current.CurrentProject.Id && c.Name == columnName);
+        }
+
+        /// <summary>
+        /// Moves, or copies, a whole column, an attribute's rules or one rule from the source column
+        /// to the destination column.
+        /// </summary>
+        public void MoveItemToAnotherColumn(NodeType itemType, Guid sourceColumnId, Guid destColumnId, Guid ruleId, Guid propertyId, bool isCopyAction, Guid itemId)
+        {
+            if (sourceColumnId == destColumnId)
+                return;
+            var query = from ocr in DataContext.OutputColumnRules
+                        join r in DataContext.Rules on ocr.RuleId equals r.Id
+                        where ocr.ColumnId == sourceColumnId
+                        select new { ocr, r.PropertyId };
+            switch (itemType)
+            {
+                case NodeType.Column:
+                    break;
+                case NodeType.Attribute:
+                    query = query.Where(x => x.PropertyId == propertyId);
+                    break;
+                default:
+                    query = query.Where(x => x.ocr.RuleId == ruleId);
+                    break;
+            }
+            foreach (var source in query.Select(x => x.ocr).ToList())
+            {
+                var target = AssignRule(destColumnId, source.RuleId, source.Conversion);
+                if (target.Output == null)
+                    target.Output = source.Output;
+                if (!isCopyAction)
+                    DataContext.OutputColumnRules.DeleteOnSubmit(source);
+            }
+            DataContext.SubmitChanges();
+        }
+
+        /// <summary>
+        /// Whether a pattern rule stands under the node: a column's rules, or an attribute's rules in
+        /// its column.
+        /// </summary>
+        public bool HasReqularExpression(IHierarchyNode nodeUnderMouse)
+        {
+            if (nodeUnderMouse == null)
+                return false;
+            var rules = from ocr in DataContext.OutputColumnRules
+                        join r in DataContext.Rules on ocr.RuleId equals r.Id
+                        select new { ocr.ColumnId, r.PropertyId, r.Type };
+            var regexp = (int)InputTypes.RegularExpression;
+            if (nodeUnderMouse is PropertyNode && nodeUnderMouse.Parent != null)
+                return rules.Any(x => x.ColumnId == nodeUnderMouse.Parent.DbId && x.PropertyId == nodeUnderMouse.DbId && x.Type == regexp);
+            return rules.Any(x => x.ColumnId == nodeUnderMouse.DbId && x.Type == regexp);
+        }
+
+        public bool IsOutputColumnsExists(Guid formatId)
+        {
+            return DataContext.OutputColumns.Any(c => c.FormatId == formatId && c.ProjectId == Session.Current.CurrentProject.Id);
+        }
+
+        #endregion
+
+        #region Description columns
+
+        /// <summary>
+        /// The format's columns of the type with their place in the description, in that order;
+        /// only those used in it when onlySelected is set.
+        /// </summary>
+        public List<OutputColumnForDescription> GetOutputColumnsForDescription(Guid formatId, bool onlySelected, OutputColumnType columnType)
+        {
+            var type = (short)columnType;
+            var columns = from oc in DataContext.OutputColumns
+                          join ocd in DataContext.OutputColumn_Descriptions on oc.Id equals ocd.OutputColumnId into descriptions
+                          from ocd in descriptions.DefaultIfEmpty()
+                          where oc.FormatId == formatId && oc.ProjectId == Session.Current.CurrentProject.Id && oc.Type == type
+                          select new
+                          {
+                              Id = ocd != null ? ocd.Id : Guid.Empty,
+                              OutputColumnId = oc.Id,
+                              oc.Name,
+                              oc.Pos,
+                              UseInDescription = ocd != null && ocd.UseInDescription == true,
+                              OrderInDescription = ocd != null ? ocd.OrderInDescription : null
+                          };
+            if (onlySelected)
+                columns = columns.Where(c => c.UseInDescription);
+            return columns.ToList()
+                          .OrderBy(c => c.OrderInDescription ?? int.MaxValue).ThenBy(c => c.Pos)
+                          .Select(c => new OutputColumnForDescription
+                          {
+                              Id = c.Id,
+                              OutputColumnId = c.OutputColumnId,
+                              OutputColumnName = c.Name,
+                              UseInDescription = c.UseInDescription,
+                              OrderInDescription = (short)(c.OrderInDescription ?? 0),
+                              Type = columnType
+                          }).ToList();
+        }
+
+        #endregion
+
+        #region Standardization
+
+        /// <summary>
+        /// Opens a standardization of the format for the session user and returns its id.
+        /// </summary>
+        public Guid BeginStandardization(Guid formatId)
+        {
+            var standard = new OutputStandard
+            {
+                Id = Guid.NewGuid(),
+                ProjectId = Session.Current.CurrentProject.Id,
+                FormatId = formatId,
+                CreateDate = DateTime.Now,
+                CreatedBy = Session.Current.User.Id
+            };
+            DataContext.OutputStandards.InsertOnSubmit(standard);
+            DataContext.SubmitChanges();
+            return standard.Id;
+        }
+
+        /// <summary>
+        /// The project's standardizations, the newest first.
+        /// </summary>
+        public List<Entities.StandardizationHistoryInfo> GetOutputStandards()
+        {
+            var standards = from os in DataContext.OutputStandards
+                            join f in DataContext.Formats on os.FormatId equals f.Id
+                            join u in DataContext.Users on os.CreatedBy equals u.Id into users
+                            from u in users.DefaultIfEmpty()
+                            where os.ProjectId == Session.Current.CurrentProject.Id
+                            orderby os.CreateDate descending
+                            select new { os, FormatName = f.Name, FormatDescription = f.Description, Login = u != null ? u.Login : null };
+            return standards.ToList().Select(x =>
+            {
+                var info = new Entities.StandardizationHistoryInfo
+                {
+                    CreateDate = x.os.CreateDate,
+                    StandardId = x.os.Id,
+                    FormatId = x.os.FormatId,
+                    FormatName = x.FormatName,
+                    CreatedBy = x.os.CreatedBy,
+                    CreatedByName = x.Login,
+                    StandardizationCaption = x.os.StandardizationCaption,
+                    StandardizationDiscription = x.os.StandardizationDescription,
+                    StandardizationInfo = x.os.StandardizationInfo,
+                    StandardizationSettings = x.os.StandardizationSettings,
+                    StandardInfo = ReadXml<Entities.StandardizationInfo>(x.os.StandardizationInfo),
+                    StandardSettings = ReadXml<Entities.StandardizationColumnSettings>(x.os.StandardizationSettings)
+                };
+                if (info.StandardInfo == null)
+                {
+                    info.StandardInfo = new Entities.StandardizationInfo
+                    {
+                        CreateDate = x.os.CreateDate,
+                        OutputName = x.os.StandardizationCaption ?? x.FormatName,
+                        FormatId = x.os.FormatId,
+                        FormatName = x.FormatName,
+                        FormatDescription = x.FormatDescription,
+                        CreatedBy = x.os.CreatedBy,
+                        CreatedByName = x.Login
+                    };
+                }
+                return info;
+            }).ToList();
+        }
+
+        #endregion
+
+        private IQueryable<OutputColumnRule> ColumnRules(string columnName, List<Guid> definitionsIds, Guid formatId)
+        {
+            return from ocr in DataContext.OutputColumnRules
+                   join oc in DataContext.OutputColumns on ocr.ColumnId equals oc.Id
+                   join r in DataContext.Rules on ocr.RuleId equals r.Id
+                   where oc.Name == columnName && oc.FormatId == formatId && oc.ProjectId == Session.Current.CurrentProject.Id &&
+                         definitionsIds.Contains(r.DefinitionId)
+                   select ocr;
+        }
+
+        private OutputColumnRule FindColumnRule(string columnName, Guid formatId, Guid ruleId)
+        {
+            return (from ocr in DataContext.OutputColumnRules
+                    join oc in DataContext.OutputColumns on ocr.ColumnId equals oc.Id
+                    where oc.Name == columnName && oc.FormatId == formatId && oc.ProjectId == Session.Current.CurrentProject.Id &&
+                          ocr.RuleId == ruleId
+                    select ocr).FirstOrDefault();
+        }
+
+        private void RemoveRuleFromColumn(string columnName, Guid formatId, Guid ruleId)
+        {
+            var rule = FindColumnRule(columnName, formatId, ruleId);
+            if (rule != null)
+                DataContext.OutputColumnRules.DeleteOnSubmit(rule);
+        }
+
+        /// <summary>
+        /// The column's link to the rule, made when missing; submitted by the caller.
+        /// </summary>
+        private OutputColumnRule AssignRule(Guid columnId, Guid ruleId, string conversion)
+        {
+            var link = DataContext.OutputColumnRules.FirstOrDefault(ocr => ocr.ColumnId == columnId && ocr.RuleId == ruleId)
+                       ?? DataContext.GetChangeSet().Inserts.OfType<OutputColumnRule>().FirstOrDefault(ocr => ocr.ColumnId == columnId && ocr.RuleId == ruleId);
+            if (link == null)
+            {
+                link = new OutputColumnRule
+                {
+                    Id = Guid.NewGuid(),
+                    ColumnId = columnId,
+                    RuleId = ruleId,
+                    Conversion = conversion,
+                    CreatedBy = Session.Current.User.Id
+                };
+                DataContext.OutputColumnRules.InsertOnSubmit(link);
+            }
+            return link;
+        }
+
+        private static T ReadXml<T>(string xml) where T : class
+        {
+            if (string.IsNullOrEmpty(xml))
+                return null;
+            using (var reader = new System.IO.StringReader(xml))
+                return (T)new System.Xml.Serialization.XmlSerializer(typeof(T)).Deserialize(reader);
+        }
     }
 }

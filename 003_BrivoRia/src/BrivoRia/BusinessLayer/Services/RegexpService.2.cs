@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
 using BrivoRia.BusinessLayer.RegularExpression.RegularExpressionCache;
-using BrivoRia.Common;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Extensions;

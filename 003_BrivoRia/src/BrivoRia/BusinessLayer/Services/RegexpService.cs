@@ -7,13 +7,15 @@ using BrivoRia.Core.Extensions;
 using BrivoRia.Core.Helpers;
 using BrivoRia.Core.Trees;
 using BrivoRia.Storage.MsSqlStorage;
+using BrivoRia.BusinessLayer.RegularExpression;
+using Variable = BrivoRia.Core.Entities.Variable;
 
 namespace BrivoRia.BusinessLayer.Services
 {
 	/// <summary>
 	/// Класс для работы с таблицей Regexp.
 	/// </summary>
-	sealed class RegexpService : BaseService<Regexp, Guid>
+	sealed partial class RegexpService : BaseService<Regexp, Guid>
 	{
 		#region Constructors
 		/// <summary>
@@ -38,7 +40,7 @@ namespace BrivoRia.BusinessLayer.Services
 				from r in DataContext.Regexps
 				join x in DataContext.Rules
 				on r.Id equals x.InputId
-				where x.Type == (int)RuleType.POSTAUDIT && x.DefinitionId == categoryId && x.PropertyId == propertyId
+				where x.Type == (int)BrivoRia.Core.Common.InputTypes.RegularExpression && x.DefinitionId == categoryId && x.PropertyId == propertyId
 				select r;
 
 			foreach (Regexp exp in items1)
@@ -188,6 +190,148 @@ namespace BrivoRia.BusinessLayer.Services
 				tree.Root.BaseExpression = RegexHelper.BuildRegexByTree(tree);
 			}
 			return tree;
+		}
+
+		/// <summary>
+		/// Patterns shown to the user: those of the project and the system ones.
+		/// </summary>
+		public List<Regexp> GetVisibleRegexps(Guid projectId)
+		{
+			return DataContext.Regexps
+			                  .Where(r => r.ShowInUi && (r.ProjectId == projectId || r.ProjectId == null))
+			                  .OrderBy(r => r.Name)
+			                  .ToList();
+		}
+
+		/// <summary>
+		/// Removes the pattern with its parts and the rules, and their output columns, that use it.
+		/// </summary>
+		public void DeleteRegexp(Guid id)
+		{
+			var regexpType = (int)BrivoRia.Core.Common.InputTypes.RegularExpression;
+			var rules = DataContext.Rules.Where(r => r.InputId == id && r.Type == regexpType);
+			DataContext.OutputColumnRules.DeleteAllOnSubmit(DataContext.OutputColumnRules.Where(c => rules.Select(r => r.Id).Contains(c.RuleId)));
+			DataContext.Rules.DeleteAllOnSubmit(rules);
+			DataContext.RegexpRelations.DeleteAllOnSubmit(DataContext.RegexpRelations.Where(r => r.ParentId == id || r.ChildId == id));
+			DataContext.Regexps.DeleteAllOnSubmit(DataContext.Regexps.Where(r => r.Id == id));
+			DataContext.SubmitChanges();
+		}
+
+		/// <summary>
+		/// Removes the part at the position from the pattern; false when it has no such part.
+		/// </summary>
+		public bool DeleteRegexpByNumber(int number, Guid id)
+		{
+			var parts = DataContext.RegexpRelations.Where(r => r.ParentId == id && r.IndexX == number).ToList();
+			if (parts.Count == 0)
+				return false;
+			DataContext.RegexpRelations.DeleteAllOnSubmit(parts);
+			DataContext.SubmitChanges();
+			return true;
+		}
+
+		/// <summary>
+		/// Stores the pattern, adding it when new; with saveRelations its parts are replaced by the
+		/// given ones.
+		/// </summary>
+		public void UpdateWithRelations(Regexp regexp, List<RegexpRelationItem> relations, bool saveRelations)
+		{
+			var stored = DataContext.Regexps.SingleOrDefault(r => r.Id == regexp.Id);
+			if (stored == null)
+			{
+				stored = new Regexp { Id = regexp.Id, CreatedBy = Session.Current.User.Id };
+				DataContext.Regexps.InsertOnSubmit(stored);
+			}
+			else
+			{
+				stored.ChangedBy = Session.Current.User.Id;
+			}
+			stored.Name = regexp.Name;
+			stored.Expression = regexp.Expression;
+			stored.MatchExample = regexp.MatchExample;
+			stored.CategoryName = regexp.CategoryName;
+			stored.Description = regexp.Description;
+			stored.ShowInUi = regexp.ShowInUi;
+			stored.UseForMatch = regexp.UseForMatch;
+			stored.ProjectId = regexp.ProjectId;
+
+			if (saveRelations && relations != null)
+			{
+				DataContext.RegexpRelations.DeleteAllOnSubmit(DataContext.RegexpRelations.Where(r => r.ParentId == regexp.Id));
+				foreach (var item in relations)
+				{
+					var storageItem = new RegexpRelation();
+					storageItem.Assign(item);
+					storageItem.Id = item.Id != Guid.Empty ? item.Id : Guid.NewGuid();
+					storageItem.ParentId = regexp.Id;
+					DataContext.RegexpRelations.InsertOnSubmit(storageItem);
+				}
+			}
+			DataContext.SubmitChanges();
+		}
+
+		/// <summary>
+		/// The definitions whose rules use the pattern, with their projects.
+		/// </summary>
+		public IEnumerable<DefinitionItem> GetAssociatedDefinitions(Guid id)
+		{
+			var regexpType = (int)BrivoRia.Core.Common.InputTypes.RegularExpression;
+			return (from r in DataContext.Rules
+			        join d in DataContext.Definitions on r.DefinitionId equals d.Id
+			        join p in DataContext.Projects on d.ProjectId equals p.Id
+			        where r.InputId == id && r.Type == regexpType
+			        select new { d.Id, d.ParentId, d.Name, d.Description, d.ProjectId, ProjectName = p.Name })
+				.Distinct()
+				.ToList()
+				.Select(d => new DefinitionItem
+				{
+					Id = d.Id,
+					ParentId = d.ParentId ?? Guid.Empty,
+					Name = d.Name,
+					Description = d.Description,
+					ProjectId = d.ProjectId,
+					ProjectName = d.ProjectName
+				})
+				.ToList();
+		}
+
+		/// <summary>
+		/// Every part of every pattern.
+		/// </summary>
+		public List<RegexpRelationItem> GetAllRelationItems()
+		{
+			return DataContext.RegexpRelations
+			                  .Where(r => r.ParentId != null && r.ChildId != null)
+			                  .ToList()
+			                  .Select(r => new RegexpRelationItem
+			                  {
+				                  Id = r.Id,
+				                  ParentId = r.ParentId.Value,
+				                  ChildId = r.ChildId.Value,
+				                  IndexX = r.IndexX,
+				                  IndexY = r.IndexY,
+				                  Options = r.Options
+			                  })
+			                  .ToList();
+		}
+
+		/// <summary>
+		/// The variables of the given pattern parts, named $1, $2 ... in part order.
+		/// </summary>
+		public List<Variable> LoadVariables(List<Guid> ids)
+		{
+			int index = 1;
+			var query = from relation in DataContext.RegexpRelations
+			            join baseItem in DataContext.Regexps on relation.ChildId equals baseItem.Id
+			            where ids.Contains(relation.Id)
+			            orderby relation.IndexX, relation.IndexY
+			            select new { RelationId = relation.Id, baseItem.Name };
+			return query.ToList().Select(item => new Variable
+			{
+				Name = item.Name,
+				RelationId = item.RelationId,
+				VariableName = String.Format("$" + "{0}", index++)
+			}).ToList();
 		}
 	}
 }

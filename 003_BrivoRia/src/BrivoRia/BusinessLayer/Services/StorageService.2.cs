@@ -7,6 +7,7 @@ using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Helpers;
 using BrivoRia.Core.Settings;
+using BrivoRia.Core.Settings.BrivoRia.Core.Settings;
 using BrivoRia.Storage.MsSqlStorage;
 
 namespace BrivoRia.BusinessLayer.Services

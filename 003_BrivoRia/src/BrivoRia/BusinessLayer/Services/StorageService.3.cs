@@ -421,7 +421,7 @@ namespace BrivoRia.BusinessLayer.Services
             double percentageCopy = 0;
             int stepCopy = 0;
 
-            var rc = new RegularExpressionCache.RegexCache();
+            var rc = new RegularExpression.RegularExpressionCache.RegexCache();
 
             // The cache is seeded with this project's expressions and shared ones (those with a
             // null project), so matching patterns are reused instead of recreated.

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using BrivoRia.Core.DefinitionHierarchy;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
-using BrivoRia.Core.Entities.FuzzyMatching.Rules;
 using BrivoRia.Core.Common;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Storage.MsSqlStorage;
@@ -19,14 +18,11 @@ using BrivoRia.Core.Extensions;
 using BrivoRia.Core.Helpers;
 using BrivoRia.Core.Settings;
 using BrivoRia.Storage;
-using BrivoRia.BusinessLayer.Generators;
 using BrivoRia.Core.Trees;
 using BrivoRia.Core.Utils;
-using BrivoRia.Core.Entities.PostRocessingOperation;
 using BrivoRia.BusinessLayer.Helper;
-using BrivoRia.Core.FuzzyMatching.Rules;
-using BrivoRia.Core.Entities.Security.Permission;
 using Records;
+using Rule = BrivoRia.Storage.MsSqlStorage.Rule;
 
 namespace BrivoRia.BusinessLayer.Services
 {
@@ -124,7 +120,7 @@ namespace BrivoRia.BusinessLayer.Services
                         if (ImportSettings.Current.ImportPropertyValuesIntoRegexp || ImportSettings.Current.ImportPropertyValuesIntoVocabulary)
                         {
                             mainWords = propertyNode.ChildNodes.Values.Where(cn => cn is PropertyNode).Select(cnp => cnp.Name).ToList();
-                            words = propertyNode.ChildNodes.Values.Where(cn => cn is DispositionNode).Select(cnd => cnd.Name).ToList();
+                            words = propertyNode.ChildNodes.Values.Where(cn => cn is WordNode).Select(cnd => cnd.Name).ToList();
                         }
 
                         try
@@ -240,7 +236,7 @@ namespace BrivoRia.BusinessLayer.Services
                                 // their ids are linked to the property's rules.
                                 existedRegexps.AddRange(generatedFilteredData.Values.Where(d => d.IsNew != true).Select(d => d.Id));
 
-                                rulesService.AddExistingRegexp(propertyId, propertyNode.DbParentNodeId.Value, existedRegexps);
+                                rulesService.AddExistingRegexp(propertyId, propertyNode.DbParentNodeId.Value, existedRegexps, null);
                             }
                         }
                         catch (StringTooLongException) { return; }
@@ -311,7 +307,7 @@ namespace BrivoRia.BusinessLayer.Services
                     DefinitionId = defId,
                     InputId = definitionId,
                     PropertyId = propId,
-                    Type = (int)InputTypes.Datatype,
+                    Type = (int)InputTypes.RegularExpressionPart,
                     CreatedBy = Session.Current.User.Id,
                     ProjectId = Session.Current.CurrentProject.Id
                 });
@@ -369,7 +365,7 @@ namespace BrivoRia.BusinessLayer.Services
 
                     foreach (Guid undefinedDefId in undefinedDefinitionsIds)
                     {
-                        rulesService.RemoveRulesForDefinitions(undefDefinitionsTable, propId, undefinedDefId, InputTypes.Datatype);
+                        rulesService.RemoveRulesForDefinitions(undefDefinitionsTable, propId, undefinedDefId, InputTypes.RegularExpressionPart);
                     }
                 }
                 catch (Exception) { return; }
@@ -429,16 +425,16 @@ namespace BrivoRia.BusinessLayer.Services
         {
             GenerationOptions generationOptions = GenerationOptions.None;
             if (ImportSettings.Current.GenerateAbbreviations)
-                generationOptions |= GenerationOptions.GenerateAbbreviation;
+                generationOptions |= GenerationOptions.Abridgment;
             if (ImportSettings.Current.GeneratePlurals)
-                generationOptions |= GenerationOptions.GeneratePluralDefinitions;
+                generationOptions |= GenerationOptions.Plurals;
             if (ImportSettings.Current.RemoveVowels)
                 generationOptions |= GenerationOptions.RemoveVowels;
 
 
             // CamelCase generation is always on, while the other options follow the import
             // settings.
-            generationOptions |= GenerationOptions.GenerateCamelCase;
+            generationOptions |= GenerationOptions.AddInitialStr;
 
             // The words are processed in parallel, so GenerateWordWithoutVocabulary runs
             // concurrently on the shared DataWordHelper instance.

@@ -3,18 +3,16 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading;
-using BrivoRia.BusinessLayer.Helpers;
-using BrivoRia.Core.Bases;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Security;
-using BrivoRia.Core.Exceptions;
 using BrivoRia.Core.Extensions;
 using BrivoRia.Core.Helpers;
-using BrivoRia.Core.Interfaces;
-using BrivoRia.Core.Interfaces.Dictionaries;
 using BrivoRia.Storage;
 using BrivoRia.Storage.MsSqlStorage;
-using Folder = BrivoRia.Core.Entities.Folder;
+using Rule = BrivoRia.Storage.MsSqlStorage.Rule;
+using DataSet = BrivoRia.Storage.MsSqlStorage.DataSet;
+using Project = BrivoRia.Storage.MsSqlStorage.Project;
+using PropertyDefinitionRelation = BrivoRia.Storage.MsSqlStorage.PropertyDefinitionRelation;
 
 namespace BrivoRia.BusinessLayer.Services
 {
@@ -87,15 +85,15 @@ namespace BrivoRia.BusinessLayer.Services
             storage.Properties.ToDictionary(p => p.Id);
 
             // Duplicate setting codes throw here.
-            var projectSettingsDictionary = storage.ProjectSettings.ToDictionary(p => p.Code, p => p);
+            var projectSettingsDictionary = storage.ProjectSettings.ToDictionary(p => p.Setting, p => p);
 
             var isSpecialExists = false;
             // Check if Special Definition is exists in Project Settings
-            if (projectSettingsDictionary.ContainsKey(LINQ2SQLDataContext.PMProjectSettingCodes.IS_SPECIAL_EXISTS))
+            if (projectSettingsDictionary.ContainsKey(BrivoRia.Core.DataStorage.PMDataContext.PMProjectSettingCodes.IS_SPECIAL_EXISTS))
             {
                 // bool.Parse throws when the stored setting is not "True" or "False" (case
                 // ignored).
-                isSpecialExists = bool.Parse(projectSettingsDictionary[LINQ2SQLDataContext.PMProjectSettingCodes.IS_SPECIAL_EXISTS].Value);
+                isSpecialExists = bool.Parse(projectSettingsDictionary[BrivoRia.Core.DataStorage.PMDataContext.PMProjectSettingCodes.IS_SPECIAL_EXISTS].Value);
             }
 
             foreach (var property in storage.PropertyDefinitions)

@@ -8,15 +8,15 @@ namespace BrivoRia.BusinessLayer.Services
     using System.Linq;
     using System.Reflection;
     using System.Xml.Serialization;
-    using BrivoRia.BusinessLayer.Helpers;
+    using BrivoRia.BusinessLayer.Properties;
     using BrivoRia.Core.Entities;
     using BrivoRia.Core.Entities.Security;
     using BrivoRia.Core.Extensions;
     using log4net;
-    using Meta;
     using Storage.MsSqlStorage;
     using System.Data.SqlClient;
-    using Core.Utilities;
+    using Rule = BrivoRia.Storage.MsSqlStorage.Rule;
+    using PropertyInfo = System.Reflection.PropertyInfo;
 
     public partial class StorageService : BaseService
     {

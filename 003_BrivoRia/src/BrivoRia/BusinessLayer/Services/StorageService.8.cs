@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Linq;
 using BrivoRia.BusinessLayer.Entities;
-using BrivoRia.BusinessLayer.Exceptions;
-using BrivoRia.BusinessLayer.Services.Base;
 using BrivoRia.Core;
 using BrivoRia.Core.DefinitionHierarchy;
 using BrivoRia.Core.Entities.Data;
@@ -15,22 +13,14 @@ namespace BrivoRia.BusinessLayer.Services
     public partial class StorageService : BaseService
     {
         /// <summary>
-        /// One imported entity reduced to its id, its label and an optional count. It exists only
-        /// inside StorageService and is sealed, so nothing outside can build or extend it.
+        /// One imported entity reduced to its id, its label and an optional count: the accessors
+        /// below read and write Id, Message and DataItemOrder.
         /// </summary>
-        private sealed class ImportItem
+        public partial class ImportItem
         {
-            private Guid entityId;
-            private string label;
-            /// <summary>
-            /// Nullable, so "no count recorded" stays distinct from a count of zero. Callers must
-            /// handle null before doing arithmetic on it.
-            /// </summary>
-            private int? count;
-
             public Guid GetEntityId()
             {
-                return entityId;
+                return Id;
             }
 
             /// <summary>
@@ -39,12 +29,12 @@ namespace BrivoRia.BusinessLayer.Services
             /// </summary>
             public void SetEntityId(Guid value)
             {
-                entityId = value;
+                Id = value;
             }
 
             public string GetLabel()
             {
-                return label;
+                return Message;
             }
 
             /// <summary>
@@ -52,12 +42,16 @@ namespace BrivoRia.BusinessLayer.Services
             /// </summary>
             public void SetLabel(string value)
             {
-                label = value;
+                Message = value;
             }
 
+            /// <summary>
+            /// Nullable, so "no count recorded" stays distinct from a count of zero. Callers must
+            /// handle null before doing arithmetic on it.
+            /// </summary>
             public int? GetCount()
             {
-                return count;
+                return DataItemOrder;
             }
 
             /// <summary>
@@ -66,7 +60,7 @@ namespace BrivoRia.BusinessLayer.Services
             /// </summary>
             public void SetCount(int? value)
             {
-                count = value;
+                DataItemOrder = value;
             }
         }
 

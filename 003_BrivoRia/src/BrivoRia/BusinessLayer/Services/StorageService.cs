@@ -1,5 +1,4 @@
 using BrivoRia.Core.Entities;
-using BrivoRia.Core.Entities.LoadSaveSettings;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Storage.MsSqlStorage;
 using log4net;
@@ -10,7 +9,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Threading.Tasks;
 using BrivoRia.Core.Extensions;
-using BrivoRia.Core.Entities.Storage;
 using Records;
 
 namespace BrivoRia.BusinessLayer.Services
@@ -289,7 +287,87 @@ namespace BrivoRia.BusinessLayer.Services
             }
         }
 
-        public class ImportItem
+        /// <summary>
+        /// Writes the project with all its tables to an XML file that ImportFromXML reads.
+        /// </summary>
+        public void ExportToXML(string fileName, Guid projectId, ref int progress)
+        {
+            ExportToXML(fileName, projectId, null, ref progress);
+        }
+
+        /// <summary>
+        /// Writes the project to an XML file; with data set ids, only those data sets and their
+        /// product items go with it. progress runs from 0 to 100.
+        /// </summary>
+        public void ExportToXML(string fileName, Guid projectId, List<Guid> ids, ref int progress)
+        {
+            progress = 0;
+            var storage = new DM_Storage();
+            using (var db = new DMDataContext(Session.Current.Connection.ConnectionString))
+            {
+                db.CommandTimeout = 3600;
+                db.ObjectTrackingEnabled = false;
+
+                storage.Projects.AddRange(db.Projects.Where(p => p.Id == projectId));
+                storage.ProjectsUser.AddRange(db.ProjectUsers.Where(p => p.ProjectId == projectId));
+                storage.ProjectSettings.AddRange(db.ProjectSettings.Where(p => p.ProjectId == projectId));
+                progress = 10;
+
+                var definitionIds = db.Definitions.Where(d => d.ProjectId == projectId).Select(d => d.Id);
+                storage.Definitions.AddRange(db.Definitions.Where(d => d.ProjectId == projectId));
+                storage.Properties.AddRange(db.Properties.Where(p => p.ProjectId == projectId));
+                storage.PropertyDefinitions.AddRange(db.PropertyDefinitions.Where(p => definitionIds.Contains(p.DefinitionId)));
+                var propertyDefinitionIds = db.PropertyDefinitions.Where(p => definitionIds.Contains(p.DefinitionId)).Select(p => p.Id);
+                storage.PropertyDefinitionRelations.AddRange(db.PropertyDefinitionRelations.Where(r => propertyDefinitionIds.Contains(r.GeneralPropertyId)));
+                progress = 25;
+
+                var wordIds = db.VocabularyWords.Where(w => w.ProjectId == projectId).Select(w => w.Id);
+                storage.VocabularyWords.AddRange(db.VocabularyWords.Where(w => w.ProjectId == projectId));
+                storage.VocabularyWordVariations.AddRange(db.VocabularyWordVariations.Where(v => wordIds.Contains(v.VocabularyWordId)));
+                storage.VocabularyExcludes.AddRange(db.VocabularyExcludes.Where(v => v.ProjectId == projectId));
+                var regexpIds = db.Regexps.Where(r => r.ProjectId == projectId).Select(r => r.Id);
+                storage.Regexps.AddRange(db.Regexps.Where(r => r.ProjectId == projectId));
+                storage.RegexpRelations.AddRange(db.RegexpRelations.Where(r => regexpIds.Contains(r.ParentId.Value)));
+                storage.Rules.AddRange(db.Rules.Where(r => r.ProjectId == projectId));
+                progress = 40;
+
+                var formatIds = db.Formats.Where(f => f.ProjectId == projectId).Select(f => f.Id);
+                storage.Formats.AddRange(db.Formats.Where(f => f.ProjectId == projectId));
+                storage.FormatDefinitions.AddRange(db.Format_Definitions.Where(f => formatIds.Contains(f.FormatId)));
+                var columnIds = db.OutputColumns.Where(c => c.ProjectId == projectId).Select(c => c.Id);
+                storage.OutputColumns.AddRange(db.OutputColumns.Where(c => c.ProjectId == projectId));
+                storage.OutputColumnRules.AddRange(db.OutputColumnRules.Where(r => columnIds.Contains(r.ColumnId)));
+                storage.OutputColumnDescriptions.AddRange(db.OutputColumn_Descriptions.Where(d => columnIds.Contains(d.OutputColumnId)));
+                progress = 55;
+
+                var dataSets = db.DataSets.Where(d => d.ProjectId == projectId && (ids == null || ids.Contains(d.Id)));
+                var dataSetIds = dataSets.Select(d => d.Id);
+                storage.DataSets.AddRange(dataSets);
+                storage.DataSetSelections.AddRange(db.DataSetSelections.Where(d => dataSetIds.Contains(d.DataSetId)));
+                storage.Folders.AddRange(db.Folders.Where(f => f.ProjectId == projectId));
+                storage.DataSetFolders.AddRange(db.DataSetFolders.Where(f => dataSetIds.Contains(f.DataSetId)));
+                storage.MasterDatas.AddRange(db.MasterDatas.Where(m => m.ProjectId == projectId));
+                storage.ProductItemImportFields.AddRange(db.ProductItem_ImportFields.Where(f => dataSetIds.Contains(f.DataSetId)));
+                progress = 65;
+
+                var items = db.ProductItems.Where(p => p.ProjectId == projectId && dataSetIds.Contains(p.DataSetId));
+                var itemIds = items.Select(p => p.Id);
+                storage.ProductItems.AddRange(items);
+                storage.ProductItemDefinitions.AddRange(db.ProductItemDefinitions.Where(p => itemIds.Contains(p.ProductItemId)));
+                storage.ProductItemParts.AddRange(db.ProductItem_Parts.Where(p => itemIds.Contains(p.ProductItemId)));
+                var outputDataIds = db.OutputDatas.Where(o => itemIds.Contains(o.ProductItemId)).Select(o => o.Id);
+                storage.OutputDatas.AddRange(db.OutputDatas.Where(o => itemIds.Contains(o.ProductItemId)));
+                storage.OutputDataColumns.AddRange(db.OutputDataColumns.Where(o => outputDataIds.Contains(o.OutputDataId)));
+                progress = 85;
+            }
+
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(DM_Storage));
+            using (var writer = new System.IO.StreamWriter(fileName))
+                serializer.Serialize(writer, storage);
+            progress = 100;
+        }
+
+        public partial class ImportItem
         {
             public Guid Id { get; set; }
             public String Message { get; set; }

@@ -9,21 +9,18 @@ using System.Threading.Tasks;
 using System.Transactions;
 using System.Web;
 using BrivoRia.BusinessLayer.Entities;
+using BrivoRia.BusinessLayer.Properties;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Exeptions;
 using BrivoRia.Core.Extensions;
-using BrivoRia.Core.Localization.Classes;
-using BrivoRia.Core.Localization.Enums;
 using BrivoRia.Core.Settings;
 using BrivoRia.Core.Utils;
 using BrivoRia.Core.Utils.Attributes;
-using BrivoRia.Core.Utils.Attributes.Filtering;
 using BrivoRia.Core.Utils.Attributes.Sorting;
 using BrivoRia.Storage.Entities;
 using BrivoRia.Storage.Extensions;
-using BrivoRia.Storage.LinqOperators;
 using BrivoRia.Storage.MsSqlStorage;
 using Format = BrivoRia.Core.Entities.Data.Format;
 using Project = BrivoRia.Storage.MsSqlStorage.Project;
@@ -519,10 +516,10 @@ namespace BrivoRia.BusinessLayer.Services
 
                                     if (generateAbbreviations)
                                     {
-                                        generations |= GenerationOptions.Abbreviations;
+                                        generations |= GenerationOptions.Abridgment;
                                         if (isOnlyLetters)
                                         {
-                                            generations |= GenerationOptions.WordAbbreviations;
+                                            generations |= GenerationOptions.SingleAbridgment;
                                         }
                                     }
 
@@ -533,7 +530,7 @@ namespace BrivoRia.BusinessLayer.Services
 
                                     if (removeVowels && isOnlyLetters)
                                     {
-                                        generations |= GenerationOptions.SkinnyNames;
+                                        generations |= GenerationOptions.RemoveVowels;
                                     }
 
                                     if (ImportSettings.Current.GenerateVariationsByMsSql && isOnlyLetters)
@@ -1164,7 +1161,7 @@ namespace BrivoRia.BusinessLayer.Services
             var generationOptions = GenerationOptions.None;
             if (ImportSettings.Current.GenerateAbbreviations)
             {
-                generationOptions |= GenerationOptions.Abbreviations;
+                generationOptions |= GenerationOptions.Abridgment;
             }
 
             if (ImportSettings.Current.GeneratePlurals)
@@ -1174,10 +1171,10 @@ namespace BrivoRia.BusinessLayer.Services
 
             if (ImportSettings.Current.RemoveVowels)
             {
-                generationOptions |= GenerationOptions.SkinnyNames;
+                generationOptions |= GenerationOptions.RemoveVowels;
             }
 
-            generationOptions |= GenerationOptions.Letters;
+            generationOptions |= GenerationOptions.AddInitialStr;
 
             return word.GenerateVariations(generationOptions).ToList();
         }

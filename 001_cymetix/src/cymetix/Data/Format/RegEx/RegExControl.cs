@@ -5,12 +5,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
-using ProductMatch.Common.DataLayer.DataStructures;
 using ProductMatch.Common.UI;
 using cymetix.XtraGridHelper;
 using cymetix.GridModified;
 using DataMatch;
-using cymetix.UI;
 
 namespace cymetix.Data.Format.RegEx
 {

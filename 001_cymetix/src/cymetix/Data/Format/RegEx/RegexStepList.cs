@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using cymetix.XtraGridHelper;
 using System.Text.RegularExpressions;
-using BrivoRia.BusinessLayer.FieldMapping;
 
 namespace cymetix.Data.Format.RegEx
 {

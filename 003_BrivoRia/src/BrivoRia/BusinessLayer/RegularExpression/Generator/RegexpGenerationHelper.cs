@@ -4,6 +4,7 @@ using BrivoRia.Core.Entities.Data.PropertyObjects;
 using BrivoRia.Core.Extensions;
 using BrivoRia.Core.Helpers;
 using BrivoRia.Core.Settings;
+using BrivoRia.Core.Settings.BrivoRia.Core.Settings;
 using BrivoRia.Core.Trees;
 using log4net;
 using System;
@@ -602,16 +603,16 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
         /// </summary>
         private string GetRegexpForString(string value, bool generateAcronym)
         {
-            var options = GenerationOptions.FirstTwoSymbol;
-            options |= GenerationOptions.ReplaceWhiteSpaces;
+            var options = GenerationOptions.AddInitialStr;
+            options |= GenerationOptions.AddInitialStr;
             value = value.Trim();
             if (Settings().Regex.RegexGeneratePlurals)
             {
-                options |= GenerationOptions.GeneratePlurals;
+                options |= GenerationOptions.Plurals;
             }
             if (Settings().Regex.RegexGenerateRemoveVowels)
             {
-                options |= GenerationOptions.ReplaceVowels;
+                options |= GenerationOptions.RemoveVowels;
             }
             if (Settings().Regex.RegexGenerateSingleAbridgment)
             {
@@ -636,8 +637,8 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
         }
         private void GenerateDelemetedRegexp(string regexpName, RegexpItem currentRegexpPattern, string options, Dictionary<string, RegexpItem> allNewPatterns, Dictionary<Guid, RegexpItem> usedItems, ref int index)
         {
-            GenerationOptions escapeOption = GenerationOptions.FirstTwoSymbol;
-            escapeOption |= GenerationOptions.ReplaceWhiteSpaces;
+            GenerationOptions escapeOption = GenerationOptions.AddInitialStr;
+            escapeOption |= GenerationOptions.AddInitialStr;
             // The generated variations are joined and split on spaces, so each resulting word gets
             // its own child pattern.
             var customRegexName = string.Join(" ", regexpName.GenerateVariations(escapeOption).ToList());
@@ -1103,7 +1104,7 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
                     var root = wordExp.RegularExpression.Root;
                     // Regexp is set to BaseExpression on the shared root, so later construction
                     // uses the base form.
-                    root.Regexp = wordExp.RegularExpression.Root.BaseExpression;
+                    ((RegexpItem)root).Regexp = wordExp.RegularExpression.Root.BaseExpression;
                     _baseRegularExpressionCollection[wordExp.RegularExpression.Root.Name].Add(root, options);
                 }
             }

@@ -6,7 +6,6 @@ using BrivoRia.Core.Entities;
 using BrivoRia.Storage.MsSqlStorage;
 using BrivoRia.Core.Helpers;
 using BrivoRia.Core.Trees;
-using BrivoRia.Core.Diagnostics;
 
 namespace BrivoRia.BusinessLayer.RegularExpression.RegularExpressionCache
 {
