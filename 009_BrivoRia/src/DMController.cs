@@ -223,7 +223,7 @@ namespace BrivoRia
                                     ID = item.DefinitionId,
                                     ParentID = item.ParentDefinitionId,
                                     RealId = item.DefinitionId,
-                                    ItemType = NodeType.Category,
+                                    ItemType = NodeType.Definition,
                                     Name = item.DefinitionName,
                                     RealParentId = item.ParentDefinitionId ?? Guid.Empty,
                                     IsDisabled = item.IsDisabled
@@ -250,7 +250,7 @@ namespace BrivoRia
                                     ID = item.DefinitionId,
                                     ParentID = item.ParentDefinitionId,
                                     RealId = item.DefinitionId,
-                                    ItemType = NodeType.Category,
+                                    ItemType = NodeType.Definition,
                                     Name = item.DefinitionName,
                                     RealParentId = item.ParentDefinitionId ?? Guid.Empty,
                                     IsDisabled = item.IsDisabled
@@ -312,7 +312,7 @@ namespace BrivoRia
                     ID = item.DefinitionId,
                     ParentID = item.ParentDefinitionId,
                     RealId = item.DefinitionId,
-                    ItemType = NodeType.Category,
+                    ItemType = NodeType.Definition,
                     Name = item.DefinitionName,
                     RealParentId = item.ParentDefinitionId ?? Guid.Empty,
                     IsDisabled = item.IsDisabled
@@ -511,7 +511,7 @@ namespace BrivoRia
                     ID = item.DefinitionId,
                     ParentID = item.ParentDefinitionId,
                     RealId = item.DefinitionId,
-                    ItemType = NodeType.Category,
+                    ItemType = NodeType.Definition,
                     Name = item.DefinitionName,
                     RealParentId = item.ParentDefinitionId ?? Guid.Empty,
                     IsDisabled = item.IsDisabled
@@ -588,7 +588,7 @@ namespace BrivoRia
 
             if (rootItem != null)
             {
-                if (rootItem.ItemType == NodeType.Category)
+                if (rootItem.ItemType == NodeType.Definition)
                 {
                     var childList = GetPropDefHierarchy(filterText, rootItem.ID)
                         .OrderBy(i => i.ItemType)
@@ -660,7 +660,7 @@ namespace BrivoRia
         public static void AddChildItemsToHierarcy(List<HierarchyTreeListItem> hierarchy, string filterText = null, HierarchyTreeListItem rootItem = null)
         {
 
-            if (rootItem != null && rootItem.ItemType == NodeType.Category)
+            if (rootItem != null && rootItem.ItemType == NodeType.Definition)
             {
                 var childList = GetPropDefHierarchy(filterText, rootItem.ID)
                     .OrderBy(i => i.ItemType)
@@ -810,7 +810,7 @@ namespace BrivoRia
         {
             get
             {
-                return UserHasAdministratorRights || Session.Current.User?.Role == UserRoles.WriteUsers;
+                return UserHasAdministratorRights || Session.Current.User?.Role == UserRoles.User;
             }
         }
 
@@ -818,7 +818,7 @@ namespace BrivoRia
         {
             get
             {
-                return UserHasRightsToWrite || Session.Current.User?.Role == UserRoles.ReadUsers;
+                return UserHasRightsToWrite || Session.Current.User?.Role == UserRoles.Viewer;
             }
         }
 
@@ -910,7 +910,7 @@ namespace BrivoRia
                     DoRecalculateScores(sender);
                     break;
                 case "Import data from XML":
-                    if (BrivoRia.Core.Settings.AnalyseSettings.Current.EasyCategorization && e.Result.TaskState == BrivoRia.Engine.Tasks.TaskState.Done)
+                    if (BrivoRia.Core.Settings.AnalyseSettings.Current.EasyCategorization && e.Result.TaskState == BrivoRia.Engine.Tasks.TaskState.Executed)
                     {
                         Task.Run(async () =>
                         {
@@ -1310,7 +1310,7 @@ namespace BrivoRia
         {
             switch (sourceDB)
             {
-                case SourceDb.Sql:
+                case SourceDb.SqlServer:
                     {
                         var newSqlDatabaseForm = new SqlCForm
                         {
@@ -1342,7 +1342,7 @@ namespace BrivoRia
                         }
                     }
                     break;
-                case SourceDb.Text:
+                case SourceDb.CSV:
                     {
                         using (var form = new DataMatch.Connectors.CsvConnectorXtraForm())
                         {
@@ -1363,20 +1363,20 @@ namespace BrivoRia
                         }
                     }
                     break;
-                case SourceDb.Excel97:
+                case SourceDb.Excel:
                     return GetFieldName("*.xls", "Excel 97-2003 files ", isExport);
                 case SourceDb.Excel2007:
                     return GetFieldName("*.xlsx", "Excel 2007 files ", isExport);
-                case SourceDb.FixText:
+                case SourceDb.FixedWidthTextFile:
                     return GetFieldName("*.*", "Fixed width text files", isExport);
                 case SourceDb.XML:
                     return GetFieldName("*.xml", "Single xml file", isExport);
-                case SourceDb.Access97:
+                case SourceDb.Access:
                 case SourceDb.Access2007:
                     return GetFieldName("*.mdb;*.accdb", "Access 97-2003 and Access 2007 files", isExport);
                 case SourceDb.DBase:
                     return GetFieldName("*.dbf", "DBase files", isExport);
-                case SourceDb.Json:
+                case SourceDb.JSON:
                     return GetFieldName("*.json", "Single JSON file", isExport);
             }
 
@@ -1390,7 +1390,7 @@ namespace BrivoRia
 
             switch (sourceDB)
             {
-                case SourceDb.Sql:
+                case SourceDb.SqlServer:
                     {
                         var reader = new SqlDbHelper(connectionString);
                         var conf = reader.GetConfiguration();
@@ -1423,7 +1423,7 @@ namespace BrivoRia
                 case SourceDb.OleUniversal:
                     return new OleUniversal(connectionString);
 
-                case SourceDb.Text:
+                case SourceDb.CSV:
                     {
                         var csvInfo = new CsvConnectionString(connectionString);
                         return new Text(csvInfo.FileName, csvInfo.HasHeaders, csvInfo.Delimiter[0],
@@ -1432,16 +1432,16 @@ namespace BrivoRia
                             csvInfo.Comment[0]);
                     }
 
-                case SourceDb.Excel97:
+                case SourceDb.Excel:
                     return new Excel(connectionString);
 
                 case SourceDb.Excel2007:
                     return new Excel2007(connectionString);
 
-                case SourceDb.FixText:
+                case SourceDb.FixedWidthTextFile:
                     return new FixedWidthText(connectionString);
 
-                case SourceDb.Access97:
+                case SourceDb.Access:
                 case SourceDb.Access2007:
                     {
                         var extension = Path.GetExtension(connectionString);
@@ -1589,7 +1589,7 @@ namespace BrivoRia
                                 ID = definitionInfo.DefinitionId,
                                 ParentID = definitionInfo.ParentDefinitionId,
                                 RealId = definitionInfo.DefinitionId,
-                                ItemType = NodeType.Category,
+                                ItemType = NodeType.Definition,
                                 Name = definitionInfo.DefinitionName,
                                 RealParentId = definitionInfo.ParentDefinitionId ?? Guid.Empty,
                                 IsDisabled = false
@@ -2336,8 +2336,8 @@ namespace BrivoRia
                             case SourceDb.DBase:
                                 iReader.ReadTable("", Path.GetFileName(connectionString), true);
                                 break;
-                            case SourceDb.Text:
-                            case SourceDb.FixText:
+                            case SourceDb.CSV:
+                            case SourceDb.FixedWidthTextFile:
                                 iReader.ReadTable("", iReader.FileName, true);
                                 break;
                         }

@@ -327,13 +327,13 @@ namespace BrivoRia
 
         private void EngineEngineStateChanged(object sender, EventArgs e)
         {
-            if (DMController.Engine.State == EngineState.NoTasks)
+            if (DMController.Engine.State == EngineState.Awaiting)
             {
                 SetStateMessage(ApplicationStates.ReadyToWork);
             }
             // Only the switch into Progress opens the dialog. Other states return without closing
             // it.
-            SetProgressDialogState(DMController.Engine.State == EngineState.Progress);
+            SetProgressDialogState(DMController.Engine.State == EngineState.IsBusy);
         }
 
         private void SetProgressDialogState(bool needShowDialog)
@@ -420,7 +420,7 @@ namespace BrivoRia
 
         private void RefreshCommands()
         {
-            if (DMController.Engine.State == EngineState.Progress)
+            if (DMController.Engine.State == EngineState.IsBusy)
             {
                 return;
             }
@@ -437,27 +437,26 @@ namespace BrivoRia
                     {
                         // Only button items carry a checked state. If neither bit is set, Down
                         // stays as it was.
-                        if (flag.HasFlag(CommandFlag.Checked)) { item.Down = true; }
-                        if (flag.HasFlag(CommandFlag.UnChecked)) { item.Down = false; }
+                        if (flag.HasFlag(CommandFlag.Down)) { item.Down = true; }
+                        if (flag.HasFlag(CommandFlag.Up)) { item.Down = false; }
                     }
 
-                    // An access rule of exactly Enabled or Visible replaces the view's flag. Any
+                    // An access rule of exactly Disabled or Unvisible replaces the view's flag. Any
                     // other rule value keeps the view's flag. A command with no entry is forced to
-                    // Enabled.
+                    // Disabled.
                     if (access.ContainsKey(command.Name))
                     {
                         CommandFlag activeRule = access[command.Name];
-                        if (activeRule == CommandFlag.Enabled) { flag = CommandFlag.Enabled; }
-                        else if (activeRule == CommandFlag.Visible) { flag = CommandFlag.Visible; }
+                        if (activeRule == CommandFlag.Disabled) { flag = CommandFlag.Disabled; }
+                        else if (activeRule == CommandFlag.Unvisible) { flag = CommandFlag.Unvisible; }
                     }
                     else
                     {
-                        flag = CommandFlag.Enabled;
+                        flag = CommandFlag.Disabled;
                     }
-                    // Here a set Enabled bit disables the item, and a set Visible bit below hides
-                    // it.
-                    command.BarItem.Enabled = !flag.HasFlag(CommandFlag.Enabled) && !DMController.Engine.IsBusy;
-                    command.BarItem.Visibility = flag.HasFlag(CommandFlag.Visible) ? BarItemVisibility.Never : BarItemVisibility.Always;
+                    // A set Disabled bit disables the item, and a set Unvisible bit below hides it.
+                    command.BarItem.Enabled = !flag.HasFlag(CommandFlag.Disabled) && !DMController.Engine.IsBusy;
+                    command.BarItem.Visibility = flag.HasFlag(CommandFlag.Unvisible) ? BarItemVisibility.Never : BarItemVisibility.Always;
                 }
             }
             // Keeps the password dialog from opening without a user, since
@@ -658,9 +657,9 @@ namespace BrivoRia
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (DMController.Engine.State == EngineState.Progress)
+            if (DMController.Engine.State == EngineState.IsBusy)
             {
-                // Closing is refused while a task is in Progress. The layout and views are saved
+                // Closing is refused while the engine is busy. The layout and views are saved
                 // and closed only when the close goes ahead.
                 e.Cancel = true;
                 if (InvokeRequired)

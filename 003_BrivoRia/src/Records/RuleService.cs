@@ -7,7 +7,6 @@ namespace Records
     using System.Linq;
     using System.Text.RegularExpressions;
 
-    using BrivoRia.BusinessLayer;
     using BrivoRia.BusinessLayer.Helper;
     using BrivoRia.BusinessLayer.Services;
     using BrivoRia.Core.Common;

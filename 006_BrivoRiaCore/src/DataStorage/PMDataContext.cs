@@ -20,5 +20,16 @@ namespace BrivoRia.Core.DataStorage
         {
             get { return GetTable<ProjectSetting>(); }
         }
+
+        /// <summary>
+        /// Keys of project settings as the settings classes store them.
+        /// </summary>
+        public static class PMProjectSettingCodes
+        {
+            /// <summary>
+            /// ImportSettings.CreateSpecialAttribute.
+            /// </summary>
+            public const string IS_SPECIAL_EXISTS = "createSpecialAttribute";
+        }
     }
 }

@@ -74,17 +74,9 @@ namespace BrivoRia.Core.DefinitionHierarchy
         }
 
         /// <summary>
-        /// Index of the node among its parent's children, or -1 without a parent.
+        /// A count kept on the node by its user (cymetix counts the records of a category in it).
         /// </summary>
-        public int Position
-        {
-            get
-            {
-                if (_parent == null || _parent.ChildNodes == null)
-                    return -1;
-                return _parent.ChildNodes.Values.ToList().IndexOf(this);
-            }
-        }
+        public int Position { get; set; }
 
         public int StartPosition { get; set; }
         public string Error { get; set; }

@@ -26,7 +26,16 @@ namespace BrivoRia.Core.DefinitionHierarchy
         /// numbers when adding members.
         /// </summary>
         VocabularyWord = 5,
-        Column = 6
+        Column = 6,
+        /// <summary>
+        /// Attribute of a definition in the definition hierarchy.
+        /// </summary>
+        Property = 4,
+        PropertyDefinition = 7,
+        TypeCategory = 8,
+        PropertyCategory = 9,
+        Disabled = 10,
+        Excluded = 11
     }
 
 }

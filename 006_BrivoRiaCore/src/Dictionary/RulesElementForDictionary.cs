@@ -16,6 +16,7 @@ namespace BrivoRia.Core.Dictionary
       private readonly short length;
       private Byte wordcount;
       private readonly RuleMatchType ruleType;
+      private readonly Guid definitionId;
 
       public readonly List<StandardizationRule> RulesWithExpression = new List<StandardizationRule>();
 
@@ -28,6 +29,7 @@ namespace BrivoRia.Core.Dictionary
          // Type comes from the first rule only; rules added to RulesWithExpression later do not
          // change it.
          ruleType = rule.Type;
+         definitionId = rule.DefinitionId;
       }
 
       public String Expression { get { return expression; } }
@@ -35,5 +37,9 @@ namespace BrivoRia.Core.Dictionary
       public short Length { get { return length; } }
       public Byte WordCount { get { return wordcount; } set { wordcount = value; } }
       public RuleMatchType Type { get { return ruleType; } }
+      /// <summary>
+      /// The definition of the first rule, like Type.
+      /// </summary>
+      public Guid DefinitionId { get { return definitionId; } }
    }
 }

@@ -15,6 +15,7 @@ namespace BrivoRia.Core.Entities
         private int startPos;
         private int length;
         private string text;
+        private Guid? ruleId;
 
         public Guid VocabularyWordId
         {
@@ -37,6 +38,21 @@ namespace BrivoRia.Core.Entities
             set
             {
                 triggerId = value;
+            }
+        }
+
+        /// <summary>
+        /// The rule that produced the hit; null when it came without one.
+        /// </summary>
+        public Guid? RuleId
+        {
+            get
+            {
+                return ruleId;
+            }
+            set
+            {
+                ruleId = value;
             }
         }
 

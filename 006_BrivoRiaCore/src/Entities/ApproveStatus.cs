@@ -8,7 +8,7 @@ namespace BrivoRia.Core.Entities
     public enum ApproveStatus
     {
         /// <summary>
-        /// Description text holds the display caption. Values run 0 to 3 in declaration order.
+        /// Description text holds the display caption. Values run from 0 in declaration order.
         /// </summary>
         [Description("New")]
         New,
@@ -17,6 +17,8 @@ namespace BrivoRia.Core.Entities
         [Description("Approved")]
         Approved,
         [Description("Disapproved")]
-        Disapproved
+        Disapproved,
+        [Description("Auto approved")]
+        AutoApproved
     }
 }

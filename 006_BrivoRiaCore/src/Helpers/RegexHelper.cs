@@ -1,4 +1,7 @@
+using System.Linq;
+using System.Text;
 using BrivoRia.Core.Entities.Data.PropertyObjects;
+using BrivoRia.Core.Trees;
 
 namespace BrivoRia.Core.Helpers
 {
@@ -42,6 +45,32 @@ namespace BrivoRia.Core.Helpers
             if (!properties.Greedy)
                 quantifier += "?";
             return string.Format("(?:{0}){1}", expression, quantifier);
+        }
+
+        /// <summary>
+        /// The whole pattern of the tree's root, composed from its parts: the parts in IndexX order,
+        /// each in its own group, and parts that share an IndexX as alternatives in IndexY order.
+        /// A part that has parts of its own is composed the same way before its properties apply.
+        /// </summary>
+        public static string BuildRegexByTree(RegexpTree tree)
+        {
+            return BuildRegexByItem(tree.Root);
+        }
+
+        private static string BuildRegexByItem(RegexTreeItem item)
+        {
+            if (!item.HasChaild)
+                return item.Regexp;
+
+            var result = new StringBuilder();
+            foreach (var position in item.Childs.GroupBy(c => c.IndexX).OrderBy(g => g.Key))
+            {
+                var alternatives = position.OrderBy(c => c.IndexY).Select(c => c.HasChaild
+                    ? ApplyRegexPropertiesToRegex(BuildRegexByItem(c), c.GetPropertyes())
+                    : c.Regexp);
+                result.AppendFormat("({0})", string.Join("|", alternatives));
+            }
+            return result.ToString();
         }
     }
 }

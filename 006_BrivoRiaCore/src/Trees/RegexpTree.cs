@@ -323,6 +323,11 @@ namespace BrivoRia.Core.Trees
             }
         }
 
+        public override bool IsParent
+        {
+            get { return HasChaild; }
+        }
+
         /// <summary>
         /// Получает значение, показывающее, что объект является простым(отсутствуют дочерние объекты)
         /// </summary>

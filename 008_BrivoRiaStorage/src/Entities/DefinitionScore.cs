@@ -263,5 +263,7 @@ namespace BrivoRia.Storage.Entities
         public int DefinitionCount { get { return definitionCount; } set { definitionCount = value; } }
         string definitions;
         public string Definitions { get { return definitions; } set { definitions = value; } }
+        bool isDisabled;
+        public bool IsDisabled { get { return isDisabled; } set { isDisabled = value; } }
     }
 }

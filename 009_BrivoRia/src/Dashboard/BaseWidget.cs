@@ -154,7 +154,7 @@ namespace BrivoRia.Dashboard
     {
       // While the engine is busy, buttons keep their last state until the next idle after it
       // finishes.
-      if (DMController.Engine.State == EngineState.Busy)
+      if (DMController.Engine.State == EngineState.IsBusy)
       {
         return;
       }
@@ -175,8 +175,8 @@ namespace BrivoRia.Dashboard
           BarButtonItem buttonItem = command.BarItem as BarButtonItem;
           if (buttonItem != null)
           {
-            if (flags.HasFlag(CommandFlag.Checked)) { buttonItem.Down = true; }
-            if (flags.HasFlag(CommandFlag.Unchecked)) { buttonItem.Down = false; }
+            if (flags.HasFlag(CommandFlag.Down)) { buttonItem.Down = true; }
+            if (flags.HasFlag(CommandFlag.Up)) { buttonItem.Down = false; }
           }
 
           // Security wins over the view: a Disabled or Hidden right replaces the view's flags.
@@ -185,7 +185,7 @@ namespace BrivoRia.Dashboard
             CommandFlag value = viewAccess[command.Name];
 
             if (value == CommandFlag.Disabled) flags = CommandFlag.Disabled;
-            else if (value == CommandFlag.Hidden) flags = CommandFlag.Hidden;
+            else if (value == CommandFlag.Unvisible) flags = CommandFlag.Unvisible;
           }
           else
           {
@@ -196,7 +196,7 @@ namespace BrivoRia.Dashboard
 
           // A command is enabled only when not disabled and the engine is not busy.
           command.BarItem.Enabled = !flags.HasFlag(CommandFlag.Disabled) && !(DMController.Engine.IsBusy);
-          command.BarItem.Visibility = flags.HasFlag(CommandFlag.Hidden) ? BarItemVisibility.Never : BarItemVisibility.Always;
+          command.BarItem.Visibility = flags.HasFlag(CommandFlag.Unvisible) ? BarItemVisibility.Never : BarItemVisibility.Always;
         }
       }
     }

@@ -68,7 +68,7 @@ namespace BrivoRia.Data
 		{
 			get
 			{
-				return BrivoRia.Core.Entities.Data.SourceDb.ACCESS.ToString();
+				return BrivoRia.Core.Entities.Data.SourceDb.Access.ToString();
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace BrivoRia.Data
 		{
 			get
 			{
-				return BrivoRia.Core.Entities.Data.SourceDb.ACCESS_2007.ToString();
+				return BrivoRia.Core.Entities.Data.SourceDb.Access2007.ToString();
 			}
 		}
 

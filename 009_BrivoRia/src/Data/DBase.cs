@@ -46,7 +46,7 @@ namespace BrivoRia.Data {
 
         public override string TypeIdentification
         {
-            get { return SourceDb.dBase.ToString(); }
+            get { return SourceDb.DBase.ToString(); }
         }
         public override string FileName
         {

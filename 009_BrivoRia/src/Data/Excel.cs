@@ -43,7 +43,7 @@ namespace BrivoRia.Data
 		{
 			get
 			{
-				return BrivoRia.Core.Entities.Data.SourceDb.EXCEL.ToString();
+				return BrivoRia.Core.Entities.Data.SourceDb.Excel.ToString();
 			}
 		}
 

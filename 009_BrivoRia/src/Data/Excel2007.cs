@@ -126,7 +126,7 @@ namespace BrivoRia.Data
 
         public string TypeIdentification
         {
-            get { return SourceDb.XLSX2007.ToString(); }
+            get { return SourceDb.Excel2007.ToString(); }
         }
 
         public string FileName { get; set; }

@@ -50,7 +50,7 @@ namespace BrivoRia.Data
         {
             get
             {
-                return SourceDb.FixedWidthText.ToString();
+                return SourceDb.FixedWidthTextFile.ToString();
             }
         }
 

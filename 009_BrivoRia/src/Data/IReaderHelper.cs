@@ -29,13 +29,13 @@ namespace BrivoRia.Data
             {
                 dataSourceType = SourceDb.Access2007;
             } 
-            else if(typeIdentification == SourceDb.Text.ToString())
+            else if(typeIdentification == SourceDb.CSV.ToString())
             {
-                dataSourceType = SourceDb.Text;
+                dataSourceType = SourceDb.CSV;
             } 
-            else if(typeIdentification == SourceDb.FixedWidthText.ToString())
+            else if(typeIdentification == SourceDb.FixedWidthTextFile.ToString())
             {
-                dataSourceType = SourceDb.FixedWidthText;
+                dataSourceType = SourceDb.FixedWidthTextFile;
             } 
             else if(typeIdentification == SourceDb.DBase.ToString())
             {
@@ -49,21 +49,21 @@ namespace BrivoRia.Data
             {
                 dataSourceType = SourceDb.Excel2007;
             }
-            else if(typeIdentification == SourceDb.MsSqlServer.ToString())
+            else if(typeIdentification == SourceDb.SqlServer.ToString())
             {
-                dataSourceType = SourceDb.MsSqlServer;
+                dataSourceType = SourceDb.SqlServer;
             }
-            else if(typeIdentification == SourceDb.MySql.ToString())
+            else if(typeIdentification == SourceDb.Mysql.ToString())
             {
-                dataSourceType = SourceDb.MySql;
+                dataSourceType = SourceDb.Mysql;
             }
-            else if(typeIdentification == SourceDb.Ora.ToString())
+            else if(typeIdentification == SourceDb.OleUniversal.ToString())
             {
-                dataSourceType = SourceDb.Ora;
+                dataSourceType = SourceDb.OleUniversal;
             }
-            else if(typeIdentification == SourceDb.OleDb.ToString())
+            else if(typeIdentification == SourceDb.OleUniversal.ToString())
             {
-                dataSourceType = SourceDb.OleDb;
+                dataSourceType = SourceDb.OleUniversal;
             }
             else if(typeIdentification == SourceDb.JSON.ToString())
             {
@@ -77,7 +77,7 @@ namespace BrivoRia.Data
         public static SourceDb GetDbTypeFromFileName(string fileName)
         {
             // Anything not listed, including a name with no extension, falls back to OleDb.
-            SourceDb dataSourceType = SourceDb.OleDb;
+            SourceDb dataSourceType = SourceDb.OleUniversal;
             
             // The extension is lowercased and its dot removed, so "Data.XLSX" gives "xlsx" and
             // therefore Excel2007.
@@ -105,11 +105,11 @@ namespace BrivoRia.Data
             }
             else if (ext == "txt")
             {
-                dataSourceType = SourceDb.Text;
+                dataSourceType = SourceDb.CSV;
             } 
             else if (ext == "prn")
             {
-                dataSourceType = SourceDb.FixedWidthText;
+                dataSourceType = SourceDb.FixedWidthTextFile;
             }
             else if (ext == "json")
             {
@@ -149,11 +149,11 @@ namespace BrivoRia.Data
             {
                 reader = new DBase(fileName);
             }
-            else if(st == SourceDb.Text)
+            else if(st == SourceDb.CSV)
             {
                 reader = new Data.Text(fileName);
             }
-            else if(st == SourceDb.FixedWidthText)
+            else if(st == SourceDb.FixedWidthTextFile)
             {
                 reader = new FixedWidthText(fileName);
             }
@@ -223,13 +223,13 @@ namespace BrivoRia.Data
                 case SourceDb.DBase:       
                     reader = new DBase();
                     break;
-                case SourceDb.Text:        
+                case SourceDb.CSV:        
                     reader = new Data.Text();
                     break;                
-                case SourceDb.FixedWidthText:
+                case SourceDb.FixedWidthTextFile:
                     reader = new Data.FixedWidthText();
                     break;                
-                case SourceDb.MsSqlServer:
+                case SourceDb.SqlServer:
                     reader = new SqlDbHelper();
                     break;
             }

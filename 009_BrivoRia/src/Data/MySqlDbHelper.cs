@@ -147,7 +147,7 @@ namespace BrivoRia.Data
         {
             get
             {
-                return SourceDb.MySql.ToString();
+                return SourceDb.Mysql.ToString();
             }
         }
 

@@ -131,7 +131,7 @@ namespace BrivoRia.Data
 
 		public override string TypeIdentification
 		{
-			get { return SourceDb.MsSqlServer.ToString(); }
+			get { return SourceDb.SqlServer.ToString(); }
 		}
 
 		public override string FileName

@@ -347,7 +347,7 @@ namespace BrivoRia.Data
 
 		public string TypeIdentification
 		{
-			get { return SourceDb.CsvText.ToString(); }
+			get { return SourceDb.CSV.ToString(); }
 		}
 
 		public string FileName

@@ -40,7 +40,7 @@ namespace BrivoRia.DataGovernance
             {
                 case "Reload rules":
                     {
-                        if ( notification.TaskState == TaskState.Processed )
+                        if ( notification.TaskState == TaskState.Executed )
                             ReloadData();
 
                         break;
@@ -49,7 +49,7 @@ namespace BrivoRia.DataGovernance
                     {
                         // Fills the grid from the most recent request object, since each
                         // ReloadData call replaces m_reloadTableTaskData.
-                        if ( notification.TaskState == TaskState.Processed )
+                        if ( notification.TaskState == TaskState.Executed )
                             InitializeGrid( m_reloadTableTaskData );
 
                         break;
@@ -96,7 +96,7 @@ namespace BrivoRia.DataGovernance
 
         public override void RefreshCommandState(string commandName, out CommandFlag flag)
         {
-            flag = CommandFlag.Hidden;
+            flag = CommandFlag.Unvisible;
         }
 
         public override void Activated()

@@ -147,15 +147,15 @@ namespace BrivoRia.DataGovernance
 			{
 				case "Calculate categories":
 				{
-					IsNowCalculating = notification.TaskState == Engine.Tasks.TaskState.Finished || notification.TaskState == Engine.Tasks.TaskState.Canceled;
-					if (notification.TaskState == Engine.Tasks.TaskState.SiplingsFinished)
+					IsNowCalculating = notification.TaskState == Engine.Tasks.TaskState.Executed || notification.TaskState == Engine.Tasks.TaskState.Canceled;
+					if (notification.TaskState == Engine.Tasks.TaskState.Executed)
 					{
 						ReloadData();
 					}
 				}
 					break;
 				case "Reload rules":
-					if (notification.TaskState == Engine.Tasks.TaskState.SiplingsFinished)
+					if (notification.TaskState == Engine.Tasks.TaskState.Executed)
 					{
 						ReloadData();
 						Session.Current.PropertyChanged += CurrentSessionPropertyChanged;
@@ -166,7 +166,7 @@ namespace BrivoRia.DataGovernance
 					FetchDataGovernanceTaskData taskData;
 					// Only the SiplingsFinished state redraws. Other states of the fetch task
 					// leave the queue untouched.
-					if (notification.TaskState == Engine.Tasks.TaskState.SiplingsFinished &&
+					if (notification.TaskState == Engine.Tasks.TaskState.Executed &&
 					    !m_fetchDataQueue.IsEmpty && m_fetchDataQueue.TryDequeue(out taskData))
 					{
 						RedrawCharts(taskData);

@@ -67,7 +67,7 @@ namespace BrivoRia.DataGovernance
         public override void RefreshCommandState(string commandName, out CommandFlag flag)
         {
             // Every command is hidden, whatever its name.
-            flag = CommandFlag.Hidden;
+            flag = CommandFlag.Unvisible;
         }
 
 

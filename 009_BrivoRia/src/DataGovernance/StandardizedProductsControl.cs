@@ -157,14 +157,14 @@ namespace BrivoRia.DataGovernance
             // Task names are matched as exact strings; other notifications are ignored.
             if (taskName == "Reload rules")
             {
-                if (notification.TaskState == TaskState.Completed)
+                if (notification.TaskState == TaskState.Executed)
                     //everything have to be reloaded and work once more
                     ReloadData();
                 return;
             }
             if (taskName == "Categorize all and save matched attribute values to database")
             {
-                if (notification.TaskState == TaskState.Completed)
+                if (notification.TaskState == TaskState.Executed)
                 {
                     // Keep this task data in the field: the later "Reload table with approval
                     // results" notification reads it to fill the grid. With no category chosen,
@@ -177,7 +177,7 @@ namespace BrivoRia.DataGovernance
             }
             if (taskName == "Reload table with approval results")
             {
-                if (notification.TaskState == TaskState.Completed)
+                if (notification.TaskState == TaskState.Executed)
                 {
                     InitializeGrid(m_reloadTableTaskData);
                     // For a loaded category this passes false. Select All stays on, and Approve,
@@ -439,7 +439,7 @@ namespace BrivoRia.DataGovernance
         {
             return bConfirmed
                        ? ApproveStatus.Approved.GetDescription()
-                       : ApproveStatus.DisApproved.GetDescription();
+                       : ApproveStatus.Disapproved.GetDescription();
         }
 
         private static string ConfirmationColumnValueGenerator(ApproveStatus statusValue)

@@ -211,10 +211,10 @@ namespace BrivoRia.Dictionaries
                 // Any type without its own case is built as a words dictionary.
                 switch (this.EditItem.DictionaryType)
                 {
-                    case DictionaryType.Words:
+                    case DictionaryType.Vocabulary:
                         customDictionaryOfProject = new CustomDictionaryWords();
                         break;
-                    case DictionaryType.Numbers:
+                    case DictionaryType.Numeric:
                         customDictionaryOfProject = new CustomDictionaryNumbers();
                         break;
                     case DictionaryType.Regexp:
@@ -322,7 +322,7 @@ namespace BrivoRia.Dictionaries
             using (var service = ServiceFactory.CreateDictionaryService(true))
             {
                 // A caption that does not parse falls back to Words.
-                projectDictionary.DictionaryType = (byte)EnumExtensions.TryParseEnum(DictionaryTypeCaption, true, DictionaryType.Words);
+                projectDictionary.DictionaryType = (byte)EnumExtensions.TryParseEnum(DictionaryTypeCaption, true, DictionaryType.Vocabulary);
                 // Attributes dictionaries always store SaveRelation as true. This must be set
                 // before serializing, or it would not reach the stored XML.
                 if (projectDictionary.DictionaryType == (byte)DictionaryType.Attributes)
@@ -446,7 +446,7 @@ namespace BrivoRia.Dictionaries
             var dictionarySettingsDialog = new DictionarySettingsDialog
                                                {
                                                    DSettings = EditItem.Settings,
-                                                   Type =  EnumExtensions.TryParseEnum(DictionaryTypeCaption, true, DictionaryType.Words)
+                                                   Type =  EnumExtensions.TryParseEnum(DictionaryTypeCaption, true, DictionaryType.Vocabulary)
                                                };
 
             if (dictionarySettingsDialog.ShowDialog() == DialogResult.OK)

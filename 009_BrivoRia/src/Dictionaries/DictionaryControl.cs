@@ -106,7 +106,7 @@ namespace BrivoRia.Dictionaries
 		public override void RefreshCommandState(string commandName, out CommandFlag flag)
 		{
 			var project = Session.Current.CurrentProject;
-			flag = CommandFlag.NoFlags;
+			flag = CommandFlag.None;
 			if (project == null)
 			{
 				flag = CommandFlag.None;
@@ -170,7 +170,7 @@ namespace BrivoRia.Dictionaries
 		{
 			switch (notification.TaskState)
 			{
-				case TaskState.Finish:
+				case TaskState.Executed:
 					{
 						switch (notification.TaskName)
 						{
@@ -238,7 +238,7 @@ namespace BrivoRia.Dictionaries
 			{
 				if (ProjectDictionaryControl.CurrentProjectDictionary == null)
 				{
-					return DictionaryType.Word;
+					return DictionaryType.Vocabulary;
 				}
 				return CurrentProjectDictionary.DictionaryType;
 			}
@@ -408,7 +408,7 @@ namespace BrivoRia.Dictionaries
 			{
 				switch (CurrentProjectDictionary.DictionaryType)
 				{
-					case DictionaryType.Word:
+					case DictionaryType.Vocabulary:
 						{
 							customDictionary = new CustomDictionaryWords();
 							break;
@@ -424,7 +424,7 @@ namespace BrivoRia.Dictionaries
 							customDictionary = new CustomDictionaryRegexp();
 							break;
 						}
-					case DictionaryType.Attribute:
+					case DictionaryType.Attributes:
 						{
 							customDictionary = new CustomDictionaryAttributs();
 							break;
@@ -619,7 +619,7 @@ namespace BrivoRia.Dictionaries
 					var textValues = new List<AttributeTextValues>();
 					values.Add(elementsList[0], textValues);
 					if (GridAttributeValue.Visible && GridDictionary.Visible &&
-						CurrentDictionaryType == DictionaryType.Attribute && selectionHelper != null)
+						CurrentDictionaryType == DictionaryType.Attributes && selectionHelper != null)
 					{
 						for (int i = 0; i < gvAttributeValue.RowCount; i++)
 						{
@@ -641,7 +641,7 @@ namespace BrivoRia.Dictionaries
 						}
 					}
 					else if (GridEqual.Visible && GridDictionary.Visible &&
-						CurrentDictionaryType == DictionaryType.Word && selectionHelper != null)
+						CurrentDictionaryType == DictionaryType.Vocabulary && selectionHelper != null)
 					{
 						// Main word
 						var attributeTextValue = new AttributeTextValue(elementsList[0].ClearWord, 0, elementsList[0].ClearWord);
@@ -761,7 +761,7 @@ namespace BrivoRia.Dictionaries
 					}
 				}
 			}
-			else if (GridDictionary.Focused && CurrentDictionaryType == DictionaryType.Attribute && gvDictionary.GetSelectedRows().Count() > 1)
+			else if (GridDictionary.Focused && CurrentDictionaryType == DictionaryType.Attributes && gvDictionary.GetSelectedRows().Count() > 1)
 			{
 				listElement.Clear();
 				foreach (var rowHandle in gvDictionary.GetSelectedRows())
@@ -814,11 +814,11 @@ namespace BrivoRia.Dictionaries
 			{
 				using (var dService = ServiceFactory.CreateDictionaryService(true))
 				{
-					if (CurrentDictionaryType == DictionaryType.Attribute)
+					if (CurrentDictionaryType == DictionaryType.Attributes)
 					{
 						wordDictionary.SourceDataRow = dService.GetWordsRelationsByDictionary(CurrentDictionary.Dictionary.ProjectDictionaryId, wordDictionary.Word);
 					}
-					if (CurrentDictionaryType == DictionaryType.Word)
+					if (CurrentDictionaryType == DictionaryType.Vocabulary)
 					{
 						wordDictionary.SourceDataRow = dService.GetWordsRelationsByDictionary(CurrentProjectDictionary.ProjectDictionaryId, wordDictionary.Word, 0, 50);
 					}
@@ -851,13 +851,13 @@ namespace BrivoRia.Dictionaries
 			{
 				switch (CurrentDictionaryType)
 				{
-					case DictionaryType.Word:
+					case DictionaryType.Vocabulary:
 						{
 							TabAttributeValue.PageVisible = false;
 							TabEqual.PageVisible = true;
 							break;
 						}
-					case DictionaryType.Attribute:
+					case DictionaryType.Attributes:
 						{
 							TabAttributeValue.PageVisible = true;
 							TabEqual.PageVisible = false;
@@ -1056,13 +1056,13 @@ namespace BrivoRia.Dictionaries
 		{
 			switch (CurrentDictionaryType)
 			{
-				case DictionaryType.Word:
+				case DictionaryType.Vocabulary:
 					{
 						TabAttributeValue.PageVisible = false;
 						TabEqual.PageVisible = true;
 						break;
 					}
-				case DictionaryType.Attribute:
+				case DictionaryType.Attributes:
 					{
 						TabAttributeValue.PageVisible = true;
 						TabEqual.PageVisible = false;

@@ -175,21 +175,21 @@ namespace BrivoRia.Dictionaries
 
             switch (Type)
             {
-                case DictionaryType.Attribute:                    
+                case DictionaryType.Attributes:                    
                     TabAttributes.PageVisible = true;
                     TabAttributes.Visible = true;
                     break;
-                case DictionaryType.Word:                    
+                case DictionaryType.Vocabulary:                    
                     TabAlgorithm.PageVisible = true;
                     TabWord.PageVisible = true;
                     TabWord.Visible = true;
                     break;
-                case DictionaryType.Number:                    
+                case DictionaryType.Numeric:                    
                     TabAlgorithm.PageVisible = true;                                       
                     TabNumeric.PageVisible = true;
                     TabNumeric.Visible = true;  
                     break;
-                case DictionaryType.RegExp:                                       
+                case DictionaryType.Regexp:                                       
                     TabRegexp.PageVisible = true;                                       
                     TabRegexp.Visible = true;   
                     break;

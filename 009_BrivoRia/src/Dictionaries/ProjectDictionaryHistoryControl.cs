@@ -149,14 +149,14 @@ namespace BrivoRia.Dictionaries
             flag = CommandFlag.None;
             
             if (Session.Current.CurrentProject == null)
-                flag = CommandFlag.HideFromUI;
+                flag = CommandFlag.Unvisible;
             
             // Edit and Delete need a focused dictionary.
             if( commandName==DeleteButton.Name && CurrentProjectDictionary==null )
-                flag = CommandFlag.HideFromUI;
+                flag = CommandFlag.Unvisible;
 
             if (commandName == EditButton.Name && CurrentProjectDictionary == null)
-                flag = CommandFlag.HideFromUI;
+                flag = CommandFlag.Unvisible;
                 
         }
  

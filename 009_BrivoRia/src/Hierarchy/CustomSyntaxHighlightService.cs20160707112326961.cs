@@ -113,8 +113,8 @@ namespace BrivoRia.Hierarchy
         {
             foreach (var w in wordDictList)
             {
-                if (w.TypeWord == WordType.PropSuggest)
-                    w.TypeWord = WordType.Simple;
+                if (w.TypeWord == WordType.Suggestion)
+                    w.TypeWord = WordType.None;
             }
         }
         /// <summary>
@@ -146,20 +146,20 @@ namespace BrivoRia.Hierarchy
         private void PrepareTokens()
         {
             int start = 0;
-            foreach (KeyWordDictionary wordToken in wordDictList.Where(i => i.TypeWord > WordType.Simple))
+            foreach (KeyWordDictionary wordToken in wordDictList.Where(i => i.TypeWord > WordType.None))
             {
                 // Example: a document of length 20 with one keyword at 5, length 4 gives tokens
                 // 0-5 plain, 5-4 coloured, 9-11 plain.
                 if (wordToken.StartPos > start)
                     tokens.Add(new SyntaxHighlightToken(start, wordToken.StartPos - start,
-                        keyWordSettings[(int)WordType.Simple]));
+                        keyWordSettings[(int)WordType.None]));
                 tokens.Add(new SyntaxHighlightToken(wordToken.StartPos, wordToken.Length,
                     keyWordSettings[(int)wordToken.TypeWord]));
                 start = wordToken.StartPos + wordToken.Length;
             }
             if (start < document.Length)
                 tokens.Add(new SyntaxHighlightToken(start, document.Length - start,
-                    keyWordSettings[(int)WordType.Simple]));
+                    keyWordSettings[(int)WordType.None]));
             RemoveOverlappingTokens();
         }
 

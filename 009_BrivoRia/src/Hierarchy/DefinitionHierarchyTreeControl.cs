@@ -27,6 +27,7 @@ using DevExpress.XtraTreeList.StyleFormatConditions;
 using DevExpress.XtraWaitForm;
 using ProductMatch.Common.UI.Contracts;
 using ProductMatch.Common.UI.Controls;
+using DefinitionHierarchy = BrivoRia.Core.DefinitionHierarchy;
 
 namespace BrivoRia.Hierarchy
 {

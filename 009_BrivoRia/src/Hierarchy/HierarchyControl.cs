@@ -39,10 +39,10 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTab;
-using UserSettings = BrivoRia.Core.Settings.UserSettings;
 using ProductMatch.Common.UI.Help;
 using ProductMatch.Common.UI.Contracts;
 using BrivoRia.Hierarchy;
+using BrivoRia.Entity;
 using ProductMatch.Common.UI.Controls;
 
 namespace BrivoRia.Hierarchy
@@ -250,7 +250,7 @@ namespace BrivoRia.Hierarchy
         {
             switch (notification.TaskState)
             {
-                case TaskState.Finished:
+                case TaskState.Executed:
 
                     string taskName = notification.TaskName;
                     if (taskName != null)
@@ -1132,7 +1132,7 @@ namespace BrivoRia.Hierarchy
 				break;
 			// For an "Other" node, its name is offered as a new variant of the parent vocabulary
 			// word; an empty parent id skips the edit.
-			case NodeType.Other:
+			case NodeType.None:
 				if (item.Name != null)
 				{
 					List<string> word = new List<string>
@@ -1183,7 +1183,7 @@ namespace BrivoRia.Hierarchy
 			{
 				using (IRulesService service = ServiceFactory.CreateRulesService())
 				{
-					service.RemoveRule(definitionId, propertyId, regexpId, InputTypes.Regexp);
+					service.RemoveRule(definitionId, propertyId, regexpId, InputTypes.RegularExpression);
 				}
 			}
 			DMController.ResetAnalyzeRules();
@@ -1195,7 +1195,7 @@ namespace BrivoRia.Hierarchy
 		{
 			using (IRulesService service = ServiceFactory.CreateRulesService())
 			{
-				service.RemoveRule(definitionId, propertyId, vocWordId, InputTypes.VW);
+				service.RemoveRule(definitionId, propertyId, vocWordId, InputTypes.VocabularyWord);
 			}
 			DMController.ResetAnalyzeRules();
 			DMController.regexpTreeForParent = null;
@@ -1485,8 +1485,8 @@ namespace BrivoRia.Hierarchy
 		{
 			wpfElementHost.Invoke(new MethodInvoker(delegate()
 			{
-				wpfElementHost.Visible = DMController.Engine.State == EngineState.Idle;
-				ProcessingLabel.Visible = DMController.Engine.State == EngineState.Working;
+				wpfElementHost.Visible = DMController.Engine.State == EngineState.Awaiting;
+				ProcessingLabel.Visible = DMController.Engine.State == EngineState.IsBusy;
 			}));
 		}
 

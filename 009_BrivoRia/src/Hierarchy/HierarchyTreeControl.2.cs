@@ -56,12 +56,12 @@ namespace BrivoRia.Hierarchy
                 // A null item here comes from a focused node that GetListItemByNode rejects, and
                 // the handler still receives that null.
                 var currentItem = GetListItemByNode(treeListDefinition.FocusedNode);
-                if (currentItem != null && currentItem.ItemType == NodeType.RegExp)
+                if (currentItem != null && currentItem.ItemType == NodeType.Regexp)
                 {
                     // When a regexp node sits under another regexp node, the handler receives the
                     // parent, so the action applies to the outer regexp rather than to its child.
                     var newTtem = (HierarchyTreeListAdvanceItem)treeListDefinition.GetDataRecordByNode(treeListDefinition.FocusedNode.ParentNode);
-                    if (newTtem.ItemType == NodeType.RegExp)
+                    if (newTtem.ItemType == NodeType.Regexp)
                     {
                         currentItem = newTtem;
                     }
@@ -80,12 +80,12 @@ namespace BrivoRia.Hierarchy
             if (OnDeleteButtonPressed != null)
             {
                 var currentItem = GetListItemByNode(treeListDefinition.FocusedNode);
-                if (currentItem != null && currentItem.ItemType == NodeType.RegExp)
+                if (currentItem != null && currentItem.ItemType == NodeType.Regexp)
                 {
                     // A regexp nested under a regexp is redirected to its parent, matching the
                     // edit path, so that edit and delete act on the same item.
                     var newTtem = (HierarchyTreeListAdvanceItem)treeListDefinition.GetDataRecordByNode(treeListDefinition.FocusedNode.ParentNode);
-                    if (newTtem.ItemType == NodeType.RegExp)
+                    if (newTtem.ItemType == NodeType.Regexp)
                     {
                         currentItem = newTtem;
                     }
@@ -241,7 +241,7 @@ namespace BrivoRia.Hierarchy
                         if (item is DefinitionNode)
                         {
                             dto.ItemType = NodeType.Definition;
-                            dto.LevelType = TreeLevelType.Category;
+                            dto.LevelType = TreeLevelType.Definition;
                             // The last definition node in the hierarchy becomes the current
                             // category, which the restore and suggestion filters compare against.
                             currentCategoryId = item.DbId;
@@ -258,13 +258,13 @@ namespace BrivoRia.Hierarchy
                         }
                         else if (item is RegexpNode)
                         {
-                            dto.ItemType = NodeType.RegExp;
-                            dto.LevelType = TreeLevelType.Word;
+                            dto.ItemType = NodeType.Regexp;
+                            dto.LevelType = TreeLevelType.KeyWord;
                         }
                         else if (item is VocabularyWordNode)
                         {
-                            dto.ItemType = NodeType.VocabWord;
-                            dto.LevelType = TreeLevelType.Word;
+                            dto.ItemType = NodeType.VocabularyWord;
+                            dto.LevelType = TreeLevelType.KeyWord;
                         }
 
                         source.Add(dto);
@@ -283,8 +283,8 @@ namespace BrivoRia.Hierarchy
                             dto.ID = Guid.NewGuid();
                             dto.Name = item.Name;
                             dto.ParentID = item.Parent.DbId;
-                            dto.ItemType = NodeType.Word;
-                            dto.LevelType = TreeLevelType.Text;
+                            dto.ItemType = NodeType.Column;
+                            dto.LevelType = TreeLevelType.KeyWord;
                             dto.IsError = item.Error != null;
                             source.Add(dto);
                             dto.positionInText = textPosition;
@@ -387,11 +387,11 @@ namespace BrivoRia.Hierarchy
                         if (item.IsExcluded)
                             highlightWord.AddWord(item.Name, WordType.Excluded, newPos);
                         else if (item.LinkedItem != null)
-                            highlightWord.AddWord(item.Name, WordType.Symbol, newPos);
+                            highlightWord.AddWord(item.Name, WordType.None, newPos);
                         else if (item.Parent != null)
-                            highlightWord.AddWord(item.Name, WordType.Categorized, newPos);
+                            highlightWord.AddWord(item.Name, WordType.KeyWord, newPos);
                         else
-                            highlightWord.AddWord(item.Name, WordType.Uncategorized, newPos);
+                            highlightWord.AddWord(item.Name, WordType.CanNotBeMatched, newPos);
 
                         // If newPos is -1, the next search starts at length minus 1 rather than
                         // after the previous match.
@@ -455,12 +455,12 @@ namespace BrivoRia.Hierarchy
                 {
                     // A rule is kept here when at least one of its expressions belongs to the
                     // current category.
-                    rules = DMController.AnalyzeRules.Where(r => r.Value.Type == RuleMatchType.Rule && r.Value.RulesWithExpression.Where(rx => rx.DefinitionId == currentCategoryId).Count() > 0)
+                    rules = DMController.AnalyzeRules.Where(r => r.Value.Type == RuleMatchType.VocabularyWord && r.Value.RulesWithExpression.Where(rx => rx.DefinitionId == currentCategoryId).Count() > 0)
                         .ToDictionary(x => x.Key, x => x.Value);
                 }
                 else
                 {
-                    rules = DMController.AnalyzeRules.Where(r => r.Value.Type == RuleMatchType.Rule)
+                    rules = DMController.AnalyzeRules.Where(r => r.Value.Type == RuleMatchType.VocabularyWord)
                         .ToDictionary(x => x.Key, x => x.Value);
                 }
 
@@ -474,7 +474,7 @@ namespace BrivoRia.Hierarchy
                     // compare against sourceUpper.
                     if (_suggestionOptions.HasFlag(SuggestionOptions.Acronym) && !wordAcronums.ContainsKey(kvp.Key))
 		            {
-                         List<string> similarWord = StringExtensions.GenerateVariations(kvp.Key, GenerationOptions.Acronyms).Select(s => s.ToUpper()).ToList();
+                         List<string> similarWord = StringExtensions.GenerateVariations(kvp.Key, GenerationOptions.Acronym).Select(s => s.ToUpper()).ToList();
                             wordAcronums.Add(kvp.Key, similarWord);
 		            }
                     if (_suggestionOptions.HasFlag(SuggestionOptions.Plurals) && !wordPlurals.ContainsKey(kvp.Key))
@@ -487,9 +487,9 @@ namespace BrivoRia.Hierarchy
                          List<string> similarWord = StringExtensions.GenerateVariations(kvp.Key, GenerationOptions.RemoveVowels).Select(s => s.ToUpper()).ToList();
                             wordRemoveVowels.Add(kvp.Key, similarWord);
 		            }
-                    if (_suggestionOptions.HasFlag(SuggestionOptions.Abridgement) && !wordAbridgements.ContainsKey(kvp.Key))
+                    if (_suggestionOptions.HasFlag(SuggestionOptions.SingleAbridgement) && !wordAbridgements.ContainsKey(kvp.Key))
 		            {
-                         List<string> similarWord = StringExtensions.GenerateVariations(kvp.Key, GenerationOptions.Abridgements).Select(s => s.ToUpper()).ToList();
+                         List<string> similarWord = StringExtensions.GenerateVariations(kvp.Key, GenerationOptions.Abridgment).Select(s => s.ToUpper()).ToList();
                             wordAbridgements.Add(kvp.Key, similarWord);
 		            }
                 }
@@ -645,7 +645,7 @@ namespace BrivoRia.Hierarchy
                                         }
                                     }
                                 }
-                                if (_suggestionOptions.HasFlag(SuggestionOptions.Abridgement))
+                                if (_suggestionOptions.HasFlag(SuggestionOptions.SingleAbridgement))
                                 {
                                     foreach (var val in wordAbridgements[kvp.Key])
                                     {

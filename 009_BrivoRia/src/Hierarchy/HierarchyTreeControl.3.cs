@@ -59,30 +59,30 @@ namespace BrivoRia.Hierarchy
                     // further down index these caches directly, so each one must be filled under
                     // the same option flag that guards its lookup, or the lookup throws
                     // KeyNotFoundException.
-                    if (_suggestionOptions.HasFlag(SuggestionOptions.Acronum) &&
+                    if (_suggestionOptions.HasFlag(SuggestionOptions.Acronym) &&
                         !wordAcronums.ContainsKey(rule.Key))
                     {
                         // Every variation is upper-cased, so later comparisons must use upper-case
                         // text to match.
-                        var acronums = rule.Key.GenerateVariations(GenerationOptions.UCase).Select(x=>x.ToUpper()).ToList();
+                        var acronums = rule.Key.GenerateVariations(GenerationOptions.Acronym).Select(x=>x.ToUpper()).ToList();
                         wordAcronums.Add(rule.Key, acronums);
                     }
-                    if (_suggestionOptions.HasFlag(SuggestionOptions.Plural) &&
+                    if (_suggestionOptions.HasFlag(SuggestionOptions.Plurals) &&
                         !wordPlurals.ContainsKey(rule.Key))
                     {
-                        var plurals = rule.Key.GenerateVariations(GenerationOptions.CreatePlurals).Select(x=>x.ToUpper()).ToList(); //Генерация множественного числа
+                        var plurals = rule.Key.GenerateVariations(GenerationOptions.Plurals).Select(x=>x.ToUpper()).ToList(); //Генерация множественного числа
                         wordPlurals.Add(rule.Key, plurals);
                     }
-                    if (_suggestionOptions.HasFlag(SuggestionOptions.Vowels) &&
+                    if (_suggestionOptions.HasFlag(SuggestionOptions.RemoveVowels) &&
                         !wordRemoveVowels.ContainsKey(rule.Key))
                     {
                         var vowels = rule.Key.GenerateVariations(GenerationOptions.RemoveVowels).Select(x=>x.ToUpper()).ToList(); //Вычисление слов без гласных
                         wordRemoveVowels.Add(rule.Key, vowels);
                     }
-                    if (_suggestionOptions.HasFlag(SuggestionOptions.Abridgement) &&
+                    if (_suggestionOptions.HasFlag(SuggestionOptions.SingleAbridgement) &&
                         !wordAbridgements.ContainsKey(rule.Key))
                     {
-                        var abridgements = rule.Key.GenerateVariations(GenerationOptions.CreateShortWords).Select(x=>x.ToUpper()).ToList(); //Сокращения 
+                        var abridgements = rule.Key.GenerateVariations(GenerationOptions.Abridgment).Select(x=>x.ToUpper()).ToList(); //Сокращения 
                         wordAbridgements.Add(rule.Key, abridgements);
                     }
                 }
@@ -141,7 +141,7 @@ namespace BrivoRia.Hierarchy
                                                 MatchedPos = item.StartPosition,
                                                 Rule = rule,
                                                 Word = wordNode,
-                                                SuggestionType = SuggestionOptions.Fuzzy
+                                                SuggestionType = SuggestionOptions.FuzzyMatch
                                             };
                                             possErrors.Add(d);
                                             // Only words with no parent, meaning not yet attached
@@ -161,7 +161,7 @@ namespace BrivoRia.Hierarchy
                                 }
                             }
                             // Далее идет заполнения структуры для выдачи подсказок в случае Acronum
-                            if (_suggestionOptions.HasFlag(SuggestionOptions.Acronum))
+                            if (_suggestionOptions.HasFlag(SuggestionOptions.Acronym))
                             {
                                 foreach (string variation in wordAcronums[definition.Key])
                                 {
@@ -187,7 +187,7 @@ namespace BrivoRia.Hierarchy
                                                     MatchedPos = item.StartPosition,
                                                     Rule = rule,
                                                     Word = wordNode,
-                                                    SuggestionType = SuggestionOptions.Acronum
+                                                    SuggestionType = SuggestionOptions.Acronym
                                                 };
                                                 possErrors.Add(d);
                                                 if (item.Parent == null)
@@ -204,7 +204,7 @@ namespace BrivoRia.Hierarchy
                                     }
                                 }
                             }
-                            if (_suggestionOptions.HasFlag(SuggestionOptions.Plural))
+                            if (_suggestionOptions.HasFlag(SuggestionOptions.Plurals))
                             {
                                 foreach (string variation in wordPlurals[definition.Key])
                                 {
@@ -226,7 +226,7 @@ namespace BrivoRia.Hierarchy
                                                     MatchedPos = item.StartPosition,
                                                     Rule = rule,
                                                     Word = wordNode,
-                                                    SuggestionType = SuggestionOptions.Plural
+                                                    SuggestionType = SuggestionOptions.Plurals
                                                 };
                                                 possErrors.Add(d);
                                                 if (item.Parent == null)
@@ -243,7 +243,7 @@ namespace BrivoRia.Hierarchy
                                     }
                                 }
                             }
-                            if (_suggestionOptions.HasFlag(SuggestionOptions.Vowels))
+                            if (_suggestionOptions.HasFlag(SuggestionOptions.RemoveVowels))
                             {
                                 foreach (string variation in wordRemoveVowels[definition.Key])
                                 {
@@ -265,7 +265,7 @@ namespace BrivoRia.Hierarchy
                                                     MatchedPos = item.StartPosition,
                                                     Rule = rule,
                                                     Word = wordNode,
-                                                    SuggestionType = SuggestionOptions.Vowels
+                                                    SuggestionType = SuggestionOptions.RemoveVowels
                                                 };
                                                 possErrors.Add(d);
                                                 if (item.Parent == null)
@@ -283,7 +283,7 @@ namespace BrivoRia.Hierarchy
                                 }
                             }
 
-                            if (_suggestionOptions.HasFlag(SuggestionOptions.Abridgement))
+                            if (_suggestionOptions.HasFlag(SuggestionOptions.SingleAbridgement))
                             {
                                 foreach (string variation in wordAbridgements[definition.Key])
                                 {
@@ -305,7 +305,7 @@ namespace BrivoRia.Hierarchy
                                                     MatchedPos = item.StartPosition,
                                                     Rule = rule,
                                                     Word = wordNode,
-                                                    SuggestionType = SuggestionOptions.Abridgement
+                                                    SuggestionType = SuggestionOptions.SingleAbridgement
                                                 };
                                                 possErrors.Add(d);
                                                 if (item.Parent == null)
@@ -465,8 +465,8 @@ namespace BrivoRia.Hierarchy
                     // Only words still of unknown type are recoloured, so errors, exclusions and
                     // other highlights keep their colour.
                     if (highlight != null)
-                        if (highlight.TypeWord == WordType.Unknown)
-                            highlight.TypeWord = WordType.Suggested;
+                        if (highlight.TypeWord == WordType.None)
+                            highlight.TypeWord = WordType.Suggestion;
                 }
             }
         }
@@ -535,7 +535,7 @@ namespace BrivoRia.Hierarchy
             {
                 switch (item.ItemType)
                 {
-                    case NodeType.Special:
+                    case NodeType.TypeCategory:
                         e.Appearance.BackColor = Color.LightCyan;
                         break;
                     case NodeType.Property:
@@ -555,10 +555,10 @@ namespace BrivoRia.Hierarchy
                             }
                             break;
                         }
-                    case NodeType.Vocabulary:
+                    case NodeType.VocabularyWord:
                         e.Appearance.BackColor = Color.LightSkyBlue;
                         break;
-                    case NodeType.BodyVocabulary:
+                    case NodeType.PropertyDefinition:
                         {
                             if (item.IsError)
                                 e.Appearance.BackColor = Color.LightPink;
@@ -566,7 +566,7 @@ namespace BrivoRia.Hierarchy
                                 e.Appearance.BackColor = Color.PaleTurquoise;
                         }
                         break;
-                    case NodeType.Word:
+                    case NodeType.Column:
                         // Within words, an error takes precedence over exclusion.
                         if (item.IsError)
                             e.Appearance.BackColor = Color.LightPink;
@@ -591,9 +591,9 @@ namespace BrivoRia.Hierarchy
             if (itm != null)
             {
                 // Highlighting applies only in keyword view and only to word nodes.
-                if (showKeyWord && itm.ItemType == NodeType.Word)
+                if (showKeyWord && itm.ItemType == NodeType.Column)
                 {
-                    highlightWord.ChangeHighligting(itm.Name, WordType.Highlight3, itm.positionInText);
+                    highlightWord.ChangeHighligting(itm.Name, WordType.SelectedSuggestion, itm.positionInText);
                     // ForceSyntaxHighlight is called because changing the highlight type alone
                     // does not repaint the editor.
                     richEditRawData.ForceSyntaxHighlight();
@@ -610,14 +610,14 @@ namespace BrivoRia.Hierarchy
             HierarchyTreeListAdvanceItem item = GetListItemByNode(treeListDefinition.FocusedNode);
             if (item != null)
             {
-                if (showKeyWord && item.ItemType == NodeType.Word)
+                if (showKeyWord && item.ItemType == NodeType.Column)
                 {
                     if (item.IsExclude)
-                        highlightWord.ChangeHighligting(item.Name, WordType.Highlight1, item.positionInText);
+                        highlightWord.ChangeHighligting(item.Name, WordType.Selected, item.positionInText);
                     else if (item.IsError)
-                        highlightWord.ChangeHighligting(item.Name, WordType.Error, item.positionInText);
+                        highlightWord.ChangeHighligting(item.Name, WordType.CanNotBeMatched, item.positionInText);
                     else
-                        highlightWord.ChangeHighligting(item.Name, WordType.Highlight2, item.positionInText);
+                        highlightWord.ChangeHighligting(item.Name, WordType.Selected, item.positionInText);
                     richEditRawData.ForceSyntaxHighlight();
                 }
             }

@@ -108,7 +108,7 @@ namespace BrivoRia.Hierarchy
 
                         HierarchyTreeListAdvanceItem nodeInfo = GetListItemByNode(dragNodeTo);
                         item.Name = name;
-                        item.ItemType = NodeType.Input;
+                        item.ItemType = NodeType.Attribute;
                         // The new Input item gets a fresh Guid and takes the target node's ID as
                         // its parent.
                         item.ID = Guid.NewGuid();
@@ -280,7 +280,7 @@ namespace BrivoRia.Hierarchy
                                 bbiCollapseNode.Enabled = true;
                                 bbiCollapseAllButThis.Enabled = true;
                                 break;
-                            case NodeType.Vocabulary:
+                            case NodeType.VocabularyWord:
                                 tsmiCollapseAllButThis.Enabled = true;
                                 tsmiCollapseNode.Enabled = true;
                                 tsmiExpandNode.Enabled = true;
@@ -288,7 +288,7 @@ namespace BrivoRia.Hierarchy
                                 bbiCollapseNode.Enabled = true;
                                 bbiCollapseAllButThis.Enabled = true;
                                 break;
-                            case NodeType.GlobalRegexp:
+                            case NodeType.Regexp:
                                 tsmiCollapseAllButThis.Enabled = true;
                                 tsmiCollapseNode.Enabled = true;
                                 tsmiExpandNode.Enabled = true;
@@ -300,7 +300,7 @@ namespace BrivoRia.Hierarchy
                                 // whatever the toolbar state is.
                                 tsmiAdd.Enabled = false;                                
                                 break;
-                            case NodeType.Input:
+                            case NodeType.Attribute:
                                 
                                 tsmiCollapseAllButThis.Enabled = false;
                                 tsmiCollapseNode.Enabled = false;
@@ -334,7 +334,7 @@ namespace BrivoRia.Hierarchy
         /// </summary>
         private void tsmiShowProperties_Click(object sender, EventArgs e)
         {
-            ExpandToLevel(TreeLevelType.Root);
+            ExpandToLevel(TreeLevelType.Definition);
         }
 
         private void tsmiShowAttributes_Click(object sender, EventArgs e)
@@ -503,7 +503,7 @@ namespace BrivoRia.Hierarchy
                             ID = Guid.Empty,
                             RealId = row.Rule.InputId,
                             RealParentId = row.Rule.PropertyId,
-                            ItemType = row.Rule.Type == RuleMatchType.Regexp ? NodeType.GlobalRegexp : NodeType.Vocabulary
+                            ItemType = row.Rule.Type == RuleMatchType.RegEx ? NodeType.Regexp : NodeType.VocabularyWord
                         };
                         OnEditButtonPressed(item, EventArgs.Empty);
                     }
@@ -557,7 +557,7 @@ namespace BrivoRia.Hierarchy
                             ID = Guid.Empty,
                             RealId = row.Rule.InputId,
                             RealParentId = row.Rule.PropertyId,
-                            ItemType = row.Rule.Type == RuleMatchType.Regexp ? NodeType.GlobalRegexp : NodeType.Vocabulary
+                            ItemType = row.Rule.Type == RuleMatchType.RegEx ? NodeType.Regexp : NodeType.VocabularyWord
                         };
                         OnEditButtonPressed(item, EventArgs.Empty);
                     }
@@ -600,7 +600,7 @@ namespace BrivoRia.Hierarchy
                             ID = Guid.Empty,
                             RealId = row.Rule.InputId,
                             RealParentId = row.Rule.PropertyId,
-                            ItemType = row.Rule.Type == RuleMatchType.Regexp ? NodeType.GlobalRegexp : NodeType.Vocabulary
+                            ItemType = row.Rule.Type == RuleMatchType.RegEx ? NodeType.Regexp : NodeType.VocabularyWord
                         };
                         OnEditButtonPressed(item, EventArgs.Empty);
                     }
@@ -670,7 +670,7 @@ namespace BrivoRia.Hierarchy
                             RealId = row.Rules.RulesWithExpression.First().InputId,
                             ParentID = row.Rules.RulesWithExpression.First().PropertyId,
                             Name = row.Word,
-                            ItemType = NodeType.Input
+                            ItemType = NodeType.Attribute
                         };
                         OnEditButtonPressed(item, EventArgs.Empty);
                     }

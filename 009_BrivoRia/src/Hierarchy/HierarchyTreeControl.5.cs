@@ -131,7 +131,7 @@ namespace BrivoRia.Hierarchy
                     // Keeps the target's original type so it can be restored when the focus moves
                     // or the suggestions are redrawn.
                     _previousSelectedWord = new KeyWordDictionary(target.Word, target.TypeWord, target.StartPos, false, false);
-                    target.TypeWord = WordType.Marked;
+                    target.TypeWord = WordType.Selected;
                 }
                 highlightWord.ClearHighlightPosition();
                 highlightWord.ForceExecute();
@@ -150,7 +150,7 @@ namespace BrivoRia.Hierarchy
 
         private SuggestionOptions GetCheckedSuggestionOptions()
         {
-            var result = SuggestionOptions.NoSuggestions;
+            var result = SuggestionOptions.None;
             foreach (CheckedListBoxItem item in CheckedComboBoxSuggestedSources.Properties.Items)
             {
                 if (item.CheckState == CheckState.Checked)

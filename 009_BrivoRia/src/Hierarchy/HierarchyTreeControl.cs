@@ -383,7 +383,7 @@ namespace BrivoRia.Hierarchy
                 treeListDefinition.Refresh();
                 // Everything is expanded first, then the remembered expansion and selection are
                 // reapplied, so restored state wins over the full expansion.
-                ExpandToLevel(TreeLevelType.All);
+                ExpandToLevel(TreeLevelType.KeyWord);
 
                 RestoreExpandedNodes();
                 RestoreSelectedNode();
@@ -438,7 +438,7 @@ namespace BrivoRia.Hierarchy
 				if (commandName == EditHierarchyItem.Name || commandName == DeleteHierarchyItem.Name)
 				{
 					// For RootHierarchy we disable EditHierarchyItem and DeleteHierarchyItem buttons.
-					if (CurrentTreeListItem == null || CurrentTreeListItem.ItemType == NodeType.Hierarchy)
+					if (CurrentTreeListItem == null || CurrentTreeListItem.ItemType == NodeType.None)
 					{
                         flag = CommandFlag.Disabled;
 					}

@@ -2,7 +2,6 @@ using BrivoRia;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core;
 using BrivoRia.Core.Collections;
-using BrivoRia.Core.Contracts;
 using BrivoRia.Core.Entities;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities.Security;
@@ -15,6 +14,7 @@ using BrivoRia.Dialogs;
 using BrivoRia.Engine;
 using BrivoRia.Engine.Tasks;
 using BrivoRia.Utils;
+using BrivoRia.Entity;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -399,7 +399,7 @@ namespace BrivoRia.Hierarchy
                         var badColumnFormatCondition =
                             new Dictionary<FieldType, List<string>>
                             {
-                                {FieldType.Integer, new List<string> { this.DefinitionCountColumn.FieldName, this.ScoreColumn.FieldName } },
+                                {FieldType.Int32, new List<string> { this.DefinitionCountColumn.FieldName, this.ScoreColumn.FieldName } },
                                 {FieldType.Boolean, new List<string> {this.IsDefinitionMatchColumn.FieldName}},
                                 {FieldType.DateTime, new List<string> {this.CreateDateColumn.FieldName}},
                                 {FieldType.Decimal, new List<string> {this.GalbeRelScoreColumn.FieldName}},
@@ -657,14 +657,14 @@ namespace BrivoRia.Hierarchy
             {
                 switch (notification.TaskState)
                 {
-                    case TaskState.Running:
-                    case TaskState.Cancelling:
+                    case TaskState.Executing:
+                    case TaskState.Canceling:
                         this.IsNowCalculating = true;
                         this.MenuRefresh.Glyph = Properties.Resources.close;
                         break;
-                    case TaskState.Cancelled:
-                    case TaskState.Failed:
-                    case TaskState.Completed:
+                    case TaskState.Canceled:
+                    case TaskState.Error:
+                    case TaskState.Executed:
                         this.IsNowCalculating = false;
                         this.MenuRefresh.Glyph = Properties.Resources.refresh1;
                         this.RefreshCurrentPage();
@@ -681,7 +681,7 @@ namespace BrivoRia.Hierarchy
             {
                 switch (notification.TaskState)
                 {
-                    case TaskState.Completed:
+                    case TaskState.Executed:
                         this.RefreshData(true,false);
                         break;
                 }
@@ -909,28 +909,28 @@ namespace BrivoRia.Hierarchy
             {
                 if (!AnalyseSettings.Current.EnableApproveMode || this.CurrentRawData == null)
                 {
-                    flag = CommandFlag.Hidden;
+                    flag = CommandFlag.Unvisible;
                 }
             }
             else if (commandName == this.ApproveAllButton.Name)
             {
                 if (!AnalyseSettings.Current.EnableApproveMode)
                 {
-                    flag = CommandFlag.Hidden;
+                    flag = CommandFlag.Unvisible;
                 }
             }
             else if (commandName == this.DisapproveButton.Name)
             {
                 if (!AnalyseSettings.Current.EnableApproveMode || this.CurrentRawData == null)
                 {
-                    flag = CommandFlag.Hidden;
+                    flag = CommandFlag.Unvisible;
                 }
             }
             else if (commandName == this.DisapproveAllSubMenu.Name)
             {
                 if (!AnalyseSettings.Current.EnableApproveMode)
                 {
-                    flag = CommandFlag.Hidden;
+                    flag = CommandFlag.Unvisible;
                 }
             }
         }
@@ -1628,7 +1628,7 @@ namespace BrivoRia.Hierarchy
                     var badColumnFormatCondition =
                         new Dictionary<FieldType, List<string>>
                     {
-                        {FieldType.Integer, new List<string> { this.DefinitionCountColumn.FieldName, this.ScoreColumn.FieldName }},
+                        {FieldType.Int32, new List<string> { this.DefinitionCountColumn.FieldName, this.ScoreColumn.FieldName }},
                         {FieldType.Boolean, new List<string> {this.IsDefinitionMatchColumn.FieldName}},
                         {FieldType.DateTime, new List<string> {this.CreateDateColumn.FieldName}},
                     };
@@ -1664,7 +1664,7 @@ namespace BrivoRia.Hierarchy
                     var badColumnFormatCondition =
                         new Dictionary<FieldType, List<string>>
                     {
-                        {FieldType.Integer, new List<string> { this.DefinitionCountColumn.FieldName, this.ScoreColumn.FieldName }},
+                        {FieldType.Int32, new List<string> { this.DefinitionCountColumn.FieldName, this.ScoreColumn.FieldName }},
                         {FieldType.Boolean, new List<string> {this.IsDefinitionMatchColumn.FieldName}},
                         {FieldType.DateTime, new List<string> {this.CreateDateColumn.FieldName}},
                     };

@@ -159,7 +159,7 @@ namespace BrivoRia.Import
 		/// </summary>
 		public override void RefreshCommandState(string commandName, out CommandFlag flag)
 		{
-			flag = CommandFlag.Enabled;
+			flag = CommandFlag.None;
 			if (commandName == this.DeleteButton.Name)
 			{
 				if (this.SelectedMasterData == null)
@@ -232,7 +232,7 @@ namespace BrivoRia.Import
 		{
 			if (notification.TaskName == "Import master data")
 			{
-				if (notification.TaskState == TaskState.Successful || notification.TaskState == TaskState.Canceled)
+				if (notification.TaskState == TaskState.Executed || notification.TaskState == TaskState.Canceled)
 				{
 					this.ReloadData();
 				}
@@ -310,16 +310,16 @@ namespace BrivoRia.Import
 		{
 			// The chained assignment gives the import item and its MenuMaster twin the same
 			// SourceDb. Adding a source means adding both.
-			this.MenuAccess.Tag = (this.MenuMasterAccess.Tag = SourceDb.ACCESS);
+			this.MenuAccess.Tag = (this.MenuMasterAccess.Tag = SourceDb.Access);
 			this.MenuCSV.Tag = (this.MenuMasterCSV.Tag = SourceDb.CSV);
-			this.MenuDBase.Tag = (this.MenuMasterDBase.Tag = SourceDb.DBASE);
-			this.MenuExcel.Tag = (this.MenuMasterExcel.Tag = SourceDb.EXCEL);
-			this.MenuExcel2007.Tag = (this.MenuMasterExcel2007.Tag = SourceDb.EXCEL2007);
+			this.MenuDBase.Tag = (this.MenuMasterDBase.Tag = SourceDb.DBase);
+			this.MenuExcel.Tag = (this.MenuMasterExcel.Tag = SourceDb.Excel);
+			this.MenuExcel2007.Tag = (this.MenuMasterExcel2007.Tag = SourceDb.Excel2007);
 			this.MenuFixedWidthTextFile.Tag = (this.MenuMasterFixedWidthTextFile.Tag = SourceDb.FixedWidthTextFile);
-			this.MenuMySql.Tag = (this.MenuMasterMySql.Tag = SourceDb.MYSQL);
-			this.MenuOdbc.Tag = (this.MenuMasterOdbc.Tag = SourceDb.ODBC);
-			this.MenuMsSql.Tag = (this.MenuMasterMsSql.Tag = SourceDb.MSSQL);
-			this.MenuOleDB.Tag = (this.MenuMasterOleDB.Tag = SourceDb.OLEDB);
+			this.MenuMySql.Tag = (this.MenuMasterMySql.Tag = SourceDb.Mysql);
+			this.MenuOdbc.Tag = (this.MenuMasterOdbc.Tag = SourceDb.Odbc);
+			this.MenuMsSql.Tag = (this.MenuMasterMsSql.Tag = SourceDb.SqlServer);
+			this.MenuOleDB.Tag = (this.MenuMasterOleDB.Tag = SourceDb.OleUniversal);
 		}
 
 		/// <summary>

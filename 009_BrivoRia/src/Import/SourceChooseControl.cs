@@ -38,7 +38,7 @@ namespace BrivoRia.Import
             // the control's UI thread.
             DMController.OnImportSourceFinished += (sender, args) =>
             {
-                if ((args as ProcessingEngine.TaskFinishedEventArgs).Result.TaskState == BrivoRia.Engine.Tasks.TaskState.Failed)
+                if ((args as ProcessingEngine.TaskFinishedEventArgs).Result.TaskState == BrivoRia.Engine.Tasks.TaskState.Error)
                 {
                     if (this.InvokeRequired)
                         this.Invoke(new MethodInvoker(() =>
@@ -114,8 +114,8 @@ namespace BrivoRia.Import
         {
             if (notification.TaskName == "Import Source")
             {
-                if (notification.TaskState == BrivoRia.Engine.Tasks.TaskState.Finished
-                    || notification.TaskState == BrivoRia.Engine.Tasks.TaskState.Failed)
+                if (notification.TaskState == BrivoRia.Engine.Tasks.TaskState.Executed
+                    || notification.TaskState == BrivoRia.Engine.Tasks.TaskState.Error)
                 {
                     RefreshSourcesList();
                     // When several rows share the latest creation date, the first of them in list
@@ -150,16 +150,16 @@ namespace BrivoRia.Import
         /// </summary>
         private void SetTagsToMenuImport()
         {
-            MenuAccess.Tag = MenuMasterAccess.Tag = SourceDb.AccessFile;
-            MenuCSV.Tag = MenuMasterCSV.Tag = SourceDb.CSVFile;
-            MenuDBase.Tag = MenuMasterDBase.Tag = SourceDb.DBaseFile;
-            MenuExcel.Tag = MenuMasterExcel.Tag = SourceDb.ExcelFile;
-            MenuExcel2007.Tag = MenuMasterExcel2007.Tag = SourceDb.Excel2007File;
+            MenuAccess.Tag = MenuMasterAccess.Tag = SourceDb.Access;
+            MenuCSV.Tag = MenuMasterCSV.Tag = SourceDb.CSV;
+            MenuDBase.Tag = MenuMasterDBase.Tag = SourceDb.DBase;
+            MenuExcel.Tag = MenuMasterExcel.Tag = SourceDb.Excel;
+            MenuExcel2007.Tag = MenuMasterExcel2007.Tag = SourceDb.Excel2007;
             MenuFixedWidthTextFile.Tag = MenuMasterFixedWidthTextFile.Tag = SourceDb.FixedWidthTextFile;
-            MenuMySql.Tag = MenuMasterMySql.Tag = SourceDb.MySqlServer;
-            MenuOdbc.Tag = MenuMasterOdbc.Tag = SourceDb.ODBCServer;
-            MenuMsSql.Tag = MenuMasterMsSql.Tag = SourceDb.MsSqlServer;
-            MenuOleDB.Tag = MenuMasterOleDB.Tag = SourceDb.OleDBServer;
+            MenuMySql.Tag = MenuMasterMySql.Tag = SourceDb.Mysql;
+            MenuOdbc.Tag = MenuMasterOdbc.Tag = SourceDb.Odbc;
+            MenuMsSql.Tag = MenuMasterMsSql.Tag = SourceDb.SqlServer;
+            MenuOleDB.Tag = MenuMasterOleDB.Tag = SourceDb.OleUniversal;
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace BrivoRia.Import
                         // ConnString is shown in the Source column, so MS SQL passwords are
                         // replaced with asterisks before binding. Other source types keep their
                         // connection string as stored.
-                        if (ds.SourceType == (int)SourceDb.MsSqlServer)
+                        if (ds.SourceType == (int)SourceDb.SqlServer)
                         {
                             var builder = new System.Data.SqlClient.SqlConnectionStringBuilder(ds.ConnString);
                             if (!String.IsNullOrEmpty(builder.Password))
@@ -343,21 +343,21 @@ namespace BrivoRia.Import
         /// </summary>
         public override void RefreshCommandState(string commandName, out BrivoRia.Core.Entities.CommandFlag flag)
         {
-            flag = BrivoRia.Core.Entities.CommandFlag.Default;
+            flag = BrivoRia.Core.Entities.CommandFlag.None;
             if (commandName == DeleteButton.Name)
             {
                 if (CurrentDataSet == null)
-                    flag = BrivoRia.Core.Entities.CommandFlag.Hidden;
+                    flag = BrivoRia.Core.Entities.CommandFlag.Unvisible;
             }
             if (commandName == RenameButton.Name)
             {
                 if (CurrentDataSet == null)
-                    flag = BrivoRia.Core.Entities.CommandFlag.Hidden;
+                    flag = BrivoRia.Core.Entities.CommandFlag.Unvisible;
             }
             if (commandName == PutDataSourceToFolderButton.Name)
             {
                 if (CurrentDataSet == null)
-                    flag = BrivoRia.Core.Entities.CommandFlag.Hidden;
+                    flag = BrivoRia.Core.Entities.CommandFlag.Unvisible;
             }
         }
 

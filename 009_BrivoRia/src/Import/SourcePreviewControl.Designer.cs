@@ -203,23 +203,23 @@ namespace BrivoRia.Import
 
                 switch (command)
                 {
-                    case MatchingSettingType.Punctuation:
+                    case MatchingSettingType.ExcludePunctuation:
                         MatchingSettings.Current.ExcludePunctuation = state;
                         break;
 
-                    case MatchingSettingType.Math: 
+                    case MatchingSettingType.ExcludeMath: 
                         MatchingSettings.Current.ExcludeMath = state;
                         break;
                     
-                    case MatchingSettingType.Brackets:
+                    case MatchingSettingType.ExcludeBrackets:
                         MatchingSettings.Current.ExcludeBrackets = state;
                         break;
 
-                    case MatchingSettingType.Quotes:
+                    case MatchingSettingType.ExcludeQuotes:
                         MatchingSettings.Current.ExcludeQuotes = state;
                         break;
 
-                    case MatchingSettingType.Simbols:
+                    case MatchingSettingType.ExcludeSymbols:
                         MatchingSettings.Current.ExcludeSimbols = state;
                         break;
 
@@ -277,11 +277,11 @@ namespace BrivoRia.Import
             var comboBoxEdit = (RepositoryItemCheckedComboBoxEdit) MatchingSettingsComboBox.Edit;
 
             comboBoxEdit.Items.Clear();
-            comboBoxEdit.Items.Add(MatchingSettingType.Punctuation, MatchingSettingType.Punctuation.GetDescription(), MatchingSettings.Current.ExcludePunctuation ? CheckState.Checked : CheckState.Unchecked, true);
-            comboBoxEdit.Items.Add(MatchingSettingType.Math, MatchingSettingType.Math.GetDescription(), MatchingSettings.Current.ExcludeMath ? CheckState.Checked : CheckState.Unchecked, true);
-            comboBoxEdit.Items.Add(MatchingSettingType.Brackets, MatchingSettingType.Brackets.GetDescription(), MatchingSettings.Current.ExcludeBrackets ? CheckState.Checked : CheckState.Unchecked, true);
-            comboBoxEdit.Items.Add(MatchingSettingType.Quotes, MatchingSettingType.Quotes.GetDescription(), MatchingSettings.Current.ExcludeQuotes ? CheckState.Checked : CheckState.Unchecked, true);
-            comboBoxEdit.Items.Add(MatchingSettingType.Simbols, MatchingSettingType.Simbols.GetDescription(), MatchingSettings.Current.ExcludeSimbols ? CheckState.Checked : CheckState.Unchecked, true);
+            comboBoxEdit.Items.Add(MatchingSettingType.ExcludePunctuation, MatchingSettingType.ExcludePunctuation.GetDescription(), MatchingSettings.Current.ExcludePunctuation ? CheckState.Checked : CheckState.Unchecked, true);
+            comboBoxEdit.Items.Add(MatchingSettingType.ExcludeMath, MatchingSettingType.ExcludeMath.GetDescription(), MatchingSettings.Current.ExcludeMath ? CheckState.Checked : CheckState.Unchecked, true);
+            comboBoxEdit.Items.Add(MatchingSettingType.ExcludeBrackets, MatchingSettingType.ExcludeBrackets.GetDescription(), MatchingSettings.Current.ExcludeBrackets ? CheckState.Checked : CheckState.Unchecked, true);
+            comboBoxEdit.Items.Add(MatchingSettingType.ExcludeQuotes, MatchingSettingType.ExcludeQuotes.GetDescription(), MatchingSettings.Current.ExcludeQuotes ? CheckState.Checked : CheckState.Unchecked, true);
+            comboBoxEdit.Items.Add(MatchingSettingType.ExcludeSymbols, MatchingSettingType.ExcludeSymbols.GetDescription(), MatchingSettings.Current.ExcludeSimbols ? CheckState.Checked : CheckState.Unchecked, true);
 
             MatchingSettingsComboBox.EditValue = string.Join(",", comboBoxEdit.Items.Cast<CheckedListBoxItem>().Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value.ToString()));
         }

@@ -1268,7 +1268,7 @@ namespace BrivoRia.Options
                 OutputSettings.Current.GenerateVocabularyWords = GenerateVocabularyWordsCheckBox.Checked;
 
 				var virationsMode = VocabularyWordRadioGroup.SelectedIndex == -1
-										? ExportWordVariationsMode.AllVariations
+										? ExportWordVariationsMode.IncludeAllWords
 										: (ExportWordVariationsMode)VocabularyWordRadioGroup.Properties.Items[VocabularyWordRadioGroup.SelectedIndex].Value;
 
 				OutputSettings.Current.GenerateVocabularyWords = GenerateVocabularyWordsCheckBox.Checked;

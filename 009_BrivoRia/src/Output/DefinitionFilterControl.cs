@@ -23,6 +23,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.StyleFormatConditions;
+using DefinitionHierarchy = BrivoRia.Core.DefinitionHierarchy;
 
 namespace BrivoRia.Output
 {

@@ -277,7 +277,7 @@ namespace BrivoRia.Output
             if (commandName == MenuRemove.Name || commandName == MenuEdit.Name)
             {
                 if (FormatGrid.DataSource == null || FormatGridView.RowCount == 0)
-                    flag = Core.Entities.CommandFlag.Disable;
+                    flag = Core.Entities.CommandFlag.Disabled;
             }
         }
 

@@ -25,6 +25,7 @@ using ProductMatch.Common.UI.Contracts;
 using ProductMatch.Common.UI.Controls;
 using BrivoRia.Storage.Entities;
 using BrivoRia.Core.Entities.Data;
+using BrivoRia.Output.Helpers;
 
 namespace BrivoRia.Output
 {
@@ -415,7 +416,7 @@ namespace BrivoRia.Output
                     // the flag set above.
                     if (commandName == DeleteColumnButton.Name && node.DbId == Guid.Empty)
                     {
-                        flag = CommandFlag.Hidden;
+                        flag = CommandFlag.Unvisible;
                     }
                 }
             }
@@ -512,7 +513,7 @@ namespace BrivoRia.Output
                 }
                 else if (sourceDataRecord is VocabularyWordNode)
                 {
-                    nodeType = NodeType.Word;
+                    nodeType = NodeType.VocabularyWord;
                     parentPropertyId = sourceDataRecord.Parent.DbId;
                 }
                 else if (sourceDataRecord is PropertyNode)
@@ -575,17 +576,17 @@ namespace BrivoRia.Output
 
             switch ((TreeItemType)type)
             {
-                case TreeItemType.ColumnItem:
+                case TreeItemType.Column:
                     e.Appearance.BackColor = Color.LightYellow;
                     break;
-                case TreeItemType.AttributeItem:
+                case TreeItemType.Property:
                     e.Appearance.BackColor = Color.LightGreen;
                     break;
-                case TreeItemType.RegexpItem:
+                case TreeItemType.Trigger:
                     e.Appearance.BackColor = Color.LightBlue;
                     break;
-                case TreeItemType.WordItem:
-                case TreeItemType.OutputWordItem:
+                case TreeItemType.VocabWord:
+                case TreeItemType.TriggerPart:
                     e.Appearance.BackColor = Color.LightSkyBlue;
                     break;
                 default:

@@ -217,18 +217,18 @@ namespace BrivoRia.Output
 
 		private void SetTagsToMenuExport()
 		{
-			MenuExportAccess.Tag = SourceDb.MbAccess2000;
-			MenuExportAccess2007.Tag = SourceDb.MsAccess2007;
-			MenuExportCsv.Tag = SourceDb.CsvA;
+			MenuExportAccess.Tag = SourceDb.Access;
+			MenuExportAccess2007.Tag = SourceDb.Access2007;
+			MenuExportCsv.Tag = SourceDb.CSV;
 			MenuExportDBase.Tag = SourceDb.DBase;
-			MenuExportExcel.Tag = SourceDb.MsExcel;
-			MenuExportExcel2007.Tag = SourceDb.MsExcel2007;
-			MenuExportMySql.Tag = SourceDb.MySql;
+			MenuExportExcel.Tag = SourceDb.Excel;
+			MenuExportExcel2007.Tag = SourceDb.Excel2007;
+			MenuExportMySql.Tag = SourceDb.Mysql;
 			MenuExportOdbc.Tag = SourceDb.Odbc;
 			MenuExportSqlServer.Tag = SourceDb.SqlServer;
-			MenuExportTextFile.Tag = SourceDb.TextFile;
-			MenuExportXml.Tag = SourceDb.Xml;
-			MenuExportJSON.Tag = SourceDb.Json;
+			MenuExportTextFile.Tag = SourceDb.CSV;
+			MenuExportXml.Tag = SourceDb.XML;
+			MenuExportJSON.Tag = SourceDb.JSON;
 		}
 
 		public override void RefreshCommandState(string commandName, out CommandFlag flag)
@@ -350,7 +350,7 @@ namespace BrivoRia.Output
 							foreach (DataColumn column in dataTable2.Columns)
 							{
 								object obj = row[column.ColumnName];
-								if (column.DataType == typeof(string) && sourceDb == SourceDb.MsExcel2007 && !string.IsNullOrEmpty(obj as string))
+								if (column.DataType == typeof(string) && sourceDb == SourceDb.Excel2007 && !string.IsNullOrEmpty(obj as string))
 								{
 									// Only for Excel 2007 targets, control characters U+001B to
 									// U+001F are removed from non-empty strings. That format is
@@ -526,7 +526,7 @@ namespace BrivoRia.Output
 			}
 			switch (notification.TaskState)
 			{
-			case TaskState.Completed:
+			case TaskState.Executed:
 				// Compressing and data filtering completions are accepted by the filter above but
 				// trigger nothing here.
 				if (!(notification.TaskName == "Compressing"))

@@ -98,7 +98,7 @@ namespace BrivoRia.ProcessingEngine
             {
                 // Read from the base engine state on each call, so the value can change between a
                 // check and a following BeginTask.
-                return State == Engine.EngineState.Busy;
+                return State == Engine.EngineState.IsBusy;
             }
         }
         

@@ -456,7 +456,7 @@ namespace BrivoRia.Project
         /// </summary>
         public override void RefreshCommandState(string commandName, out CommandFlag flag)
         {
-            flag = CommandFlag.Default;
+            flag = CommandFlag.None;
             if (commandName == DeleteProjectButton.Name)
             {
                 if (SelectedProject == null)
@@ -517,7 +517,7 @@ namespace BrivoRia.Project
         {
             // The task name must match the engine's import task name exactly, or the list is not
             // refreshed after an import.
-            if (notification.TaskState == Engine.Tasks.TaskState.Stopped && notification.TaskName == "Import data from XML")
+            if (notification.TaskState == Engine.Tasks.TaskState.Executed && notification.TaskName == "Import data from XML")
             {
                 RefreshProjects(importingProjectId);
                 importingProjectId = Guid.Empty;

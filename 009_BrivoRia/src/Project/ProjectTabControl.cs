@@ -233,11 +233,11 @@ namespace BrivoRia.Project
                     bool refreshExport = true;
 
                     // Automatic export runs only for wizard calls whose PostMatchingAction is not
-                    // DoNothing. Run performs the export, so the plain refresh is skipped.
+                    // None. Run performs the export, so the plain refresh is skipped.
                     if (calledFromWizard)
                     {
                         ExportActions action = DMController.DMProject.PostMatchingAction;
-                        if (action != ExportActions.DoNothing)
+                        if (action != ExportActions.None)
                         {
                             refreshExport = false;
                             FinalExportControl.Project.FinalExportSettings.ExportAction = DMController.DMProject.PostMatchingAction;

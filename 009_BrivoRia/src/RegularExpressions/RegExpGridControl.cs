@@ -193,11 +193,11 @@ namespace BrivoRia.RegularExpressions
                 {
                     // The indexer overwrites any earlier entry for the same Id, so a repeated call
                     // leaves one entry per pattern.
-                    rulesToDisable[changedRegexp.Id] = InputTypes.Reg;
+                    rulesToDisable[changedRegexp.Id] = InputTypes.RegularExpression;
                 }
                 else
                 {
-                    rulesToEnable[changedRegexp.Id] = InputTypes.Reg;
+                    rulesToEnable[changedRegexp.Id] = InputTypes.RegularExpression;
                 }
             }
         }
@@ -240,7 +240,7 @@ namespace BrivoRia.RegularExpressions
                     {
                         // Only the first matching rule is read; a rule with no IsDisabled value
                         // counts as enabled.
-                        regexpItem.IsDisabled = ruleService.GetRulesByPropertyDefinitionInputIdAndType(DefinitionId, PropertyId, regexpItem.Id, InputTypes.Reg).FirstOrDefault().IsDisabled ?? false;
+                        regexpItem.IsDisabled = ruleService.GetRulesByPropertyDefinitionInputIdAndType(DefinitionId, PropertyId, regexpItem.Id, InputTypes.RegularExpression).FirstOrDefault().IsDisabled ?? false;
                     }
                 }
 

@@ -85,7 +85,7 @@ namespace BrivoRia.Statistic
         public void EngineNotification(EngineNotification notification)
         {
             var actualState = notification.TaskState;
-            if (actualState == TaskState.Finished)
+            if (actualState == TaskState.Executed)
             {
                 switch (notification.TaskName)
                 {

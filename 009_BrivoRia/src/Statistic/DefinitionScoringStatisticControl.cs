@@ -55,7 +55,7 @@ namespace BrivoRia.Statistic
         {
             var actualState = notification.TaskState;
             // Only finished tasks trigger a reload; every other task state is ignored.
-            if (actualState == TaskState.Finished)
+            if (actualState == TaskState.Executed)
             {
                 switch (notification.TaskName)
                 {

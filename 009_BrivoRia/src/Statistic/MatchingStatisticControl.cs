@@ -382,7 +382,7 @@ namespace BrivoRia.Statistic
         public void EngineNotification(Engine.EngineNotification notification)
         {
             TaskState state = notification.TaskState;
-            if (state == TaskState.Completed && notification.TaskName == "Calculate categories")
+            if (state == TaskState.Executed && notification.TaskName == "Calculate categories")
                 this.ReloadData();
         }
 

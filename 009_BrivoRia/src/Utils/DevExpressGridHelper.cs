@@ -42,7 +42,7 @@ namespace BrivoRia.Utils
       }
       else if (mainView.ActiveFilterCriteria is FunctionOperator)//функциональный фильтр
       {
-        List<string> numbersFields = fields.ContainsKey(FieldType.NumericDouble) ? fields[FieldType.NumericDouble] : new List<string>();
+        List<string> numbersFields = fields.ContainsKey(FieldType.Double) ? fields[FieldType.Double] : new List<string>();
         ProcessFunctionOperator(listAttributes, null, (FunctionOperator)mainView.ActiveFilterCriteria, coloredFields, numbersFields);
       }
       else if (mainView.ActiveFilterCriteria is InOperator)
@@ -89,7 +89,7 @@ namespace BrivoRia.Utils
         }
         else if (operand is FunctionOperator)
         {
-          List<string> numbersFields = fields.ContainsKey(FieldType.NumericDouble) ? fields[FieldType.NumericDouble] : new List<string>();
+          List<string> numbersFields = fields.ContainsKey(FieldType.Double) ? fields[FieldType.Double] : new List<string>();
           ProcessFunctionOperator(listAttributes, filter, (FunctionOperator)operand, coloredFields, numbersFields);
         }
         else if (operand is GroupOperator)
@@ -168,24 +168,24 @@ namespace BrivoRia.Utils
           object value = null;
           if (numbersFields.Contains(propertyName) && operandValue.Value != null)
           {
-            castTo = FieldType.NumericDouble;
+            castTo = FieldType.Double;
             try
             {
               // Numeric columns are parsed as int after removing '%' characters. A fractional or
               // non-numeric text throws FormatException and leaves value null, so no filter is
               // added.
               value = int.Parse(operandValue.Value.ToString().Replace("%", ""));
-              if (filterCondition != FilterCondition.Contains
+              if (filterCondition != FilterCondition.Like
                 && filterCondition != FilterCondition.Equals
-                && filterCondition != FilterCondition.Less
-                && filterCondition != FilterCondition.LessOrEqual
-                && filterCondition != FilterCondition.Greater
-                && filterCondition != FilterCondition.GreaterOrEqual
-                && filterCondition != FilterCondition.NotEquals)
+                && filterCondition != FilterCondition.LessThan
+                && filterCondition != FilterCondition.LessThanOrEqual
+                && filterCondition != FilterCondition.MoreThan
+                && filterCondition != FilterCondition.MoreThanOrEqual
+                && filterCondition != FilterCondition.NotEqualTo)
               {
                 // Function conditions other than the comparison set fall back to Equals for
                 // numeric columns.
-                filterCondition = FilterCondition.Equals;
+                filterCondition = FilterCondition.EqualTo;
               }
             }
             catch (FormatException)
@@ -195,7 +195,7 @@ namespace BrivoRia.Utils
           }
           else
           {
-            castTo = FieldType.Text;
+            castTo = FieldType.String;
             if (operandValue.Value!=null)
             {
               value = operandValue.Value.ToString().Trim();
@@ -203,7 +203,7 @@ namespace BrivoRia.Utils
               // Contains values are wrapped in '%' wildcards. Example: "abc" becomes "%abc%". A
               // value that already starts with '%' is left as it is, and an empty string gets no
               // wildcard.
-              if (filterCondition == FilterCondition.Contains
+              if (filterCondition == FilterCondition.Like
                   && valueStr.Length > 0
                   && valueStr[0] != '%')
               {
@@ -250,7 +250,7 @@ namespace BrivoRia.Utils
         case FunctionOperatorType.IsOutlookIntervalBeyondThisYear:
           // Beyond this year means on or after January 1 of next year.
           DateTime endDate = new DateTime(currentDate.Year, 1, 1).AddYears(1);
-          SingleFilter singleFilter = new SingleFilter(operand.PropertyName, castTo, FilterCondition.GreaterOrEqual, endDate);
+          SingleFilter singleFilter = new SingleFilter(operand.PropertyName, castTo, FilterCondition.MoreThanOrEqual, endDate);
           listAttributes.FilterExpression.Filters.Add(singleFilter);
           break;
         case FunctionOperatorType.IsOutlookIntervalEarlierThisMonth:
@@ -298,7 +298,7 @@ namespace BrivoRia.Utils
         case FunctionOperatorType.IsOutlookIntervalPriorThisYear:
           DateTime tyStartDate = new DateTime(currentDate.Year, 1, 1);
           // Prior to this year means strictly before January 1 of the current year.
-          SingleFilter tyfilter = new SingleFilter(operand.PropertyName, castTo, FilterCondition.Less, tyStartDate);
+          SingleFilter tyfilter = new SingleFilter(operand.PropertyName, castTo, FilterCondition.LessThan, tyStartDate);
           listAttributes.FilterExpression.Filters.Add(tyfilter);
           break;
         case FunctionOperatorType.IsOutlookIntervalToday:
@@ -347,8 +347,8 @@ namespace BrivoRia.Utils
       {
         ExpressionTrees = new List<Filter>
         {
-          new SingleFilter(operand.PropertyName, castTo, FilterCondition.GreaterOrEqual, @from),
-          new SingleFilter(operand.PropertyName, castTo, FilterCondition.Less, to)
+          new SingleFilter(operand.PropertyName, castTo, FilterCondition.MoreThanOrEqual, @from),
+          new SingleFilter(operand.PropertyName, castTo, FilterCondition.LessThan, to)
         },
         JoinType = FilterJoinType.And
       };
@@ -409,7 +409,7 @@ namespace BrivoRia.Utils
       }
       FilterCondition filterCondition = FilterCondition.In;
 
-      FieldType castTo = FieldType.Text;
+      FieldType castTo = FieldType.String;
 
       List<object> values = new List<object>();
       foreach (CriteriaOperator inOperandOperand in inOperand.Operands)
@@ -446,18 +446,18 @@ namespace BrivoRia.Utils
       var operandValue = binaryOperand.RightOperand as OperandValue;
       // For numeric columns, conditions outside the comparison set, such as Like, NotContains or
       // In, become Equals.
-      if (fields.ContainsKey(FieldType.NumericDouble) &&
-          fields[FieldType.NumericDouble].Contains(operandProperty.PropertyName)
+      if (fields.ContainsKey(FieldType.Double) &&
+          fields[FieldType.Double].Contains(operandProperty.PropertyName)
           && operandValue.Value != null
-          && filterCondition != FilterCondition.Contains
+          && filterCondition != FilterCondition.Like
           && filterCondition != FilterCondition.Equals
-          && filterCondition != FilterCondition.Less
-          && filterCondition != FilterCondition.LessOrEqual
-          && filterCondition != FilterCondition.Greater
-          && filterCondition != FilterCondition.GreaterOrEqual
-          && filterCondition != FilterCondition.NotEquals)
+          && filterCondition != FilterCondition.LessThan
+          && filterCondition != FilterCondition.LessThanOrEqual
+          && filterCondition != FilterCondition.MoreThan
+          && filterCondition != FilterCondition.MoreThanOrEqual
+          && filterCondition != FilterCondition.NotEqualTo)
       {
-        filterCondition = FilterCondition.Equals;
+        filterCondition = FilterCondition.EqualTo;
       }
 
       FieldType typeToCast;
@@ -482,13 +482,13 @@ namespace BrivoRia.Utils
       object value;
       if (operandValue.Value == null)
       {
-        castTo = FieldType.Text;
+        castTo = FieldType.String;
         return null;
       }
-      if (fields.ContainsKey(FieldType.NumericDouble) &&
-          fields[FieldType.NumericDouble].Contains(operandProperty.PropertyName))
+      if (fields.ContainsKey(FieldType.Double) &&
+          fields[FieldType.Double].Contains(operandProperty.PropertyName))
       {
-        castTo = FieldType.NumericDouble;
+        castTo = FieldType.Double;
         try
         {
           // Numeric values are parsed as int, so decimal text fails and returns null. The '%'
@@ -526,9 +526,9 @@ namespace BrivoRia.Utils
           value = null;
         }
       }
-      else if (fields.ContainsKey(FieldType.Price) && fields[FieldType.Price].Contains(operandProperty.PropertyName))
+      else if (fields.ContainsKey(FieldType.Decimal) && fields[FieldType.Decimal].Contains(operandProperty.PropertyName))
       {
-        castTo = FieldType.Price;
+        castTo = FieldType.Decimal;
         try
         {
           value = decimal.Parse(operandValue.Value.ToString());
@@ -540,7 +540,7 @@ namespace BrivoRia.Utils
       }
       else
       {
-        castTo = FieldType.Text;
+        castTo = FieldType.String;
         value = operandValue.Value.ToString().Trim();
       }
       return value;
@@ -556,23 +556,23 @@ namespace BrivoRia.Utils
           // Negation is handled only for Equal and Like. Operators not listed map to Equals.
           if (unaryOperatorType != null && unaryOperatorType.Value == UnaryOperatorType.Not)
           {
-            filterCondition = FilterCondition.NotEquals;
+            filterCondition = FilterCondition.NotEqualTo;
           }
           else
           {
-            filterCondition = FilterCondition.Equals;
+            filterCondition = FilterCondition.EqualTo;
           }
           break;
         case BinaryOperatorType.Greater:
-          filterCondition = FilterCondition.Greater;
+          filterCondition = FilterCondition.MoreThan;
           break;
         case BinaryOperatorType.GreaterOrEqual:
-          filterCondition = FilterCondition.GreaterOrEqual;
+          filterCondition = FilterCondition.MoreThanOrEqual;
           break;
         case BinaryOperatorType.Like:
           if (unaryOperatorType != null && unaryOperatorType.Value == UnaryOperatorType.Not)
           {
-            filterCondition = FilterCondition.NotContains;
+            filterCondition = FilterCondition.NotLike;
           }
           else
           {
@@ -580,16 +580,16 @@ namespace BrivoRia.Utils
           }
           break;
         case BinaryOperatorType.Less:
-          filterCondition = FilterCondition.Less;
+          filterCondition = FilterCondition.LessThan;
           break;
         case BinaryOperatorType.LessOrEqual:
-          filterCondition = FilterCondition.LessOrEqual;
+          filterCondition = FilterCondition.LessThanOrEqual;
           break;
         case BinaryOperatorType.NotEqual:
-          filterCondition = FilterCondition.NotEquals;
+          filterCondition = FilterCondition.NotEqualTo;
           break;
         default:
-          filterCondition = FilterCondition.Equals;
+          filterCondition = FilterCondition.EqualTo;
           break;
       }
       return filterCondition;
@@ -606,10 +606,10 @@ namespace BrivoRia.Utils
           filterCondition = FilterCondition.Like;
           break;
         case FunctionOperatorType.Contains:
-          filterCondition = FilterCondition.Contains;
+          filterCondition = FilterCondition.Like;
           break;
         default:
-          filterCondition = FilterCondition.Equals;
+          filterCondition = FilterCondition.EqualTo;
           break;
       }
       return filterCondition;

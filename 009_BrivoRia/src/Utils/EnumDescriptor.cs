@@ -16,24 +16,24 @@ namespace BrivoRia.Utils
 
         static EnumDescriptor()
         {
-            SetDescription(RuleMatchType.Vocabulary, "VocabularyWord");
-            SetDescription(RuleMatchType.SmartMatch, "Smart Match");
+            SetDescription(RuleMatchType.VocabularyWord, "VocabularyWord");
+            SetDescription(RuleMatchType.RegEx, "Smart Match");
 
-            SetDescription(RegexQuantifiers.NONE, "None");
-            SetDescription(RegexQuantifiers.AtLeast, "At Least N");
-            SetDescription(RegexQuantifiers.Exactly, "Exactly N");
-            SetDescription(RegexQuantifiers.FromNToM, "From N to M");
+            SetDescription(RegexQuantifiers.None, "None");
+            SetDescription(RegexQuantifiers.AtLeastN, "At Least N");
+            SetDescription(RegexQuantifiers.ExactlyN, "Exactly N");
+            SetDescription(RegexQuantifiers.FromNtoM, "From N to M");
             SetDescription(RegexQuantifiers.OneOrMore, "One or More");
             SetDescription(RegexQuantifiers.ZeroOrMore, "Zero or More");
             SetDescription(RegexQuantifiers.ZeroOrOne, "Zero or One");
 
-            SetDescription(GenerationOptions.AtLeast, "At Least N");
+            SetDescription(GenerationOptions.AddInitialStr, "At Least N");
             SetDescription(GenerationOptions.Acronym , "Acronym");
-            SetDescription(GenerationOptions.NoConsonant , "Remove Vowels");
+            SetDescription(GenerationOptions.RemoveVowels , "Remove Vowels");
             SetDescription(GenerationOptions.Abridgment , "Abridgment");
-            SetDescription(GenerationOptions.AddDot, "Add Dot To The End");
+            SetDescription(GenerationOptions.AddDotToTheEnd, "Add Dot To The End");
             SetDescription(GenerationOptions.Plurals, "Plurals");
-            SetDescription(GenerationOptions.OnlyAbridgment, "SingleAbridgment");
+            SetDescription(GenerationOptions.SingleAbridgment, "SingleAbridgment");
             SetDescription(GenerationOptions.GenerateSimilar, "Generate Similar");
         }
 

@@ -86,7 +86,7 @@ namespace BrivoRia.Utils
         /// </summary>
         private void CheckMonitorState()
         {
-            var newState = events.Count == 0 ? ExceptionMonitorStates.Normal : ExceptionMonitorStates.Error;
+            var newState = events.Count == 0 ? ExceptionMonitorStates.NoError : ExceptionMonitorStates.HasErrors;
             if (newState == State)
                 return;
             State = newState;

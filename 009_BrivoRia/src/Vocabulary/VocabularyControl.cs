@@ -199,7 +199,7 @@ namespace BrivoRia.Vocabulary
                      new Dictionary<FieldType, List<string>>
                          {
                              {
-                                 FieldType.LargeList, new List<string> {DefinitionCountColumn.FieldName}
+                                 FieldType.Int32, new List<string> {DefinitionCountColumn.FieldName}
                                  }
                          });
             // The check-mark helper is created once, on the first word-list fill with SelectMode
@@ -353,8 +353,8 @@ namespace BrivoRia.Vocabulary
                 // filtering. Keep DefinitionCountColumn as LargeList in all of them.
                 var fieldList = new Dictionary<FieldType, List<string>>
                                     {
-                                        {FieldType.PlainText, new List<string> {WordColumn.FieldName, DefinitionsColumn.FieldName}},
-                                        {FieldType.LargeList, new List<string> {DefinitionCountColumn.FieldName}}
+                                        {FieldType.String, new List<string> {WordColumn.FieldName, DefinitionsColumn.FieldName}},
+                                        {FieldType.Int32, new List<string> {DefinitionCountColumn.FieldName}}
                                     };
 
                 DevExpressGridHelper.ApplyFilters(WordsGridView, listAttributes, null, fieldList);
@@ -442,7 +442,7 @@ namespace BrivoRia.Vocabulary
                     // A variation counts as excluded when any Exclude rule has exactly the same
                     // text, using case-sensitive string equality. Example: "colour" with such a
                     // rule shows as "colour - Excluded"; a null suffix formats as nothing.
-                    bool excluded = DMController.Storage.Rules.FindAll(r => r.Type == RuleType.Exclude && r.AttributeText == variation).FirstOrDefault() != null;
+                    bool excluded = DMController.Storage.Rules.FindAll(r => r.Type == RuleType.Excluding && r.AttributeText == variation).FirstOrDefault() != null;
                     sb.AppendLine(string.Format("{0}{1}", variation, excluded ? " - Excluded" : null));
                 }
                 ShowSuperTip("Variations:", sb.ToString());
@@ -693,7 +693,7 @@ namespace BrivoRia.Vocabulary
                          new Dictionary<FieldType, List<string>>
                          {
                              {
-                                 FieldType.LargeList, new List<string> { DefinitionCountColumn.FieldName }
+                                 FieldType.Int32, new List<string> { DefinitionCountColumn.FieldName }
                                  }
                          });
         }
@@ -715,7 +715,7 @@ namespace BrivoRia.Vocabulary
             ColumnFilterChanged(WordsGridView, 
                 new Dictionary<FieldType, List<string>>
                          {
-                             {FieldType.LargeList, new List<string> {this.DefinitionCountColumn.FieldName}}
+                             {FieldType.Int32, new List<string> {this.DefinitionCountColumn.FieldName}}
                          });
         }
 
@@ -744,7 +744,7 @@ namespace BrivoRia.Vocabulary
 
         public override void RefreshCommandState(string commandName, out CommandFlag flag)
         {
-            flag = CommandFlag.Default;
+            flag = CommandFlag.None;
 
             // Remove, Edit and Export need a focused word, New and Apply need an open project, and
             // Rebuild needs easy categorization.

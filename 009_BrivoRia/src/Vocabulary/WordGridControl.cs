@@ -9,6 +9,7 @@ using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Utils;
 using BrivoRia.Entity;
 using BrivoRia.Storage.MsSqlStorage;
+using BrivoRia.Storage.Entities;
 
 namespace BrivoRia.Vocabulary
 {
@@ -318,11 +319,11 @@ namespace BrivoRia.Vocabulary
                 {
                     // The indexer overwrites an entry already in the dictionary instead of
                     // throwing on a duplicate key.
-                    rulesToDisable[word.Id] = InputTypes.FullWord;
+                    rulesToDisable[word.Id] = InputTypes.VocabularyWord;
                 }
                 else
                 {
-                    rulesToEnable[word.Id] = InputTypes.FullWord;
+                    rulesToEnable[word.Id] = InputTypes.VocabularyWord;
                 }
             }
         }

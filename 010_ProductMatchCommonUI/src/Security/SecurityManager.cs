@@ -1,4 +1,3 @@
-using BrivoRia.BusinessLayer;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core.Entities;
 using System.Collections.Generic;

@@ -57,6 +57,30 @@ namespace DevExpress.Data
     }
 
     public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
+
+    public class CustomSummaryExistEventArgs : EventArgs
+    {
+        public CustomSummaryExistEventArgs(object item) : this(int.MinValue, -1, item)
+        {
+        }
+
+        public CustomSummaryExistEventArgs(int groupRowHandle, int groupLevel, object item)
+        {
+            GroupRowHandle = groupRowHandle;
+            GroupLevel = groupLevel;
+            Item = item;
+            Exists = true;
+        }
+
+        public int GroupRowHandle { get; private set; }
+        public int GroupLevel { get; private set; }
+        public object Item { get; private set; }
+        public bool Exists { get; set; }
+        public bool IsGroupSummary { get { return GroupLevel >= 0; } }
+        public bool IsTotalSummary { get { return GroupLevel < 0; } }
+    }
+
+    public delegate void CustomSummaryExistEventHandler(object sender, CustomSummaryExistEventArgs e);
 }
 
 namespace DevExpress.Data.Filtering

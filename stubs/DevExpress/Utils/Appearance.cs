@@ -101,6 +101,8 @@ namespace DevExpress.Utils
         private Color _foreColor = Color.Empty;
         private Color _borderColor = Color.Empty;
         private Font _font;
+        private Font _deltaFont;
+        private FontStyle _fontStyleDelta;
         private Image _image;
         private LinearGradientMode _gradientMode = LinearGradientMode.Horizontal;
         private readonly TextOptions _textOptions = new TextOptions();
@@ -128,14 +130,32 @@ namespace DevExpress.Utils
         public Color ForeColor2 { get; set; }
         public Color ForeColor { get { return _foreColor; } set { _foreColor = value; _options.UseForeColor = true; OnChanged(); } }
         public Color BorderColor { get { return _borderColor; } set { _borderColor = value; _options.UseBorderColor = true; OnChanged(); } }
-        public Font Font { get { return _font ?? Control_DefaultFont; } set { _font = value; _options.UseFont = value != null; OnChanged(); } }
+        public Font Font
+        {
+            get
+            {
+                Font font = _font ?? Control_DefaultFont;
+                if (_fontStyleDelta == FontStyle.Regular || (font.Style & _fontStyleDelta) == _fontStyleDelta) return font;
+                if (_deltaFont == null || _deltaFont.FontFamily.Name != font.FontFamily.Name || _deltaFont.Size != font.Size || _deltaFont.Style != (font.Style | _fontStyleDelta))
+                    _deltaFont = new Font(font, font.Style | _fontStyleDelta);
+                return _deltaFont;
+            }
+            set { _font = value; _options.UseFont = value != null; OnChanged(); }
+        }
+
+        /// <summary>A style added to the font (bold, italic ...).</summary>
+        public FontStyle FontStyleDelta
+        {
+            get { return _fontStyleDelta; }
+            set { _fontStyleDelta = value; _options.UseFont = true; OnChanged(); }
+        }
         public Image Image { get { return _image; } set { _image = value; _options.UseImage = value != null; OnChanged(); } }
         public LinearGradientMode GradientMode { get { return _gradientMode; } set { _gradientMode = value; OnChanged(); } }
         public TextOptions TextOptions { get { return _textOptions; } }
         public AppearanceOptions Options { get { return _options; } }
         public string Name { get; set; }
 
-        internal bool HasFont { get { return _font != null; } }
+        internal bool HasFont { get { return _font != null || _fontStyleDelta != FontStyle.Regular; } }
 
         private static Font Control_DefaultFont { get { return System.Windows.Forms.Control.DefaultFont; } }
 
@@ -147,6 +167,7 @@ namespace DevExpress.Utils
             _foreColor = source._foreColor;
             _borderColor = source._borderColor;
             _font = source._font;
+            _fontStyleDelta = source._fontStyleDelta;
             _image = source._image;
             _gradientMode = source._gradientMode;
             _options.Assign(source._options);
@@ -158,6 +179,7 @@ namespace DevExpress.Utils
         {
             _backColor = _backColor2 = _foreColor = _borderColor = Color.Empty;
             _font = null;
+            _fontStyleDelta = FontStyle.Regular;
             _image = null;
             _options.Assign(new AppearanceOptions());
             OnChanged();

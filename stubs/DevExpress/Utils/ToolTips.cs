@@ -281,27 +281,55 @@ namespace DevExpress.Utils
             _iconTypes[control] = type;
         }
 
-        /// <summary>Hooks a control, so that the GetActiveObjectInfo handlers pick its hints as the mouse moves.</summary>
+        /// <summary>Hooks a control (and the controls inside it), so that the GetActiveObjectInfo handlers pick its hints as the mouse moves.</summary>
         public void AddClientControl(Control control)
         {
             if (control == null || _clients.Contains(control)) return;
             _clients.Add(control);
-            control.MouseMove += OnClientMouseMove;
-            control.MouseLeave += OnClientMouseLeave;
+            Hook(control, control);
         }
 
         public void RemoveClientControl(Control control)
         {
             if (control == null || !_clients.Remove(control)) return;
+            Unhook(control);
+        }
+
+        private readonly Dictionary<Control, Control> _hooked = new Dictionary<Control, Control>();
+
+        private void Hook(Control control, Control client)
+        {
+            if (_hooked.ContainsKey(control)) return;
+            _hooked[control] = client;
+            control.MouseMove += OnClientMouseMove;
+            control.MouseLeave += OnClientMouseLeave;
+            control.ControlAdded += OnClientControlAdded;
+            foreach (Control child in control.Controls) Hook(child, client);
+        }
+
+        private void Unhook(Control control)
+        {
+            if (!_hooked.Remove(control)) return;
             control.MouseMove -= OnClientMouseMove;
             control.MouseLeave -= OnClientMouseLeave;
+            control.ControlAdded -= OnClientControlAdded;
+            foreach (Control child in control.Controls) Unhook(child);
+        }
+
+        private void OnClientControlAdded(object sender, ControlEventArgs e)
+        {
+            Control client;
+            if (_hooked.TryGetValue((Control)sender, out client)) Hook(e.Control, client);
         }
 
         private void OnClientMouseMove(object sender, MouseEventArgs e)
         {
             if (GetActiveObjectInfo == null) return;
-            Control control = (Control)sender;
-            ToolTipControllerGetActiveObjectInfoEventArgs args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, null, null, e.Location);
+            Control source = (Control)sender;
+            Control control;
+            if (!_hooked.TryGetValue(source, out control)) return;
+            Point point = source == control ? e.Location : control.PointToClient(source.PointToScreen(e.Location));
+            ToolTipControllerGetActiveObjectInfoEventArgs args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, null, null, point);
             GetActiveObjectInfo(this, args);
             if (args.Info == null)
             {
@@ -309,13 +337,14 @@ namespace DevExpress.Utils
                 return;
             }
             if (Equals(args.Info.Object, _activeObject)) return;
-            _activeObject = args.Info.Object;
             ToolTipControllerShowEventArgs show = CreateShowArgs();
             show.SelectedControl = control;
             show.ToolTip = args.Info.Text;
             show.Title = args.Info.Title;
             if (args.Info.SuperTip != null) show.SuperTip = args.Info.SuperTip;
-            ShowHint(show, new Point(e.X + 16, e.Y + 16));
+            if (BeforeShow != null) BeforeShow(this, show);
+            if (control.IsHandleCreated) ShowHintAt(show, control, new Point(point.X + 16, point.Y + 16));
+            _activeObject = args.Info.Object;
         }
 
         private void OnClientMouseLeave(object sender, EventArgs e)
@@ -353,14 +382,16 @@ namespace DevExpress.Utils
             if (BeforeShow != null) BeforeShow(this, args);
             Control owner = args.SelectedControl ?? Form.ActiveForm;
             if (owner == null || !owner.IsHandleCreated) return;
+            ShowHintAt(args, owner, owner.PointToClient(new Point(screenPosition.X + 16, screenPosition.Y + 16)));
+        }
+
+        private void ShowHintAt(ToolTipControllerShowEventArgs args, Control owner, Point clientPoint)
+        {
             string text = args.GetText();
             if (string.IsNullOrEmpty(text)) return;
-            Point point = args.SelectedControl != null && screenPosition != Cursor.Position
-                ? screenPosition
-                : owner.PointToClient(new Point(screenPosition.X + 16, screenPosition.Y + 16));
             HideHint();
             _shownOn = owner;
-            _toolTip.Show(text, owner, point, AutoPopDelay);
+            _toolTip.Show(text, owner, clientPoint, AutoPopDelay);
         }
 
         public void HideHint()
@@ -376,6 +407,7 @@ namespace DevExpress.Utils
             if (disposing)
             {
                 foreach (Control control in _clients.ToArray()) RemoveClientControl(control);
+                _hooked.Clear();
                 _toolTip.Dispose();
             }
             base.Dispose(disposing);

@@ -307,17 +307,44 @@ namespace DevExpress.XtraCharts
         public double SideMarginsValue { get; set; }
     }
 
+    /// <summary>
+    /// The part of an axis that is shown; the other arguments are scrolled out of view.
+    /// </summary>
+    public class VisualRange
+    {
+        public object MinValue { get; private set; }
+
+        public object MaxValue { get; private set; }
+
+        public void SetMinMaxValues(object minValue, object maxValue)
+        {
+            MinValue = minValue;
+            MaxValue = maxValue;
+        }
+    }
+
+    public class AxisLabel
+    {
+        public int MaxWidth { get; set; }
+    }
+
     public class Axis
     {
         public Axis()
         {
             Title = new AxisTitle();
             WholeRange = new WholeRange();
+            VisualRange = new VisualRange();
+            Label = new AxisLabel();
         }
 
         public AxisTitle Title { get; private set; }
 
         public WholeRange WholeRange { get; private set; }
+
+        public VisualRange VisualRange { get; private set; }
+
+        public AxisLabel Label { get; private set; }
 
         public string VisibleInPanesSerializable { get; set; }
     }
@@ -527,17 +554,28 @@ namespace DevExpress.XtraCharts
         private void DrawBars(Graphics g, Rectangle area, IList<Series> series, IList<IList<SeriesPoint>> points)
         {
             List<string> arguments = points.SelectMany(p => p).Select(p => p.Argument).Distinct().ToList();
+            var diagram = Diagram as XYDiagram;
+            if (diagram != null && diagram.AxisX.VisualRange.MinValue != null && diagram.AxisX.VisualRange.MaxValue != null)
+            {
+                int first = arguments.IndexOf(Convert.ToString(diagram.AxisX.VisualRange.MinValue));
+                int last = arguments.IndexOf(Convert.ToString(diagram.AxisX.VisualRange.MaxValue));
+                if (first >= 0 && last >= first)
+                {
+                    arguments = arguments.GetRange(first, last - first + 1);
+                }
+            }
             double max = Math.Max(1, points.SelectMany(p => p).Select(p => p.Values.Length > 0 ? p.Values[0] : 0).DefaultIfEmpty(0).Max());
             int labelHeight = Font.Height + 4;
             var plot = new Rectangle(area.X, area.Y, area.Width, area.Height - labelHeight);
             g.DrawLine(Pens.Gray, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
             float slot = (float)plot.Width / arguments.Count;
             float barWidth = Math.Max(1, slot * 0.8f / series.Count);
+            int labelWidth = diagram != null && diagram.AxisX.Label.MaxWidth > 0 ? Math.Min((int)slot, diagram.AxisX.Label.MaxWidth) : (int)slot;
             for (int a = 0; a < arguments.Count; a++)
             {
                 var item = new AxisLabelItem { Text = arguments[a] };
                 CustomDrawAxisLabel?.Invoke(this, new CustomDrawAxisLabelEventArgs(item));
-                TextRenderer.DrawText(g, item.Text, Font, new Rectangle((int)(plot.X + a * slot), plot.Bottom + 2, (int)slot, labelHeight), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.EndEllipsis);
+                TextRenderer.DrawText(g, item.Text, Font, new Rectangle((int)(plot.X + a * slot + (slot - labelWidth) / 2), plot.Bottom + 2, labelWidth, labelHeight), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.EndEllipsis);
             }
             for (int s = 0; s < series.Count; s++)
             {
@@ -548,6 +586,10 @@ namespace DevExpress.XtraCharts
                     foreach (SeriesPoint point in points[s])
                     {
                         int a = arguments.IndexOf(point.Argument);
+                        if (a < 0)
+                        {
+                            continue;
+                        }
                         double value = point.Values.Length > 0 ? point.Values[0] : 0;
                         float height = (float)(plot.Height * value / max);
                         float x = plot.X + a * slot + slot * 0.1f + s * barWidth;

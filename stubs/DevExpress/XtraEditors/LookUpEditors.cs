@@ -324,6 +324,14 @@ namespace DevExpress.XtraEditors
             _popupGrid.Height = Math.Max(120, Properties.PopupFormSize.Height);
             view.RowClick -= OnPopupRowClick;
             view.RowClick += OnPopupRowClick;
+            for (int handle = 0; handle < view.DataRowCount; handle++)
+            {
+                if (DataSourceHelper.KeysEqual(Properties.GetKeyValue(view.GetRow(handle)), EditValue))
+                {
+                    view.FocusedRowHandle = handle;
+                    break;
+                }
+            }
             return _popupGrid;
         }
 

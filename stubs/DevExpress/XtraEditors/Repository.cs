@@ -178,12 +178,37 @@ namespace DevExpress.XtraEditors.Repository
             RaiseEvent(PropertiesChangedKey, EventArgs.Empty);
         }
 
-        /// <summary>Makes a new editor of this item's kind with a copy of its settings and handlers.</summary>
+        /// <summary>
+        /// Makes a new editor of this item's kind with a copy of its settings and handlers. The editor
+        /// follows later changes of the item's settings (items, data source ...) while it lives.
+        /// </summary>
         public virtual BaseEdit CreateEditor()
         {
             BaseEdit editor = CreateEditorInstance();
             editor.Properties.Assign(this);
+            EventHandler follow = delegate
+            {
+                if (!editor.IsDisposed) editor.Properties.AssignSettings(this);
+            };
+            PropertiesChanged += follow;
+            editor.Disposed += delegate { PropertiesChanged -= follow; };
             return editor;
+        }
+
+        private bool _settingsOnly;
+
+        /// <summary>Copies the settings of another item, not its handlers.</summary>
+        internal void AssignSettings(RepositoryItem item)
+        {
+            _settingsOnly = true;
+            try
+            {
+                Assign(item);
+            }
+            finally
+            {
+                _settingsOnly = false;
+            }
         }
 
         protected virtual BaseEdit CreateEditorInstance()
@@ -212,7 +237,13 @@ namespace DevExpress.XtraEditors.Repository
                 _displayFormat.Assign(item._displayFormat);
                 _editFormat.Assign(item._editFormat);
                 _lookAndFeel.Assign(item._lookAndFeel);
-                Events.AddHandlers(item.Events);
+                if (!_settingsOnly)
+                {
+                    // The editor gets the item's handlers, but not those that follow the item's own changes.
+                    Delegate propertiesChanged = Events[PropertiesChangedKey];
+                    Events.AddHandlers(item.Events);
+                    Events[PropertiesChangedKey] = propertiesChanged;
+                }
             }
             finally
             {
@@ -510,82 +541,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D }
 
-    public class ComboBoxItemCollection : CollectionBase
-    {
-        public event CollectionChangeEventHandler CollectionChanged;
-
-        public object this[int index] { get { return List[index]; } set { List[index] = value; } }
-
-        public int Add(object item)
-        {
-            return List.Add(item);
-        }
-
-        public void AddRange(object[] items)
-        {
-            BeginUpdate();
-            foreach (object item in items) List.Add(item);
-            EndUpdate();
-        }
-
-        public void AddRange(ICollection items)
-        {
-            BeginUpdate();
-            foreach (object item in items) List.Add(item);
-            EndUpdate();
-        }
-
-        public void Insert(int index, object item)
-        {
-            List.Insert(index, item);
-        }
-
-        public void Remove(object item)
-        {
-            List.Remove(item);
-        }
-
-        public bool Contains(object item)
-        {
-            return List.Contains(item);
-        }
-
-        public int IndexOf(object item)
-        {
-            return List.IndexOf(item);
-        }
-
-        public void Assign(ComboBoxItemCollection source)
-        {
-            BeginUpdate();
-            Clear();
-            foreach (object item in source) List.Add(item);
-            EndUpdate();
-        }
-
-        private int _lockUpdate;
-
-        public void BeginUpdate()
-        {
-            _lockUpdate++;
-        }
-
-        public void EndUpdate()
-        {
-            if (_lockUpdate > 0 && --_lockUpdate == 0) OnChanged(CollectionChangeAction.Refresh, null);
-        }
-
-        protected override void OnInsertComplete(int index, object value) { OnChanged(CollectionChangeAction.Add, value); }
-        protected override void OnRemoveComplete(int index, object value) { OnChanged(CollectionChangeAction.Remove, value); }
-        protected override void OnSetComplete(int index, object oldValue, object newValue) { OnChanged(CollectionChangeAction.Refresh, newValue); }
-        protected override void OnClearComplete() { OnChanged(CollectionChangeAction.Refresh, null); }
-
-        private void OnChanged(CollectionChangeAction action, object element)
-        {
-            if (_lockUpdate == 0 && CollectionChanged != null) CollectionChanged(this, new CollectionChangeEventArgs(action, element));
-        }
-    }
-
     public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         private static readonly object SelectedIndexChangedKey = new object();
@@ -635,47 +590,6 @@ namespace DevExpress.XtraEditors.Repository
             _items.Assign(source._items);
             DropDownRows = source.DropDownRows;
             Sorted = source.Sorted;
-        }
-    }
-
-    public class ImageComboBoxItemCollection : ComboBoxItemCollection
-    {
-        public new ImageComboBoxItem this[int index] { get { return (ImageComboBoxItem)List[index]; } }
-
-        public int Add(ImageComboBoxItem item)
-        {
-            return base.Add(item);
-        }
-
-        public void AddRange(ImageComboBoxItem[] items)
-        {
-            base.AddRange(items);
-        }
-
-        public void Add(string description, object value, int imageIndex)
-        {
-            Add(new ImageComboBoxItem(description, value, imageIndex));
-        }
-
-        public void AddEnum(Type enumType)
-        {
-            BeginUpdate();
-            foreach (object value in Enum.GetValues(enumType))
-                Add(new ImageComboBoxItem(value.ToString(), value, -1));
-            EndUpdate();
-        }
-
-        public void AddEnum<T>()
-        {
-            AddEnum(typeof(T));
-        }
-
-        public ImageComboBoxItem GetItem(object value)
-        {
-            foreach (ImageComboBoxItem item in List)
-                if (Equals(item.Value, value) || (item.Value != null && value != null && item.Value.ToString() == value.ToString() && item.Value.GetType() == value.GetType()))
-                    return item;
-            return null;
         }
     }
 
@@ -1155,8 +1069,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public override string EditorTypeName { get { return "PictureEdit"; } }
         public PictureSizeMode SizeMode { get { return _sizeMode; } set { _sizeMode = value; OnPropertiesChanged(); } }
-        public DefaultBoolean ShowMenu { get; set; }
-        public float ZoomAccelerationFactor { get; set; }
+        public bool ShowMenu { get; set; }
+        public double ZoomAccelerationFactor { get; set; }
         public ContentAlignment PictureAlignment { get; set; }
         public int CustomHeight { get; set; }
         public bool ShowZoomSubMenu { get; set; }
@@ -1186,7 +1100,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public override string EditorTypeName { get { return "ImageEdit"; } }
         public PictureSizeMode SizeMode { get; set; }
-        public DefaultBoolean ShowMenu { get; set; }
+        public bool ShowMenu { get; set; }
         public Image Images { get; set; }
 
         protected override BaseEdit CreateEditorInstance()
@@ -1262,6 +1176,126 @@ namespace DevExpress.XtraEditors.Repository
         protected override string FormatValue(FormatInfo format, object editValue)
         {
             return string.IsNullOrEmpty(Caption) ? base.FormatValue(format, editValue) : Caption;
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class ComboBoxItemCollection : CollectionBase
+    {
+        public event CollectionChangeEventHandler CollectionChanged;
+
+        public object this[int index] { get { return List[index]; } set { List[index] = value; } }
+
+        public int Add(object item)
+        {
+            return List.Add(item);
+        }
+
+        public void AddRange(object[] items)
+        {
+            BeginUpdate();
+            foreach (object item in items) List.Add(item);
+            EndUpdate();
+        }
+
+        public void AddRange(ICollection items)
+        {
+            BeginUpdate();
+            foreach (object item in items) List.Add(item);
+            EndUpdate();
+        }
+
+        public void Insert(int index, object item)
+        {
+            List.Insert(index, item);
+        }
+
+        public void Remove(object item)
+        {
+            List.Remove(item);
+        }
+
+        public bool Contains(object item)
+        {
+            return List.Contains(item);
+        }
+
+        public int IndexOf(object item)
+        {
+            return List.IndexOf(item);
+        }
+
+        public void Assign(ComboBoxItemCollection source)
+        {
+            BeginUpdate();
+            Clear();
+            foreach (object item in source) List.Add(item);
+            EndUpdate();
+        }
+
+        private int _lockUpdate;
+
+        public void BeginUpdate()
+        {
+            _lockUpdate++;
+        }
+
+        public void EndUpdate()
+        {
+            if (_lockUpdate > 0 && --_lockUpdate == 0) OnChanged(CollectionChangeAction.Refresh, null);
+        }
+
+        protected override void OnInsertComplete(int index, object value) { OnChanged(CollectionChangeAction.Add, value); }
+        protected override void OnRemoveComplete(int index, object value) { OnChanged(CollectionChangeAction.Remove, value); }
+        protected override void OnSetComplete(int index, object oldValue, object newValue) { OnChanged(CollectionChangeAction.Refresh, newValue); }
+        protected override void OnClearComplete() { OnChanged(CollectionChangeAction.Refresh, null); }
+
+        private void OnChanged(CollectionChangeAction action, object element)
+        {
+            if (_lockUpdate == 0 && CollectionChanged != null) CollectionChanged(this, new CollectionChangeEventArgs(action, element));
+        }
+    }
+
+    public class ImageComboBoxItemCollection : ComboBoxItemCollection
+    {
+        public new ImageComboBoxItem this[int index] { get { return (ImageComboBoxItem)List[index]; } }
+
+        public int Add(ImageComboBoxItem item)
+        {
+            return base.Add(item);
+        }
+
+        public void AddRange(ImageComboBoxItem[] items)
+        {
+            base.AddRange(items);
+        }
+
+        public void Add(string description, object value, int imageIndex)
+        {
+            Add(new ImageComboBoxItem(description, value, imageIndex));
+        }
+
+        public void AddEnum(Type enumType)
+        {
+            BeginUpdate();
+            foreach (object value in Enum.GetValues(enumType))
+                Add(new ImageComboBoxItem(value.ToString(), value, -1));
+            EndUpdate();
+        }
+
+        public void AddEnum<T>()
+        {
+            AddEnum(typeof(T));
+        }
+
+        public ImageComboBoxItem GetItem(object value)
+        {
+            foreach (ImageComboBoxItem item in List)
+                if (Equals(item.Value, value) || (item.Value != null && value != null && item.Value.ToString() == value.ToString() && item.Value.GetType() == value.GetType()))
+                    return item;
+            return null;
         }
     }
 }

@@ -128,6 +128,17 @@ namespace DevExpress.XtraEditors
             if (value is string) return (string)value;
             if (!Properties.EditFormat.IsEmpty) return Properties.EditFormat.GetDisplayText(value);
             if (!Properties.DisplayFormat.IsEmpty) return Properties.DisplayFormat.GetDisplayText(value);
+            IFormattable formattable = value as IFormattable;
+            if (formattable != null && Properties.Mask.MaskType == MaskType.Numeric && !string.IsNullOrEmpty(Properties.Mask.EditMask))
+            {
+                try
+                {
+                    return formattable.ToString(Properties.Mask.EditMask, Properties.Mask.Culture ?? CultureInfo.CurrentCulture);
+                }
+                catch (FormatException)
+                {
+                }
+            }
             return ToText(value);
         }
 

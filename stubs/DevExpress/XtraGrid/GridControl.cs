@@ -28,6 +28,7 @@ namespace DevExpress.XtraGrid
         private object _dataSource;
         private string _dataMember = string.Empty;
         private BaseView _mainView;
+        private ToolTipController _toolTipController;
         private int _initCount;
         private int _updateCount;
 
@@ -45,8 +46,8 @@ namespace DevExpress.XtraGrid
             _grid.MouseDoubleClick += delegate(object sender, MouseEventArgs e) { OnMouseDoubleClick(ToGridArgs(e)); };
             _grid.MouseEnter += delegate(object sender, EventArgs e) { OnMouseEnter(e); };
             _grid.MouseLeave += delegate(object sender, EventArgs e) { OnMouseLeave(e); };
-            _grid.Click += delegate(object sender, EventArgs e) { OnClick(e); };
-            _grid.DoubleClick += delegate(object sender, EventArgs e) { OnDoubleClick(e); };
+            _grid.Click += delegate(object sender, EventArgs e) { OnClick(e is MouseEventArgs ? ToGridArgs((MouseEventArgs)e) : e); };
+            _grid.DoubleClick += delegate(object sender, EventArgs e) { OnDoubleClick(e is MouseEventArgs ? ToGridArgs((MouseEventArgs)e) : e); };
             _grid.KeyDown += delegate(object sender, KeyEventArgs e) { OnKeyDown(e); };
             _grid.KeyUp += delegate(object sender, KeyEventArgs e) { OnKeyUp(e); };
             _grid.KeyPress += delegate(object sender, KeyPressEventArgs e) { OnKeyPress(e); };
@@ -97,6 +98,7 @@ namespace DevExpress.XtraGrid
                 {
                     if (!_viewCollection.Contains(_mainView)) _viewCollection.Add(_mainView);
                     _mainView.SetGridControl(this);
+                    _mainView.FlushAddToGridControl();
                     _mainView.AttachToGrid();
                 }
             }
@@ -124,7 +126,17 @@ namespace DevExpress.XtraGrid
 
         public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 
-        public ToolTipController ToolTipController { get; set; }
+        public ToolTipController ToolTipController
+        {
+            get { return _toolTipController; }
+            set
+            {
+                if (_toolTipController == value) return;
+                if (_toolTipController != null) _toolTipController.RemoveClientControl(this);
+                _toolTipController = value;
+                if (_toolTipController != null) _toolTipController.AddClientControl(this);
+            }
+        }
 
         public bool ShowOnlyPredefinedDetails { get; set; }
 

@@ -1,5 +1,5 @@
 // Stands in for DevExpress.XtraPrinting (DevExpress printing and export): the printing system of a report keeps which
-// commands its preview shows; the print control is a plain control that holds its printing system.
+// commands its preview shows; the print control shows its document's text.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -57,11 +57,31 @@ namespace DevExpress.XtraPrinting
 namespace DevExpress.XtraPrinting.Control
 {
     /// <summary>
-    /// The control that shows a printing system's document.
+    /// The control that shows a printing system's document: its text, read-only and scrollable.
     /// </summary>
     public class PrintControl : System.Windows.Forms.Control
     {
+        private readonly TextBox page;
+
+        public PrintControl()
+        {
+            page = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill };
+            Controls.Add(page);
+        }
+
         public PrintingSystem PrintingSystem { get; set; }
+
+        public override string Text
+        {
+            get { return page != null ? page.Text : base.Text; }
+            set
+            {
+                if (page != null)
+                {
+                    page.Text = value;
+                }
+            }
+        }
     }
 }
 

@@ -47,6 +47,7 @@ namespace DevExpress.XtraTreeList
         private TreeListNode _focusedNode;
         private TreeListColumn _focusedColumn;
         private object _imageList;
+        private ToolTipController _toolTipController;
         private int _nextId;
         private int _lockCount;
         private int _syncing;
@@ -163,7 +164,17 @@ namespace DevExpress.XtraTreeList
 
         public RepositoryItemCollection RepositoryItems { get { return _repositoryItems; } }
 
-        public ToolTipController ToolTipController { get; set; }
+        public ToolTipController ToolTipController
+        {
+            get { return _toolTipController; }
+            set
+            {
+                if (_toolTipController == value) return;
+                if (_toolTipController != null) _toolTipController.RemoveClientControl(this);
+                _toolTipController = value;
+                if (_toolTipController != null) _toolTipController.AddClientControl(this);
+            }
+        }
 
         public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 
@@ -657,13 +668,18 @@ namespace DevExpress.XtraTreeList
             if (IsVirtualMode)
             {
                 SetList(null);
-                if (!IsHandleCreated)
+                try
                 {
+                    LoadVirtualChildren(null);
+                }
+                catch (InvalidOperationException) when (!IsHandleCreated)
+                {
+                    // The data source marshals to a control that has no window yet: load once this tree has one.
+                    _nodes.ClearCore();
                     _virtualLoadPending = true;
                     if (previous != null) RaiseFocusedNodeChanged(previous, null);
                     return;
                 }
-                LoadVirtualChildren(null);
             }
             else
             {

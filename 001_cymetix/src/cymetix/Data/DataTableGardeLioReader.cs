@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Entities;
@@ -69,6 +70,46 @@ namespace cymetix.Data
         }
 
         public int DataSourceId { get; set; }
+
+        /// <summary>
+        /// Starts reading from the first row again.
+        /// </summary>
+        public void ExecuteReader(string cmdText, bool toDetermineFields)
+        {
+            currentDataRowPosition = -1;
+        }
+
+        public string GetDataSourceName(int dataSourceId)
+        {
+            return dataTable.TableName;
+        }
+
+        /// <summary>
+        /// Replaces the table's columns with one per field.
+        /// </summary>
+        public bool CreateTable(string schemaName, string tableName, List<Field> fields, bool withOverwriteDialog)
+        {
+            dataTable.Clear();
+            dataTable.Columns.Clear();
+            dataTable.TableName = tableName;
+            this.fields.Clear();
+            foreach (Field field in fields)
+            {
+                dataTable.Columns.Add(field.Name, field.Type ?? typeof(object));
+                this.fields.Add(new Field { Name = field.Name });
+            }
+            return true;
+        }
+
+        public void InsertValues(string tableName, List<object> values, List<Field> fields)
+        {
+            DataRow row = dataTable.NewRow();
+            for (int i = 0; i < values.Count && i < dataTable.Columns.Count; i++)
+            {
+                row[i] = values[i] ?? DBNull.Value;
+            }
+            dataTable.Rows.Add(row);
+        }
 
         public ReaderConfiguration GetConfiguration()
         {

@@ -210,7 +210,86 @@ namespace cymetix.Data
         /// </summary>
         public void Disconnect()
         {
+            // An export is written to the file only here, replacing the file.
+            if (this.exportWorkbook != null)
+            {
+                using (System.IO.FileStream stream = new System.IO.FileStream(this.FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                {
+                    this.exportWorkbook.Write(stream);
+                }
+                this.exportWorkbook = null;
+                this.exportSheet = null;
+            }
             this.Dispose();
+        }
+
+        #region Export
+
+        private NPOI.XSSF.UserModel.XSSFWorkbook exportWorkbook;
+        private NPOI.SS.UserModel.ISheet exportSheet;
+
+        public void Connect()
+        {
+            this.exportWorkbook = new NPOI.XSSF.UserModel.XSSFWorkbook();
+        }
+
+        /// <summary>
+        /// Starts a sheet named after the table, with the field names in its first row.
+        /// </summary>
+        public bool CreateTable(string schemaName, string tableName, System.Collections.Generic.List<Field> fields, bool withOverwriteDialog)
+        {
+            if (this.exportWorkbook == null)
+            {
+                this.Connect();
+            }
+            this.exportSheet = this.exportWorkbook.CreateSheet(string.IsNullOrEmpty(tableName) ? "Sheet1" : tableName);
+            NPOI.SS.UserModel.IRow header = this.exportSheet.CreateRow(0);
+            for (int i = 0; i < fields.Count; i++)
+            {
+                header.CreateCell(i).SetCellValue(fields[i].Name);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Appends a row; numbers, booleans and dates keep their type, other values are written as
+        /// text, and null or DBNull leave the cell empty.
+        /// </summary>
+        public void InsertValues(string tableName, System.Collections.Generic.List<object> values, System.Collections.Generic.List<Field> fields)
+        {
+            NPOI.SS.UserModel.IRow row = this.exportSheet.CreateRow(this.exportSheet.LastRowNum + 1);
+            for (int i = 0; i < values.Count; i++)
+            {
+                object value = values[i];
+                if (value == null || value == DBNull.Value)
+                {
+                    continue;
+                }
+                NPOI.SS.UserModel.ICell cell = row.CreateCell(i);
+                if (value is bool)
+                {
+                    cell.SetCellValue((bool)value);
+                }
+                else if (value is DateTime)
+                {
+                    cell.SetCellValue((DateTime)value);
+                }
+                else if (value is double || value is float || value is int || value is long || value is short || value is decimal)
+                {
+                    cell.SetCellValue(Convert.ToDouble(value));
+                }
+                else
+                {
+                    cell.SetCellValue(value.ToString());
+                }
+            }
+        }
+
+        #endregion
+
+        public string GetDataSourceName(int dataSourceId)
+        {
+            return this.TableName;
         }
 
         public string TypeIdentification

@@ -2,6 +2,7 @@ using System.Data.Common;
 using System.Data.OleDb;
 using MySql.Data.MySqlClient;
 using System;
+using System.Text;
 using System.Collections.Generic;
 using System.Data;
 
@@ -24,6 +25,10 @@ namespace cymetix.Data
 				return false; 
 			}
 		}
+
+		protected override void separateStatements()
+		{
+		}
 	}
 	
 
@@ -39,6 +44,10 @@ namespace cymetix.Data
 			{
 				return true;
 			}
+		}
+
+		protected override void separateStatements()
+		{
 		}
 
 		/// <summary>
@@ -215,6 +224,11 @@ namespace cymetix.Data
         }
 
         public abstract bool SupportsTransactions { get; }
+
+        /// <summary>
+        /// Fills SqlStatements from the script lines in the way the database needs.
+        /// </summary>
+        protected abstract void separateStatements();
     }
 
     /// <summary>
@@ -229,6 +243,33 @@ namespace cymetix.Data
         public override bool SupportsTransactions 
         { 
             get { return true; }
+        }
+
+        /// <summary>
+        /// The script is split into batches on lines reading GO in any case, with trailing spaces
+        /// allowed. The GO line itself is dropped. The last line closes the final batch even
+        /// without a GO, and blank batches are skipped. For example, "a", "GO", "b" gives two
+        /// batches, "a" and "b".
+        /// </summary>
+        protected override void separateStatements()
+        {
+            SqlStatements.Clear();
+            StringBuilder scriptBuilder = new StringBuilder();
+            for (int i = 0; i < scriptLines.Length; i++)
+            {
+                string line = scriptLines[i];
+                if (line.TrimEnd().ToLower() == "go" || i == scriptLines.Length - 1)
+                {
+                    if (line.TrimEnd().ToLower() != "go")
+                        scriptBuilder.AppendLine(line);
+                    string stmtText = scriptBuilder.ToString();
+                    if (!isEmptyText(stmtText))
+                        SqlStatements.Add(stmtText);
+                    scriptBuilder = new StringBuilder();
+                }
+                else
+                    scriptBuilder.AppendLine(line);
+            }
         }
 
         /// <summary>

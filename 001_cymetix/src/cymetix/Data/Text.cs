@@ -4,7 +4,7 @@ using LumenWorks.Framework.IO.Csv;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Common;
 using System.IO;
 using System.Text;
 
@@ -39,7 +39,7 @@ namespace cymetix.Data
         /// <summary>
         /// Used only as a key/value serializer for the settings, not to open an OLE DB connection.
         /// </summary>
-        private OleDbConnectionStringBuilder connStringBuilder = new OleDbConnectionStringBuilder();
+        private DbConnectionStringBuilder connStringBuilder = new DbConnectionStringBuilder();
         private Fields fields = new Fields();
 
         private bool displayData;
@@ -123,7 +123,7 @@ namespace cymetix.Data
             set { escape = value; }
         }
 
-        private OleDbConnectionStringBuilder ConnStringBuilder
+        private DbConnectionStringBuilder ConnStringBuilder
         {
             get { return connStringBuilder; }
             set { connStringBuilder = value; }
@@ -137,7 +137,7 @@ namespace cymetix.Data
             ReaderConfiguration config = new ReaderConfiguration();
             // A fresh builder is created so keys from an earlier SetConfiguration do not leak into
             // the saved string.
-            ConnStringBuilder = new OleDbConnectionStringBuilder();
+            ConnStringBuilder = new DbConnectionStringBuilder();
             ConnStringBuilder[Text.ConfigurationFields.FileName] = FileName;
             ConnStringBuilder[Text.ConfigurationFields.HasHeaders] = HasHeaders.ToString();
             // Char settings are stored as one-character strings and read back by taking the first
@@ -161,7 +161,7 @@ namespace cymetix.Data
 
         public void SetConfiguration(ReaderConfiguration configuration)
         {
-            ConnStringBuilder = new OleDbConnectionStringBuilder(configuration.ConfigurationString);
+            ConnStringBuilder = new DbConnectionStringBuilder { ConnectionString = configuration.ConfigurationString };
             // FileName, HasHeaders, Delimiter, Quotation, Escape and Comment are required; a
             // missing key throws, and an empty value throws on the [0] index.
             FileName = ConnStringBuilder[Text.ConfigurationFields.FileName].ToString();

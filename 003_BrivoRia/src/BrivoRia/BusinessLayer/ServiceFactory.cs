@@ -1,8 +1,7 @@
 using BrivoRia.BusinessLayer.Interfaces;
-using BrivoRia.BusinessLayer.Services;
 using Records;
 
-namespace BrivoRia.BusinessLayer
+namespace BrivoRia.BusinessLayer.Services
 {
     /// <summary>
     /// Each call returns a new service instance, so callers never share state through this factory.

@@ -28,6 +28,14 @@ namespace BrivoRia.Core.Entities.Data
         public List<RegexpItem> ChildItems { get; set; }
 
         /// <summary>
+        /// True when the pattern is composed of parts.
+        /// </summary>
+        public virtual bool IsParent
+        {
+            get { return Relations != null && Relations.Count > 0; }
+        }
+
+        /// <summary>
         /// Returns Guid.Empty when there are no relations. Otherwise it picks the relation with the
         /// highest IndexX, then the highest IndexY. With (0,0), (1,0) and (1,2), it returns the
         /// ChildId of (1,2). For equal pairs, the stable sort lets the later one in the list win.

@@ -6,7 +6,7 @@ namespace BrivoRia.Core.Entities.Data
     public enum SourceDb
     {
         /// <summary>
-        /// Values are explicit and contiguous from 0 to 14, with DataTable and JSON last.
+        /// Values are explicit and contiguous from 0 to 15; None stands for a source of unknown type.
         /// </summary>
         Excel = 0,
         Excel2007 = 1,
@@ -22,6 +22,7 @@ namespace BrivoRia.Core.Entities.Data
         DB2 = 11,
         OleUniversal = 12,
         DataTable = 13,
-        JSON = 14
+        JSON = 14,
+        None = 15
     }
 }

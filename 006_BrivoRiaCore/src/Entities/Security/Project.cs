@@ -12,5 +12,7 @@ namespace BrivoRia.Core.Entities.Security
         public string Name { get; set; }
 
         public string Description { get; set; }
+
+        public bool IsDeleted { get; set; }
     }
 }

@@ -227,7 +227,7 @@ RETURN
       AND (@filter IS NULL OR d.Name LIKE @filter)
       AND (@definitionId IS NULL OR d.Id IN (SELECT DefinitionId FROM dbo.fn_GetChildHierarchyForDefinition(@projectId, @definitionId)))
     UNION ALL
-    SELECT pd.Id, pd.DefinitionId, pd.PropertyId, 2, p.Name, pd.DefinitionId, pd.IsDisabled, pd.DefinitionId,
+    SELECT pd.Id, pd.DefinitionId, pd.PropertyId, 4, p.Name, pd.DefinitionId, pd.IsDisabled, pd.DefinitionId,
            dbo.fn_GetDefinitionPath(pd.DefinitionId, @projectId) + N'/' + p.Name, pd.[Order]
     FROM dbo.Property_Definition pd
     INNER JOIN dbo.Property p ON p.Id = pd.PropertyId

@@ -281,7 +281,7 @@ namespace BrivoRia.Data.DataStorage
 
             switch (target)
             {
-                case SourceTargets.ForMatching:
+                case SourceTargets.ForDefinitionMatch:
                     source.IsToMatch = true;
                     break;
                 case SourceTargets.ForStandatize:

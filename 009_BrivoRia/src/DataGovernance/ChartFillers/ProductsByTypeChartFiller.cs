@@ -46,7 +46,7 @@ namespace BrivoRia.DataGovernance.ChartFillers
       { "Non-categorized", "Non-categorized" },
       { "Preferred", "Preferred Definition" },
       { "Best", "Automatically Categorized" },
-      { ApproveStatus.Unapproved.GetDescription(), ApproveStatus.Unapproved.GetDescription() },
+      { ApproveStatus.New.GetDescription(), ApproveStatus.New.GetDescription() },
       { "BestScore", "" },
       { "NeverCategorized", "New Items in System" },
       { "OnceCategorized", "Already Categorized" },
@@ -66,7 +66,7 @@ namespace BrivoRia.DataGovernance.ChartFillers
     {
       var productAmountByType = new Dictionary<string, int>();
       dataSourceService.GetProductAmountByMethod(DataGovernanaceSettings.Current.DescriptionLengthThreshold)
-        .Concat(dataSourceService.GetProductAmountBySummary(DataGovernanaceSettings.Current.CategorizationThreshold, ApproveStatus.Unapproved))
+        .Concat(dataSourceService.GetProductAmountBySummary(DataGovernanaceSettings.Current.CategorizationThreshold, ApproveStatus.New))
         .ToList()
         .ForEach(item => productAmountByType.Add(item.Key, item.Value));
 

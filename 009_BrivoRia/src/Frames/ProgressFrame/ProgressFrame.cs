@@ -87,7 +87,7 @@ namespace BrivoRia.Frames.ProgressFrame
 
         private void Engine_EngineStateChanged(object sender, EventArgs e)
         {
-            if (DMController.Engine.State == EngineState.Stop)
+            if (DMController.Engine.State == EngineState.Awaiting)
             {
                 // Engine events may arrive off the UI thread, so Close is marshalled. When the
                 // state is no longer Work, FormClosing lets it through.
@@ -164,7 +164,7 @@ namespace BrivoRia.Frames.ProgressFrame
         {
             // While the engine works, closing is always refused. Answering Yes only requests
             // cancellation, and the window closes once the engine reports Stop.
-            if (DMController.Engine.State == EngineState.Work)
+            if (DMController.Engine.State == EngineState.IsBusy)
             {
                 if (XtraMessageBox.Show(this, "All tasks has been canceled. Do you want to proceed?", "Warning",
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)

@@ -51,12 +51,12 @@ namespace BrivoRia.Frames.ProgressFrame
 
             switch (state)
             {
-                case TaskState.None:
+                case TaskState.Awaiting:
                     {
                         data.Stage = "Awaiting for execution.";
                     }
                     break;
-                case TaskState.Process:
+                case TaskState.Executing:
                     {
                         PictureEdit.Image = Resources.play;
                         // In busy-bar mode there is no percentage, so the plain bar position is
@@ -65,7 +65,7 @@ namespace BrivoRia.Frames.ProgressFrame
                             ProgressBarControl.Position = percentage;
                     }
                     break;
-                case TaskState.Complete:
+                case TaskState.Executed:
                     {
                         data.Stage = "Finished.";
                         Cancel.Enabled = false;
@@ -75,7 +75,7 @@ namespace BrivoRia.Frames.ProgressFrame
                         ProgressBarControl.Position = 100;
                     }
                     break;
-                case TaskState.Cancel:
+                case TaskState.Canceling:
                     {
                         data.Stage = "Canceling..";
                         Cancel.Enabled = false;
@@ -120,7 +120,7 @@ namespace BrivoRia.Frames.ProgressFrame
         {
             // Only determinate, running work with some progress is estimated. This keeps the speed
             // positive and the average nonzero.
-            if (Data.IsLoadData && !Data.IsMarqueeProgress && Data.State == TaskState.Process && Data.Percentage > 0 && Data.Data.ProcessedItemsCount > 0)
+            if (Data.IsLoadData && !Data.IsMarqueeProgress && Data.State == TaskState.Executing && Data.Percentage > 0 && Data.Data.ProcessedItemsCount > 0)
             {
                 double totalSeconds = (DateTime.UtcNow - Data.StartTime).TotalSeconds;
                 // Speed is the average since StartTime, not per tick. For example, 600 items in 30

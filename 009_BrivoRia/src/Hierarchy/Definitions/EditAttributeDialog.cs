@@ -20,6 +20,7 @@ using ProductMatch.Common.UI.Help;
 using ProductMatch.Common.UI;
 using BrivoRia.Core.Settings;
 using BrivoRia.Core.DefinitionHierarchy;
+using BrivoRia.AttributeValues;
 using DevExpress.XtraWaitForm;
 
 namespace BrivoRia.Hierarchy.Definitions
@@ -390,13 +391,13 @@ namespace BrivoRia.Hierarchy.Definitions
                     {
                         if (propInfo.IsExclude)
                         {
-                            if (propMode != null && propMode != PropertyMode.Excluded)
+                            if (propMode != null && propMode != PropertyMode.Exclude)
                             {
                                 allModeNotEquals = true;
                                 break;
                             }
 
-                            propMode = PropertyMode.Excluded;
+                            propMode = PropertyMode.Exclude;
                         }
                         else if (propInfo.IsRequired)
                         {

@@ -209,7 +209,7 @@ namespace BrivoRia.Hierarchy.Definitions
             {
                 switch (item.ItemType)
                 {
-                    case NodeType.Category:
+                    case NodeType.Definition:
                         e.Appearance.BackColor = Color.LightCyan;
                         break;
                     case NodeType.Attribute:
@@ -362,14 +362,14 @@ namespace BrivoRia.Hierarchy.Definitions
                 if (info.Node is HierarchyTreeListItem)
                 {
                     var item = (HierarchyTreeListItem)info.Node;
-                    if (item.ItemType == NodeType.Category)
+                    if (item.ItemType == NodeType.Definition)
                     {
                         // Categories are always listed and attributes only when enabled. The node
                         // with m_currentId is left out. Sort is by type, then enabled before
                         // disabled (false sorts first), then name, so for example enabled "B"
                         // comes before disabled "A".
                         List<HierarchyTreeListItem> childItems = DMController.GetPropDefHierarchy(null, item.ID, true)
-                            .Where(i => (i.ItemType == NodeType.Category ||
+                            .Where(i => (i.ItemType == NodeType.Definition ||
                                 ((i.ItemType == NodeType.Attribute) && m_showAttributes)) &&
                                 (m_currentId == Guid.Empty || m_currentId != i.RealId)).OrderBy(i => i.ItemType).ThenBy(d => d.IsDisabled).ThenBy(c => c.Name).ToList();
                         item.Children = childItems;
@@ -388,7 +388,7 @@ namespace BrivoRia.Hierarchy.Definitions
                         // Offered only when a value is optional and attributes are hidden. Its
                         // RealId is Guid.Empty, which ValidateUserInput accepts because
                         // IsMustBeValue is false.
-                        info.Children.Add(new HierarchyTreeListItem{ID = Guid.Empty, ParentID = null,RealId = Guid.Empty, ItemType = NodeType.Category, Name = c_noneStr, RealParentId = Guid.Empty });
+                        info.Children.Add(new HierarchyTreeListItem{ID = Guid.Empty, ParentID = null,RealId = Guid.Empty, ItemType = NodeType.Definition, Name = c_noneStr, RealParentId = Guid.Empty });
                     }
                 }
             }
@@ -545,7 +545,7 @@ namespace BrivoRia.Hierarchy.Definitions
             {
                 // "Selected" here means the focused node, not the tree's Selected state.
                 bool isSelected = item == CurrentHierarchyItem;
-                if (item.ItemType == NodeType.Category)
+                if (item.ItemType == NodeType.Definition)
                 {
                     if (item.IsDisabled)
                     {

@@ -71,14 +71,14 @@ namespace BrivoRia.Import.MasterItems
             new Dictionary<bool, Dictionary<ProductItemType, Color>>(2)
             {
             {true, new Dictionary<ProductItemType, Color>(3){
-                {ProductItemType.MasterItem, Color.LightGreen},
-                {ProductItemType.NewItem, Color.White},
-                {ProductItemType.DuplicatedItem, Color.LightCyan }
+                {ProductItemType.Master, Color.LightGreen},
+                {ProductItemType.New, Color.White},
+                {ProductItemType.Duplicate, Color.LightCyan }
             } },
             {false, new Dictionary<ProductItemType, Color>(){
-                {ProductItemType.MasterItem, Color.LimeGreen},
-                {ProductItemType.NewItem, Color.WhiteSmoke},
-                {ProductItemType.DuplicatedItem, Color.Cyan }
+                {ProductItemType.Master, Color.LimeGreen},
+                {ProductItemType.New, Color.WhiteSmoke},
+                {ProductItemType.Duplicate, Color.Cyan }
             } }
             };
 
@@ -163,19 +163,19 @@ namespace BrivoRia.Import.MasterItems
         private void ApplyMasterBarButtonItem_ItemClick(object sender,
             DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            ApplyItemType(ProductItemType.MasterItem);
+            ApplyItemType(ProductItemType.Master);
         }
 
         private void ApplyDuplicateBarButtonItem_ItemClick(object sender,
             DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            ApplyItemType(ProductItemType.DuplicatedItem);
+            ApplyItemType(ProductItemType.Duplicate);
         }
 
         private void ApplyNewBarButtonItem_ItemClick(object sender,
             DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            ApplyItemType(ProductItemType.NewItem);
+            ApplyItemType(ProductItemType.New);
         }
 
         private void DetectMasterBarButtonItem_ItemClick(object sender,
@@ -261,7 +261,7 @@ namespace BrivoRia.Import.MasterItems
 
                 // Groups that already contain a master are skipped. Every list holds at least one
                 // item, so FirstOrDefault below always finds one.
-                foreach (List<MasterDataItem> group in dict.Values.Where(g => !g.Select(i=>i.Type).Contains(ProductItemType.MasterItem)))
+                foreach (List<MasterDataItem> group in dict.Values.Where(g => !g.Select(i=>i.Type).Contains(ProductItemType.Master)))
                 {
                     // OrderByDescending is stable, so ties go to the earlier item. Lengths 12, 40,
                     // 40 select the first 40.
@@ -428,7 +428,7 @@ namespace BrivoRia.Import.MasterItems
             // others are set false. Single-item groups stay cleared by DeselectAllItems. Each
             // group is handled by one thread, so no item is written twice.
             ProductItemsManager.ProductItemsDictionary.Values.AsParallel().Where(g => g.Count > 1).ForAll(
-                g => g.ForEach(i => i.Selected = i.Type == ProductItemType.NewItem));
+                g => g.ForEach(i => i.Selected = i.Type == ProductItemType.New));
 
             AllItemsGrid.RefreshDataSource();
         }

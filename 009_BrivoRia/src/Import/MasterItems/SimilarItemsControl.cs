@@ -143,7 +143,7 @@ namespace BrivoRia.Import.MasterItems
                     if (SimilarItemsView.FocusedRowHandle == e.RowHandle)
                     {
                         //The color of selected row in similar items grid
-                        if (masterDataItem.Type == ProductItemType.highConfid)
+                        if (masterDataItem.Type == ProductItemType.Duplicate)
                             color = Color.LimeGreen;
                         else
                             color = Color.WhiteSmoke;
@@ -151,7 +151,7 @@ namespace BrivoRia.Import.MasterItems
                     else
                     {
                         //The color of unselected row in similar items grid
-                        if (masterDataItem.Type == ProductItemType.highConfid)
+                        if (masterDataItem.Type == ProductItemType.Duplicate)
                             color = Color.LightGreen;
                         else
                             color = Color.White;

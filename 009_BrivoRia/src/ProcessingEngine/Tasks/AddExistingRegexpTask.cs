@@ -104,7 +104,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
                         foreach (var regexpsToRemoveId in data.RegexpsToRemoveIds)
                         {
-                            service.RemoveRulesForDefinitions(definitionids, data.PropertyId, regexpsToRemoveId, InputTypes.Regexp);
+                            service.RemoveRulesForDefinitions(definitionids, data.PropertyId, regexpsToRemoveId, InputTypes.RegularExpression);
                         }
                     }
                     catch (Exception ex)

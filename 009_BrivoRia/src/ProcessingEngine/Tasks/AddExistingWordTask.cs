@@ -56,7 +56,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                     // user and the current project.
                     foreach (Guid wordId in data.WordsToAddIds)
                     {
-                        ruleListForRemove.Add(new Rule { Id = Guid.NewGuid(), DefinitionId = data.DefinitionId, InputId = wordId, PropertyId = data.PropertyId, Type = (short)InputTypes.Word, CreatedBy = Session.Current.User.Id, ProjectId = Session.Current.CurrentProject.Id });
+                        ruleListForRemove.Add(new Rule { Id = Guid.NewGuid(), DefinitionId = data.DefinitionId, InputId = wordId, PropertyId = data.PropertyId, Type = (short)InputTypes.VocabularyWord, CreatedBy = Session.Current.User.Id, ProjectId = Session.Current.CurrentProject.Id });
                     }
 
                     // The same rule table is sent with every chunk of definitions.
@@ -112,7 +112,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
                             foreach (Guid wordId in data.WordsToRemoveIds)
                             {
-                                rulesService.RemoveRulesForDefinitions(tableForAddWordToDefinition, data.PropertyId, wordId, InputTypes.Word);
+                                rulesService.RemoveRulesForDefinitions(tableForAddWordToDefinition, data.PropertyId, wordId, InputTypes.VocabularyWord);
                             }
                         }
                         catch (StringTooLongException stlE)

@@ -27,7 +27,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 // This snapshot is taken before CreateRule, so that removing it from the later
                 // list leaves only the rules just created.
                 var allCurrentExistRules = service.GetRulesByPropertyAndDefinition(data.DefinitionId, data.PropertyId);
-                service.CreateRule(data.DefinitionId, data.PropertyId, data.RegexpId, InputTypes.Regexp);
+                service.CreateRule(data.DefinitionId, data.PropertyId, data.RegexpId, InputTypes.RegularExpression);
 
                 using (var configService = ServiceFactory.CreateDefinitionService(true))
                 {

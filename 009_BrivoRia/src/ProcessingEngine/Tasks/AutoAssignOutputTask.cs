@@ -42,7 +42,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 {
                     return TaskWorkResult.Empty;
                 }
-                List<OutputColumnRule> regularExpressions = service.GetOutputColumnRules(data.FormatId, Core.Common.InputTypes.Transformation);
+                List<OutputColumnRule> regularExpressions = service.GetOutputColumnRules(data.FormatId, Core.Common.InputTypes.RegularExpressionPart);
                 InitProgress(regularExpressions.Count);
                 using (var regexpService = ServiceFactory.CreateRegexpService(true))
                 {

@@ -44,7 +44,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
             Data.Stage = "Getting data..";
 
             // For XML and JSON the connection string is the output file path.
-            if (sourceDbType == SourceDb.Xml)
+            if (sourceDbType == SourceDb.XML)
             {
                 using (var xw = XmlWriter.Create(connString))
                 {
@@ -53,7 +53,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 return taskResult;
             }
 
-            if (sourceDbType == SourceDb.Json)
+            if (sourceDbType == SourceDb.JSON)
             {
                 ExportTableToJson(dataToExport);
                 return taskResult;

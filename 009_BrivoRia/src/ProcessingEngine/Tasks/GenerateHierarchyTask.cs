@@ -137,9 +137,9 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
             // Only mapped fields present in the data source are used for categories and scoring or
             // required attributes; dynamic fields are taken without that check.
-            SourceElement[] definitions = data.GridSource.Where(gs => gs.SourceType == SourceType.Definition && data.DataSource.Fields.Contains(gs.Field)).ToArray();
+            SourceElement[] definitions = data.GridSource.Where(gs => gs.SourceType == SourceType.Category && data.DataSource.Fields.Contains(gs.Field)).ToArray();
             SourceElement[] dynamicProps = data.GridSource.Where(se => se.Field.IsDynamicAttribute || se.Field.IsDynamicValue).ToArray();
-            SourceElement[] propertiesRaw = data.GridSource.Where(gs => gs.SourceType == SourceType.Feature && (gs.Field.ScoringAttribute || gs.Field.RequiredAttribute) && data.DataSource.Fields.Contains(gs.Field)).ToArray();
+            SourceElement[] propertiesRaw = data.GridSource.Where(gs => gs.SourceType == SourceType.Attribute && (gs.Field.ScoringAttribute || gs.Field.RequiredAttribute) && data.DataSource.Fields.Contains(gs.Field)).ToArray();
 
             this.Data.Stage = "Generating hierarchy..";
             this.InitProgress(data.DataSource.Data.Rows.Count);

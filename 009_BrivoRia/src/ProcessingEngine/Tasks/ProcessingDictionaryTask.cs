@@ -97,11 +97,11 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         {
                             switch ((DictionaryType)data.GenerateProjectCustomDictionary.Dictionary.DictionaryType)
                             {
-                                case DictionaryType.Word:
+                                case DictionaryType.Vocabulary:
                                     ProcessingWordDictionary(rawDatas, data.ExceptionWord, data.DictSettings, resultDictionary);
                                     break;
 
-                                case DictionaryType.Attribute:
+                                case DictionaryType.Attributes:
                                     ProcessingAttributeDictionary(rawDatas, data.ExceptionWord, data.DictSettings, resultDictionary);
                                     break;
                             }

@@ -253,8 +253,8 @@ namespace BrivoRia.ProcessingEngine.Tasks
 					{
 						using (IOutputColumnService outputColumnService = ServiceFactory.CreateOutputColumnService(true))
 						{
-							outputColumnForDescription = outputColumnService.GetOutputColumnsForDescription(formatId, true, OutputColumnType.Size);
-							outputColumnForDescription.AddRange(outputColumnService.GetOutputColumnsForDescription(formatId, true, OutputColumnType.Default));
+							outputColumnForDescription = outputColumnService.GetOutputColumnsForDescription(formatId, true, OutputColumnType.CategoryColumn);
+							outputColumnForDescription.AddRange(outputColumnService.GetOutputColumnsForDescription(formatId, true, OutputColumnType.AttributeColumn));
 						}
 					}
 

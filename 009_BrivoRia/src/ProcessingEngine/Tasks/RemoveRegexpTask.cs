@@ -83,7 +83,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                             tableForAddWordToDefinition.Rows.Add(x);
                         }
 
-                        rulesService.RemoveRulesForDefinitions(tableForAddWordToDefinition, data.PropertyId, data.RegexpId, InputTypes.Regexp);
+                        rulesService.RemoveRulesForDefinitions(tableForAddWordToDefinition, data.PropertyId, data.RegexpId, InputTypes.RegularExpression);
 
                         index += chunkSize;
                         this.DoProgressStep(elementsToProcess);

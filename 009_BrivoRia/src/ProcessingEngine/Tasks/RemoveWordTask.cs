@@ -79,7 +79,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                             tableForAddWordToDefinition.Rows.Add(x);
                         }
 
-                        rulesService.RemoveRulesForDefinitions(tableForAddWordToDefinition, data.PropertyId, data.WordId, InputTypes.Word);
+                        rulesService.RemoveRulesForDefinitions(tableForAddWordToDefinition, data.PropertyId, data.WordId, InputTypes.VocabularyWord);
 
                         index += chunkSize;
                         this.DoProgressStep(elementsToProcess);

@@ -15,6 +15,7 @@ using BrivoRia.DataGovernance.ChartFillers;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
 using BrivoRia.Storage.Entities;
+using BrivoRia.Analysis;
 using log4net;
 
 namespace BrivoRia.ProcessingEngine.Tasks
@@ -60,7 +61,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
                 Dictionary<Guid, CategoryInfo> definitionsInfo = bestDefinitionSvc.GetDefinitionsInfo();
                 Dictionary<string, List<string>> wordVariations = null;
-                if (OutputSettings.Current.GenerateVocabularyWords && OutputSettings.Current.ExportWordVariationsMode == ExportWordVariationsMode.OnlyDatabaseVariations)
+                if (OutputSettings.Current.GenerateVocabularyWords && (ExportWordVariationsMode)OutputSettings.Current.ExportWordVariationsMode == ExportWordVariationsMode.IncludeAllWords)
                 {
                     using (var vocabularyService = ServiceFactory.CreateVocabularyService(false))
                         wordVariations = vocabularyService.GetAllWordsWithVariations(usedFormatForCategorization);

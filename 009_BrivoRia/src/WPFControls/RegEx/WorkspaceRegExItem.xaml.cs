@@ -95,15 +95,15 @@ namespace BrivoRia.WPFControls.RegEx
                 case RegexQuantifiers.ZeroOrOne:
                     sb.Append("Zero or one");
                     break;
-                case RegexQuantifiers.FromXToY:
+                case RegexQuantifiers.FromNtoM:
                     // For example, From 2 and To 5 read "From 2 to 5", or "From 2 to 5 non
                     // greedy". AtLeastX and ExactlyX use only From.
                     sb.AppendFormat("From {0} to {1}", this.Properties.From, this.Properties.To);
                     break;
-                case RegexQuantifiers.AtLeastX:
+                case RegexQuantifiers.AtLeastN:
                     sb.AppendFormat("At least {0}", this.Properties.From);
                     break;
-                case RegexQuantifiers.ExactlyX:
+                case RegexQuantifiers.ExactlyN:
                     sb.AppendFormat("Exactly {0}", this.Properties.From);
                     break;
             }

@@ -1,4 +1,5 @@
 using BrivoRia.BusinessLayer.Entities;
+using BrivoRia.BusinessLayer;
 using BrivoRia.BusinessLayer.Services;
 using System;
 using System.Collections.Generic;

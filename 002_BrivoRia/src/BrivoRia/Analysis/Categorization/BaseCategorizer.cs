@@ -5,7 +5,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
-using BrivoRia.BusinessLayer;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Analysis.Objects;

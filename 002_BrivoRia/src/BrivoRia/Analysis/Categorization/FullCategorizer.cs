@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using BrivoRia.BusinessLayer;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Analysis.Objects;

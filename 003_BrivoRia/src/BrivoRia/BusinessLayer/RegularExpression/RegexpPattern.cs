@@ -38,7 +38,7 @@ namespace BrivoRia.BusinessLayer.RegularExpression
                 // whatever was assigned, possibly null.
                 if (_relations == null && Pattern != null)
                 {
-                    using (var regexpService = BrivoRia.BusinessLayer.ServiceFactory.CreateRegexpService(true))
+                    using (var regexpService = BrivoRia.BusinessLayer.Services.ServiceFactory.CreateRegexpService(true))
                     {
                         _relations = regexpService.GetRegexpRelationsByParentId(Pattern.Id);
                     }

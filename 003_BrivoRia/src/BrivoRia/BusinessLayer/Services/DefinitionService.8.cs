@@ -95,10 +95,10 @@ namespace BrivoRia.BusinessLayer.Services
                     foreach (var definitionRule in definitionRules)
                     {
                         
-                        matchScore += definitionRule.Rule.Weight;
+                        matchScore += definitionRule.Property.Weight;
                         // A required rule counts when special rules are made required, or when it
                         // is not special.
-                        if (ImportSettings.Current.MakeSpecialRequired && definitionRule.Rule.IsRequired || !ImportSettings.Current.MakeSpecialRequired && definitionRule.Rule.IsRequired && (!definitionRule.Rule.IsSpecial))
+                        if (ImportSettings.Current.MakeSpecialRequired && definitionRule.Property.IsRequired || !ImportSettings.Current.MakeSpecialRequired && definitionRule.Property.IsRequired && (!definitionRule.Property.IsSpecial))
                         {
                             requiredPropertyIds.Add(definitionRule.Rule.PropertyId);
                         }

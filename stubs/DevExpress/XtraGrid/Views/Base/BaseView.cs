@@ -11,6 +11,7 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         private GridControl _gridControl;
         private int _lockCount;
+        private bool _addToGridPending;
 
         public event EventHandler Click;
         public event EventHandler DoubleClick;
@@ -34,6 +35,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (_gridControl == value) return;
                 SetGridControl(value);
                 if (value != null && !value.ViewCollection.Contains(this)) value.ViewCollection.Add(this);
+                FlushAddToGridControl();
             }
         }
 
@@ -67,7 +69,15 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (_gridControl == gridControl) return;
             _gridControl = gridControl;
-            if (gridControl != null) AddToGridControl();
+            _addToGridPending = gridControl != null;
+        }
+
+        /// <summary>Calls AddToGridControl once the view is on a grid and fully constructed.</summary>
+        internal void FlushAddToGridControl()
+        {
+            if (!_addToGridPending || _gridControl == null) return;
+            _addToGridPending = false;
+            AddToGridControl();
         }
 
         /// <summary>Called when the view is put on a grid control.</summary>

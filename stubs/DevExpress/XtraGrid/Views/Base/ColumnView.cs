@@ -46,6 +46,10 @@ namespace DevExpress.XtraGrid.Views.Base
         private bool _gridReady;
         private int _syncing;
         private bool _layoutPending;
+        private bool _autoPopulatePending;
+        private readonly Dictionary<string, PropertyDescriptor> _propertyCache = new Dictionary<string, PropertyDescriptor>();
+        private PropertyDescriptorCollection _propertyCacheSource;
+        private string _builtLayoutKey;
         private Control _editingControl;
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
@@ -782,6 +786,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             _grid = null;
             _gridReady = false;
+            _builtLayoutKey = null;
             SetList(null);
         }
 
@@ -801,8 +806,7 @@ namespace DevExpress.XtraGrid.Views.Base
             IList list = GridControl.GetDataList();
             bool changed = list != _list;
             SetList(list);
-            if (changed && _columns.Count == 0 && _optionsBehavior.AutoPopulateColumns && _properties.Count > 0)
-                PopulateColumns();
+            if (changed) _autoPopulatePending = true;
             BuildGridColumns();
             RefreshRows(newSource || changed);
             base.OnDataSourceChanged(newSource);
@@ -864,11 +868,13 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 int[] sorted = rows.ToArray();
                 int[] keys = Enumerable.Range(0, sorted.Length).ToArray();
+                List<object[]> values = sortColumns.Select(column => sorted.Select(row => SortValue(column, row)).ToArray()).ToList();
                 Comparison<int> comparison = delegate(int a, int b)
                 {
-                    foreach (GridColumn column in sortColumns)
+                    for (int i = 0; i < sortColumns.Count; i++)
                     {
-                        int result = CompareRows(column, sorted[a], sorted[b]);
+                        GridColumn column = sortColumns[i];
+                        int result = CompareRows(column, sorted[a], sorted[b], values[i][a], values[i][b]);
                         if (result != 0) return column.SortOrder == ColumnSortOrder.Descending ? -result : result;
                     }
                     return a.CompareTo(b);
@@ -939,20 +945,23 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        private int CompareRows(GridColumn column, int listIndex1, int listIndex2)
+        /// <summary>The value a row is sorted by in a column: its cell value, or its display text.</summary>
+        private object SortValue(GridColumn column, int listIndex)
         {
-            object value1 = GetListSourceRowCellValue(listIndex1, column);
-            object value2 = GetListSourceRowCellValue(listIndex2, column);
+            object value = GetListSourceRowCellValue(listIndex, column);
+            if (column.SortMode == ColumnSortMode.DisplayText && !(column.SortMode == ColumnSortMode.Custom && CustomColumnSort != null))
+                return GetDisplayText(listIndex, column, value, -1);
+            return value;
+        }
+
+        private int CompareRows(GridColumn column, int listIndex1, int listIndex2, object value1, object value2)
+        {
             if (column.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
                 CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(column, value1, value2, listIndex1, listIndex2,
                     _list[listIndex1], _list[listIndex2], column.SortOrder);
                 CustomColumnSort(this, e);
                 if (e.Handled) return column.SortOrder == ColumnSortOrder.Descending ? -e.Result : e.Result;
-            }
-            if (column.SortMode == ColumnSortMode.DisplayText)
-            {
-                return string.Compare(GetDisplayText(listIndex1, column, value1, -1), GetDisplayText(listIndex2, column, value2, -1), StringComparison.CurrentCulture);
             }
             return CompareValues(value1, value2);
         }
@@ -987,9 +996,17 @@ namespace DevExpress.XtraGrid.Views.Base
         internal PropertyDescriptor FindProperty(string fieldName)
         {
             if (string.IsNullOrEmpty(fieldName)) return null;
-            PropertyDescriptor property = _properties.Find(fieldName, false) ?? _properties.Find(fieldName, true);
+            PropertyDescriptor property;
+            if (!ReferenceEquals(_propertyCacheSource, _properties))
+            {
+                _propertyCache.Clear();
+                _propertyCacheSource = _properties;
+            }
+            if (_propertyCache.TryGetValue(fieldName, out property)) return property;
+            property = _properties.Find(fieldName, false) ?? _properties.Find(fieldName, true);
             if (property == null && fieldName.IndexOf('.') > 0)
                 property = _properties.Find(fieldName.Substring(0, fieldName.IndexOf('.')), true);
+            _propertyCache[fieldName] = property;
             return property;
         }
 
@@ -1135,39 +1152,58 @@ namespace DevExpress.XtraGrid.Views.Base
         private void BuildGridColumns()
         {
             if (_grid == null || IsLockUpdate) return;
+            if (_autoPopulatePending && _list != null)
+            {
+                _autoPopulatePending = false;
+                if (_columns.Count == 0 && _optionsBehavior.AutoPopulateColumns && _properties.Count > 0)
+                {
+                    PopulateColumns();
+                    return;
+                }
+            }
+            List<GridColumn> visible = VisibleColumnsInOrder();
+            string layoutKey = (IsCheckBoxSelect ? "s;" : ";") + string.Join(";", visible.Select(c =>
+                System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(c).ToString(CultureInfo.InvariantCulture) + ":" + GridColumnKind(c)));
             _syncing++;
             try
             {
-                _grid.RowCount = 0;
-                _grid.Columns.Clear();
-                if (IsCheckBoxSelect)
+                bool rebuild = layoutKey != _builtLayoutKey || _grid.ColumnCount != visible.Count + (IsCheckBoxSelect ? 1 : 0);
+                if (rebuild)
                 {
-                    DataGridViewCheckBoxColumn selector = new DataGridViewCheckBoxColumn();
-                    selector.Tag = SelectorColumnTag;
-                    selector.Width = 24;
-                    selector.HeaderText = string.Empty;
-                    selector.Frozen = true;
-                    selector.SortMode = DataGridViewColumnSortMode.NotSortable;
-                    _grid.Columns.Add(selector);
+                    _grid.RowCount = 0;
+                    _grid.Columns.Clear();
+                    if (IsCheckBoxSelect)
+                    {
+                        DataGridViewCheckBoxColumn selector = new DataGridViewCheckBoxColumn();
+                        selector.Tag = SelectorColumnTag;
+                        selector.Width = 24;
+                        selector.HeaderText = string.Empty;
+                        selector.Frozen = true;
+                        selector.SortMode = DataGridViewColumnSortMode.NotSortable;
+                        _grid.Columns.Add(selector);
+                    }
                 }
-                foreach (GridColumn column in VisibleColumnsInOrder())
+                int offset = IsCheckBoxSelect ? 1 : 0;
+                for (int i = 0; i < visible.Count; i++)
                 {
-                    DataGridViewColumn gridColumn = CreateGridColumn(column);
+                    GridColumn column = visible[i];
+                    DataGridViewColumn gridColumn = rebuild ? CreateGridColumn(column) : _grid.Columns[i + offset];
                     gridColumn.Tag = column;
                     gridColumn.Name = string.IsNullOrEmpty(column.Name) ? column.FieldName : column.Name;
                     gridColumn.HeaderText = column.GetCaption();
-                    gridColumn.Width = Math.Max(column.Width, Math.Max(column.MinWidth, 5));
                     if (column.MinWidth > 2) gridColumn.MinimumWidth = column.MinWidth;
+                    gridColumn.Width = Math.Max(column.Width, Math.Max(column.MinWidth, 5));
                     gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                     gridColumn.ReadOnly = !IsColumnEditable(column);
                     gridColumn.Resizable = column.OptionsColumn.AllowSize && !column.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
                     gridColumn.Frozen = column.Fixed == FixedStyle.Left;
                     gridColumn.ToolTipText = column.ToolTip;
-                    if (column.SortOrder != ColumnSortOrder.None)
-                        gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
+                    gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.None ? SortOrder.None
+                        : column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
                     ApplyHeaderAppearance(column, gridColumn);
-                    _grid.Columns.Add(gridColumn);
+                    if (rebuild) _grid.Columns.Add(gridColumn);
                 }
+                _builtLayoutKey = layoutKey;
                 ApplyViewOptions(_grid);
             }
             finally
@@ -1175,6 +1211,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 _syncing--;
             }
             OnGridColumnsBuilt();
+        }
+
+        private string GridColumnKind(GridColumn column)
+        {
+            RepositoryItem edit = column.ColumnEdit;
+            if (edit is RepositoryItemCheckEdit || (edit == null && IsBooleanColumn(column))) return "c";
+            return edit is RepositoryItemHyperLinkEdit ? "l" : IsImageColumn(column) ? "i" : "t";
         }
 
         internal virtual void OnGridColumnsBuilt()
@@ -1207,7 +1250,37 @@ namespace DevExpress.XtraGrid.Views.Base
                 return check;
             }
             if (edit is RepositoryItemHyperLinkEdit) return new DataGridViewLinkColumn();
+            if (IsImageColumn(column))
+            {
+                DataGridViewImageColumn image = new DataGridViewImageColumn();
+                image.ImageLayout = DataGridViewImageCellLayout.Zoom;
+                image.DefaultCellStyle.NullValue = null;
+                return image;
+            }
             return new DataGridViewTextBoxColumn();
+        }
+
+        private bool IsImageColumn(GridColumn column)
+        {
+            if (column.ColumnEdit is RepositoryItemPictureEdit) return true;
+            PropertyDescriptor property = FindProperty(column.FieldName);
+            return property != null && typeof(Image).IsAssignableFrom(property.PropertyType);
+        }
+
+        private static Image ToImage(object value)
+        {
+            Image image = value as Image;
+            if (image != null) return image;
+            byte[] bytes = value as byte[];
+            if (bytes == null || bytes.Length == 0) return null;
+            try
+            {
+                return Image.FromStream(new MemoryStream(bytes));
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         private bool IsBooleanColumn(GridColumn column)
@@ -1234,7 +1307,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 int count = _grid.ColumnCount == 0 ? 0 : _rows.Length;
                 if (_grid.RowCount != count)
                 {
-                    if (count < _grid.RowCount && _grid.RowCount > 0) _grid.CurrentCell = null;
+                    if (count < _grid.RowCount && _grid.RowCount > 0)
+                    {
+                        _grid.CurrentCell = null;
+                        // Removing many rows one by one is slow on Mono's DataGridView; emptying it first is not.
+                        if (_grid.RowCount - count > 200) _grid.RowCount = 0;
+                    }
                     _grid.RowCount = count;
                 }
                 _grid.Invalidate();
@@ -1376,6 +1454,10 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 RepositoryItemCheckEdit check = GetCellEdit(e.RowIndex, column) as RepositoryItemCheckEdit;
                 e.Value = IsChecked(check, value);
+            }
+            else if (gridColumn is DataGridViewImageColumn)
+            {
+                e.Value = ToImage(value);
             }
             else
             {
@@ -1534,24 +1616,28 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void Grid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
-            if (!_grid.IsCurrentCellDirty || _grid.CurrentCell == null) return;
-            if (_grid.CurrentCell is DataGridViewCheckBoxCell)
+            if (_grid.IsCurrentCellDirty) CommitCheckCell();
+        }
+
+        /// <summary>Posts a toggled check box cell at once, raising the changing and check item events first.</summary>
+        private void CommitCheckCell()
+        {
+            DataGridViewCheckBoxCell cell = _grid.CurrentCell as DataGridViewCheckBoxCell;
+            if (cell == null || !_grid.IsCurrentCellInEditMode && !_grid.IsCurrentCellDirty) return;
+            bool newState = cell.EditedFormattedValue is bool && (bool)cell.EditedFormattedValue;
+            int rowHandle = cell.RowIndex;
+            GridColumn column = ColumnOf(cell.ColumnIndex);
+            if (column == null)
             {
-                GridColumn column = ColumnOf(_grid.CurrentCell.ColumnIndex);
-                if (column != null && CellValueChanging != null)
-                {
-                    bool isChecked = _grid.CurrentCell.EditedFormattedValue is bool && (bool)_grid.CurrentCell.EditedFormattedValue;
-                    RepositoryItemCheckEdit check = GetCellEdit(_grid.CurrentCell.RowIndex, column) as RepositoryItemCheckEdit;
-                    CellValueChanging(this, new CellValueChangedEventArgs(_grid.CurrentCell.RowIndex, column, CheckValue(check, isChecked)));
-                }
-                if (column != null)
-                {
-                    bool newState = _grid.CurrentCell.EditedFormattedValue is bool && (bool)_grid.CurrentCell.EditedFormattedValue;
-                    RepositoryItemCheckEdit item = GetCellEdit(_grid.CurrentCell.RowIndex, column) as RepositoryItemCheckEdit;
-                    RaiseCheckEditEvents(item, CheckValue(item, newState));
-                }
-                _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                if (SelectorColumnTag.Equals(_grid.Columns[cell.ColumnIndex].Tag) && _selected.Contains(rowHandle) != newState) _grid.EndEdit();
+                return;
             }
+            RepositoryItemCheckEdit item = GetCellEdit(rowHandle, column) as RepositoryItemCheckEdit;
+            if (IsChecked(item, GetRowCellValue(rowHandle, column)) == newState) return;
+            object value = CheckValue(item, newState);
+            if (CellValueChanging != null) CellValueChanging(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            RaiseCheckEditEvents(item, value);
+            _grid.EndEdit();
         }
 
         private void Grid_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -1671,6 +1757,11 @@ namespace DevExpress.XtraGrid.Views.Base
         private void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0) return;
+            if (_grid.CurrentCell is DataGridViewCheckBoxCell && _grid.CurrentCell.ColumnIndex == e.ColumnIndex && _grid.CurrentCell.RowIndex == e.RowIndex)
+            {
+                CommitCheckCell();
+                return;
+            }
             GridColumn column = ColumnOf(e.ColumnIndex);
             if (column == null) return;
             RepositoryItemHyperLinkEdit link = GetCellEdit(e.RowIndex, column) as RepositoryItemHyperLinkEdit;
@@ -1892,8 +1983,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AutoPopulateColumns { get; set; }
         public bool AllowIncrementalSearch { get; set; }
         public bool FocusLeaveOnTab { get; set; }
-        public bool AllowAddRows { get; set; }
-        public bool AllowDeleteRows { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowAddRows { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
         public bool AutoSelectAllInEditor { get; set; }
         public bool ImmediateUpdateRowPosition { get; set; }
         public bool CopyToClipboardWithColumnHeaders { get; set; }

@@ -33,6 +33,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private readonly GridViewAppearances _paintAppearance = new GridViewAppearances();
         private readonly GridGroupSummaryItemCollection _groupSummary = new GridGroupSummaryItemCollection();
         private Label _footer;
+        private Graphics _measureGraphics;
         private Panel _filterPanel;
         private Panel _autoFilterPanel;
         private Timer _autoFilterTimer;
@@ -74,7 +75,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridView(GridControl gridControl) : this()
         {
-            GridControl = gridControl;
+            // AddToGridControl waits until the view is shown or its GridControl set, so a derived
+            // view's constructor has run by then.
+            SetGridControl(gridControl);
+            if (gridControl != null) gridControl.ViewCollection.Add(this);
         }
 
         public GridOptionsView OptionsView { get { return _optionsView; } }
@@ -287,6 +291,40 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void OnRowsRefreshed()
         {
             UpdateFooter();
+            UpdateRowHeights();
+        }
+
+        /// <summary>A Graphics to measure text with, kept for the view's life.</summary>
+        internal Graphics MeasureGraphics
+        {
+            get
+            {
+                if (_measureGraphics == null) _measureGraphics = Graphics.FromImage(new Bitmap(1, 1));
+                return _measureGraphics;
+            }
+        }
+
+        /// <summary>Gives each row the height CalcRowHeight asks for.</summary>
+        private void UpdateRowHeights()
+        {
+            DataGridView grid = Grid;
+            if (CalcRowHeight == null || grid == null || RowCount > 5000) return;
+            grid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+            int defaultHeight = grid.RowTemplate.Height;
+            for (int handle = 0; handle < RowCount && handle < grid.RowCount; handle++)
+            {
+                RowHeightEventArgs e = new RowHeightEventArgs(handle, defaultHeight);
+                try
+                {
+                    CalcRowHeight(this, e);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                int height = Math.Max(e.RowHeight, 4);
+                if (grid.Rows[handle].Height != height) grid.Rows[handle].Height = height;
+            }
         }
 
         internal override void ApplyViewOptions(DataGridView grid)
@@ -397,7 +435,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 string text = Convert.ToString(e.FormattedValue);
                 RowCellCustomDrawEventArgs cellArgs = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance,
                     e.RowIndex, column, value, text);
-                cellArgs.Cell = new GridCellInfo(column, e.RowIndex, e.CellBounds);
+                cellArgs.Cell = new GridCellInfo(column, e.RowIndex, e.CellBounds, appearance);
                 CustomDrawCell(this, cellArgs);
                 if (cellArgs.Handled)
                 {
@@ -749,6 +787,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void OnGridDetached(DataGridView grid)
         {
+            if (_measureGraphics != null)
+            {
+                _measureGraphics.Dispose();
+                _measureGraphics = null;
+            }
             if (_autoFilterPanel != null)
             {
                 _autoFilterPanel.Dispose();

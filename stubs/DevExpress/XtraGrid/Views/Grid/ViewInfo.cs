@@ -75,8 +75,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         {
             get
             {
-                DataGridView grid = _view.Grid;
-                return new GridGraphicsInfo(grid != null && grid.IsHandleCreated ? grid.CreateGraphics() : Graphics.FromImage(new Bitmap(1, 1)));
+                return new GridGraphicsInfo(_view.MeasureGraphics);
             }
         }
 
@@ -166,12 +165,21 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     public class GridCellInfo
     {
         internal GridCellInfo(GridColumn column, int rowHandle, Rectangle bounds)
+            : this(column, rowHandle, bounds, new DevExpress.Utils.AppearanceObject())
+        {
+        }
+
+        internal GridCellInfo(GridColumn column, int rowHandle, Rectangle bounds, DevExpress.Utils.AppearanceObject appearance)
         {
             Column = column;
             RowHandle = rowHandle;
             Bounds = bounds;
             CellValueRect = bounds;
+            Appearance = appearance;
         }
+
+        /// <summary>The appearance the cell is painted with.</summary>
+        public DevExpress.Utils.AppearanceObject Appearance { get; private set; }
 
         public GridColumn Column { get; private set; }
         public int RowHandle { get; private set; }

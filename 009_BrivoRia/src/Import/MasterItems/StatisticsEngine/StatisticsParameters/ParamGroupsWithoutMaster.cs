@@ -27,7 +27,7 @@ namespace BrivoRia.Import.MasterItems.StatisticsEngine.StatisticsParameters
 
         public int[] CalculateInItem(MasterDataItem item)
         {
-            return new[] { item.Type == ProductItemType.MasterItem ? 1 : 0 };
+            return new[] { item.Type == ProductItemType.Master ? 1 : 0 };
         }
     }
 }

@@ -25,7 +25,7 @@ namespace BrivoRia.Import.MasterItems.StatisticsEngine.StatisticsParameters
 
         public int[] CalculateInItem(MasterDataItem item)
         {
-            return new[] { item.Type == ProductItemType.Item ? 1 : 0 };
+            return new[] { item.Type == ProductItemType.New ? 1 : 0 };
         }
     }
 }

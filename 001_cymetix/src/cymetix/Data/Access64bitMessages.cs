@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-namespace DataMatch
+namespace cymetix.Data
 {
     /// <summary>
     /// Tells the user that the 64-bit Microsoft Access database engine (ACE OLE DB provider) is not
