@@ -1326,7 +1326,7 @@ namespace BrivoRia
 
                 case SourceDb.Odbc:
                     {
-                        var odbcVisualConnectionStringBuilder = new OdbcVisualConnectionStringBuilder();
+                        var odbcVisualConnectionStringBuilder = new DataMatch.Connectors.OdbcVisualConnectionStringBuilder();
                         if (odbcVisualConnectionStringBuilder.ShowDialog() == DialogResult.OK)
                         {
                             return odbcVisualConnectionStringBuilder.ConnectionString;

@@ -630,7 +630,7 @@ namespace BrivoRia
                         }
                     }
                     // Runs on every OK, whichever branch was taken above.
-                    DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatch = CategorySpecificMatchSettings.Current.UseMultiDataSourceMatch;
+                    GardeLio.DataMatch.DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatch = CategorySpecificMatchSettings.Current.UseMultiDataSourceMatch;
                 }
             }
             UpdateUserName();

@@ -6,6 +6,9 @@ using BrivoRia.Core.Entities.Security;
 using BrivoRia.Core.Licensing;
 using Xunit;
 
+// Tests share static state (Session.Current, the installation record): run them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BrivoRia.Tests
 {
     public class LicenceTests

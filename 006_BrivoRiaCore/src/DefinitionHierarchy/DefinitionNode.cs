@@ -24,6 +24,20 @@ namespace BrivoRia.Core.DefinitionHierarchy
         /// </summary>
         public int ElementIndex { get; set; }
 
+        /// <summary>
+        /// The names from the top of the tree down to this node, joined by "->".
+        /// </summary>
+        public string PathInTree
+        {
+            get
+            {
+                var path = Name;
+                for (var node = Parent; node != null; node = node.Parent)
+                    path = node.Name + "->" + path;
+                return path;
+            }
+        }
+
         public override long ImageIndex
         {
             get { return 0; }

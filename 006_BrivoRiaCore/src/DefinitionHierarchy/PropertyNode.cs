@@ -15,7 +15,19 @@ namespace BrivoRia.Core.DefinitionHierarchy
         {
         }
 
+        public PropertyNode(Guid dbId, string name) : base(dbId, name)
+        {
+        }
+
         public bool IsRequired { get; set; }
+        public bool IsSpecial { get; set; }
+        public bool IsDisabled { get; set; }
+        public bool ExcludeProperty { get; set; }
+
+        public override bool IsExcluded
+        {
+            get { return ExcludeProperty; }
+        }
         public int Order { get; set; }
         public int Weight { get; set; }
 

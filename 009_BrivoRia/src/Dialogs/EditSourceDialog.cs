@@ -1,8 +1,10 @@
 using System;
 using BrivoRia.BusinessLayer.Services;
+using BrivoRia.Import.Folder;
 using BrivoRia.Storage.MsSqlStorage;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DXErrorProvider = DevExpress.XtraEditors.DXErrorProvider;
 using System.Collections.Generic;
 using System.Linq;
 

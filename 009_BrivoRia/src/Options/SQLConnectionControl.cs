@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Threading;
 using System.Windows.Forms;
 using BrivoRia.Core.Entities.Security;
+using cymetix.SqlLib;
 using DevExpress.XtraEditors.Controls;
 using log4net;
 using System.Reflection;

@@ -681,7 +681,7 @@ namespace BrivoRia.Output
 		private void CurrentStandardSetButton_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			// The match option is copied from category settings before each send.
-			DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatch = CategorySpecificMatchSettings.Current.UseMultiDataSourceMatch;
+			GardeLio.DataMatch.DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatch = CategorySpecificMatchSettings.Current.UseMultiDataSourceMatch;
 			if (Grid.DataSource != null)
 			{
 				// Guid.Empty is sent when no history standard is current.
@@ -695,7 +695,7 @@ namespace BrivoRia.Output
 
 		private void SelectedStandardSetsButton_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatch = CategorySpecificMatchSettings.Current.UseMultiDataSourceMatch;
+			GardeLio.DataMatch.DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatch = CategorySpecificMatchSettings.Current.UseMultiDataSourceMatch;
 			if (this.StandardHistoryControl.SelectedStandards != null && this.StandardHistoryControl.SelectedStandards.Count > 0)
 			{
 				DMController.SendToDefinitionMatches(this.StandardHistoryControl.SelectedStandards, this.StandardHistoryControl.SelectedStandardsDescriptions);
@@ -708,7 +708,7 @@ namespace BrivoRia.Output
 
 		private void FilteredStandardSetButton_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatch = CategorySpecificMatchSettings.Current.UseMultiDataSourceMatch;
+			GardeLio.DataMatch.DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatch = CategorySpecificMatchSettings.Current.UseMultiDataSourceMatch;
 			if (Grid.DataSource != null)
 			{
 				DataTable data = Grid.DataSource as DataTable;

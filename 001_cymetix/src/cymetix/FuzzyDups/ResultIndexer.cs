@@ -457,8 +457,9 @@ namespace cymetix.FuzzyDups
         {
             List<SliceInfo> infos = new List<SliceInfo>();
             kinds = new List<SliceInfo.Kinds>();
+            List<int> groupHashes = row.GetAllExactHashValues();
             List<int> definitionHashes = new List<int>();
-            foreach (int groupHash in row.GetAllExactHashValues())
+            foreach (int groupHash in groupHashes)
             {
                 definitionHashes.Add(definitionGroupHash(groupHash, definitionIndex));
             }
@@ -517,7 +518,7 @@ namespace cymetix.FuzzyDups
                     kinds.Add(SliceInfo.Kinds.FyzzyCrossColumn);
                 }
             }
-            else if (definitionHashes.Count > 0 && !(definitionHashes.Count == 1 && row.GetAllExactHashValues()[0] == 0))
+            else if (groupHashes.Count > 0 && !(groupHashes.Count == 1 && groupHashes[0] == 0))
             {
                 Dictionary<int, List<int>> exactGroups = exactGroupsPerDefinition[definitionIndex];
                 foreach (int hash in definitionHashes)

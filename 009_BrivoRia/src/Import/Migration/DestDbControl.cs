@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using BrivoRia.Core.Entities;
 using BrivoRia.Options;
+using BrivoRia.DbVersion;
 using BrivoRia.Storage.Utils;
 using DevExpress.XtraEditors;
 

@@ -777,7 +777,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _syncing++;
             try
             {
-                _grid.RowCount = 0;
+                _grid.Rows.Clear();
                 _grid.Columns.Clear();
             }
             finally
@@ -900,6 +900,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             _focusedRowHandle = handle;
             _focusedRowObject = GetRow(handle);
+            if (newSource && IsMultiSelect && !IsCheckBoxSelect && IsValidRowHandle(handle)) _selected.Add(handle);
             SyncCurrentCell();
             SyncSelection();
             OnRowsRefreshed();
@@ -1170,7 +1171,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 bool rebuild = layoutKey != _builtLayoutKey || _grid.ColumnCount != visible.Count + (IsCheckBoxSelect ? 1 : 0);
                 if (rebuild)
                 {
-                    _grid.RowCount = 0;
+                    _grid.Rows.Clear();
                     _grid.Columns.Clear();
                     if (IsCheckBoxSelect)
                     {
@@ -1311,7 +1312,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     {
                         _grid.CurrentCell = null;
                         // Removing many rows one by one is slow on Mono's DataGridView; emptying it first is not.
-                        if (_grid.RowCount - count > 200) _grid.RowCount = 0;
+                        if (_grid.RowCount - count > 200) _grid.Rows.Clear();
                     }
                     _grid.RowCount = count;
                 }

@@ -162,6 +162,21 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public Rectangle TotalBounds { get; private set; }
     }
 
+    /// <summary>A group row's drawing info: its column and texts (the stand-in draws no group rows).</summary>
+    public class GridGroupRowInfo : GridRowInfo
+    {
+        internal GridGroupRowInfo(int rowHandle, Rectangle bounds, GridColumn column, string groupValueText)
+            : base(rowHandle, bounds, bounds)
+        {
+            Column = column;
+            GroupValueText = groupValueText;
+        }
+
+        public GridColumn Column { get; private set; }
+        public string GroupValueText { get; private set; }
+        public string GroupText { get; set; }
+    }
+
     public class GridCellInfo
     {
         internal GridCellInfo(GridColumn column, int rowHandle, Rectangle bounds)

@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text.RegularExpressions;
+using BrivoRia.BusinessLayer.Entities;
+using BrivoRia.BusinessLayer.GalbeRelMatching;
+using BrivoRia.BusinessLayer.RegularExpression.Generator;
+using BrivoRia.BusinessLayer.Services;
+using BrivoRia.Core.Common;
+using BrivoRia.Core.Entities.Data;
+using BrivoRia.Core.Entities.Security;
+using BrivoRia.Core.Settings.BrivoRia.Core.Settings;
+using BrivoRia.Core.Trees;
+using BrivoRia.Core.Utils;
+using BrivoRia.Core.Utils.Attributes;
+using BrivoRia.Core.Utils.Attributes.Sorting;
+using BrivoRia.FuncExpression;
+using BrivoRia.Storage.MsSqlStorage;
+using Xunit;
+using Project = BrivoRia.Core.Entities.Security.Project;
+
+namespace BrivoRia.Tests
+{
+    public class PatternGeneratorTests
+    {
+        /// <summary>
+        /// A stored pattern as RegexpService.BuildRegexpTree loads it: a root row whose Root is its own Id.
+        /// </summary>
+        private static RegexpTree Tree(string name, string category, string expression)
+        {
+            var tree = new RegexpTree();
+            RegexTreeItem root = tree.CreateItem();
+            root.Id = root.RootId = Guid.NewGuid();
+            root.Name = name;
+            root.CategoryName = category;
+            root.BaseExpression = expression;
+            root.UseForMatch = true;
+            tree.Add(root);
+            return tree;
+        }
+
+        [Fact]
+        public void GeneratedPatternMatchesItsSamplesAndNotOthers()
+        {
+            RegexpTree number = Tree("Number", "Числовые", @"\d+(?:[.,]\d+)?");
+            var trees = new Dictionary<Guid, RegexpTree> { { number.Root.Id, number } };
+            var generator = new RegexpGenerationHelper(trees, new GenerateSettings());
+
+            Dictionary<string, RegexpItem> patterns = generator.GetGeneratedPatterns(new List<string> { "10mm", "25mm", "3.5mm" });
+
+            RegexpItem pattern = Assert.Single(patterns.Values);
+            Assert.True(pattern.IsNew);
+            Assert.Contains(pattern.ChildItems, c => c.Id == number.Root.Id);
+            Assert.Contains(pattern.ChildItems, c => c.IsNew && c.MatchExample == "mm");
+            foreach (string sample in new[] { "10mm", "25MM", "3.5mm" })
+                Assert.True(Regex.IsMatch(sample, pattern.Regexp, RegexOptions.IgnoreCase), sample);
+            foreach (string other in new[] { "abc", "10 kg", "mm" })
+                Assert.False(Regex.IsMatch(other, pattern.Regexp, RegexOptions.IgnoreCase), other);
+        }
+
+        [Fact]
+        public void UserPatternThatCoversAValueIsReturnedInsteadOfANewOne()
+        {
+            RegexpTree color = Tree("Color", "Пользовательские", "red|green");
+            var trees = new Dictionary<Guid, RegexpTree> { { color.Root.Id, color } };
+
+            Dictionary<string, RegexpItem> patterns = new RegexpGenerationHelper(trees, new GenerateSettings())
+                .GetGeneratedPatterns(new List<string> { "green" });
+
+            Assert.Same(color.Root, Assert.Single(patterns.Values));
+        }
+
+        [Fact]
+        public void ConstructorJoinsAlternativesAndEscapesLiterals()
+        {
+            Assert.Equal("a|b", RegexpConstuctor.MakeOrFunction(new List<string> { "a", "b" }));
+            Assert.Equal("a", RegexpConstuctor.MakeOrFunction(new List<string> { "a" }));
+            foreach (string literal in new[] { "3.5", "1..2", "C++", "(a)" })
+            {
+                string escaped = RegexpConstuctor.AddEscapeCharacter(literal);
+                Assert.True(Regex.IsMatch(literal, "^" + escaped + "$"), escaped);
+                Assert.False(Regex.IsMatch(literal.Replace('.', 'x').Replace('+', 'x'), "^" + escaped + "$") && literal != literal.Replace('.', 'x').Replace('+', 'x'), escaped);
+            }
+        }
+    }
+
+    public class BusinessRulesTests
+    {
+        [Fact]
+        public void StorageRowsConvertToCoreEntities()
+        {
+            var stored = new BrivoRia.Storage.MsSqlStorage.Project { Id = Guid.NewGuid(), Name = "Tools", Description = "hand tools", IsDeleted = true };
+            Project project = BasicConverter<Project>.Convert(stored);
+            Assert.Equal(stored.Id, project.Id);
+            Assert.Equal("Tools", project.Name);
+            Assert.Equal("hand tools", project.Description);
+            Assert.True(project.IsDeleted);
+
+            var row = new vwItemDefinition
+            {
+                ProductItemId = Guid.NewGuid(), KeyField = "Bolt M6", DataSetId = Guid.NewGuid(), PrefferedDefinition = "Bolt",
+                PrefferedDefinitionId = Guid.NewGuid(), BestScore = 80, DefinitionCount = null, IsDefinitionMatch = true, GalbeRelBestScore = 12.5m
+            };
+            RawData item = BasicConverter<RawData>.Convert(row);
+            Assert.Equal(row.ProductItemId, item.ProductItemId);
+            Assert.Equal("Bolt M6", item.ItemName);
+            Assert.Equal(row.DataSetId, item.SourceId);
+            Assert.Equal("Bolt", item.PreferredDefinition);
+            Assert.Equal(row.PrefferedDefinitionId, item.PreferredDefinitionId);
+            Assert.Equal(80, item.BestScore);
+            Assert.Equal(0, item.DefinitionCount);
+            Assert.True(item.IsDefinitionMatch);
+            Assert.Equal(12.5m, item.GalbeRelBestScore);
+            Assert.NotEqual(Guid.Empty, item.Id);
+
+            Assert.Null(BasicConverter<Project>.Convert(null));
+        }
+
+        private class Row
+        {
+            public string Name { get; set; }
+            public int Size { get; set; }
+        }
+
+        [Fact]
+        public void ListAttributesFilterSortAndPageAQuery()
+        {
+            var rows = new[] { "bolt:6", "nut:6", "bolt:10", "washer:8", "bolt:8", "screw:4" }
+                .Select(s => new Row { Name = s.Split(':')[0], Size = int.Parse(s.Split(':')[1]) }).ToList();
+
+            var attributes = new ListAttributes();
+            attributes.FilterExpression.JoinType = FilterJoinType.Or;
+            var bigBolts = new TreeFilter { JoinType = FilterJoinType.And };
+            bigBolts.ExpressionTrees.Add(new SingleFilter("Name", FieldType.String, FilterCondition.Like, "%ol%"));
+            bigBolts.ExpressionTrees.Add(new SingleFilter("Size", FieldType.Double, FilterCondition.MoreThan, "6"));
+            attributes.FilterExpression.Filters.Add(bigBolts);
+            attributes.FilterExpression.Filters.Add(new SingleFilter("Name", FieldType.String, FilterCondition.EqualTo, "nut"));
+            attributes.SortExpression.Fields.Add(new SortField("Size", SortOrder.Descending));
+            attributes.SortExpression.Fields.Add(new SortField("Name"));
+
+            Assert.Equal(new[] { "bolt:10", "bolt:8", "nut:6" },
+                rows.AsQueryable().ApplyAllAttributes(attributes).Select(r => r.Name + ":" + r.Size));
+
+            attributes.Paging.FirstRowNum = 1;
+            attributes.Paging.RowCount = 1;
+            Assert.Equal(new[] { "bolt:8" }, rows.AsQueryable().ApplyAllAttributes(attributes).Select(r => r.Name + ":" + r.Size));
+            Assert.Equal(6, rows.AsQueryable().ApplyAllAttributes(null).Count());
+        }
+
+        [Fact]
+        public void ProjectServiceRefusesRolesWithoutTheRight()
+        {
+            UserInfo saved = Session.Current.User;
+            try
+            {
+                Session.Current.User = null;
+                Assert.Empty(ServiceFactory.CreateProjectService().GetAvailableProjects());
+                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().AddProject("p", "d"));
+
+                Session.Current.User = new UserInfo { Login = "viewer", Role = UserRoles.Viewer };
+                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().AddProject("p", "d"));
+                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().DeleteProject(Guid.NewGuid()));
+
+                Session.Current.User = new UserInfo { Login = "user", Role = UserRoles.User };
+                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().RestoreProject(Guid.NewGuid()));
+            }
+            finally
+            {
+                Session.Current.User = saved;
+            }
+        }
+
+        [Fact]
+        public void DefinitionScoringGivesTheShareOfItemsMatched()
+        {
+            var info = new DefinitionScoringInfo("Bolt", 0, 25, 0);
+            info.ScoredItemsCount = 200;
+            Assert.Equal(12.5, info.RowsMatchedPercent, 6);
+            info.ScoredItemsCount = 0;
+            Assert.Equal(0, info.RowsMatchedPercent);
+            Assert.Equal("DNA [Calc Score Disabled]", info.Score);
+        }
+    }
+
+    public class GalbeRelMatcherTests
+    {
+        private static DataTable Products()
+        {
+            var table = new DataTable();
+            foreach (string column in new[] { "Item", "<imp_atr_cat>1", "Color", "Size", "UPC" })
+                table.Columns.Add(column, typeof(string));
+            table.Rows.Add("shirt A", "Shirts", "red", "40", "111");
+            table.Rows.Add("shirt B", "Shirts", "red", "41", "222");
+            table.Rows.Add("shirt C", "Shirts", "blue", "40", "333");
+            table.Rows.Add("shirt D", "Shirts", "red", "80", "444");
+            table.Rows.Add("cap", "Hats", "red", "40", "555");
+            return table;
+        }
+
+        [Fact]
+        public void MatchesProductsOfACategoryByItsAttributes()
+        {
+            var matcher = new GalbeRelMatcher(Products(), Guid.NewGuid());
+            matcher.PreReadTable();
+            var attributes = new MatchingAttributes();
+            attributes.AddAttribute(new MatchingAttribute("Color", MatchingFieldType.Text, true, false, 60, 0, 2, "Shirts", 0));
+            attributes.AddAttribute(new MatchingAttribute("Size", MatchingFieldType.Numeric, true, false, 40, 5, 3, "Shirts", 0));
+            matcher.MatchingCategories.Add("Shirts", attributes);
+            matcher.CategoryForMatching = "Shirts";
+
+            matcher.MIMatch();
+
+            var pairs = matcher.ResultTable.Rows.Cast<DataRow>().Select(r => r[1] + ">" + r[3]).ToList();
+            Assert.Equal(new[] { "shirt A>0", "shirt A>1", "shirt B>1", "shirt B>0" }, pairs);
+        }
+    }
+}
