@@ -54,6 +54,17 @@ using cymetix.Data;
 using cymetix.Data.Format;
 using log4net;
 using Format = BrivoRia.Core.Entities.Data.Format;
+using Access = BrivoRia.Data.Access;
+using Access2007 = BrivoRia.Data.Access2007;
+using DBase = BrivoRia.Data.DBase;
+using DbHelper = BrivoRia.Data.DbHelper;
+using Excel = BrivoRia.Data.Excel;
+using Excel2007 = BrivoRia.Data.Excel2007;
+using MysqlDbHelper = BrivoRia.Data.MysqlDbHelper;
+using OdbcHelper = BrivoRia.Data.OdbcHelper;
+using OleUniversal = BrivoRia.Data.OleUniversal;
+using SqlDbHelper = BrivoRia.Data.SqlDbHelper;
+using Text = BrivoRia.Data.Text;
 
 namespace BrivoRia
 {
@@ -1632,7 +1643,7 @@ namespace BrivoRia
                         }
 
                         ReloadDefinitionInfo();
-                        AnalyzeRules = rulesSvc.GetRulesDictionary(rulesList, DefinitionsInfo);
+                        AnalyzeRules = rulesSvc.GetRulesDictionary(rulesList, DefinitionsInfo, true);
                     }
                 }
             }

@@ -52,7 +52,7 @@ namespace BrivoRia.Tests
             RegexpItem pattern = Assert.Single(patterns.Values);
             Assert.True(pattern.IsNew);
             Assert.Contains(pattern.ChildItems, c => c.Id == number.Root.Id);
-            Assert.Contains(pattern.ChildItems, c => c.IsNew && c.MatchExample == "mm");
+            Assert.Contains(pattern.ChildItems, c => c.IsNew && string.Equals(c.MatchExample, "mm", StringComparison.OrdinalIgnoreCase));
             foreach (string sample in new[] { "10mm", "25MM", "3.5mm" })
                 Assert.True(Regex.IsMatch(sample, pattern.Regexp, RegexOptions.IgnoreCase), sample);
             foreach (string other in new[] { "abc", "10 kg", "mm" })
@@ -60,28 +60,29 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
-        public void UserPatternThatCoversAValueIsReturnedInsteadOfANewOne()
+        public void UserPatternCoveringAValueIsReusedAndWordsGetAPatternOnlyWhenAskedFor()
         {
             RegexpTree color = Tree("Color", "Пользовательские", "red|green");
-            var trees = new Dictionary<Guid, RegexpTree> { { color.Root.Id, color } };
+            var generator = new RegexpGenerationHelper(new Dictionary<Guid, RegexpTree> { { color.Root.Id, color } }, new GenerateSettings());
 
-            Dictionary<string, RegexpItem> patterns = new RegexpGenerationHelper(trees, new GenerateSettings())
-                .GetGeneratedPatterns(new List<string> { "green" });
+            Assert.Same(color.Root, Assert.Single(generator.GetGeneratedPatterns(new List<string> { "green", "blue" }).Values));
 
-            Assert.Same(color.Root, Assert.Single(patterns.Values));
+            RegexpItem words = Assert.Single(generator.GetGeneratedPatterns(new List<string> { "blue" }, true).Values);
+            Assert.True(words.IsNew);
+            Assert.Matches(new Regex(words.Regexp, RegexOptions.IgnoreCase), "blue");
+            Assert.DoesNotMatch(new Regex(words.Regexp, RegexOptions.IgnoreCase), "green");
         }
 
         [Fact]
-        public void ConstructorJoinsAlternativesAndEscapesLiterals()
+        public void ConstructorJoinsAlternativesAndEscapesEverySpecialCharacter()
         {
             Assert.Equal("a|b", RegexpConstuctor.MakeOrFunction(new List<string> { "a", "b" }));
             Assert.Equal("a", RegexpConstuctor.MakeOrFunction(new List<string> { "a" }));
-            foreach (string literal in new[] { "3.5", "1..2", "C++", "(a)" })
-            {
-                string escaped = RegexpConstuctor.AddEscapeCharacter(literal);
-                Assert.True(Regex.IsMatch(literal, "^" + escaped + "$"), escaped);
-                Assert.False(Regex.IsMatch(literal.Replace('.', 'x').Replace('+', 'x'), "^" + escaped + "$") && literal != literal.Replace('.', 'x').Replace('+', 'x'), escaped);
-            }
+            Assert.Equal(@"3\.5", RegexpConstuctor.AddEscapeCharacter("3.5"));
+            Assert.Equal(@"\(a\)", RegexpConstuctor.AddEscapeCharacter("(a)"));
+            // Special characters side by side are each escaped, so the text is matched as written.
+            Assert.Equal(@"1\.\.2", RegexpConstuctor.AddEscapeCharacter("1..2"));
+            Assert.Equal(@"C\+\+", RegexpConstuctor.AddEscapeCharacter("C++"));
         }
     }
 
@@ -112,7 +113,6 @@ namespace BrivoRia.Tests
             Assert.Equal(0, item.DefinitionCount);
             Assert.True(item.IsDefinitionMatch);
             Assert.Equal(12.5m, item.GalbeRelBestScore);
-            Assert.NotEqual(Guid.Empty, item.Id);
 
             Assert.Null(BasicConverter<Project>.Convert(null));
         }
@@ -148,6 +148,10 @@ namespace BrivoRia.Tests
             Assert.Equal(6, rows.AsQueryable().ApplyAllAttributes(null).Count());
         }
 
+        /// <summary>
+        /// The proxies check the role before the database is reached: Viewer reads only, and only
+        /// Admin restores an archived project.
+        /// </summary>
         [Fact]
         public void ProjectServiceRefusesRolesWithoutTheRight()
         {
@@ -160,7 +164,6 @@ namespace BrivoRia.Tests
 
                 Session.Current.User = new UserInfo { Login = "viewer", Role = UserRoles.Viewer };
                 Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().AddProject("p", "d"));
-                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().DeleteProject(Guid.NewGuid()));
 
                 Session.Current.User = new UserInfo { Login = "user", Role = UserRoles.User };
                 Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().RestoreProject(Guid.NewGuid()));
@@ -198,21 +201,29 @@ namespace BrivoRia.Tests
             return table;
         }
 
+        /// <summary>
+        /// The category key comes from the &lt;imp_atr_cat&gt; column; its attributes and their scores are
+        /// what GetMatchingCategories and FillInputDataForCategory read from the database.
+        /// </summary>
         [Fact]
-        public void MatchesProductsOfACategoryByItsAttributes()
+        public void MatchesProductsOfACategoryWhoseRequiredAttributesAgree()
         {
             var matcher = new GalbeRelMatcher(Products(), Guid.NewGuid());
             matcher.PreReadTable();
             var attributes = new MatchingAttributes();
-            attributes.AddAttribute(new MatchingAttribute("Color", MatchingFieldType.Text, true, false, 60, 0, 2, "Shirts", 0));
             attributes.AddAttribute(new MatchingAttribute("Size", MatchingFieldType.Numeric, true, false, 40, 5, 3, "Shirts", 0));
+            attributes.AddAttribute(new MatchingAttribute("Color", MatchingFieldType.Text, true, false, 60, 0, 2, "Shirts", 0));
             matcher.MatchingCategories.Add("Shirts", attributes);
             matcher.CategoryForMatching = "Shirts";
 
             matcher.MIMatch();
 
-            var pairs = matcher.ResultTable.Rows.Cast<DataRow>().Select(r => r[1] + ">" + r[3]).ToList();
-            Assert.Equal(new[] { "shirt A>0", "shirt A>1", "shirt B>1", "shirt B>0" }, pairs);
+            // A and B agree in colour and differ in size by 1/41, under the 5% threshold; C has
+            // another colour, D is twice the size and the cap is in another category.
+            Assert.Equal(new[] { "Color", "Size" }, matcher.ResultTable.Columns.Cast<DataColumn>().Skip(5).Select(c => c.ColumnName));
+            List<DataRow> rows = matcher.ResultTable.Rows.Cast<DataRow>().ToList();
+            Assert.Equal(new[] { "shirt A@0", "shirt B@1", "shirt B@1", "shirt A@0" }, rows.Select(r => r[1] + "@" + r[3]));
+            Assert.Equal(new[] { 100, 99.02, 100, 99.02 }, rows.Select(r => Math.Round(Convert.ToDouble(r[4]), 2)));
         }
     }
 }

@@ -374,7 +374,7 @@ namespace BrivoRia.Data
                     // text in CellValue.
                     if (targetCell.DataType.Value == CellValues.InlineString)
                     {
-                        targetCell.InlineString = new InlineString {Text = new Text(value.ToString())};
+                        targetCell.InlineString = new InlineString {Text = new DocumentFormat.OpenXml.Spreadsheet.Text(value.ToString())};
                     }
                     else
                     {
@@ -435,7 +435,7 @@ namespace BrivoRia.Data
             {
                 dataType = new EnumValue<CellValues>(CellValues.Date);
             }
-            else if (field.Type == typeof (string) || field.Type == typeof (Group))
+            else if (field.Type == typeof (string) || field.Type == typeof (System.Text.RegularExpressions.Group))
             {
                 dataType = new EnumValue<CellValues>(CellValues.InlineString);
             }

@@ -32,6 +32,15 @@ namespace BrivoRia.Dialogs
             return true;
         }
 
+        /// <summary>
+        /// Closes the dialog with the given result.
+        /// </summary>
+        protected void Close(DialogResult dialogResult)
+        {
+            DialogResult = dialogResult;
+            Close();
+        }
+
         private void OkButton_Click(object sender, EventArgs e)
         {
             if (!ValidateUserInput())

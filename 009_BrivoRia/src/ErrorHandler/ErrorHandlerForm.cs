@@ -114,7 +114,7 @@ We apologize for the error and will address this issue immediately";
         /// </summary>
         private string GetRootLogFile() {
             try {
-                var log4NetHierarchy = LogManager.GetRepository() as Hierarchy;
+                var log4NetHierarchy = LogManager.GetRepository() as log4net.Repository.Hierarchy.Hierarchy;
                 var rootAppender = log4NetHierarchy.Root.Appenders[0] as FileAppender;
                 return rootAppender.File;
             } catch (Exception ex) {

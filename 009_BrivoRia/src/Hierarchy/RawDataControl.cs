@@ -477,6 +477,19 @@ namespace BrivoRia.Hierarchy
             }
         }
 
+        /// <summary>
+        /// Repaints the rows shown from the records they hold; may be called from another thread.
+        /// </summary>
+        public void RefreshGrid()
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(this.RefreshGrid));
+                return;
+            }
+            this.Grid.RefreshDataSource();
+        }
+
         public void RefreshCurrentPage()
         {
             this.RefreshData(false,false,false,true);
@@ -1556,7 +1569,7 @@ namespace BrivoRia.Hierarchy
             if (rawData == null || rawData.BestDefinitionId == null)
                 return;
 
-            categorizer.Approve(rawData, this.DMController.Storage.Options.ConversionAccuracy, this.DMController.DefinitionsInfo);
+            categorizer.Approve(rawData, DMController.Storage.Options.ConversionAccuracy, DMController.DefinitionsInfo);
 
             rawData.ApproveStatus = (int)ApproveStatus.Approved;
             rawData.ApproveStatusName = ApproveStatus.Approved.GetDescription();
@@ -1634,7 +1647,7 @@ namespace BrivoRia.Hierarchy
                     };
                     DevExpressGridHelper.ApplyFilters(this.MainView, attr, new List<string> { this.ColoredRepresentationColumn.FieldName }, badColumnFormatCondition);
 
-                    this.DMController.ApproveAll(service.List(attr).List);
+                    DMController.ApproveAll(service.List(attr).List);
                 }
             }
         }
@@ -1685,7 +1698,7 @@ namespace BrivoRia.Hierarchy
         /// </summary>
         private void ApproveCurrentPageButton_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.DMController.ApproveAll(this.CurrentDataPage);
+            DMController.ApproveAll(this.CurrentDataPage);
         }
 
         private void DisapproveCurrentPageButton_ItemClick(object sender, ItemClickEventArgs e)

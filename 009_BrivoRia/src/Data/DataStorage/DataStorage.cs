@@ -266,7 +266,7 @@ namespace BrivoRia.Data.DataStorage
         /// <param name="connectionString">Строка подключения</param>
         /// <param name="target">Цель (Источник/Мастер)</param>
         /// <returns>Источник имеющий данные</returns>
-        public DataSource CreateDataSource(IReader reader, string connectionString, SourceTargets target, int rowCount)
+        public DataSource CreateDataSource(IReader reader, string connectionString, SourceTargets target, int rowCount = 0)
         {
             if (reader == null)
             {
@@ -287,9 +287,10 @@ namespace BrivoRia.Data.DataStorage
                 case SourceTargets.ForStandatize:
                     source.IsMaster = true;
                     break;
+                case SourceTargets.ForReadOnly:
+                    break;
                 default:
-                    // Only matching and standardizing targets are accepted; anything else throws
-                    // after the data has already been read.
+                    // Any other target throws after the data has already been read.
                     throw new ArgumentOutOfRangeException("target");
             }
             return source;

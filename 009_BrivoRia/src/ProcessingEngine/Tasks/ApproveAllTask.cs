@@ -63,7 +63,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                             specialRules = rulesService.GetRegexpRules();
                             allRules.AddRange(specialRules);
 
-                            analyzeRules = rulesService.GetRulesDictionary(allRules, definitionsInfo);
+                            analyzeRules = rulesService.GetRulesDictionary(allRules, definitionsInfo, true);
                         }
                     }
                     if (regexpTreeForParent == null)

@@ -87,7 +87,7 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
 			{
 				string columnName = this.inputDataTable.Columns[i].ColumnName;
 
-				if (!MatchingAttribute.IsSystem(columnName) && MatchingAttribute.IsAttributeWithValue(columnName, isAttributeNameWithCategory))
+				if (!columnName.StartsWith("<imp_atr_cat>") && !MatchingAttribute.IsSystem(columnName) && MatchingAttribute.IsAttributeWithValue(columnName, isAttributeNameWithCategory))
 				{
 					MatchingAttribute attribute = new MatchingAttribute
 					 {

@@ -100,7 +100,7 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
                         reg = reg.Insert(indexOf, @"\");
                         // The search resumes beyond the inserted backslash and the symbol, so one
                         // symbol is not escaped again.
-                        index = indexOf + 3;
+                        index = indexOf + 2;
                     }
                     else
                     {
