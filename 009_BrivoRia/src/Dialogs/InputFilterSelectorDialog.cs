@@ -18,6 +18,7 @@ namespace BrivoRia.Dialogs
     using Core.Entities.Security;
     using BrivoRia.Core.Entities;
     using BrivoRia.Storage.Entities;
+    using BrivoRia.Utils;
     using global::ProductMatch.Common.UI.Help;
 
     public class InputFilterSelectorDialog : BaseDialog, IControlHelp
@@ -89,7 +90,7 @@ namespace BrivoRia.Dialogs
         private void SetVocabularyWordSource()
         {
             var associator = new Associator();
-            List<Standard> recommendedToFrom = associator.Associate(SampleInput, DMController.Storage.Standarts);
+            List<Core.Entities.Standard> recommendedToFrom = associator.Associate(SampleInput, DMController.Storage.Standarts);
             using (var vocabularyService = ServiceFactory.CreateVocabularyService(true)) // vocabulary
             {
                 foreach (var word in vocabularyService.GetAllWords(new BrivoRia.Core.Utils.Attributes.ListAttributes(), "<All>", false, true).List)

@@ -51,7 +51,7 @@ namespace BrivoRia.Hierarchy
                         defaultRules = DMController.AnalyzeRules.Where(x => x.Value.DefinitionId != new Guid()).ToDictionary(x => x.Key, x => x.Value);
                 }
                 var rootStartPos = 0;
-                var root = (DefinitionNode) hierarchy.Where(x => x.ParentId == Guid.Empty && x.Level == 0).FirstOrDefault();
+                var root = (DefinitionNode) hierarchy.Where(x => x.Parent == null && x.Level == 0).FirstOrDefault();
                 // Вычисление всех, "вкусных" слов для наших правил, для последующего сравнения
                 foreach (var rule in defaultRules)
                 {

@@ -340,7 +340,7 @@ namespace BrivoRia.Output
 							orderby c.VisibleIndex
 							select c).ToList())
 						{
-							dataTable2.Columns.Add(dataTable.Columns[item.FieldName].Clone());
+							dataTable2.Columns.Add(item.FieldName, dataTable.Columns[item.FieldName].DataType);
 						}
 						// Every row of the bound table is written. The grid's auto-filter and
 						// grouping do not limit the export.
@@ -755,6 +755,20 @@ namespace BrivoRia.Output
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Repaints the rows once the range analysis has filled its cell states; may be raised on
+		/// the engine thread.
+		/// </summary>
+		private void StdDevAnalysisFinishedEventHandler(object sender, EventArgs e)
+		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new MethodInvoker(() => StdDevAnalysisFinishedEventHandler(sender, e)));
+				return;
+			}
+			MainView.LayoutChanged();
 		}
 
 		private void MainView_RowCellStyle(object sender, RowCellStyleEventArgs e)

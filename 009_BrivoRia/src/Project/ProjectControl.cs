@@ -42,6 +42,7 @@ namespace BrivoRia.Project
             // only be touched from that thread.
             DMController.OnAssignProjectChanged += (sender, args) =>
                 Invoke(new MethodInvoker(() => RefreshProjects(keepSelection: true)));
+            Session.Current.ProjectChanged += Current_ProjectChanged;
 
             Session.Current.UserChanged += (sender, args) =>
             {
@@ -297,7 +298,7 @@ namespace BrivoRia.Project
                             true);
         }
 
-        private void Current_ProjectChanged(object sender, ProjectChangedEventArgs e)
+        private void Current_ProjectChanged(object sender, BrivoRia.Core.Entities.Security.ProjectChangedEventArgs e)
         {
             LockProjectChange();
             try

@@ -176,7 +176,7 @@ namespace BrivoRia.Utils
               // added.
               value = int.Parse(operandValue.Value.ToString().Replace("%", ""));
               if (filterCondition != FilterCondition.Like
-                && filterCondition != FilterCondition.Equals
+                && filterCondition != FilterCondition.EqualTo
                 && filterCondition != FilterCondition.LessThan
                 && filterCondition != FilterCondition.LessThanOrEqual
                 && filterCondition != FilterCondition.MoreThan
@@ -450,7 +450,7 @@ namespace BrivoRia.Utils
           fields[FieldType.Double].Contains(operandProperty.PropertyName)
           && operandValue.Value != null
           && filterCondition != FilterCondition.Like
-          && filterCondition != FilterCondition.Equals
+          && filterCondition != FilterCondition.EqualTo
           && filterCondition != FilterCondition.LessThan
           && filterCondition != FilterCondition.LessThanOrEqual
           && filterCondition != FilterCondition.MoreThan

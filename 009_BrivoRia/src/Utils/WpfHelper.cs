@@ -10,7 +10,7 @@ namespace BrivoRia.Utils
         /// Runs the animation, and when it completes keeps the final value as a local value and
         /// removes the animation, so the property can be set again later.
         /// </summary>
-        public static void Animate(IAnimatable element, DependencyProperty property, AnimationTimeline animation)
+        public static void Animate(this IAnimatable element, DependencyProperty property, AnimationTimeline animation)
         {
             DependencyObject d = element as DependencyObject;
             if (d == null)

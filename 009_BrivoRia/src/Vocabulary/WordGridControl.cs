@@ -123,7 +123,7 @@ namespace BrivoRia.Vocabulary
                 }
                 else if (info.Column == WordColumn)
                 {
-                    EditWord(word);
+                    EditWord(BasicConverter<VocabularyWordItem>.Convert(word));
                 }
                 else if (info.Column == IsDisabledColumn)
                 {

@@ -14,6 +14,9 @@ namespace DevExpress.XtraReports.UI
             PrintingSystem = new PrintingSystem();
         }
 
+        /// <summary>The print tool kept with the report by its caller.</summary>
+        public ReportPrintTool ReportPrintTool { get; set; }
+
         public object DataSource { get; set; }
 
         /// <summary>

@@ -91,7 +91,7 @@ namespace BrivoRia.Controls.GridModified
 
             // Menu images are read from the resources of TestForm_DoNotDelete; that form has to
             // stay in the project for these lookups to work.
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TestForm_DoNotDelete));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(cymetix.GridModified.TestForm_DoNotDelete));
             this.phraseSearchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.searchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 

@@ -36,7 +36,7 @@ namespace BrivoRia.Import.Merge
             this.MergeModeWizardPage = new DevExpress.XtraWizard.WizardPage();
             this.mergeModeControl1 = new BrivoRia.Import.Merge.MergeModeControl();
             this.wizardPage1 = new DevExpress.XtraWizard.WizardPage();
-            this.sourceChooseControl1 = new BrivoRia.Import.Merge.SourceChooseControl();
+            this.sourceChooseControl1 = new BrivoRia.Import.SourceChooseControl();
 
             this.completionWizardPage1 = new DevExpress.XtraWizard.CompletionWizardPage();
             this.wizardPage2 = new DevExpress.XtraWizard.WizardPage();

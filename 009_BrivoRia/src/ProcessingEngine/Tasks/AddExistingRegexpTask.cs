@@ -10,6 +10,7 @@ using BrivoRia.Core.Entities.Security;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
 using BrivoRia.Storage.MsSqlStorage;
+using Rule = BrivoRia.Storage.MsSqlStorage.Rule;
 
 namespace BrivoRia.ProcessingEngine.Tasks
 {

@@ -6,6 +6,7 @@ using BrivoRia.Core.Exeptions;
 using BrivoRia.Engine.Attributes;
 using BrivoRia.Engine.Tasks;
 using BrivoRia.Storage.MsSqlStorage;
+using Rule = BrivoRia.Storage.MsSqlStorage.Rule;
 using System;
 using System.Collections.Generic;
 using System.Data;

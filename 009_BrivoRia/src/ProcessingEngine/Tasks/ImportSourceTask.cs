@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BrivoRia.Core.Settings;
+using BrivoRia.BusinessLayer.Entities;
 using log4net;
 
 namespace BrivoRia.ProcessingEngine.Tasks
@@ -213,8 +214,8 @@ namespace BrivoRia.ProcessingEngine.Tasks
                                       ProjectId = dataSet.ProjectId,
                                       CreateDate = currentDate,
                                       ImportedDataColumns = importedDataColumns,
-                                      ProductType = (byte)ProductTypes.New,
-                                      ProductTypeName = ProductTypes.New.ToString(),
+                                      ProductType = (byte)ProductItemType.New,
+                                      ProductTypeName = ProductItemType.New.ToString(),
                                       ValueColumn = valueColumn
                                   };
                     datas.Add(datarow);

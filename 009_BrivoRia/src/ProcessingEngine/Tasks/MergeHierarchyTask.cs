@@ -186,7 +186,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                                                                             CategoryName = "<Auto>"
                                                                         },
                                                                         prop.DbParentNodeId.Value,
-                                                                        prop.Order, prop.Weight, prop.IsRequired, false, true, patterns: generatedRegexp);
+                                                                        prop.Order, prop.Weight, prop.IsRequired, false, true, vocabularyWords: generatedRegexp);
 
                             if (generatedPatterns.Count > 0)
                             {

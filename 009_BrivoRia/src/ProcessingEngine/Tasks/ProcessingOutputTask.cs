@@ -114,7 +114,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
 				Dictionary<string, List<string>> wordVariations = null;
 
-				if (OutputSettings.Current.GenerateVocabularyWords && OutputSettings.Current.ExportWordVariationsMode == QualityReportVariationsMode.ByUniqueWord)
+				if (OutputSettings.Current.GenerateVocabularyWords && (ExportWordVariationsMode)OutputSettings.Current.ExportWordVariationsMode == ExportWordVariationsMode.IncludeOnlyMatchedWord)
 				{
 					using (IVocabularyService vocService = ServiceFactory.CreateVocabularyService(false))
 						wordVariations = vocService.GetAllWordsWithVariations(usedFormatForCategorization);

@@ -100,7 +100,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                              if (standart != null)
                                  standart.Count += 1;
                              else
-                                 standards.Add(new Standard(text, itemDefinition.ToString(), field));
+                                 standards.Add(new Core.Entities.Standard(text, itemDefinition.ToString(), field));
                          }
                      }
                  }
