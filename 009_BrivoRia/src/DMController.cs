@@ -1346,8 +1346,8 @@ namespace BrivoRia
                     break;
                 case SourceDb.OleUniversal:
                     {
-                        var xtraFormOleDBWizard = new OleUniversal();
-                        if (xtraFormOleDBWizard.GetConnectionString())
+                        var xtraFormOleDBWizard = new OleUniversal((int)Program.MainForm.Handle);
+                        if (xtraFormOleDBWizard.GetConnectionString((int)Program.MainForm.Handle))
                         {
                             return xtraFormOleDBWizard.connection.ConnectionString;
                         }

@@ -60,12 +60,12 @@ namespace BrivoRia.Hierarchy
 		/// <summary>
 		/// Host for wpf control - HierarchyWorkspace
 		/// </summary>
-		protected ElementHost wpfElementHost;
+		protected Control wpfElementHost;
 
 		/// <summary>
 		/// Host for wpf control
 		/// </summary>
-		protected ElementHost wpfMagnifierElementHost;
+		protected Control wpfMagnifierElementHost;
 
 		private readonly CategoryScore emptyProductDefinition = new CategoryScore();
 
@@ -92,9 +92,9 @@ namespace BrivoRia.Hierarchy
 
 		private SplitContainerControl splitContainerControl2;
 
-		private BrivoRia.WPFControls.HierarchyControls.HierarchyWorkspace HierarchyWorkspace;
+		private BrivoRia.WPFControls.HierarchyControls.IHierarchyWorkspace HierarchyWorkspace;
 
-		private BrivoRia.WPFControls.HierarchyControls.MagnifierWorkspace MagnifierWorkspace;
+		private BrivoRia.WPFControls.HierarchyControls.IMagnifierWorkspace MagnifierWorkspace;
 
 		private BarManager BarManager;
 
@@ -144,8 +144,12 @@ namespace BrivoRia.Hierarchy
 		{
 			InitializeComponent();
 			// Must run after InitializeComponent, since it adds hosts to wpfFillPanel and
-			// splitContainerControl2, which are created there.
-			InitializeWPFComponent();
+			// splitContainerControl2, which are created there. Without WPF (Mono) the graphical
+			// view is left out and the tree page view shows the hierarchy.
+			if (BrivoRia.WPFControls.HierarchyControls.WpfSupport.IsAvailable)
+				InitializeWPFComponent();
+			else
+				InitializeWorkspaceStandIn();
 			DMController.RuleFilter = HierarchyTreeList.GetRulesFilter(true);
 			DMController.OnRecalculateScores += new EventHandler(delegate(object sender, EventArgs args)
 			{
@@ -206,10 +210,6 @@ namespace BrivoRia.Hierarchy
                 }                
             });
 
-			// Both workspaces exist only after InitializeWPFComponent, so the magnifier is wired
-			// here.
-			MagnifierWorkspace.InitializeMagnifier(HierarchyWorkspace.MainCanvas);
-			HierarchyWorkspace.InitializeMagnifierControl(MagnifierWorkspace.MagnifierRect, MagnifierWorkspace.MagnifierBrush);
 			HierarchyWorkspace.MagnifierActivateChanged += HierarchyWorkspace_MagnifierActivateChanged;
 			RawDataControl.PreviewClicked += RawDataControl_PreviewClicked;
 			RawDataControl.RefreshCurrentPageClicked += RawDataControl_RefreshCurrentPageClicked;
@@ -376,12 +376,15 @@ namespace BrivoRia.Hierarchy
 
 		private void InitializeWPFComponent()
 		{
-			HierarchyWorkspace = new BrivoRia.WPFControls.HierarchyControls.HierarchyWorkspace();
-			HierarchyWorkspace.Margin = new System.Windows.Thickness(0.0, 32.0, 0.0, 0.0);
-			MagnifierWorkspace = new BrivoRia.WPFControls.HierarchyControls.MagnifierWorkspace();
+			var hierarchyWorkspace = new BrivoRia.WPFControls.HierarchyControls.HierarchyWorkspace();
+			hierarchyWorkspace.Margin = new System.Windows.Thickness(0.0, 32.0, 0.0, 0.0);
+			var magnifierWorkspace = new BrivoRia.WPFControls.HierarchyControls.MagnifierWorkspace();
+			HierarchyWorkspace = hierarchyWorkspace;
+			MagnifierWorkspace = magnifierWorkspace;
 			splitContainerControl2.BeginInit();
 			splitContainerControl2.SuspendLayout();
-			wpfElementHost = new ElementHost();
+			var elementHost = new ElementHost();
+			wpfElementHost = elementHost;
 			wpfFillPanel.Controls.Add(wpfElementHost);
 			wpfElementHost.Dock = DockStyle.Fill;
 			wpfElementHost.Margin = new System.Windows.Forms.Padding(0, 32, 0, 0);
@@ -390,17 +393,37 @@ namespace BrivoRia.Hierarchy
 			wpfElementHost.Size = new Size(567, 351);
 			wpfElementHost.TabIndex = 0;
 			wpfElementHost.Text = "wpfElementHost";
-			wpfElementHost.Child = HierarchyWorkspace;
-			wpfMagnifierElementHost = new ElementHost();
+			elementHost.Child = hierarchyWorkspace;
+			var magnifierElementHost = new ElementHost();
+			wpfMagnifierElementHost = magnifierElementHost;
 			splitContainerControl2.Panel1.Controls.Add(wpfMagnifierElementHost);
 			wpfMagnifierElementHost.Dock = DockStyle.Fill;
 			wpfMagnifierElementHost.Location = new Point(0, 0);
 			wpfMagnifierElementHost.Name = "wpfMagnifierElementHost";
 			wpfMagnifierElementHost.TabIndex = 0;
 			wpfMagnifierElementHost.Text = "wpfMagnifierElementHost";
-			wpfMagnifierElementHost.Child = MagnifierWorkspace;
+			magnifierElementHost.Child = magnifierWorkspace;
 			splitContainerControl2.EndInit();
 			splitContainerControl2.ResumeLayout();
+			// Both workspaces exist now, so the magnifier is wired here.
+			magnifierWorkspace.InitializeMagnifier(hierarchyWorkspace.MainCanvas);
+			hierarchyWorkspace.InitializeMagnifierControl(magnifierWorkspace.MagnifierRect, magnifierWorkspace.MagnifierBrush);
+		}
+
+		/// <summary>
+		/// Where WPF is missing, the graphical view's page says so and the view itself is a stand-in.
+		/// </summary>
+		private void InitializeWorkspaceStandIn()
+		{
+			HierarchyWorkspace = new BrivoRia.WPFControls.HierarchyControls.HierarchyWorkspaceStandIn();
+			wpfElementHost = new LabelControl
+			{
+				Dock = DockStyle.Fill,
+				Name = "wpfElementHost",
+				Text = "The graphical view of the hierarchy needs WPF, which this system lacks. The tree page shows the hierarchy."
+			};
+			wpfFillPanel.Controls.Add(wpfElementHost);
+			wpfMagnifierElementHost = new Panel { Name = "wpfMagnifierElementHost", Visible = false };
 		}
 
 		/// <summary>
@@ -1300,7 +1323,7 @@ namespace BrivoRia.Hierarchy
 		private void HierarchyWorkspace_MagnifierActivateChanged(object sender, EventArgs e)
 		{
 			RawDataControl.Visible = !HierarchyWorkspace.IsMagnifierActivated;
-			MagnifierWorkspace.Visibility = (HierarchyWorkspace.IsMagnifierActivated ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden);
+			MagnifierWorkspace.IsShown = HierarchyWorkspace.IsMagnifierActivated;
 			if (HierarchyWorkspace.IsMagnifierActivated)
 			{
 				splitContainerControl2.Panel1.SizeChanged += splitContainerControl2_Panel1_SizeChanged;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using BrivoRia.Core.Entities;
 using BrivoRia.Storage.MsSqlStorage;
 
 namespace BrivoRia.Utils
@@ -13,7 +12,7 @@ namespace BrivoRia.Utils
     /// </summary>
     public class Associator
     {
-        public List<Standard> Associate(string sample, IEnumerable<Standard> standards)
+        public List<Core.Entities.Standard> Associate(string sample, IEnumerable<Core.Entities.Standard> standards)
         {
             return standards.Where(standard => Occurs(sample, standard.Text)).ToList();
         }

@@ -217,7 +217,9 @@ namespace cymetix.Parsers
         {
             int segment = words[start].LineNumber;
             int end = start;
-            while (end < last && words[end + 1].LineNumber == segment)
+            // The street line takes in a unit that stands on the next line ("Apt 5B").
+            while (end < last && (words[end + 1].LineNumber == words[end].LineNumber
+                || (words[end + 1].LineNumber == words[end].LineNumber + 1 && predefinedStringTypes.Contains(PredefinedStringTypes.Categories.SecondaryUnit, words[end + 1].ToString()))))
             {
                 end++;
             }

@@ -8,7 +8,7 @@ namespace BrivoRia.WPFControls.HierarchyControls
   /// <summary>
   /// Interaction logic for MagnifierWorkspace.xaml
   /// </summary>
-  public partial class MagnifierWorkspace : UserControl
+  public partial class MagnifierWorkspace : UserControl, IMagnifierWorkspace
   {
     /// <summary>
     /// Initializes a new instance of the <see cref="MagnifierWorkspace"/> class.
@@ -26,6 +26,15 @@ namespace BrivoRia.WPFControls.HierarchyControls
     /// Occurs when [escape key down].
     /// </summary>
     public event EventHandler EscapeKeyDown;
+
+    /// <summary>
+    /// Shows or hides the magnifier.
+    /// </summary>
+    public bool IsShown
+    {
+      get { return this.Visibility == Visibility.Visible; }
+      set { this.Visibility = value ? Visibility.Visible : Visibility.Hidden; }
+    }
 
     /// <summary>
     /// Initializes the magnifier.

@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using cymetix.Data;
+using cymetix.Data.FixedWidth;
+using cymetix.Data.Format;
+using cymetix.Data.QualityII;
+using cymetix.FuzzyDups;
+using cymetix.Parsers;
+using Xunit;
+
+namespace BrivoRia.Tests
+{
+    public class CymetixTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "cymetix-tests-" + Guid.NewGuid().ToString("N"));
+
+        public CymetixTests()
+        {
+            Directory.CreateDirectory(folder);
+            VariableTypesTable.CommonPath = folder;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        private static DataTable People(params string[][] rows)
+        {
+            var table = new DataTable("People");
+            table.Columns.Add("Name", typeof(string));
+            table.Columns.Add("City", typeof(string));
+            foreach (string[] row in rows)
+                table.Rows.Add(row[0], row[1]);
+            return table;
+        }
+
+        /// <summary>
+        /// Matches the table as the match screen does (read, index, match) and gives, per group,
+        /// the input rows it holds.
+        /// </summary>
+        private static List<int[]> Groups(DataTable table, string[] fuzzy, string[] exact,
+            StringSlices.Modes mode = StringSlices.Modes.Memory)
+        {
+            var reader = new DataTableGardeLioReader(table);
+            foreach (string name in fuzzy.Concat(exact))
+            {
+                reader.Fields[name].SelectedInActiveDefinition = true;
+                reader.Fields[name].Fuzzy = fuzzy.Contains(name);
+            }
+            using (var indexer = new ResultIndexer(reader, mode, table.Rows.Count, 0.6f, 0.5f, null, null))
+            {
+                indexer.ReadData();
+                indexer.DoIndex();
+                indexer.DoMatch();
+                Assert.Equal(ResultIndexer.States.Matched, indexer.State);
+                Assert.Equal(indexer.GroupsCount, indexer.ResultsByGroupList.Count);
+                foreach (List<DataRow> group in indexer.ResultsByGroupList.Values)
+                    Assert.Single(group, r => (bool)r[(int)ReservedColumns.Master]);
+                foreach (DataRow row in indexer.ResultTable.Rows)
+                    foreach (string name in fuzzy.Concat(exact))
+                        Assert.Equal(table.Rows[(int)row[(int)ReservedColumns.Record]][name], row[name]);
+                return indexer.ResultsByGroupList.OrderBy(g => g.Key)
+                    .Select(g => g.Value.Select(r => (int)r[(int)ReservedColumns.Record]).OrderBy(i => i).ToArray())
+                    .ToList();
+            }
+        }
+
+        private static readonly string[][] people =
+        {
+            new[] { "John Smith", "Boston" }, new[] { "Jon Smith", "Boston" }, new[] { "Mary Johnson", "Denver" },
+            new[] { "John Smyth", "Bostn" }, new[] { "Peter Parker", "Austin" }, new[] { "Mary Jonson", "Denver" }
+        };
+
+        [Theory]
+        [InlineData(StringSlices.Modes.Memory)]
+        [InlineData(StringSlices.Modes.File)]
+        public void FuzzyMatcherGroupsNearDuplicatesAndLeavesDistinctRowsAlone(StringSlices.Modes mode)
+        {
+            List<int[]> groups = Groups(People(people), new[] { "Name" }, new string[0], mode);
+            Assert.Equal(2, groups.Count);
+            Assert.Equal(new[] { 0, 1, 3 }, groups[0]);
+            Assert.Equal(new[] { 2, 5 }, groups[1]);
+        }
+
+        [Fact]
+        public void ExactFieldsMustBeEqualForRowsToMatch()
+        {
+            // With City exact, "Bostn" leaves the Smiths' group.
+            List<int[]> groups = Groups(People(people), new[] { "Name" }, new[] { "City" });
+            Assert.Equal(new[] { new[] { 0, 1 }, new[] { 2, 5 } }, groups);
+
+            // Exact fields alone group the rows with equal values.
+            groups = Groups(People(people), new string[0], new[] { "City" });
+            Assert.Equal(new[] { new[] { 0, 1 }, new[] { 2, 5 } }, groups);
+        }
+
+        [Fact]
+        public void AddressParserSplitsAnAddressIntoItsParts()
+        {
+            var parser = new AddressParser(new PredefinedStringTypes()) { MaxWordsInCategory = 4 };
+            parser.Parse("John Smith, 123 N Main St Apt 4, Springfield, IL 62704-1234");
+            Assert.Equal("John Smith", parser.Recipient);
+            Assert.Equal("123", parser.StreetNumber);
+            Assert.Equal("N", parser.PreDirection);
+            Assert.Equal("Main", parser.Street);
+            Assert.Equal("St", parser.StreetSuffix);
+            Assert.Equal("Apt", parser.SecondaryAddressUnit);
+            Assert.Equal("4", parser.SecondaryAddressUnitNumber);
+            Assert.Equal("Springfield", parser.City);
+            Assert.Equal("IL", parser.State);
+            Assert.Equal("62704", parser.ZipCode);
+            Assert.Equal("62704-1234", parser.Zip9Code);
+
+            // Without commas: a box, a state of two words and a country.
+            parser.Parse("PO Box 12 Concord New Hampshire 03301 USA");
+            Assert.Equal("PO Box 12", parser.PoBoxComplete);
+            Assert.Equal("Concord", parser.City);
+            Assert.Equal("NH", parser.State);
+            Assert.Equal("03301", parser.ZipCode);
+            Assert.Equal("", parser.Zip9Code);
+            Assert.Equal("USA", parser.Country);
+            Assert.Equal("", parser.StreetNumber);
+        }
+
+        [Fact]
+        public void AddressLinesKeepTheUnitLineOutOfTheCity()
+        {
+            // Merged address columns are parsed as lines; a line of its own may hold the unit.
+            var parser = new AddressParser(new PredefinedStringTypes()) { MaxWordsInCategory = 4 };
+            parser.Parse(new List<string> { "123 Main St", "Apt 5B", "Boston, MA 02101" });
+            Assert.Equal("Main", parser.Street);
+            Assert.Equal("Apt", parser.SecondaryAddressUnit);
+            Assert.Equal("5B", parser.SecondaryAddressUnitNumber);
+            Assert.Equal("Boston", parser.City);
+        }
+
+        [Fact]
+        public void FullNameParserSplitsNamesAndTitlesGiveTheGender()
+        {
+            var parser = new FullNameParser(new PredefinedStringTypes()) { MaxWordsInCategory = 4 };
+            parser.Parse("Mr. John Q. Public Jr.");
+            Assert.Equal(new[] { "Mr", "John", "Q.", "Public", "Jr" },
+                new[] { parser.Prefix, parser.FirstName, parser.MiddleName, parser.LastName, parser.Suffix });
+
+            parser.Parse("Public, Mary Ann");
+            Assert.Equal(new[] { "", "Mary", "Ann", "Public", "" },
+                new[] { parser.Prefix, parser.FirstName, parser.MiddleName, parser.LastName, parser.Suffix });
+
+            // A suffix after the comma does not make the name last-name-first.
+            parser.Parse("John Smith, Jr.");
+            Assert.Equal(new[] { "John", "Smith", "Jr" }, new[] { parser.FirstName, parser.LastName, parser.Suffix });
+
+            Assert.Equal(Gender.Female, FullNameParser.GetGender("mrs"));
+            Assert.Equal(Gender.Male, FullNameParser.GetGender("mr."));
+            Assert.Equal(Gender.Undefined, FullNameParser.GetGender("dr"));
+        }
+
+        [Fact]
+        public void PhoneNumbersAreRecognisedAsUsPhone()
+        {
+            var determinator = new StringDataTypeDeterminator(new PredefinedStringTypes());
+            Func<string, string[]> types = text => determinator.GetAllMatchedRegexes(text).Select(t => t.Description).ToArray();
+            Assert.Equal(new[] { "US Phone" }, types("(617) 555-1234"));
+            Assert.Contains("US Phone", types("+1 617.555.1234"));
+            Assert.DoesNotContain("US Phone", types("555-1234"));
+            Assert.DoesNotContain("US Phone", types("call (617) 555-1234"));
+        }
+
+        [Fact]
+        public void FixedWidthFileIsReadByItsSavedSchema()
+        {
+            string path = Path.Combine(folder, "people.prn");
+            File.WriteAllText(path, "CODENAME      QTY\r\nA001John       12\r\nB002Mary Ann    7\r\n");
+            ReaderConfiguration configuration;
+            using (var schema = new FixedWidthFile(path))
+            {
+                schema.FixedWidthFields.Add("Code", typeof(string), 4);
+                schema.FixedWidthFields.Add("Name", typeof(string), 10);
+                schema.FixedWidthFields.Add("Qty", typeof(int), 3);
+                schema.FixedWidthFields.RecalculateRecordLength();
+                schema.NoOfLinesToIgnore = 1;
+                configuration = schema.GetConfiguration();
+            }
+
+            // A saved source is rebuilt from its configuration, as when a project is opened.
+            var file = (FixedWidthFile)IReaderHelper.CreateReader(configuration);
+            try
+            {
+                file.ReadTable(file.GetConfiguration(), true);
+                Assert.Equal(new[] { "Code", "Name", "Qty" }, Enumerable.Range(0, file.Fields.RecordCount).Select(i => file.Fields[i].Name));
+                file.ExecuteReader("", false);
+                var rows = new List<object[]>();
+                while (file.Read())
+                    rows.Add(new[] { file.Value(0), file.Value(1), file.Value(2) });
+                Assert.Equal(new[] { new object[] { "A001", "John      ", 12 }, new object[] { "B002", "Mary Ann  ", 7 } }, rows);
+            }
+            finally
+            {
+                file.Dispose();
+            }
+        }
+
+        private static List<string[]> ReadAll(Text text)
+        {
+            var rows = new List<string[]>();
+            text.ReadTable(text.GetConfiguration(), true);
+            while (text.Read())
+                rows.Add(Enumerable.Range(0, text.FieldCount).Select(i => (string)text.Value(i)).ToArray());
+            text.Dispose();
+            return rows;
+        }
+
+        [Fact]
+        public void CsvSourceIsReadWithQuotesSeparatorsAndComments()
+        {
+            string path = Path.Combine(folder, "people.csv");
+            File.WriteAllText(path, "Name;Note;City\r\n# a comment line\r\n\"Smith; John\";\"said \"\"hi\"\"\";Boston\r\nMary;\"two\r\nlines\";Denver\r\n", Encoding.UTF8);
+            var text = new Text(path, true, ';', '"', '"', '#', Encoding.UTF8.EncodingName);
+            List<string[]> rows = ReadAll(text);
+            Assert.Equal(new[] { "Name", "Note", "City" }, Enumerable.Range(0, text.Fields.RecordCount).Select(i => text.Fields[i].Name));
+            Assert.Equal(new[] { new[] { "Smith; John", "said \"hi\"", "Boston" }, new[] { "Mary", "two\r\nlines", "Denver" } }, rows);
+        }
+
+        [Fact]
+        public void CsvSourceWithoutHeadersReopensWithItsSettings()
+        {
+            string path = Path.Combine(folder, "plain.txt");
+            File.WriteAllText(path, "1|\"a \\\"quoted\\\" word\"|x\r\n2|b|y\r\n");
+            var saved = new Text(path, false, '|', '"', '\\', '#', Encoding.UTF8.EncodingName);
+            var text = (Text)IReaderHelper.CreateReader(saved.GetConfiguration());
+            List<string[]> rows = ReadAll(text);
+            Assert.Equal(new[] { "Col0", "Col1", "Col2" }, Enumerable.Range(0, text.Fields.RecordCount).Select(i => text.Fields[i].Name));
+            Assert.Equal(new[] { new[] { "1", "a \"quoted\" word", "x" }, new[] { "2", "b", "y" } }, rows);
+        }
+    }
+}
