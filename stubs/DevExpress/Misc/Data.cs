@@ -916,3 +916,132 @@ namespace DevExpress.Data.Filtering.Helpers
         }
     }
 }
+
+namespace DevExpress.Data.Filtering
+{
+    /// <summary>Writes a criteria as the filter expression of a DataView (RowFilter) or DataTable.Select.</summary>
+    public static class CriteriaToWhereClauseHelper
+    {
+        public static string GetDataSetWhere(CriteriaOperator criteria)
+        {
+            return ReferenceEquals(criteria, null) ? string.Empty : Where(criteria);
+        }
+
+        private static string Where(CriteriaOperator criteria)
+        {
+            if (ReferenceEquals(criteria, null)) return "NULL";
+            OperandProperty property = criteria as OperandProperty;
+            if (property != null) return "[" + property.PropertyName.Replace("\\", "\\\\").Replace("]", "\\]") + "]";
+            OperandValue operand = criteria as OperandValue;
+            if (operand != null) return Value(operand.Value);
+            GroupOperator group = criteria as GroupOperator;
+            if (group != null)
+            {
+                if (group.Operands.Count == 0) return "TRUE";
+                string separator = group.OperatorType == GroupOperatorType.And ? " AND " : " OR ";
+                return "(" + string.Join(separator, group.Operands.Select(Where).ToArray()) + ")";
+            }
+            BinaryOperator binary = criteria as BinaryOperator;
+            if (binary != null) return "(" + Where(binary.LeftOperand) + " " + Operator(binary.OperatorType) + " " + Where(binary.RightOperand) + ")";
+            UnaryOperator unary = criteria as UnaryOperator;
+            if (unary != null)
+            {
+                switch (unary.OperatorType)
+                {
+                    case UnaryOperatorType.Not: return "(NOT " + Where(unary.Operand) + ")";
+                    case UnaryOperatorType.IsNull: return "(" + Where(unary.Operand) + " IS NULL)";
+                    case UnaryOperatorType.Minus: return "(-" + Where(unary.Operand) + ")";
+                    case UnaryOperatorType.Plus: return Where(unary.Operand);
+                }
+                throw new NotSupportedException("The DataSet filter has no operator " + unary.OperatorType);
+            }
+            InOperator inOperator = criteria as InOperator;
+            if (inOperator != null)
+            {
+                if (inOperator.Operands.Count == 0) return "FALSE";
+                return "(" + Where(inOperator.LeftOperand) + " IN (" + string.Join(", ", inOperator.Operands.Select(Where).ToArray()) + "))";
+            }
+            BetweenOperator between = criteria as BetweenOperator;
+            if (between != null)
+            {
+                string test = Where(between.TestExpression);
+                return "(" + test + " >= " + Where(between.BeginExpression) + " AND " + test + " <= " + Where(between.EndExpression) + ")";
+            }
+            FunctionOperator function = criteria as FunctionOperator;
+            if (function != null) return Function(function);
+            throw new NotSupportedException("The DataSet filter cannot express " + criteria.GetType().Name);
+        }
+
+        private static string Function(FunctionOperator function)
+        {
+            List<CriteriaOperator> operands = function.Operands;
+            switch (function.OperatorType)
+            {
+                case FunctionOperatorType.Contains: return Like(operands, "%", "%");
+                case FunctionOperatorType.StartsWith: return Like(operands, string.Empty, "%");
+                case FunctionOperatorType.EndsWith: return Like(operands, "%", string.Empty);
+                case FunctionOperatorType.IsNull:
+                    return operands.Count == 1 ? "(" + Where(operands[0]) + " IS NULL)" : "ISNULL(" + Where(operands[0]) + ", " + Where(operands[1]) + ")";
+                case FunctionOperatorType.IsNullOrEmpty: return "(" + Where(operands[0]) + " IS NULL OR " + Where(operands[0]) + " = '')";
+                case FunctionOperatorType.Len: return "LEN(" + Where(operands[0]) + ")";
+                case FunctionOperatorType.Trim: return "TRIM(" + Where(operands[0]) + ")";
+                case FunctionOperatorType.Upper:
+                case FunctionOperatorType.Lower: return Where(operands[0]);
+                case FunctionOperatorType.ToStr: return "CONVERT(" + Where(operands[0]) + ", 'System.String')";
+                case FunctionOperatorType.Substring:
+                    return "SUBSTRING(" + Where(operands[0]) + ", " + Where(operands[1]) + " + 1, "
+                        + (operands.Count > 2 ? Where(operands[2]) : "LEN(" + Where(operands[0]) + ")") + ")";
+                case FunctionOperatorType.Iif:
+                    if (operands.Count == 3) return "IIF(" + Where(operands[0]) + ", " + Where(operands[1]) + ", " + Where(operands[2]) + ")";
+                    break;
+                case FunctionOperatorType.Concat: return "(" + string.Join(" + ", operands.Select(Where).ToArray()) + ")";
+            }
+            throw new NotSupportedException("The DataSet filter has no function " + function.OperatorType);
+        }
+
+        private static string Like(List<CriteriaOperator> operands, string before, string after)
+        {
+            OperandValue pattern = operands[1] as OperandValue;
+            if (pattern == null)
+                return "(" + Where(operands[0]) + " LIKE '" + before + "' + " + Where(operands[1]) + " + '" + after + "')";
+            StringBuilder text = new StringBuilder();
+            foreach (char c in Convert.ToString(pattern.Value, CultureInfo.InvariantCulture))
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']') text.Append('[').Append(c).Append(']');
+                else if (c == '\'') text.Append("''");
+                else text.Append(c);
+            }
+            return "(" + Where(operands[0]) + " LIKE '" + before + text + after + "')";
+        }
+
+        private static string Operator(BinaryOperatorType type)
+        {
+            switch (type)
+            {
+                case BinaryOperatorType.Equal: return "=";
+                case BinaryOperatorType.NotEqual: return "<>";
+                case BinaryOperatorType.Greater: return ">";
+                case BinaryOperatorType.GreaterOrEqual: return ">=";
+                case BinaryOperatorType.Less: return "<";
+                case BinaryOperatorType.LessOrEqual: return "<=";
+                case BinaryOperatorType.Like: return "LIKE";
+                case BinaryOperatorType.Plus: return "+";
+                case BinaryOperatorType.Minus: return "-";
+                case BinaryOperatorType.Multiply: return "*";
+                case BinaryOperatorType.Divide: return "/";
+                case BinaryOperatorType.Modulo: return "%";
+            }
+            throw new NotSupportedException("The DataSet filter has no operator " + type);
+        }
+
+        private static string Value(object value)
+        {
+            if (value == null || value is DBNull) return "NULL";
+            if (value is string || value is char || value is Guid) return "'" + value.ToString().Replace("'", "''") + "'";
+            if (value is bool) return (bool)value ? "TRUE" : "FALSE";
+            if (value is DateTime) return "#" + ((DateTime)value).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+            if (value is IFormattable) return ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture);
+            return "'" + value.ToString().Replace("'", "''") + "'";
+        }
+    }
+}

@@ -220,6 +220,17 @@ namespace DevExpress.Utils
             return g.MeasureString(text, Font, width);
         }
 
+        /// <summary>The text's size wrapped at width; an empty text measures one line.</summary>
+        public Size CalcTextSizeInt(Graphics g, string text, int width)
+        {
+            System.Windows.Forms.TextFormatFlags flags = System.Windows.Forms.TextFormatFlags.WordBreak | System.Windows.Forms.TextFormatFlags.NoPadding;
+            Size size = g == null
+                ? System.Windows.Forms.TextRenderer.MeasureText(string.IsNullOrEmpty(text) ? " " : text, Font, new Size(Math.Max(1, width), int.MaxValue), flags)
+                : System.Windows.Forms.TextRenderer.MeasureText(g, string.IsNullOrEmpty(text) ? " " : text, Font, new Size(Math.Max(1, width), int.MaxValue), flags);
+            if (string.IsNullOrEmpty(text)) size.Width = 0;
+            return size;
+        }
+
         protected virtual void OnChanged()
         {
             if (Changed != null) Changed(this, EventArgs.Empty);

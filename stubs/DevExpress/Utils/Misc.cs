@@ -70,6 +70,14 @@ namespace DevExpress.Utils
         }
     }
 
+    /// <summary>Which parts of a layout a view saves and restores; FullLayout is all of them.</summary>
+    public class OptionsLayoutBase
+    {
+        private static readonly OptionsLayoutBase _fullLayout = new OptionsLayoutBase();
+
+        public static OptionsLayoutBase FullLayout { get { return _fullLayout; } }
+    }
+
     public class KeyShortcut
     {
         public static readonly KeyShortcut Empty = new KeyShortcut(Keys.None);

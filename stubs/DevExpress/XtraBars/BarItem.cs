@@ -49,19 +49,19 @@ namespace DevExpress.XtraBars
         public string Caption
         {
             get { return caption; }
-            set { caption = value; RaiseChanged(); }
+            set { if (!Equals(caption, value)) { caption = value; RaiseChanged(); } }
         }
 
         public Image Glyph
         {
             get { return glyph; }
-            set { glyph = value; RaiseChanged(); }
+            set { if (!Equals(glyph, value)) { glyph = value; RaiseChanged(); } }
         }
 
         public Image LargeGlyph
         {
             get { return largeGlyph; }
-            set { largeGlyph = value; RaiseChanged(); }
+            set { if (!Equals(largeGlyph, value)) { largeGlyph = value; RaiseChanged(); } }
         }
 
         public Image GlyphDisabled { get; set; }
@@ -69,37 +69,37 @@ namespace DevExpress.XtraBars
         public bool Enabled
         {
             get { return enabled; }
-            set { enabled = value; RaiseChanged(); }
+            set { if (!Equals(enabled, value)) { enabled = value; RaiseChanged(); } }
         }
 
         public BarItemVisibility Visibility
         {
             get { return visibility; }
-            set { visibility = value; RaiseChanged(); }
+            set { if (!Equals(visibility, value)) { visibility = value; RaiseChanged(); } }
         }
 
         public BarItemPaintStyle PaintStyle
         {
             get { return paintStyle; }
-            set { paintStyle = value; RaiseChanged(); }
+            set { if (!Equals(paintStyle, value)) { paintStyle = value; RaiseChanged(); } }
         }
 
         public BarItemLinkAlignment Alignment
         {
             get { return alignment; }
-            set { alignment = value; RaiseChanged(); }
+            set { if (!Equals(alignment, value)) { alignment = value; RaiseChanged(); } }
         }
 
         public SuperToolTip SuperTip
         {
             get { return superTip; }
-            set { superTip = value; RaiseChanged(); }
+            set { if (!Equals(superTip, value)) { superTip = value; RaiseChanged(); } }
         }
 
         public string Hint
         {
             get { return hint; }
-            set { hint = value; RaiseChanged(); }
+            set { if (!Equals(hint, value)) { hint = value; RaiseChanged(); } }
         }
 
         public string Description { get; set; }

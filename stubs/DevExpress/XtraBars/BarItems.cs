@@ -204,7 +204,7 @@ namespace DevExpress.XtraBars
         public RepositoryItem Edit
         {
             get { return edit; }
-            set { edit = value; RaiseChanged(); }
+            set { if (!Equals(edit, value)) { edit = value; RaiseChanged(); } }
         }
 
         public object EditValue
@@ -224,7 +224,7 @@ namespace DevExpress.XtraBars
         public int EditWidth
         {
             get { return editWidth; }
-            set { editWidth = value; RaiseChanged(); }
+            set { if (!Equals(editWidth, value)) { editWidth = value; RaiseChanged(); } }
         }
 
         public int Width

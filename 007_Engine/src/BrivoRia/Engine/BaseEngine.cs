@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using BrivoRia.Core.Helpers;
@@ -421,9 +422,7 @@ namespace BrivoRia.Engine
                     Logger.Error(exception);
                     continue; 
                 }
-                // GetTypes runs outside the try, so one assembly with unloadable types throws out
-                // of the constructor.
-                var types = supplierAssembly.GetTypes();
+                var types = GetLoadableTypes(supplierAssembly);
                 foreach (var type in types)
                 {
                     try
@@ -496,6 +495,22 @@ namespace BrivoRia.Engine
         }
 
         /// <summary>
+        /// The types of an assembly that load here; types that need a library the runtime lacks
+        /// (WPF under Mono) are left out.
+        /// </summary>
+        private static IEnumerable<Type> GetLoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                return exception.Types.Where(type => type != null);
+            }
+        }
+
+        /// <summary>
         /// Метод, очерчивает пути поиска реализации обратного вызова задачи
         /// </summary>
         private void FillTaskFacilities()
@@ -508,7 +523,7 @@ namespace BrivoRia.Engine
                     // This uses LoadFile, not LoadFrom as LoadAllEngineTasks does, so the same
                     // path can be loaded into a second context with distinct Type identities.
                     var al = Assembly.LoadFile(path);
-                    foreach (var type in al.GetTypes())
+                    foreach (var type in GetLoadableTypes(al))
                     {
                         foreach (var method in type.GetMethods())
                         {

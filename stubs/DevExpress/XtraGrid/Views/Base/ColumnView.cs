@@ -1179,6 +1179,7 @@ namespace DevExpress.XtraGrid.Views.Base
                         selector.Tag = SelectorColumnTag;
                         selector.Width = 24;
                         selector.HeaderText = string.Empty;
+                        selector.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                         selector.Frozen = true;
                         selector.SortMode = DataGridViewColumnSortMode.NotSortable;
                         _grid.Columns.Add(selector);
@@ -1197,6 +1198,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                     gridColumn.ReadOnly = !IsColumnEditable(column);
                     gridColumn.Resizable = column.OptionsColumn.AllowSize && !column.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
+                    if (column.Fixed == FixedStyle.Left) gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                     gridColumn.Frozen = column.Fixed == FixedStyle.Left;
                     gridColumn.ToolTipText = column.ToolTip;
                     gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.None ? SortOrder.None
@@ -1645,6 +1647,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (e.Button != MouseButtons.Left) return;
             GridColumn column = ColumnOf(e.ColumnIndex);
+            if (column != null && OnColumnHeaderClick(e, column)) return;
             if (column == null || !AllowSort || column.OptionsColumn.AllowSort == DefaultBoolean.False) return;
             if (StartSorting != null) StartSorting(this, EventArgs.Empty);
             ColumnSortOrder order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
@@ -1668,6 +1671,37 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal virtual bool AllowSort { get { return true; } }
+
+        /// <summary>A click on a column header; true when the view handled it (the column is not sorted then).</summary>
+        internal virtual bool OnColumnHeaderClick(DataGridViewCellMouseEventArgs e, GridColumn column)
+        {
+            return false;
+        }
+
+        /// <summary>The view's own filter with the column's equality/blank conditions replaced by the given one.</summary>
+        internal void SetColumnFilter(GridColumn column, CriteriaOperator filter)
+        {
+            List<CriteriaOperator> parts = new List<CriteriaOperator>();
+            CriteriaOperator current = SafeParse(_activeFilterString);
+            GroupOperator group = current as GroupOperator;
+            if (group != null && group.OperatorType == GroupOperatorType.And) parts.AddRange(group.Operands);
+            else if (!ReferenceEquals(current, null)) parts.Add(current);
+            parts.RemoveAll(part => IsColumnFilter(part, column.FieldName));
+            if (!ReferenceEquals(filter, null)) parts.Add(filter);
+            ActiveFilterCriteria = parts.Count == 0 ? null : parts.Count == 1 ? parts[0] : new GroupOperator(GroupOperatorType.And, parts);
+        }
+
+        private static bool IsColumnFilter(CriteriaOperator part, string fieldName)
+        {
+            BinaryOperator binary = part as BinaryOperator;
+            if (binary != null) part = binary.OperatorType == BinaryOperatorType.Equal ? binary.LeftOperand : null;
+            UnaryOperator unary = part as UnaryOperator;
+            if (unary != null) part = unary.OperatorType == UnaryOperatorType.IsNull ? unary.Operand : null;
+            FunctionOperator function = part as FunctionOperator;
+            if (function != null) part = function.OperatorType == FunctionOperatorType.IsNullOrEmpty && function.Operands.Count == 1 ? function.Operands[0] : null;
+            OperandProperty property = part as OperandProperty;
+            return property != null && property.PropertyName == fieldName;
+        }
 
         private void Grid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
         {
@@ -1875,6 +1909,16 @@ namespace DevExpress.XtraGrid.Views.Base
                     key.SetValue(LayoutName(column), string.Join(";", column.VisibleIndex, column.Width, (int)column.SortOrder, column.SortIndex, column.GroupIndex));
                 }
             }
+        }
+
+        public void SaveLayoutToRegistry(string path, OptionsLayoutBase options)
+        {
+            SaveLayoutToRegistry(path);
+        }
+
+        public void RestoreLayoutFromRegistry(string path, OptionsLayoutBase options)
+        {
+            RestoreLayoutFromRegistry(path);
         }
 
         public void RestoreLayoutFromRegistry(string path)

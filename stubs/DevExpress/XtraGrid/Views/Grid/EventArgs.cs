@@ -184,6 +184,24 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void FilterPopupListBoxEventHandler(object sender, FilterPopupListBoxEventArgs e);
 
+    /// <summary>An entry of a column's filter list: the text shown and the value the column is filtered by.</summary>
+    public class FilterItem
+    {
+        public FilterItem(string text, object value)
+        {
+            Text = text;
+            Value = value;
+        }
+
+        public string Text { get; set; }
+        public object Value { get; set; }
+
+        public override string ToString()
+        {
+            return Text;
+        }
+    }
+
     public enum GridMenuType { User, Summary, Column, Group, Row }
 
     public class PopupMenuShowingEventArgs : EventArgs

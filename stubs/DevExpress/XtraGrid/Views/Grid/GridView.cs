@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
+using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Repository;
@@ -42,6 +43,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private Label _filterText;
         private Button _filterClose;
         private int _rowHeight = -1;
+        private int _columnPanelRowHeight = -1;
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
@@ -58,7 +60,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event CustomSummaryEventHandler CustomSummaryCalculate;
-        public event EventHandler CustomSummaryExists;
+        public event CustomSummaryExistEventHandler CustomSummaryExists;
         public event CustomMasterRowEventHandler MasterRowExpanded;
         public event RowObjectEventHandler GroupRowExpanded;
         public event CustomDrawObjectEventHandler CustomDrawFilterPanel;
@@ -128,7 +130,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int FooterPanelHeight { get; set; }
 
-        public int ColumnPanelRowHeight { get; set; }
+        /// <summary>The height of the column headers; -1 or 0 keeps the default.</summary>
+        public int ColumnPanelRowHeight
+        {
+            get { return _columnPanelRowHeight; }
+            set
+            {
+                _columnPanelRowHeight = value;
+                if (Grid != null) ApplyColumnPanelRowHeight(Grid);
+            }
+        }
+
+        private void ApplyColumnPanelRowHeight(DataGridView grid)
+        {
+            if (_columnPanelRowHeight <= 0) return;
+            grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            grid.ColumnHeadersHeight = Math.Max(4, _columnPanelRowHeight);
+        }
 
         public int GroupRowHeight { get; set; }
 
@@ -333,6 +351,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.RowHeadersVisible = _optionsView.ShowIndicator;
             if (IndicatorWidth > 0) grid.RowHeadersWidth = Math.Max(4, IndicatorWidth);
             grid.ColumnHeadersVisible = _optionsView.ShowColumnHeaders;
+            ApplyColumnPanelRowHeight(grid);
+            // A frozen column (the check-box selector, a left-fixed column) keeps its width: the DataGridView fills only the others.
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                if (column.Frozen) column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            }
             grid.AutoSizeColumnsMode = _optionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             grid.AllowUserToOrderColumns = _optionsCustomization.AllowColumnMoving;
             grid.AllowUserToResizeColumns = _optionsCustomization.AllowColumnResizing;
@@ -420,13 +444,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (e.RowIndex == -1)
                 {
-                    if (CustomDrawColumnHeader == null) return;
-                    AppearanceObject header = new AppearanceObject();
-                    CopyAppearance(column.AppearanceHeader, header);
-                    ColumnHeaderCustomDrawEventArgs args = new ColumnHeaderCustomDrawEventArgs(new GraphicsCache(e.Graphics), column,
-                        new GridColumnInfoArgs(column, e.CellBounds), header);
-                    CustomDrawColumnHeader(this, args);
-                    e.Handled = args.Handled;
+                    if (CustomDrawColumnHeader != null)
+                    {
+                        AppearanceObject header = new AppearanceObject();
+                        CopyAppearance(column.AppearanceHeader, header);
+                        ColumnHeaderCustomDrawEventArgs args = new ColumnHeaderCustomDrawEventArgs(new GraphicsCache(e.Graphics), column,
+                            new GridColumnInfoArgs(column, e.CellBounds), header);
+                        CustomDrawColumnHeader(this, args);
+                        e.Handled = args.Handled;
+                        if (args.Handled) return;
+                    }
+                    if (!HasFilterButton(column)) return;
+                    PaintHeaderWithFilterButton(e, column);
+                    e.Handled = true;
                     return;
                 }
                 if (e.RowIndex >= RowCount || CustomDrawCell == null) return;
@@ -747,7 +777,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _filterPanel.Dock = DockStyle.Bottom;
                 _filterPanel.Height = 26;
                 _filterClose = new Button();
-                _filterClose.Text = "x";
+                _filterClose.Paint += delegate(object sender, PaintEventArgs e)
+                {
+                    using (Pen pen = new Pen(SystemColors.ControlText, 1.5f))
+                    {
+                        e.Graphics.DrawLine(pen, 6, 6, 13, 13);
+                        e.Graphics.DrawLine(pen, 13, 6, 6, 13);
+                    }
+                };
                 _filterClose.FlatStyle = FlatStyle.Flat;
                 _filterClose.Padding = Padding.Empty;
                 _filterClose.SetBounds(3, 3, 20, 20);
@@ -835,6 +872,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 foreach (GridColumnSummaryItem item in column.Summary)
                 {
+                    if (CustomSummaryExists != null)
+                    {
+                        CustomSummaryExistEventArgs exists = new CustomSummaryExistEventArgs(item);
+                        CustomSummaryExists(this, exists);
+                        if (!exists.Exists) continue;
+                    }
                     if (item.SummaryType == SummaryItemType.None) continue;
                     item.SetSummaryValue(CalculateSummary(item));
                     string text = item.GetDisplayText();
@@ -874,6 +917,124 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseShowFilterPopupListBox(FilterPopupListBoxEventArgs e)
         {
             if (ShowFilterPopupListBox != null) ShowFilterPopupListBox(this, e);
+        }
+
+        // ----- column filter list -----
+
+        private const int FilterButtonWidth = 14;
+        private static readonly object AllFilterValue = new object();
+        private static readonly object BlanksFilterValue = new object();
+
+        private bool HasFilterButton(GridColumn column)
+        {
+            return IsMainView && _optionsCustomization.AllowFilter && column.OptionsFilter.AllowFilter && column.Width >= 3 * FilterButtonWidth;
+        }
+
+        /// <summary>Paints a header's caption, its sort arrow and the filter button at its right edge.</summary>
+        private static void PaintHeaderWithFilterButton(DataGridViewCellPaintingEventArgs e, GridColumn column)
+        {
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border);
+            Rectangle header = e.CellBounds;
+            bool sorted = column.SortOrder != ColumnSortOrder.None;
+            Rectangle text = new Rectangle(header.X + 4, header.Y, Math.Max(0, header.Width - 6 - FilterButtonWidth - (sorted ? 12 : 0)), header.Height);
+            TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
+            DataGridViewContentAlignment alignment = e.CellStyle.Alignment;
+            if (alignment == DataGridViewContentAlignment.MiddleCenter || alignment == DataGridViewContentAlignment.TopCenter || alignment == DataGridViewContentAlignment.BottomCenter)
+                flags |= TextFormatFlags.HorizontalCenter;
+            else if (alignment == DataGridViewContentAlignment.MiddleRight || alignment == DataGridViewContentAlignment.TopRight || alignment == DataGridViewContentAlignment.BottomRight)
+                flags |= TextFormatFlags.Right;
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue ?? e.Value), e.CellStyle.Font, text, e.CellStyle.ForeColor, flags);
+            int y = header.Top + header.Height / 2 - 2;
+            if (sorted)
+            {
+                int sx = header.Right - FilterButtonWidth - 10;
+                Point[] arrow = column.SortOrder == ColumnSortOrder.Ascending
+                    ? new[] { new Point(sx, y + 4), new Point(sx + 7, y + 4), new Point(sx + 3, y) }
+                    : new[] { new Point(sx, y), new Point(sx + 7, y), new Point(sx + 3, y + 4) };
+                e.Graphics.FillPolygon(SystemBrushes.ControlText, arrow);
+            }
+            // A small funnel: the filter button.
+            int x = header.Right - FilterButtonWidth + 3;
+            e.Graphics.FillPolygon(SystemBrushes.ControlDarkDark, new[] { new Point(x, y - 2), new Point(x + 8, y - 2), new Point(x + 5, y + 1),
+                new Point(x + 5, y + 5), new Point(x + 3, y + 4), new Point(x + 3, y + 1) });
+        }
+
+        /// <summary>A click on the filter button at a header's right edge opens the column's filter list.</summary>
+        internal override bool OnColumnHeaderClick(DataGridViewCellMouseEventArgs e, GridColumn column)
+        {
+            DataGridView grid = Grid;
+            if (grid == null || !HasFilterButton(column)) return false;
+            Rectangle header = grid.GetCellDisplayRectangle(e.ColumnIndex, -1, false);
+            if (e.X < header.Width - FilterButtonWidth) return false;
+            ShowFilterPopup(column, new Point(header.Left, header.Bottom));
+            return true;
+        }
+
+        /// <summary>Lists (All), (Blanks) and the column's values; picking one filters the column by it.</summary>
+        private void ShowFilterPopup(GridColumn column, Point location)
+        {
+            RepositoryItemComboBox comboBox = new RepositoryItemComboBox();
+            comboBox.Items.Add(new FilterItem("(All)", AllFilterValue));
+            IList list = DataSource as IList;
+            Dictionary<object, int> firstRows = new Dictionary<object, int>();
+            List<object> values = new List<object>();
+            bool blanks = false;
+            for (int listIndex = 0; list != null && listIndex < list.Count; listIndex++)
+            {
+                object value = GetListSourceRowCellValue(listIndex, column);
+                if (value == null || value is DBNull || (value is string && ((string)value).Length == 0))
+                {
+                    blanks = true;
+                    continue;
+                }
+                if (firstRows.ContainsKey(value)) continue;
+                firstRows.Add(value, listIndex);
+                values.Add(value);
+            }
+            values.Sort(CompareValues);
+            if (blanks) comboBox.Items.Add(new FilterItem("(Blanks)", BlanksFilterValue));
+            foreach (object value in values) comboBox.Items.Add(new FilterItem(GetDisplayText(firstRows[value], column, value, GridControl.InvalidRowHandle), value));
+            RaiseShowFilterPopupListBox(new FilterPopupListBoxEventArgs(column, comboBox));
+
+            ListBox listBox = new ListBox();
+            listBox.BorderStyle = BorderStyle.None;
+            listBox.IntegralHeight = false;
+            listBox.Font = Grid.Font;
+            foreach (object item in comboBox.Items) listBox.Items.Add(item);
+            int itemHeight = Math.Max(listBox.ItemHeight, listBox.Font.Height + 1);
+            listBox.Size = new Size(Math.Max(160, column.Width), Math.Min(320, itemHeight * listBox.Items.Count + 4));
+            ToolStripControlHost host = new ToolStripControlHost(listBox);
+            host.AutoSize = false;
+            host.Margin = Padding.Empty;
+            host.Padding = Padding.Empty;
+            host.Size = listBox.Size;
+            ToolStripDropDown dropDown = new ToolStripDropDown();
+            dropDown.Padding = Padding.Empty;
+            dropDown.Items.Add(host);
+            Action pick = delegate
+            {
+                object selected = listBox.SelectedItem;
+                dropDown.Close();
+                if (selected == null) return;
+                FilterItem item = selected as FilterItem;
+                object value = item != null ? item.Value : selected;
+                CriteriaOperator filter = value == AllFilterValue ? null
+                    : value == BlanksFilterValue ? new FunctionOperator(FunctionOperatorType.IsNullOrEmpty, new OperandProperty(column.FieldName))
+                    : (CriteriaOperator)new BinaryOperator(new OperandProperty(column.FieldName), new OperandValue(value), BinaryOperatorType.Equal);
+                SetColumnFilter(column, filter);
+            };
+            listBox.MouseClick += delegate { pick(); };
+            listBox.KeyDown += delegate(object sender, KeyEventArgs e)
+            {
+                if (e.KeyCode == Keys.Enter) pick();
+            };
+            DataGridView owner = Grid;
+            dropDown.Closed += delegate
+            {
+                if (owner.IsHandleCreated) owner.BeginInvoke((Action)dropDown.Dispose);
+            };
+            dropDown.Show(owner, location);
+            listBox.Focus();
         }
     }
 
