@@ -195,6 +195,10 @@ namespace DevExpress.XtraBars
             {
                 ShowAsRibbonItem(view);
             }
+            if (!inMenu && link != null && link.Links != null && link.Links.InQuickAccessToolbar && !string.IsNullOrEmpty(text))
+            {
+                view.DisplayStyle = image == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
+            }
             view.Enabled = Enabled;
             view.Available = (Visibility == BarItemVisibility.Always || Visibility == BarItemVisibility.OnlyInRuntime) && (link == null || link.Visible);
             view.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;

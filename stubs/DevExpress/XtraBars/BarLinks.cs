@@ -109,6 +109,9 @@ namespace DevExpress.XtraBars
         /// </summary>
         internal bool InRibbonGroup { get; set; }
 
+        /// <summary>The links of a ribbon's quick access toolbar: their items show their captions beside their glyphs.</summary>
+        internal bool InQuickAccessToolbar { get; set; }
+
         public BarItemLink Add(BarItem item)
         {
             return Add(item, false);

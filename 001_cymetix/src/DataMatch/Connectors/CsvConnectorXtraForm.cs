@@ -24,7 +24,7 @@ namespace DataMatch.Connectors
         public CsvConnectorXtraForm()
         {
             Text = "Delimited text file";
-            ClientSize = new Size(498, 260);
+            ClientSize = new Size(ClientSize.Width, 260);
             int y = 12;
             addRow("File:", fileNameButtonEdit, ref y, 360);
             fileNameButtonEdit.ButtonClick += fileNameButtonEdit_ButtonClick;

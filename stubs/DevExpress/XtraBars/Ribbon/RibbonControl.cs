@@ -65,7 +65,7 @@ namespace DevExpress.XtraBars.Ribbon
     {
         internal RibbonQuickAccessToolbar(RibbonControl ribbon)
         {
-            ItemLinks = new BarItemLinkCollection();
+            ItemLinks = new BarItemLinkCollection { InQuickAccessToolbar = true };
             ItemLinks.CollectionChanged += (s, e) => ribbon.RequestRebuild();
         }
 
@@ -357,6 +357,26 @@ namespace DevExpress.XtraBars.Ribbon
             pageStrip.Visible = showPage;
             Height = (showHeader ? headerStrip.PreferredSize.Height : 0) + (showPage ? pageStrip.PreferredSize.Height : 0);
             ResumeLayout();
+            LayoutStrips();
+        }
+
+        // Mono's ToolStrip leaves items added while it was hidden unplaced (invisible) until it is laid out again.
+        private void LayoutStrips()
+        {
+            headerStrip.PerformLayout();
+            pageStrip.PerformLayout();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            LayoutStrips();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            LayoutStrips();
         }
     }
 

@@ -1,0 +1,214 @@
+extern alias exe;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BrivoRia.Compressor;
+using BrivoRia.Core.Entities.Data;
+using BrivoRia.Core.Licensing;
+using BrivoRia.Core.SplashScreen;
+using BrivoRia.Engine;
+using BrivoRia.Engine.Tasks;
+using exe::BrivoRia;
+using exe::BrivoRia.Dashboard;
+using exe::BrivoRia.Data.Connectors;
+using exe::BrivoRia.Data.DataStorage;
+using exe::BrivoRia.ProcessingEngine;
+using Xunit;
+
+namespace BrivoRia.Tests
+{
+    public class StartTests
+    {
+        /// <summary>
+        /// Program.Main leaves the process-wide state of a finished program (session handlers of its
+        /// disposed views, the connection dialog's pending timer), so it runs in a domain of its own.
+        /// </summary>
+        [Fact]
+        public void MainShowsTheTrialMainWindowWithRibbonAndDashboardAndEndsOnCancel()
+        {
+            var domain = AppDomain.CreateDomain("BrivoRia.exe", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var user = (User)domain.CreateInstanceAndUnwrap(typeof(User).Assembly.FullName, typeof(User).FullName);
+                user.StartAndCancelTheConnectionDialog();
+
+                Assert.True(user.Ended, "the program did not end after the connection dialog was cancelled");
+                Assert.StartsWith("Trial Edition, " + user.Remains + " Days left", user.Splash);
+                Assert.EndsWith(" - Trial version (" + user.Remains + " days left)", user.Caption);
+                Assert.True(user.RibbonPages > 0);
+                Assert.Contains("ProjectWidget", user.Widgets);
+                Assert.Contains("VocabularyWidget", user.Widgets);
+                Assert.Contains("DictionaryWidget", user.Widgets);
+                Assert.True(user.MainFormDisposed);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        /// <summary>
+        /// Runs Program.Main on its own STA thread, with a timer on that thread acting as the user:
+        /// it clicks through the trial splash, notes what the main window shows once the connection
+        /// dialog is up (no database here), and cancels the dialog.
+        /// </summary>
+        public class User : MarshalByRefObject
+        {
+            public string Splash, Caption;
+            public int RibbonPages, Remains;
+            public string[] Widgets;
+            public bool Ended, MainFormDisposed;
+
+            public void StartAndCancelTheConnectionDialog()
+            {
+                var thread = new Thread(() =>
+                {
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            if (form is SplashScreen)
+                            {
+                                var launch = (Button)form.Controls.Find("launchButton", true)[0];
+                                Splash = launch.Text;
+                                launch.PerformClick();
+                            }
+                            else if (form is SqlCForm)
+                            {
+                                timer.Stop();
+                                Caption = Program.MainForm.Text;
+                                RibbonPages = Program.MainForm.Ribbon.Pages.Count;
+                                Widgets = Program.MainForm.Controls.OfType<DashboardControl>().Single().documents.Values
+                                    .Where(d => d.Control != null).Select(d => d.Control.GetType().Name).ToArray();
+                                ((Button)form.Controls.Find("CancelButton", true)[0]).PerformClick();
+                            }
+                        }
+                    };
+                    timer.Start();
+                    // Cancel calls Application.Exit inside MainForm_Load; Mono's Application.Run
+                    // then shows the form Exit already disposed and throws ObjectDisposedException.
+                    try { Program.Main(); }
+                    catch (ObjectDisposedException) { }
+                }) { IsBackground = true };
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                Ended = thread.Join(TimeSpan.FromMinutes(2));
+                Remains = Registration.GlobalRegistrationInstance.Remains;
+                MainFormDisposed = Program.MainForm.IsDisposed;
+            }
+        }
+    }
+
+    public class EngineTests
+    {
+        private const string Raw = "box boxes apple screw";
+
+        /// <summary>
+        /// The trial check Program.Main makes before anything runs.
+        /// </summary>
+        private static void BehindTheLicence()
+        {
+            Registration.ProductVersion = 2;
+            var registration = new Registration();
+            if (!registration.InstallationExists())
+                registration.InitInstallation();
+            Assert.False(Registration.GlobalRegistrationInstance.Expired);
+        }
+
+        private static DataStorage StorageToCompress()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Name");
+            table.Rows.Add(Raw);
+            var storage = new DataStorage { StandardedData = table, CompressedData = table.Copy() };
+            storage.CompressOptions["Name"] = CompressTypes.DeleteVowels;
+            return storage;
+        }
+
+        /// <summary>
+        /// Queues tasks through the engine and waits until it is idle again. Returns each reported
+        /// change as "task name|state|stage" taken when it was raised.
+        /// </summary>
+        private static List<string> Run(Action<BrivoRiaEngine> queue)
+        {
+            BehindTheLicence();
+            var engine = new BrivoRiaEngine();
+            var changes = new List<string>();
+            var idle = new ManualResetEvent(false);
+            engine.CurrentTaskStateChanged += (s, e) => changes.Add(e.TaskName + "|" + e.State + "|" + e.Data.Stage);
+            engine.EngineStateChanged += (s, e) => { if (engine.State == EngineState.Awaiting) idle.Set(); };
+            queue(engine);
+            Assert.True(idle.WaitOne(TimeSpan.FromSeconds(30)));
+            return changes;
+        }
+
+        private static string MissingFolderFile()
+        {
+            return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "export.json");
+        }
+
+        [Fact]
+        public void QueuedTaskGroupRunsItsTasksInOrderAndReportsTheirChanges()
+        {
+            var storage = StorageToCompress();
+            string file = Path.GetTempFileName();
+            try
+            {
+                var changes = Run(engine =>
+                {
+                    using (engine.TaskGroupInitiator("g"))
+                    {
+                        engine.Compress(storage);
+                        engine.ProcessExport(storage, SourceDb.JSON, file, null);
+                        engine.AcceptTaskGroup();
+                    }
+                });
+
+                // The export wrote what the compressing task had made of the data.
+                Assert.Equal("[{\"Name\":\"box bxs appl scrw\"}]", File.ReadAllText(file));
+                Assert.All(changes, c => Assert.StartsWith("g|", c));
+                var states = changes.Select(c => c.Split('|')[1]).ToList();
+                Assert.Equal(new[] { "Preparing", "Prepared", "Executing" }, states.Take(3));
+                Assert.Equal("Executed", states.Last());
+                var stages = changes.Select(c => c.Split('|')[2]).Where(st => st != "").ToList();
+                Assert.Equal(new[] { "Compressing..", "Getting data.." }, stages.Where((st, i) => i == 0 || stages[i - 1] != st));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TaskThatThrowsEndsInItsErrorState()
+        {
+            var changes = Run(engine => engine.ProcessExport(StorageToCompress(), SourceDb.JSON, MissingFolderFile(), null));
+
+            Assert.Equal(new[] { "Processing export|Preparing|", "Processing export|Prepared|",
+                "Processing export|Executing|", "Processing export|Error|Getting data.." }, changes);
+        }
+
+        [Fact]
+        public void GroupStopsAtTheTaskThatThrows()
+        {
+            var storage = StorageToCompress();
+            var changes = Run(engine =>
+            {
+                using (engine.TaskGroupInitiator("g"))
+                {
+                    engine.ProcessExport(storage, SourceDb.JSON, MissingFolderFile(), null);
+                    engine.Compress(storage);
+                    engine.AcceptTaskGroup();
+                }
+            });
+
+            Assert.Equal(Raw, storage.CompressedData.Rows[0]["Name"]);
+            Assert.DoesNotContain(changes, c => c.EndsWith("|Compressing.."));
+        }
+    }
+}
