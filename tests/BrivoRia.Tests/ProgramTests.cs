@@ -11,7 +11,6 @@ using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Licensing;
 using BrivoRia.Core.SplashScreen;
 using BrivoRia.Engine;
-using BrivoRia.Engine.Tasks;
 using exe::BrivoRia;
 using exe::BrivoRia.Dashboard;
 using exe::BrivoRia.Data.Connectors;
@@ -37,6 +36,7 @@ namespace BrivoRia.Tests
                 user.StartAndCancelTheConnectionDialog();
 
                 Assert.True(user.Ended, "the program did not end after the connection dialog was cancelled");
+                Assert.Null(user.Failure);
                 Assert.StartsWith("Trial Edition, " + user.Remains + " Days left", user.Splash);
                 Assert.EndsWith(" - Trial version (" + user.Remains + " days left)", user.Caption);
                 Assert.True(user.RibbonPages > 0);
@@ -58,7 +58,7 @@ namespace BrivoRia.Tests
         /// </summary>
         public class User : MarshalByRefObject
         {
-            public string Splash, Caption;
+            public string Splash, Caption, Failure;
             public int RibbonPages, Remains;
             public string[] Widgets;
             public bool Ended, MainFormDisposed;
@@ -81,10 +81,14 @@ namespace BrivoRia.Tests
                             else if (form is SqlCForm)
                             {
                                 timer.Stop();
-                                Caption = Program.MainForm.Text;
-                                RibbonPages = Program.MainForm.Ribbon.Pages.Count;
-                                Widgets = Program.MainForm.Controls.OfType<DashboardControl>().Single().documents.Values
-                                    .Where(d => d.Control != null).Select(d => d.Control.GetType().Name).ToArray();
+                                try
+                                {
+                                    Caption = Program.MainForm.Text;
+                                    RibbonPages = Program.MainForm.Ribbon.Pages.Count;
+                                    Widgets = Program.MainForm.Controls.OfType<DashboardControl>().Single().documents.Values
+                                        .Where(d => d.Control != null).Select(d => d.Control.GetType().Name).ToArray();
+                                }
+                                catch (Exception ex) { Failure = ex.ToString(); }
                                 ((Button)form.Controls.Find("CancelButton", true)[0]).PerformClick();
                             }
                         }
@@ -94,6 +98,7 @@ namespace BrivoRia.Tests
                     // then shows the form Exit already disposed and throws ObjectDisposedException.
                     try { Program.Main(); }
                     catch (ObjectDisposedException) { }
+                    catch (Exception ex) { Failure = ex.ToString(); }
                 }) { IsBackground = true };
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
@@ -209,6 +214,7 @@ namespace BrivoRia.Tests
 
             Assert.Equal(Raw, storage.CompressedData.Rows[0]["Name"]);
             Assert.DoesNotContain(changes, c => c.EndsWith("|Compressing.."));
+            Assert.Equal("g|Error|", changes.Last());
         }
     }
 }

@@ -34,9 +34,9 @@ namespace BrivoRia.Dictionaries
             content.Controls.Add(ElementsGrid);
             Controls.Add(content);
             Controls.SetChildIndex(content, Controls.Count - 1);
+            ClientSize = new System.Drawing.Size(604, 395);
             OkButton.Location = new System.Drawing.Point(436, 360);
             CancelButton.Location = new System.Drawing.Point(517, 360);
-            ClientSize = new System.Drawing.Size(604, 395);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Edit Numeric Expressions";
             Load += EditNumericExpressionDialog_Load;

@@ -27,9 +27,9 @@ namespace BrivoRia.Dictionaries
             Controls.Add(DictionaryComboBoxEdit);
             Controls.Add(WordsMemoEdit);
             DictionaryComboBoxEdit.SelectedIndexChanged += DictionaryComboBoxEdit_SelectedIndexChanged;
+            ClientSize = new System.Drawing.Size(384, 347);
             OkButton.Location = new System.Drawing.Point(216, 312);
             CancelButton.Location = new System.Drawing.Point(297, 312);
-            ClientSize = new System.Drawing.Size(384, 347);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Exception Dictionaries";
             Load += ExceptionDictionaryDialog_Load;

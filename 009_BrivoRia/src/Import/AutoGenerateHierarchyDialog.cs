@@ -57,9 +57,9 @@ namespace BrivoRia.Import
             content.Controls.Add(ElementsGrid);
             Controls.Add(content);
             Controls.SetChildIndex(content, Controls.Count - 1);
+            ClientSize = new System.Drawing.Size(465, 395);
             OkButton.Location = new System.Drawing.Point(300, 360);
             CancelButton.Location = new System.Drawing.Point(380, 360);
-            ClientSize = new System.Drawing.Size(465, 395);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Generate Hierarchy";
         }

@@ -33,9 +33,9 @@ namespace BrivoRia.Import
             content.Controls.Add(ColumnSelector);
             Controls.Add(content);
             Controls.SetChildIndex(content, Controls.Count - 1);
+            ClientSize = new System.Drawing.Size(785, 555);
             OkButton.Location = new System.Drawing.Point(620, 520);
             CancelButton.Location = new System.Drawing.Point(700, 520);
-            ClientSize = new System.Drawing.Size(785, 555);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Select Fields";
         }

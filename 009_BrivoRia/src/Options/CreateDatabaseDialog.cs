@@ -17,9 +17,9 @@ namespace BrivoRia.Options
             DatabaseNameTextEdit.Properties.MaxLength = 128;
             Controls.Add(new LabelControl { Text = "Database name:", Location = new System.Drawing.Point(12, 15) });
             Controls.Add(DatabaseNameTextEdit);
+            ClientSize = new System.Drawing.Size(332, 81);
             OkButton.Location = new System.Drawing.Point(164, 46);
             CancelButton.Location = new System.Drawing.Point(245, 46);
-            ClientSize = new System.Drawing.Size(332, 81);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Create Database";
         }

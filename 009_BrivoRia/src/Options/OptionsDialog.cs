@@ -42,9 +42,9 @@ namespace BrivoRia.Options
                 PagesListBox.Items.Add(new PageItem(page));
             }
             PagesListBox.SelectedIndexChanged += PagesListBox_SelectedIndexChanged;
+            ClientSize = new System.Drawing.Size(755, 465);
             OkButton.Location = new System.Drawing.Point(590, 430);
             CancelButton.Location = new System.Drawing.Point(670, 430);
-            ClientSize = new System.Drawing.Size(755, 465);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Options";
             Load += OptionsDialog_Load;

@@ -17,9 +17,9 @@ namespace BrivoRia.Output
             ColumnNameTextEdit = new TextEdit { Location = new System.Drawing.Point(100, 12), Size = new System.Drawing.Size(220, 20) };
             Controls.Add(new LabelControl { Text = "Column name:", Location = new System.Drawing.Point(12, 15) });
             Controls.Add(ColumnNameTextEdit);
+            ClientSize = new System.Drawing.Size(332, 81);
             OkButton.Location = new System.Drawing.Point(164, 46);
             CancelButton.Location = new System.Drawing.Point(245, 46);
-            ClientSize = new System.Drawing.Size(332, 81);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Add Column";
         }

@@ -26,9 +26,9 @@ namespace BrivoRia.Output
             Controls.Add(OutputFormatTextEdit);
             Controls.Add(new LabelControl { Text = "Conversion:", Location = new System.Drawing.Point(12, 65) });
             Controls.Add(ConversionTextEdit);
+            ClientSize = new System.Drawing.Size(382, 131);
             OkButton.Location = new System.Drawing.Point(214, 96);
             CancelButton.Location = new System.Drawing.Point(295, 96);
-            ClientSize = new System.Drawing.Size(382, 131);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Set Output";
         }

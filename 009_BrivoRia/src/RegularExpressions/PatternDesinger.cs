@@ -42,9 +42,9 @@ namespace BrivoRia.RegularExpressions
                 Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right
             };
             Controls.Add(SamplesListBox);
+            ClientSize = new System.Drawing.Size(482, 391);
             OkButton.Location = new System.Drawing.Point(314, 356);
             CancelButton.Location = new System.Drawing.Point(395, 356);
-            ClientSize = new System.Drawing.Size(482, 391);
             Text = "Pattern Designer";
             ExpressionTextEdit.EditValueChanged += (sender, e) => ShowSamples();
             Load += PatternDesinger_Load;

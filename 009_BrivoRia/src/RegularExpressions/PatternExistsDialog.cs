@@ -26,9 +26,9 @@ namespace BrivoRia.RegularExpressions
             });
             Controls.Add(new LabelControl { Text = "New name:", Location = new System.Drawing.Point(12, 43), Visible = askNewName });
             Controls.Add(NewNameTextEdit);
+            ClientSize = new System.Drawing.Size(332, 111);
             OkButton.Location = new System.Drawing.Point(164, 76);
             CancelButton.Location = new System.Drawing.Point(245, 76);
-            ClientSize = new System.Drawing.Size(332, 111);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Pattern Exists";
         }

@@ -42,9 +42,9 @@ namespace BrivoRia.RegularExpressions
             PatternsGrid.ViewCollection.Add(PatternsView);
             Controls.Add(PatternsGrid);
             selection = new GridCheckMarksSelection(PatternsView);
+            ClientSize = new System.Drawing.Size(484, 387);
             OkButton.Location = new System.Drawing.Point(316, 352);
             CancelButton.Location = new System.Drawing.Point(397, 352);
-            ClientSize = new System.Drawing.Size(484, 387);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Select Patterns";
             Load += SelectPatternDialog_Load;

@@ -16,9 +16,9 @@ namespace BrivoRia.Users
             UserControl = new EditUserControl { Dock = DockStyle.Top, IsNewUser = false, User = user };
             Controls.Add(UserControl);
             Controls.SetChildIndex(UserControl, 0);
+            ClientSize = new System.Drawing.Size(429, 235);
             OkButton.Location = new System.Drawing.Point(280, 200);
             CancelButton.Location = new System.Drawing.Point(354, 200);
-            ClientSize = new System.Drawing.Size(429, 235);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Edit User";
             Load += (sender, e) => UserControl.Initialize();

@@ -24,9 +24,9 @@ namespace BrivoRia.Vocabulary
             Controls.Add(new LabelControl { Text = "Words (one per line):", Location = new System.Drawing.Point(12, 9) });
             Controls.Add(WordsMemoEdit);
             Controls.Add(OptionsControl);
+            ClientSize = new System.Drawing.Size(384, 369);
             OkButton.Location = new System.Drawing.Point(216, 334);
             CancelButton.Location = new System.Drawing.Point(297, 334);
-            ClientSize = new System.Drawing.Size(384, 369);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Add Words";
         }

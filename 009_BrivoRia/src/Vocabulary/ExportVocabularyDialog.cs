@@ -20,9 +20,9 @@ namespace BrivoRia.Vocabulary
             PathButtonEdit.ButtonClick += PathButtonEdit_ButtonClick;
             Controls.Add(CategoryLabel);
             Controls.Add(PathButtonEdit);
+            ClientSize = new System.Drawing.Size(384, 105);
             OkButton.Location = new System.Drawing.Point(216, 70);
             CancelButton.Location = new System.Drawing.Point(297, 70);
-            ClientSize = new System.Drawing.Size(384, 105);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Export Vocabulary";
         }

@@ -66,9 +66,9 @@ namespace BrivoRia.Attributes.GenerateWizard
                     DefinitionComboBoxEdit.Properties.Items.Add(new DefinitionItem(definition));
                 }
             }
+            ClientSize = new System.Drawing.Size(412, 287);
             OkButton.Location = new System.Drawing.Point(244, 252);
             CancelButton.Location = new System.Drawing.Point(325, 252);
-            ClientSize = new System.Drawing.Size(412, 287);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Generate Attribute: " + wordsCaption;
         }

@@ -23,9 +23,9 @@ namespace BrivoRia.Import.Folder
             Controls.Add(NameTextEdit);
             Controls.Add(new LabelControl { Text = "Description:", Location = new System.Drawing.Point(12, 41) });
             Controls.Add(DescriptionMemoEdit);
+            ClientSize = new System.Drawing.Size(332, 155);
             OkButton.Location = new System.Drawing.Point(164, 120);
             CancelButton.Location = new System.Drawing.Point(245, 120);
-            ClientSize = new System.Drawing.Size(332, 155);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Add Folder";
         }

@@ -25,9 +25,9 @@ namespace BrivoRia.Import.Folder
             AddFolderButton.Click += AddFolderButton_Click;
             Controls.Add(FoldersListBox);
             Controls.Add(AddFolderButton);
+            ClientSize = new System.Drawing.Size(324, 257);
             OkButton.Location = new System.Drawing.Point(156, 222);
             CancelButton.Location = new System.Drawing.Point(237, 222);
-            ClientSize = new System.Drawing.Size(324, 257);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Put Data Source to Folder";
         }

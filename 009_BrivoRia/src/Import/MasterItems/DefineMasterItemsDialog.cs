@@ -21,9 +21,9 @@ namespace BrivoRia.Import.MasterItems
             content.Controls.Add(AllItemsControl);
             Controls.Add(content);
             Controls.SetChildIndex(content, Controls.Count - 1);
+            ClientSize = new System.Drawing.Size(885, 595);
             OkButton.Location = new System.Drawing.Point(720, 560);
             CancelButton.Location = new System.Drawing.Point(800, 560);
-            ClientSize = new System.Drawing.Size(885, 595);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Define Master Items";
             Load += DefineMasterItemsDialog_Load;

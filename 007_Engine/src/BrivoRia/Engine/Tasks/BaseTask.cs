@@ -259,8 +259,9 @@ namespace BrivoRia.Engine.Tasks
                 ChangeState(TaskState.Prepared);
                 ChangeState(TaskState.Executing);
                 var result = Execute(callData);
-                // A cancel that arrives after Execute returns still marks the result Canceled.
-                var finalState = CancelationPending ? TaskState.Canceled : TaskState.Executed;
+                // A cancel that arrives after Execute returns still marks the result Canceled; an
+                // Error result (a group whose task failed) stays Error.
+                var finalState = CancelationPending ? TaskState.Canceled : result.TaskState == TaskState.Error ? TaskState.Error : TaskState.Executed;
                 ChangeState(finalState);
                 // A null result from Execute(TInputType) throws here, and the Error state then
                 // follows the Executed event.
