@@ -405,6 +405,11 @@ namespace BrivoRia.Options
 
         protected override void Dispose(bool disposing)
         {
+            // A pending server timer must not fire on the disposed control.
+            if (disposing)
+            {
+                StopServerTimer();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
