@@ -216,5 +216,21 @@ namespace BrivoRia.Tests
             Assert.DoesNotContain(changes, c => c.EndsWith("|Compressing.."));
             Assert.Equal("g|Error|", changes.Last());
         }
+
+        [Fact]
+        public void FinishedTaskReachesTheProgramsCallback()
+        {
+            BehindTheLicence();
+            var engine = new BrivoRiaEngine();
+            var finished = new ManualResetEvent(false);
+            BrivoRia.Engine.Tasks.TaskWorkResult result = null;
+            engine.TaskFinished += (s, e) => { result = e.Result; finished.Set(); };
+
+            // Calculating categories needs the product database, which none of these machines has.
+            engine.CalculateStatistics(null);
+
+            Assert.True(finished.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.Equal(BrivoRia.Engine.Tasks.TaskState.Error, result.TaskState);
+        }
     }
 }

@@ -43,8 +43,8 @@ namespace BrivoRia.Dialogs
 
         private void OkButton_Click(object sender, EventArgs e)
         {
-            if (!ValidateUserInput())
-                DialogResult = DialogResult.None;
+            if (ValidateUserInput())
+                DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
@@ -66,7 +66,6 @@ namespace BrivoRia.Dialogs
             // OkButton
             // 
             OkButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            OkButton.DialogResult = DialogResult.OK;
             OkButton.Location = new System.Drawing.Point(128, 232);
             OkButton.Name = "OkButton";
             OkButton.Size = new System.Drawing.Size(75, 23);

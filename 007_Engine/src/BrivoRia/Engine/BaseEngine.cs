@@ -525,33 +525,41 @@ namespace BrivoRia.Engine
                     var al = Assembly.LoadFile(path);
                     foreach (var type in GetLoadableTypes(al))
                     {
-                        foreach (var method in type.GetMethods())
+                        // A type whose members need a library the runtime lacks is skipped.
+                        try
                         {
-                            var attrs =
-                                method.GetCustomAttributes(
-                                    typeof (EngineTaskCallBackMethodAttribute), true)
-                                as EngineTaskCallBackMethodAttribute[];
-                            if (attrs == null || attrs.Length == 0)
+                            foreach (var method in type.GetMethods())
                             {
-                                continue;
-                            }
+                                var attrs =
+                                    method.GetCustomAttributes(
+                                        typeof (EngineTaskCallBackMethodAttribute), true)
+                                    as EngineTaskCallBackMethodAttribute[];
+                                if (attrs == null || attrs.Length == 0)
+                                {
+                                    continue;
+                                }
 
-                            foreach (var attr in attrs)
-                            {
-                                if (!_mapTaskFacility.ContainsKey(attr.TaskName))
+                                foreach (var attr in attrs)
                                 {
-                                    _mapTaskFacility.Add(
-                                        attr.TaskName,
-                                        new List<MethodInfo>
-                                            {
-                                                method
-                                            });
-                                }
-                                else
-                                {
-                                    _mapTaskFacility[attr.TaskName].Add(method);
+                                    if (!_mapTaskFacility.ContainsKey(attr.TaskName))
+                                    {
+                                        _mapTaskFacility.Add(
+                                            attr.TaskName,
+                                            new List<MethodInfo>
+                                                {
+                                                    method
+                                                });
+                                    }
+                                    else
+                                    {
+                                        _mapTaskFacility[attr.TaskName].Add(method);
+                                    }
                                 }
                             }
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.Error(ex);
                         }
                     }
                 }
