@@ -266,6 +266,11 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
             }
             if (maximizedDocument != null)
             {
+                WidgetContainer maximizedFrame;
+                if (maximizedDocument.MaximizedControl == null && frames.TryGetValue(maximizedDocument, out maximizedFrame))
+                {
+                    maximizedFrame.Bounds = host.ClientRectangle;
+                }
                 return;
             }
             var columns = StackGroups.Select(g => g.Items.Where(d => frames.ContainsKey(d)).Cast<BaseDocument>().ToList()).ToList();
@@ -291,7 +296,6 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
                 {
                     WidgetContainer frame = frames[document];
                     int height = ((Document)document).Height > 0 ? ((Document)document).Height : DefaultDocumentHeight;
-                    frame.Dock = DockStyle.None;
                     frame.Visible = true;
                     frame.Bounds = new Rectangle(left, top, width, height);
                     top += height + spacing;
@@ -319,11 +323,9 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
                 host.Controls.Add(document.MaximizedControl);
                 document.MaximizedControl.Visible = true;
             }
-            else
-            {
-                frames[document].Dock = DockStyle.Fill;
-            }
             host.ResumeLayout();
+            // The frame is sized by its bounds, not docked Fill: Mono leaves an undocked frame at its fill size.
+            LayoutDocuments();
             document.RaiseMaximized();
         }
 
