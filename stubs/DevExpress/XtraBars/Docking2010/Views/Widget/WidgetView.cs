@@ -395,7 +395,9 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
             {
                 IButton target = button;
                 var headerButton = target as CustomHeaderButton;
-                Button control = MakeButton(headerButton != null && headerButton.Image == null ? headerButton.Caption : string.Empty, headerButton?.Image, (s, e) => document.RaiseCustomButtonClick(target));
+                // The tooltip (else the caption) is shown beside the image, which may be a blank placeholder.
+                string text = headerButton == null ? string.Empty : !string.IsNullOrEmpty(headerButton.ToolTip) ? headerButton.ToolTip : headerButton.Caption;
+                Button control = MakeButton(text, headerButton?.Image, (s, e) => document.RaiseCustomButtonClick(target));
                 control.Visible = button.Visible;
                 control.Enabled = button.Enabled;
                 buttons.Controls.Add(control);
@@ -425,9 +427,9 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
 
         private static Button MakeButton(string text, Image image, EventHandler click)
         {
-            var button = new Button { Text = text, Image = image, FlatStyle = FlatStyle.Flat, Width = 24, Height = 22, Margin = new Padding(1) };
+            var button = new Button { Text = text, Image = image, TextImageRelation = TextImageRelation.ImageBeforeText, FlatStyle = FlatStyle.Flat, Width = 24, Height = 22, Margin = new Padding(1) };
             button.FlatAppearance.BorderSize = 0;
-            if (image == null && !string.IsNullOrEmpty(text))
+            if (!string.IsNullOrEmpty(text))
             {
                 button.AutoSize = true;
             }
