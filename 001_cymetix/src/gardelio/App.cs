@@ -27,23 +27,22 @@ namespace gardelio
 
             public static class SubDirs
             {
-                public const string Projects = "Projects";
-                public const string Dictionaries = "Dictionaries";
-                public const string EmailCleaner = "EmailCleaner";
+                public const string Projects = BrivoRia.Core.Paths.Projects;
+                public const string Dictionaries = BrivoRia.Core.Paths.Dictionaries;
+                public const string EmailCleaner = BrivoRia.Core.Paths.EmailCleaner;
             }
 
-            private const string applicationFolder = "BrivoRia";
             private const string settingsFileName = "paths.txt";
             private static Dictionary<string, string> settings;
 
             public static string DataPath
             {
-                get { return ensure(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), applicationFolder)); }
+                get { return ensure(BrivoRia.Core.Paths.DataPath); }
             }
 
             public static string CommonDataPath
             {
-                get { return Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), applicationFolder); }
+                get { return BrivoRia.Core.Paths.CommonDataPath; }
             }
 
             /// <summary>
@@ -51,7 +50,7 @@ namespace gardelio
             /// </summary>
             public static string Internal
             {
-                get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Internal"); }
+                get { return BrivoRia.Core.Paths.Internal; }
             }
 
             public static string Temp
