@@ -134,10 +134,7 @@ namespace DataMatch
 			set
 			{
 				exportAction = value;
-				// Only the setter of ExportAction picks the filter. The field's initial value
-				// NonDupsAndMasterRecordRemaining does not set OnRowFiltering, so the delegate
-				// stays null until this property is assigned. None and any unlisted value also
-				// leave it null.
+				// None and any unlisted value leave the filter null.
 				switch(exportAction)
 				{
 					case ExportActions.AllRecordsAndFlagDuplicates:
@@ -160,6 +157,14 @@ namespace DataMatch
 						break;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The default action's filter is in force from the start, not only once ExportAction is assigned.
+		/// </summary>
+		public FinalExportSettings()
+		{
+			ExportAction = exportAction;
 		}
 
 		private ResultIndexer resultIndexer;
