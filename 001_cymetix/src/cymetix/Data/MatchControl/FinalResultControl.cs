@@ -128,9 +128,10 @@ namespace cymetix.Data.MatchControl
                 MiscRoutines.MakeColumnsReadOnly(gridView);
 
                 progressBarControl.Visible = false;
-                exportBarButtonItem.Enabled = true;
-                openReportBarButtonItem.Enabled = true;
-                designReportBarButtonItem.Enabled = true;
+                // Export and the reports stay disabled in the evaluation version (see Indexer).
+                exportBarButtonItem.Enabled = Registration.Registered;
+                openReportBarButtonItem.Enabled = Registration.Registered;
+                designReportBarButtonItem.Enabled = Registration.Registered;
                 Application.DoEvents();
                 Cursor.Current = previousCursor;
                 result = true;
