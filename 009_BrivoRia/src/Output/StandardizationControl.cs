@@ -367,6 +367,8 @@ namespace BrivoRia.Output
 						{
 							if (exportDialog.ShowDialog() == DialogResult.OK)
 							{
+								// The XML export writes the table under its name.
+								dataTable2.TableName = exportDialog.TableName;
 								DMController.Export(sourceDb, connectionString, exportDialog.TableName, dataTable2);
 							}
 							return;
