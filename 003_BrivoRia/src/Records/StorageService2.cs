@@ -24,19 +24,19 @@ namespace Records
         }
 
         /// <summary>
-        /// progress is passed by ref, so the wrapped service's updates reach the caller's variable
-        /// directly.
+        /// isCanceled is passed by ref, so the wrapped service sees the caller's cancel while it
+        /// runs.
         /// </summary>
-        public void ExportToXML(string fileName, Guid projectId, ref int progress)
+        public void ExportToXML(string fileName, Guid projectId, ref int isCanceled)
         {
             CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
-            storageService.ExportToXML(fileName, projectId, ref progress);
+            storageService.ExportToXML(fileName, projectId, ref isCanceled);
         }
 
-        public void ExportToXML(string fileName, Guid projectId, List<Guid> ids, ref int progress)
+        public void ExportToXML(string fileName, Guid projectId, List<Guid> definitions, ref int isCanceled)
         {
             CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
-            storageService.ExportToXML(fileName, projectId, ids, ref progress);
+            storageService.ExportToXML(fileName, projectId, definitions, ref isCanceled);
         }
 
         public bool IsProjectExists(string name, out Guid projectId)

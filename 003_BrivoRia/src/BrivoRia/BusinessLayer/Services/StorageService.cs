@@ -290,18 +290,18 @@ namespace BrivoRia.BusinessLayer.Services
         /// <summary>
         /// Writes the project with all its tables to an XML file that ImportFromXML reads.
         /// </summary>
-        public void ExportToXML(string fileName, Guid projectId, ref int progress)
+        public void ExportToXML(string fileName, Guid projectId, ref int isCanceled)
         {
-            ExportToXML(fileName, projectId, null, ref progress);
+            ExportToXML(fileName, projectId, null, ref isCanceled);
         }
 
         /// <summary>
-        /// Writes the project to an XML file; with data set ids, only those data sets and their
-        /// product items go with it. progress runs from 0 to 100.
+        /// Writes the project to an XML file; with category ids ("Export rules"), only those
+        /// categories and their parents go with it, with their attributes and rules, and no data
+        /// sets. A non-zero isCanceled stops the export before the file is written.
         /// </summary>
-        public void ExportToXML(string fileName, Guid projectId, List<Guid> ids, ref int progress)
+        public void ExportToXML(string fileName, Guid projectId, List<Guid> definitions, ref int isCanceled)
         {
-            progress = 0;
             var storage = new DM_Storage();
             using (var db = new DMDataContext(Session.Current.Connection.ConnectionString))
             {
@@ -311,15 +311,23 @@ namespace BrivoRia.BusinessLayer.Services
                 storage.Projects.AddRange(db.Projects.Where(p => p.Id == projectId));
                 storage.ProjectsUser.AddRange(db.ProjectUsers.Where(p => p.ProjectId == projectId));
                 storage.ProjectSettings.AddRange(db.ProjectSettings.Where(p => p.ProjectId == projectId));
-                progress = 10;
+                if (isCanceled != 0) return;
 
-                var definitionIds = db.Definitions.Where(d => d.ProjectId == projectId).Select(d => d.Id);
-                storage.Definitions.AddRange(db.Definitions.Where(d => d.ProjectId == projectId));
-                storage.Properties.AddRange(db.Properties.Where(p => p.ProjectId == projectId));
-                storage.PropertyDefinitions.AddRange(db.PropertyDefinitions.Where(p => definitionIds.Contains(p.DefinitionId)));
-                var propertyDefinitionIds = db.PropertyDefinitions.Where(p => definitionIds.Contains(p.DefinitionId)).Select(p => p.Id);
-                storage.PropertyDefinitionRelations.AddRange(db.PropertyDefinitionRelations.Where(r => propertyDefinitionIds.Contains(r.GeneralPropertyId)));
-                progress = 25;
+                var projectDefinitions = db.Definitions.Where(d => d.ProjectId == projectId).ToList();
+                var definitionIds = new HashSet<Guid>(projectDefinitions.Select(d => d.Id).Where(id => definitions == null || definitions.Contains(id)));
+                CollectParentIdsToSet(projectDefinitions, definitionIds);
+                storage.Definitions.AddRange(projectDefinitions.Where(d => definitionIds.Contains(d.Id)));
+                var projectDefinitionIds = db.Definitions.Where(d => d.ProjectId == projectId).Select(d => d.Id);
+                var propertyDefinitions = db.PropertyDefinitions.Where(p => projectDefinitionIds.Contains(p.DefinitionId)).ToList()
+                    .Where(p => definitionIds.Contains(p.DefinitionId)).ToList();
+                storage.PropertyDefinitions.AddRange(propertyDefinitions);
+                var propertyIds = new HashSet<Guid>(propertyDefinitions.Select(p => p.PropertyId));
+                storage.Properties.AddRange(db.Properties.Where(p => p.ProjectId == projectId).ToList().Where(p => definitions == null || propertyIds.Contains(p.Id)));
+                var propertyDefinitionIds = new HashSet<Guid>(propertyDefinitions.Select(p => p.Id));
+                var projectPropertyDefinitionIds = db.PropertyDefinitions.Where(p => projectDefinitionIds.Contains(p.DefinitionId)).Select(p => p.Id);
+                storage.PropertyDefinitionRelations.AddRange(db.PropertyDefinitionRelations.Where(r => projectPropertyDefinitionIds.Contains(r.GeneralPropertyId)).ToList()
+                    .Where(r => propertyDefinitionIds.Contains(r.GeneralPropertyId) && propertyDefinitionIds.Contains(r.DependentPropertyId)));
+                if (isCanceled != 0) return;
 
                 var wordIds = db.VocabularyWords.Where(w => w.ProjectId == projectId).Select(w => w.Id);
                 storage.VocabularyWords.AddRange(db.VocabularyWords.Where(w => w.ProjectId == projectId));
@@ -328,19 +336,21 @@ namespace BrivoRia.BusinessLayer.Services
                 var regexpIds = db.Regexps.Where(r => r.ProjectId == projectId).Select(r => r.Id);
                 storage.Regexps.AddRange(db.Regexps.Where(r => r.ProjectId == projectId));
                 storage.RegexpRelations.AddRange(db.RegexpRelations.Where(r => regexpIds.Contains(r.ParentId.Value)));
-                storage.Rules.AddRange(db.Rules.Where(r => r.ProjectId == projectId));
-                progress = 40;
+                var rules = db.Rules.Where(r => r.ProjectId == projectId).ToList().Where(r => definitionIds.Contains(r.DefinitionId)).ToList();
+                storage.Rules.AddRange(rules);
+                if (isCanceled != 0) return;
 
                 var formatIds = db.Formats.Where(f => f.ProjectId == projectId).Select(f => f.Id);
                 storage.Formats.AddRange(db.Formats.Where(f => f.ProjectId == projectId));
-                storage.FormatDefinitions.AddRange(db.Format_Definitions.Where(f => formatIds.Contains(f.FormatId)));
+                storage.FormatDefinitions.AddRange(db.Format_Definitions.Where(f => formatIds.Contains(f.FormatId)).ToList().Where(f => definitionIds.Contains(f.DefinitionId)));
                 var columnIds = db.OutputColumns.Where(c => c.ProjectId == projectId).Select(c => c.Id);
+                var ruleIds = new HashSet<Guid>(rules.Select(r => r.Id));
                 storage.OutputColumns.AddRange(db.OutputColumns.Where(c => c.ProjectId == projectId));
-                storage.OutputColumnRules.AddRange(db.OutputColumnRules.Where(r => columnIds.Contains(r.ColumnId)));
+                storage.OutputColumnRules.AddRange(db.OutputColumnRules.Where(r => columnIds.Contains(r.ColumnId)).ToList().Where(r => ruleIds.Contains(r.RuleId)));
                 storage.OutputColumnDescriptions.AddRange(db.OutputColumn_Descriptions.Where(d => columnIds.Contains(d.OutputColumnId)));
-                progress = 55;
+                if (isCanceled != 0) return;
 
-                var dataSets = db.DataSets.Where(d => d.ProjectId == projectId && (ids == null || ids.Contains(d.Id)));
+                var dataSets = db.DataSets.Where(d => d.ProjectId == projectId && definitions == null);
                 var dataSetIds = dataSets.Select(d => d.Id);
                 storage.DataSets.AddRange(dataSets);
                 storage.DataSetSelections.AddRange(db.DataSetSelections.Where(d => dataSetIds.Contains(d.DataSetId)));
@@ -348,7 +358,7 @@ namespace BrivoRia.BusinessLayer.Services
                 storage.DataSetFolders.AddRange(db.DataSetFolders.Where(f => dataSetIds.Contains(f.DataSetId)));
                 storage.MasterDatas.AddRange(db.MasterDatas.Where(m => m.ProjectId == projectId));
                 storage.ProductItemImportFields.AddRange(db.ProductItem_ImportFields.Where(f => dataSetIds.Contains(f.DataSetId)));
-                progress = 65;
+                if (isCanceled != 0) return;
 
                 var items = db.ProductItems.Where(p => p.ProjectId == projectId && dataSetIds.Contains(p.DataSetId));
                 var itemIds = items.Select(p => p.Id);
@@ -358,13 +368,12 @@ namespace BrivoRia.BusinessLayer.Services
                 var outputDataIds = db.OutputDatas.Where(o => itemIds.Contains(o.ProductItemId)).Select(o => o.Id);
                 storage.OutputDatas.AddRange(db.OutputDatas.Where(o => itemIds.Contains(o.ProductItemId)));
                 storage.OutputDataColumns.AddRange(db.OutputDataColumns.Where(o => outputDataIds.Contains(o.OutputDataId)));
-                progress = 85;
+                if (isCanceled != 0) return;
             }
 
             var serializer = new System.Xml.Serialization.XmlSerializer(typeof(DM_Storage));
             using (var writer = new System.IO.StreamWriter(fileName))
                 serializer.Serialize(writer, storage);
-            progress = 100;
         }
 
         public partial class ImportItem
