@@ -45,10 +45,10 @@ namespace Records
         /// <summary>
         /// Both optional flags default to false and, like the id lists, are forwarded unchanged.
         /// </summary>
-        public PeriodMatchingStatisticInfo GetPeriodMatchingStatistic(List<System.Guid> periodIds, List<System.Guid> projectIds, bool excludeSecondSource = false, bool fillEmptyRecords = false)
+        public PeriodMatchingStatisticInfo GetPeriodMatchingStatistic(List<System.Guid> dataSources, List<System.Guid> definitions, bool getForAllDataSets = false, bool getForAllDefinitions = false)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            PeriodMatchingStatisticInfo ret_ = _instance.GetPeriodMatchingStatistic(periodIds, projectIds, excludeSecondSource, fillEmptyRecords);
+            PeriodMatchingStatisticInfo ret_ = _instance.GetPeriodMatchingStatistic(dataSources, definitions, getForAllDataSets, getForAllDefinitions);
             return ret_;
         }
 

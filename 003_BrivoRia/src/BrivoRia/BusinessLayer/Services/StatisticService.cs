@@ -42,7 +42,7 @@ namespace BrivoRia.BusinessLayer.Services
     }
 
     public PeriodMatchingStatisticInfo GetPeriodMatchingStatistic(List<Guid> orgTypeIds, List<Guid> ved, 
-      bool isApprove = false, bool isOnlyCommonOrg = false)
+      bool getForAllDataSets = false, bool getForAllDefinitions = false)
     {
       // This timeout is set on DataContext; the raw SqlCommand keeps its own default timeout of 30
       // seconds.
@@ -84,8 +84,8 @@ namespace BrivoRia.BusinessLayer.Services
             // an empty table, not null.
             conn.Parameters.AddWithValue("@OrgTypeIds", orgTypeIdTable).SqlDbType = SqlDbType.Structured;
             conn.Parameters.AddWithValue("@Ved", vedIds).SqlDbType = SqlDbType.Structured;
-            conn.Parameters.AddWithValue("@IsApproving", isApprove).SqlDbType = SqlDbType.Bit;
-            conn.Parameters.AddWithValue("@OnlyCommon", isOnlyCommonOrg).SqlDbType = SqlDbType.Bit;
+            conn.Parameters.AddWithValue("@GetForAllDataSets", getForAllDataSets).SqlDbType = SqlDbType.Bit;
+            conn.Parameters.AddWithValue("@GetForAllDefinitions", getForAllDefinitions).SqlDbType = SqlDbType.Bit;
 
             // The connection belongs to DataContext and may already be open; it is opened only
             // when needed and is left open afterwards.
