@@ -1,6 +1,6 @@
 // Stands in for DevExpress.XtraBars.Docking2010.Views (DevExpress WinForms document manager views): a view owns its
 // documents, asks for each document's control through QueryControl when it first shows it, and releases it when the
-// document leaves the view.
+// document leaves the view. Its layout is saved to and restored from the current user's registry.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using Microsoft.Win32;
 
 namespace DevExpress.XtraBars.Docking2010.Views
 {
@@ -198,13 +199,39 @@ namespace DevExpress.XtraBars.Docking2010.Views
         internal abstract Control Host { get; }
 
         /// <summary>
-        /// The layout of this view keeps no state of its own beyond its documents, so nothing is written.
+        /// Writes the view's layout under the current user's registry key path.
         /// </summary>
         public void SaveLayoutToRegistry(string path)
         {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+            {
+                SaveLayout(key);
+            }
         }
 
+        /// <summary>
+        /// Applies the layout saved under path; nothing changes when none was saved.
+        /// </summary>
         public void RestoreLayoutFromRegistry(string path)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
+            {
+                if (key != null)
+                {
+                    RestoreLayout(key);
+                    if (loaded)
+                    {
+                        LayoutDocuments();
+                    }
+                }
+            }
+        }
+
+        protected virtual void SaveLayout(RegistryKey key)
+        {
+        }
+
+        protected virtual void RestoreLayout(RegistryKey key)
         {
         }
 

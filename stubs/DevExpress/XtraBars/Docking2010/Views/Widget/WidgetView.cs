@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraBars.Docking;
+using Microsoft.Win32;
 
 namespace DevExpress.XtraBars.Docking2010.Views.Widget
 {
@@ -302,6 +303,59 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
                 }
             }
             host.ResumeLayout();
+        }
+
+        /// <summary>
+        /// The layout: the documents of each stack group in order (by ControlName), and each document's height.
+        /// </summary>
+        protected override void SaveLayout(RegistryKey key)
+        {
+            for (int index = 0; index < StackGroups.Count; index++)
+            {
+                key.SetValue("StackGroup" + index, StackGroups[index].Items.Select(d => d.ControlName ?? string.Empty).ToArray(), RegistryValueKind.MultiString);
+            }
+            foreach (Document document in LayoutDocumentsByName().Values)
+            {
+                key.SetValue(document.ControlName + ".Height", document.Height, RegistryValueKind.DWord);
+            }
+        }
+
+        /// <summary>
+        /// A document named in the saved layout moves to its saved group and place; documents it does not name stay.
+        /// </summary>
+        protected override void RestoreLayout(RegistryKey key)
+        {
+            Dictionary<string, Document> byName = LayoutDocumentsByName();
+            var saved = StackGroups.Select((g, index) => key.GetValue("StackGroup" + index) as string[]).ToList();
+            var named = new HashSet<string>(saved.Where(names => names != null).SelectMany(names => names).Where(byName.ContainsKey));
+            for (int index = 0; index < StackGroups.Count; index++)
+            {
+                var kept = StackGroups[index].Items.Where(d => !named.Contains(d.ControlName ?? string.Empty)).ToList();
+                var placed = saved[index] == null ? new List<Document>() : saved[index].Where(byName.ContainsKey).Select(name => byName[name]).ToList();
+                StackGroups[index].Items.Clear();
+                StackGroups[index].Items.AddRange(placed.Concat(kept).ToArray());
+            }
+            foreach (Document document in byName.Values)
+            {
+                object height = key.GetValue(document.ControlName + ".Height");
+                if (height is int)
+                {
+                    document.Height = (int)height;
+                }
+            }
+        }
+
+        private Dictionary<string, Document> LayoutDocumentsByName()
+        {
+            var byName = new Dictionary<string, Document>();
+            foreach (Document document in StackGroups.SelectMany(g => g.Items).Concat(Documents.OfType<Document>()))
+            {
+                if (!string.IsNullOrEmpty(document.ControlName) && !byName.ContainsKey(document.ControlName))
+                {
+                    byName.Add(document.ControlName, document);
+                }
+            }
+            return byName;
         }
 
         internal void Maximize(Document document)
