@@ -1843,13 +1843,13 @@ namespace BrivoRia
                     if (!File.Exists(file))
                         return false;
 
-                    var strings = File.ReadAllText(file).Split(new[] {";"}, StringSplitOptions.RemoveEmptyEntries);
+                    var strings = File.ReadAllLines(file);
 
                     using (var service = ServiceFactory.CreateVocabularyService(false))
                     {
                         foreach (var row in strings)
                         {
-                            var columns = row.Split(',');
+                            var columns = row.Split(new[] { BusinessLayer.Constants.WORD_VARIATIONS_DICTIONARY_SEPARATOR }, StringSplitOptions.None);
 
                             if (columns.Length >= 2)
                             {

@@ -21,7 +21,8 @@ namespace BrivoRia.BusinessLayer
         public const string RULES_CATEGORY_NAME = "Rules";
 
         /// <summary>
-        /// Joins the category, the word and its variations in an exported vocabulary line.
+        /// Joins the category, the word and its variations in an exported vocabulary line; the import
+        /// splits each line by it.
         /// </summary>
         public const string WORD_VARIATIONS_DICTIONARY_SEPARATOR = ",";
 
