@@ -1895,6 +1895,7 @@ namespace BrivoRia.Hierarchy
 			HierarhyParagraphView.Name = "HierarhyParagraphView";
 			HierarhyParagraphView.Size = new Size(1030, 390);
 			HierarhyParagraphView.TabIndex = 0;
+			HierarhyParagraphView.HierarchyTree = HierarchyTreeList;
 			HierarhyParagraphView.OnAddDefinitionButtonPressed += HierarhyParagraphView_OnAddDefinitionButtonPressed;
 			HierarhyParagraphView.OnAddPropertyButtonPressed += HierarhyParagraphView_OnAddPropertyButtonPressed;
 			HierarhyParagraphView.OnAddRegexpButtonPressed += HierarhyParagraphView_OnAddRegexpButtonPressed;

@@ -443,9 +443,14 @@ namespace BrivoRia.Hierarchy
 
         #endregion        
 
+        /// <summary>
+        /// The hierarchy tree beside this view, on which the Dictionary window drops its words.
+        /// </summary>
+        public DefinitionHierarchyTreeControl HierarchyTree { get; set; }
+
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
         {
-            BrivoRia.Dictionaries.DictionaryForm df = new Dictionaries.DictionaryForm();
+            BrivoRia.Dictionaries.DictionaryForm df = new Dictionaries.DictionaryForm(HierarchyTree);
             df.Show();
         }
 

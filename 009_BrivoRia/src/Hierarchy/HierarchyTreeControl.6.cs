@@ -761,7 +761,7 @@ namespace BrivoRia.Hierarchy
 			this.barButtonItem1.Caption = "Dictionary";
 			this.barButtonItem1.Id = 23;
 			this.barButtonItem1.Name = "barButtonItem1";
-			this.barButtonItem1.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+			this.barButtonItem1.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
 			this.barButtonItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick);
 			// 
 			// barDockControlTop
