@@ -446,7 +446,7 @@ namespace Records
             {
                 rules = (from ruleRegExp in this.DataContext.vwRegexpRules
                          where
-                             ruleRegExp.RuleType == (int)InputTypes.RegularExpressionPart &&
+                             ruleRegExp.RuleType == (int)InputTypes.RegularExpression &&
                             (propertyDefinitionId == null || ruleRegExp.DefinitionId == propertyDefinitionId) &&
                             (ruleRegExp.ProjectId == null || ruleRegExp.ProjectId == Session.Current.CurrentProject.Id)
                          orderby ruleRegExp.DefinitionId, ruleRegExp.PropertyName, ruleRegExp.Expression

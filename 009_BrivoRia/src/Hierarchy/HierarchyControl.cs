@@ -929,6 +929,7 @@ namespace BrivoRia.Hierarchy
 				{
 					return false;
 				}
+				DMController.AddNewRegexp(propertyItem.RealId, propertyItem.RealParentId, patternDesinger.Regexp.Id);
 			}
 			DMController.ResetAnalyzeRules();
 			DMController.regexpTreeForParent = null;

@@ -641,7 +641,7 @@ namespace BrivoRia.RegularExpressions
             bbiMatch.Enabled = true;
             using (IRegexpService serv = ServiceFactory.CreateRegexpService(true))
             {
-                serv.GetVisibleRegexpList(Guid.Empty);
+                serv.GetVisibleRegexpList(BrivoRia.Core.Entities.Security.Session.Current.CurrentProject.Id);
                 allRegexpes = serv.GetAllRegexpes();
                 numericRegexpes.AddRange(allRegexpes.Where(r => r.ProjectId == null && r.Expression!=String.Empty));
                 basicUnitRegexpes.AddRange(allRegexpes.Where(r => r.ProjectId != null && r.UseForMatch == false && r.Expression != String.Empty));

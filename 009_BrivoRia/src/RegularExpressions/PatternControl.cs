@@ -33,7 +33,7 @@ namespace BrivoRia.RegularExpressions
             }
             PatternTreeList.DataSource = Session.Current.CurrentProject == null
                 ? null
-                : LibraryTreeItem.CreateItemCollection(Guid.Empty);
+                : LibraryTreeItem.CreateItemCollection(Session.Current.CurrentProject.Id);
         }
 
         private void InitializeComponent()

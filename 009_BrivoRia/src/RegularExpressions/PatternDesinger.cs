@@ -80,16 +80,12 @@ namespace BrivoRia.RegularExpressions
                     regexp.CreatedBy = Session.Current.User?.Id;
                     regexp.ShowInUi = true;
                     regexp.UseForMatch = true;
+                    regexp.Id = Guid.NewGuid();
                     regexp.Id = service.Add(regexp);
-                }
-                else if (Relations != null)
-                {
-                    service.UpdateRegexpWithRelations(regexp, Relations);
                 }
                 else
                 {
-                    regexp.ChangedBy = Session.Current.User?.Id;
-                    service.Update(regexp);
+                    service.UpdateRegexpWithRelations(regexp, Relations);
                 }
             }
             return true;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BrivoRia.BusinessLayer.Services;
+using BrivoRia.Core.Entities.Security;
 using BrivoRia.Dialogs;
 using BrivoRia.Storage.MsSqlStorage;
 using BrivoRia.Utils;
@@ -65,7 +66,7 @@ namespace BrivoRia.RegularExpressions
         {
             using (var service = ServiceFactory.CreateRegexpService(true))
             {
-                PatternsGrid.DataSource = service.GetVisibleRegexpList(Guid.Empty);
+                PatternsGrid.DataSource = service.GetVisibleRegexpList(Session.Current.CurrentProject.Id);
             }
             for (int rowHandle = 0; rowHandle < PatternsView.RowCount; rowHandle++)
             {
