@@ -73,11 +73,11 @@ namespace Records
         /// <summary>
         /// Removes the rules that contain all of the defined properties
         /// </summary>
-        /// <param name="inputId">Rule input id</param>
         /// <param name="propertyDefinitionId">Rule property definition id</param>
         /// <param name="propertyId">Rule property id</param>
+        /// <param name="inputId">Rule input id</param>
         /// <param name="type">Rule type</param>
-        public void RemoveRule(Guid inputId, Guid propertyDefinitionId, Guid propertyId, InputTypes type)
+        public void RemoveRule(Guid propertyDefinitionId, Guid propertyId, Guid inputId, InputTypes type)
         {
             // Writes made through the shared data context are serialized on lock_object, which
             // every mutating method in this service uses.
@@ -85,7 +85,7 @@ namespace Records
             {
                 // The current project id is read from the session, so a session with a current
                 // project is required.
-                this.DataContext.RemoveRule(inputId, propertyDefinitionId, propertyId, (int?)type, Session.Current.CurrentProject.Id);
+                this.DataContext.RemoveRule(propertyDefinitionId, propertyId, inputId, (int?)type, Session.Current.CurrentProject.Id);
             }
         }
 
@@ -94,15 +94,15 @@ namespace Records
         /// It doesn't remove the existing rule
         /// For removal see RemoveRule method
         /// </summary>
-        /// <param name="inputId">Rule input id</param>
         /// <param name="propertyDefinitionId">Rule property definition id</param>
         /// <param name="propertyId">Rule property id</param>
+        /// <param name="inputId">Rule input id</param>
         /// <param name="type">Rule type</param>
-        public void CreateRule(Guid inputId, Guid propertyDefinitionId, Guid propertyId, InputTypes type)
+        public void CreateRule(Guid propertyDefinitionId, Guid propertyId, Guid inputId, InputTypes type)
         {
             lock (lock_object)
             {
-                this.DataContext.CreateRule(inputId, propertyDefinitionId, propertyId, type);
+                this.DataContext.CreateRule(propertyDefinitionId, propertyId, inputId, type);
             }
         }
 
@@ -382,17 +382,17 @@ namespace Records
         /// <summary>
         /// Gets the rules of a property and a definition
         /// </summary>
-        public List<Rule> GetRulesByPropertyAndDefinition(Guid propertyId, Guid definitionId)
+        public List<Rule> GetRulesByPropertyAndDefinition(Guid definitionId, Guid propertyId)
         {
-            return this.DataContext.GetRulesByPropertyAndDefinition(propertyId, definitionId);
+            return this.DataContext.GetRulesByPropertyAndDefinition(definitionId, propertyId);
         }
 
         /// <summary>
         /// Gets the rules of a property, a definition, an input and a type
         /// </summary>
-        public List<Rule> GetRulesByPropertyDefinitionInputIdAndType(Guid propertyId, Guid definitionId, Guid inputId, InputTypes type)
+        public List<Rule> GetRulesByPropertyDefinitionInputIdAndType(Guid definitionId, Guid propertyId, Guid inputId, InputTypes type)
         {
-            return this.DataContext.GetRulesByPropertyDefinitionInputIdAndType(propertyId, definitionId, inputId, type);
+            return this.DataContext.GetRulesByPropertyDefinitionInputIdAndType(definitionId, propertyId, inputId, type);
         }
 
         /// <summary>

@@ -650,9 +650,9 @@ namespace BrivoRia.Storage.MsSqlStorage
 		}
 
 		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.sp_CreateRule")]
-		public int CreateRule([global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> inputId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> propertyDefinitionId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> propertyId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> type)
+		public int CreateRule([global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> propertyDefinitionId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> propertyId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> inputId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> type)
 		{
-			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), inputId, propertyDefinitionId, propertyId, type);
+			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), propertyDefinitionId, propertyId, inputId, type);
 			return ((int)(result.ReturnValue));
 		}
 
@@ -882,9 +882,9 @@ namespace BrivoRia.Storage.MsSqlStorage
 		}
 
 		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.sp_RemoveRule")]
-		public int RemoveRule([global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> inputId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> propertyDefinitionId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> propertyId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> type, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> projectId)
+		public int RemoveRule([global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> propertyDefinitionId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> propertyId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> inputId, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> type, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> projectId)
 		{
-			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), inputId, propertyDefinitionId, propertyId, type, projectId);
+			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), propertyDefinitionId, propertyId, inputId, type, projectId);
 			return ((int)(result.ReturnValue));
 		}
 
@@ -1060,17 +1060,17 @@ namespace BrivoRia.Storage.MsSqlStorage
 			return this.Regexps.FirstOrDefault(r => r.Id == regexpId);
 		}
 
-		public int CreateRule(System.Guid inputId, System.Guid propertyDefinitionId, System.Guid propertyId, BrivoRia.Core.Common.InputTypes type)
+		public int CreateRule(System.Guid propertyDefinitionId, System.Guid propertyId, System.Guid inputId, BrivoRia.Core.Common.InputTypes type)
 		{
-			return this.CreateRule(inputId, propertyDefinitionId, propertyId, (int?)(int)type);
+			return this.CreateRule(propertyDefinitionId, propertyId, inputId, (int?)(int)type);
 		}
 
-		public List<Rule> GetRulesByPropertyAndDefinition(System.Guid propertyId, System.Guid definitionId)
+		public List<Rule> GetRulesByPropertyAndDefinition(System.Guid definitionId, System.Guid propertyId)
 		{
 			return this.Rules.Where(r => r.PropertyId == propertyId && r.DefinitionId == definitionId).ToList();
 		}
 
-		public List<Rule> GetRulesByPropertyDefinitionInputIdAndType(System.Guid propertyId, System.Guid definitionId, System.Guid inputId, BrivoRia.Core.Common.InputTypes type)
+		public List<Rule> GetRulesByPropertyDefinitionInputIdAndType(System.Guid definitionId, System.Guid propertyId, System.Guid inputId, BrivoRia.Core.Common.InputTypes type)
 		{
 			return this.Rules.Where(r => r.PropertyId == propertyId && r.DefinitionId == definitionId && r.InputId == inputId && r.Type == (int)type).ToList();
 		}

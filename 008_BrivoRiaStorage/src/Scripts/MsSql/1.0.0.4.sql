@@ -125,7 +125,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[sp_CreateRule]
-    @inputId uniqueidentifier, @propertyDefinitionId uniqueidentifier, @propertyId uniqueidentifier, @type int
+    @propertyDefinitionId uniqueidentifier, @propertyId uniqueidentifier, @inputId uniqueidentifier, @type int
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -443,7 +443,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[sp_RemoveRule]
-    @inputId uniqueidentifier, @propertyDefinitionId uniqueidentifier, @propertyId uniqueidentifier, @type int, @projectId uniqueidentifier
+    @propertyDefinitionId uniqueidentifier, @propertyId uniqueidentifier, @inputId uniqueidentifier, @type int, @projectId uniqueidentifier
 AS
 BEGIN
     SET NOCOUNT ON;
