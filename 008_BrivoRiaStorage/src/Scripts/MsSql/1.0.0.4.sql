@@ -639,6 +639,11 @@ BEGIN
 END
 GO
 
+-- Saves an attribute of a definition. Its callers (IDefinitionService.UpdateProperty) pass the
+-- weight as @valueType, required as @readOnly, exclude as @changeable, the definition it moves to
+-- as @categoryId, "update the child attributes" as @confirmable, the default value as @pattern and
+-- disabled as @onlyMandatoryLibrary. A move takes the attribute's rules along; the inherited copies
+-- below the definition take the same settings when asked.
 CREATE PROCEDURE [dbo].[sp_UpdateProperty]
     @propertyId uniqueidentifier, @name nvarchar(200), @description nvarchar(max), @valueType int, @readOnly bit, @changeable bit,
     @definitionId uniqueidentifier, @categoryId uniqueidentifier, @confirmable bit, @pattern nvarchar(max), @minValue decimal(24, 6),
@@ -646,12 +651,23 @@ CREATE PROCEDURE [dbo].[sp_UpdateProperty]
 AS
 BEGIN
     SET NOCOUNT ON;
+    DECLARE @userId uniqueidentifier = dbo.fn_CurrentUserId();
     UPDATE dbo.Property
-    SET Name = @name, Description = @description, ValueType = ISNULL(@valueType, ValueType), ChangedBy = dbo.fn_CurrentUserId()
+    SET Name = @name, Description = @description, ChangedBy = @userId
     WHERE Id = @propertyId AND ProjectId = @projectId;
     UPDATE dbo.Property_Definition
-    SET MinValue = @minValue, MaxValue = @maxValue
+    SET DefinitionId = ISNULL(@categoryId, DefinitionId), Weight = @valueType, IsRequired = @readOnly, IsExclude = @changeable,
+        DefaultValue = @pattern, MinValue = @minValue, MaxValue = @maxValue, IsDisabled = @onlyMandatoryLibrary, ChangedBy = @userId
     WHERE PropertyId = @propertyId AND DefinitionId = @definitionId;
+    IF @categoryId <> @definitionId
+        UPDATE dbo.[Rule] SET DefinitionId = @categoryId, ChangedBy = @userId WHERE PropertyId = @propertyId AND DefinitionId = @definitionId;
+    IF @confirmable = 1
+        UPDATE dbo.Property_Definition
+        SET Weight = @valueType, IsRequired = @readOnly, IsExclude = @changeable, DefaultValue = @pattern, MinValue = @minValue,
+            MaxValue = @maxValue, IsDisabled = @onlyMandatoryLibrary, ChangedBy = @userId
+        WHERE PropertyId = @propertyId AND IsInherited = 1
+          AND DefinitionId IN (SELECT DefinitionId FROM dbo.fn_GetChildHierarchyForDefinition(@projectId, ISNULL(@categoryId, @definitionId)) WHERE [Level] > 0);
+    EXEC dbo.sp_UpdateDefinitionCalculationFields @projectId;
 END
 GO
 
