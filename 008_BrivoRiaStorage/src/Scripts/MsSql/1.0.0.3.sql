@@ -238,13 +238,23 @@ RETURN
       AND (@definitionId IS NULL OR d.Id IN (SELECT DefinitionId FROM dbo.fn_GetChildHierarchyForDefinition(@projectId, @definitionId)))
 GO
 
+-- The project's word categories with their word counts, after the rows "<All>" (every word) and
+-- "<Without Category>" (the words without a category) that the vocabulary screen lists first.
 CREATE FUNCTION [dbo].[fn_GetVocabularyCategories] (@projectId uniqueidentifier)
 RETURNS TABLE
 AS
 RETURN
-    SELECT Category, COUNT(*) AS [Count]
+    SELECT CAST(N'<All>' AS nvarchar(250)) AS Category, COUNT(*) AS [Count]
     FROM dbo.Vocabulary_Word
     WHERE ProjectId = @projectId
+    UNION ALL
+    SELECT N'<Without Category>', COUNT(*)
+    FROM dbo.Vocabulary_Word
+    WHERE ProjectId = @projectId AND (Category IS NULL OR Category = N'')
+    UNION ALL
+    SELECT Category, COUNT(*)
+    FROM dbo.Vocabulary_Word
+    WHERE ProjectId = @projectId AND Category <> N''
     GROUP BY Category
 GO
 
