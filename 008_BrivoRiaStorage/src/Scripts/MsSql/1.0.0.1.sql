@@ -817,3 +817,53 @@ ALTER TABLE [dbo].[Vocabulary_WordVariation] ADD CONSTRAINT [FK_Vocabulary_WordV
 GO
 ALTER TABLE [dbo].[WordDictionary] ADD CONSTRAINT [FK_WordDictionary_Dictionary_DictionaryId] FOREIGN KEY ([DictionaryId]) REFERENCES [dbo].[Dictionary] ([DictionaryId]) ON DELETE CASCADE
 GO
+
+-- The commands of the screens (ParentControl: the view's control name, Control: the command's bar
+-- item) and the access each role has: Admin (0) and User (1) every one; Viewer (2) those whose
+-- service calls the service proxies grant Viewer, the others disabled (CommandFlag.Disabled = 1).
+-- MainForm and BaseWidget disable every command that has no row here.
+CREATE TABLE #commands (ParentControl nvarchar(150) NOT NULL, Control nvarchar(150) NOT NULL, ViewerAccess int NOT NULL);
+INSERT INTO #commands (ParentControl, Control, ViewerAccess) VALUES
+    (N'ProjectControl', N'RunProjectButton', 0), (N'ProjectControl', N'AddNewProjectButton', 1),
+    (N'ProjectControl', N'EditProjectButton', 1), (N'ProjectControl', N'DeleteProjectButton', 1),
+    (N'ProjectControl', N'ImportProjectButton', 1), (N'ProjectControl', N'ExportProjectButton', 0),
+    (N'SourceChooseControl', N'MenuImportSource', 1), (N'SourceChooseControl', N'RenameButton', 1),
+    (N'SourceChooseControl', N'DeleteButton', 1), (N'SourceChooseControl', N'PutDataSourceToFolderButton', 1),
+    (N'MasterDataControl', N'ImportMasterDataButton', 1), (N'MasterDataControl', N'AutoGenerateHierarchyButton', 1),
+    (N'MasterDataControl', N'DeleteButton', 1), (N'MasterDataControl', N'ViewMasterTableButton', 1),
+    (N'VocabularyControl', N'MenuNew', 1), (N'VocabularyControl', N'MenuEdit', 1), (N'VocabularyControl', N'MenuRemove', 1),
+    (N'VocabularyControl', N'MenuImport', 1), (N'VocabularyControl', N'MenuExport', 0), (N'VocabularyControl', N'ApplyButton', 1),
+    (N'VocabularyControl', N'RebuildDictionaryButton', 1), (N'dictionaryControl', N'NewDefinitionItem', 1),
+    (N'dictionaryControl', N'NewAttributeItem', 1), (N'dictionaryControl', N'NewRegxp', 1),
+    (N'dictionaryControl', N'NewVocabularyWord', 1), (N'dictionaryControl', N'GenerateAttributesButton', 1),
+    (N'dictionaryControl', N'NewHierarchyItem', 1), (N'dictionaryControl', N'SettingsButton', 0),
+    (N'dictionaryControl', N'GenerateButton', 0), (N'dictionaryControl', N'ReloadButton', 0),
+    (N'ProjectDictionaryControl', N'NewButton', 0), (N'ProjectDictionaryControl', N'EditButton', 0),
+    (N'ProjectDictionaryControl', N'RefreshButton', 0), (N'ProjectDictionaryControl', N'DeleteButton', 0),
+    (N'ProjectDictionaryControl', N'UserHistoryTogleCheck', 0), (N'HierarchyTreeList', N'MenuNew', 1),
+    (N'HierarchyTreeList', N'MenuNewProperty', 1), (N'HierarchyTreeList', N'MenuNewDefinition', 1),
+    (N'HierarchyTreeList', N'MenuEdit', 1), (N'HierarchyTreeList', N'DeleteButton', 1), (N'HierarchyTreeList', N'FilterButton', 0),
+    (N'HierarchyTreeList', N'ExportPartProjectButton', 0), (N'HierarhyParagraphView', N'NewHierarchyItem', 1),
+    (N'HierarhyParagraphView', N'NewDefinition', 1), (N'HierarhyParagraphView', N'NewAttribute', 1),
+    (N'HierarhyParagraphView', N'NewRegxp', 1), (N'HierarhyParagraphView', N'NewVocabularyWord', 1),
+    (N'HierarhyParagraphView', N'EditHierarchyItem', 1), (N'HierarhyParagraphView', N'DeleteHierarchyItem', 1),
+    (N'RawDataControl', N'MenuRefresh', 0), (N'RawDataControl', N'MenuRefreshScores', 0), (N'RawDataControl', N'ApproveButton', 0),
+    (N'RawDataControl', N'ApproveAllButton', 0), (N'RawDataControl', N'EditButton', 1), (N'RawDataControl', N'DisapproveButton', 1),
+    (N'RawDataControl', N'DisapproveAllSubMenu', 1), (N'OutputColumnsControl', N'AddColumnButton', 1),
+    (N'OutputColumnsControl', N'ResetColumnsButton', 1), (N'OutputColumnsControl', N'AutoAssignButton', 1),
+    (N'OutputColumnsControl', N'DeleteColumnButton', 1), (N'OutputColumnsControl', N'RemoveAttributeButton', 1),
+    (N'OutputColumnsControl', N'RenameColumnButton', 1), (N'OutputColumnsControl', N'SetFinalOutputButton', 1),
+    (N'StandardizationControl', N'MenuExport', 0), (N'StandardizationControl', N'MenuCompression', 0),
+    (N'StandardizationControl', N'MenuUnCompression', 0), (N'StandardizationControl', N'ReloadButton', 0),
+    (N'StandardizationControl', N'RecalculateButton', 0), (N'StandardizationControl', N'MenuSendToDefinitionMatch', 0),
+    (N'StandardHistoryControl', N'RefreshButton', 0), (N'StandardHistoryControl', N'DeleteButton', 0),
+    (N'StandardHistoryControl', N'UserHistoryTogleCheck', 0), (N'm_standardizedProductsControl', N'm_approveBarButton', 1),
+    (N'm_standardizedProductsControl', N'm_disapproveBarButton', 1);
+INSERT INTO dbo.Security_Control (Id, ParentControl, Control)
+SELECT NEWID(), ParentControl, Control FROM #commands;
+INSERT INTO dbo.Security_ControlAccess (Id, SecurityControlId, Role, Access)
+SELECT NEWID(), sc.Id, r.Role, CASE WHEN r.Role = 2 THEN c.ViewerAccess ELSE 0 END
+FROM #commands c
+INNER JOIN dbo.Security_Control sc ON sc.ParentControl = c.ParentControl AND sc.Control = c.Control
+CROSS JOIN (VALUES (0), (1), (2)) r (Role);
+GO
