@@ -201,7 +201,7 @@ BEGIN
            x.IsSpecial AS IsModified, x.InputId, x.Score, x.Treshold, x.IsPrimary, x.IsIgnoreEmptyValue, x.PrimaryAttributesCount,
            x.PropertyId, x.ProjectId, ISNULL(x.AttributeCount, 0) AS AttributeCount
     FROM dbo.vwRegexpRules x
-    WHERE (x.ProjectId = @ProjectId OR x.ProjectId IS NULL)
+    WHERE x.ProjectId = @ProjectId
       AND (@ShowBasicRule = 1 OR (ISNULL(x.IsDisabled, 0) = 0 AND (@PropertyDefinitionId IS NULL
            OR x.DefinitionId IN (SELECT DefinitionId FROM dbo.Format_Definition WHERE FormatId = @PropertyDefinitionId))))
     ORDER BY x.DefinitionId, x.[Order], x.PropertyName;
