@@ -324,29 +324,25 @@ END
 GO
 
 -- Per day (local time): the project's products matched to a definition with primary attributes
--- (NewRows), matched to one without (CancelRows) and not matched (ModifiedRows). With
--- @IsApproving, the products the user approved, by approval day, else all by creation day.
--- Empty lists take every data set (@OrgTypeIds) and every definition (@Ved); @OnlyCommon keeps
--- the master records.
+-- (NewRows), matched to one without (CancelRows) and not matched (ModifiedRows), by creation day,
+-- of the data sets in @OrgTypeIds (all with @GetForAllDataSets) and the definitions in @Ved (all
+-- with @GetForAllDefinitions).
 CREATE PROCEDURE [dbo].[sp_GetMatchingStatisticForPeriod]
     @TimezoneValue int, @ProjectId uniqueidentifier, @UserId uniqueidentifier, @OrgTypeIds dbo.StatisticIdList READONLY,
-    @Ved dbo.StatisticIdList READONLY, @IsApproving bit, @OnlyCommon bit
+    @Ved dbo.StatisticIdList READONLY, @GetForAllDataSets bit, @GetForAllDefinitions bit
 AS
 BEGIN
     SET NOCOUNT ON;
-    SELECT CAST(DATEADD(hour, @TimezoneValue, CASE WHEN @IsApproving = 1 THEN pi.ApproveDate ELSE pi.CreateDate END) AS date) AS [Date],
+    SELECT CAST(DATEADD(hour, @TimezoneValue, pi.CreateDate) AS date) AS [Date],
            SUM(CASE WHEN d.Id IS NOT NULL AND pi.BestScore >= dbo.fn_GoodScore() AND d.PrimaryAttributesCount > 0 THEN 1 ELSE 0 END) AS NewRows,
            SUM(CASE WHEN d.Id IS NOT NULL AND pi.BestScore >= dbo.fn_GoodScore() AND ISNULL(d.PrimaryAttributesCount, 0) = 0 THEN 1 ELSE 0 END) AS CancelRows,
            SUM(CASE WHEN d.Id IS NULL OR ISNULL(pi.BestScore, 0) < dbo.fn_GoodScore() THEN 1 ELSE 0 END) AS ModifiedRows
     FROM dbo.ProductItem pi
     LEFT JOIN dbo.Definition d ON d.Id = pi.BestDefinitionId
-    WHERE pi.ProjectId = @ProjectId
-      AND (NOT EXISTS (SELECT 1 FROM @OrgTypeIds) OR pi.DataSetId IN (SELECT Id FROM @OrgTypeIds))
-      AND (NOT EXISTS (SELECT 1 FROM @Ved) OR pi.BestDefinitionId IN (SELECT Id FROM @Ved))
-      AND (@OnlyCommon = 0 OR pi.Type = 1)
-      AND (@IsApproving = 0 OR (pi.Status = 2 AND pi.ApproveBy = (SELECT Login FROM dbo.[User] WHERE Id = @UserId)))
-      AND CASE WHEN @IsApproving = 1 THEN pi.ApproveDate ELSE pi.CreateDate END IS NOT NULL
-    GROUP BY CAST(DATEADD(hour, @TimezoneValue, CASE WHEN @IsApproving = 1 THEN pi.ApproveDate ELSE pi.CreateDate END) AS date)
+    WHERE pi.ProjectId = @ProjectId AND pi.CreateDate IS NOT NULL
+      AND (@GetForAllDataSets = 1 OR pi.DataSetId IN (SELECT Id FROM @OrgTypeIds))
+      AND (@GetForAllDefinitions = 1 OR pi.BestDefinitionId IN (SELECT Id FROM @Ved))
+    GROUP BY CAST(DATEADD(hour, @TimezoneValue, pi.CreateDate) AS date)
     ORDER BY [Date];
 END
 GO
