@@ -162,7 +162,7 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
 
             foreach (var positionsOfValidWord in positionsOfValidWords)
             {
-                words[positionsOfValidWord] += " ";
+                words[positionsOfValidWord] += "s";
             }
 
             //пробелы и переносы строки пометим последним, это сделано для смысловой нагрузки
@@ -180,8 +180,7 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
 
             for (int i = 0; i < words.Length; i++)
             {
-                // A trailing 's' is removed here and appended again afterwards, followed by a
-                // space.
+                // A trailing 's' is removed here and appended again afterwards.
                 if (words[i].Length > 0)
                     if (words[i][words[i].Length - 1] == 's')
                     {
