@@ -150,9 +150,9 @@ namespace cymetix.Data
 
         public string TypeIdentification
         {
-            // This reader identifies itself with the Excel source type, and GetConfiguration
-            // stores that value.
-            get { return BrivoRia.Core.Entities.Data.SourceDb.Excel.ToString(); }
+            // GetConfiguration stores this value; DMDataSource.CreateReaderFromDataRow makes no
+            // other reader for it, so this reader and its table stay in place.
+            get { return BrivoRia.Core.Entities.Data.SourceDb.DataTable.ToString(); }
         }
 
         #region IGardeLioReader Members
