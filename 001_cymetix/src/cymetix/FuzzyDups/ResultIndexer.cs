@@ -76,6 +76,7 @@ namespace cymetix.FuzzyDups
         private readonly List<Dictionary<int, List<int>>> exactGroupsPerDefinition = new List<Dictionary<int, List<int>>>();
         private readonly List<double> definitionScores = new List<double>();
         private readonly Dictionary<CachedMatchObjectRow, double[]> rowScoresPerDefinition = new Dictionary<CachedMatchObjectRow, double[]>();
+        private readonly Dictionary<CachedMatchObjectRow, RowScore[]> columnScoresPerDefinition = new Dictionary<CachedMatchObjectRow, RowScore[]>();
         private List<GroupOfMatchCandidates> groups = new List<GroupOfMatchCandidates>();
         private int resultRowCursor;
         private int firstScoreFieldIndex;
@@ -576,6 +577,7 @@ namespace cymetix.FuzzyDups
             {
                 groups = new List<GroupOfMatchCandidates>();
                 rowScoresPerDefinition.Clear();
+                columnScoresPerDefinition.Clear();
                 Dictionary<CachedMatchObjectRow, GroupOfMatchCandidates> groupsByTopRow = new Dictionary<CachedMatchObjectRow, GroupOfMatchCandidates>();
                 int rowsCount = inputTable.Rows.Count;
                 if (inputTable.Columns.Count > 0)
@@ -629,8 +631,8 @@ namespace cymetix.FuzzyDups
                                         group.Add(rowB, rowScore);
                                         rowA.SetMatchInActiveDefinition();
                                         rowB.SetMatchInActiveDefinition();
-                                        keepDefinitionScore(rowA, definitionIndex, totalScore);
-                                        keepDefinitionScore(rowB, definitionIndex, totalScore);
+                                        keepDefinitionScore(rowA, definitionIndex, totalScore, rowScore);
+                                        keepDefinitionScore(rowB, definitionIndex, totalScore, rowScore);
                                     }
                                 }
                             }
@@ -666,17 +668,27 @@ namespace cymetix.FuzzyDups
             }
         }
 
-        private void keepDefinitionScore(CachedMatchObjectRow row, int definitionIndex, float score)
+        /// <summary>
+        /// Keeps the row's best total per definition, and the column scores of that best pair.
+        /// </summary>
+        private void keepDefinitionScore(CachedMatchObjectRow row, int definitionIndex, float score, RowScore rowScore)
         {
             double[] scores;
+            RowScore[] columnScores;
             if (!rowScoresPerDefinition.TryGetValue(row, out scores))
             {
                 scores = new double[inputTable.MatchDefinitionsCount];
                 rowScoresPerDefinition.Add(row, scores);
+                columnScoresPerDefinition.Add(row, columnScores = new RowScore[scores.Length]);
             }
-            if (scores[definitionIndex] < score)
+            else
+            {
+                columnScores = columnScoresPerDefinition[row];
+            }
+            if (columnScores[definitionIndex] == null || scores[definitionIndex] < score)
             {
                 scores[definitionIndex] = score;
+                columnScores[definitionIndex] = rowScore;
             }
         }
 
@@ -861,6 +873,16 @@ namespace cymetix.FuzzyDups
                 else if (info.InputColumn != null && info.MatchDefinitionIndex == inputTable.ActiveMatchDefinitionIndex)
                 {
                     value = (int)Math.Round(rowScore[info.InputColumn.ColumIndex] * 100);
+                }
+                else if (info.InputColumn != null)
+                {
+                    // Other definitions give the column scores of the row's best pair in them.
+                    RowScore[] columnScores;
+                    if (columnScoresPerDefinition.TryGetValue(matchObjectRow, out columnScores)
+                        && columnScores[info.MatchDefinitionIndex] != null)
+                    {
+                        value = (int)Math.Round(columnScores[info.MatchDefinitionIndex][info.InputColumn.ColumIndex] * 100);
+                    }
                 }
                 dataRow[info.ResultTableIndex] = value;
             }
