@@ -1569,7 +1569,8 @@ namespace BrivoRia.Hierarchy
             if (rawData == null || rawData.BestDefinitionId == null)
                 return;
 
-            categorizer.Approve(rawData, DMController.Storage.Options.ConversionAccuracy, DMController.DefinitionsInfo);
+            categorizer.Approve(rawData, DMController.AnalyzeRules, DMController.regexpTreeForParent,
+                DMController.Storage.Options.ConversionAccuracy, DMController.DefinitionsInfo);
 
             rawData.ApproveStatus = (int)ApproveStatus.Approved;
             rawData.ApproveStatusName = ApproveStatus.Approved.GetDescription();

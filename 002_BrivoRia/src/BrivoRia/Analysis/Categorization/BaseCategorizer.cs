@@ -19,6 +19,7 @@ using BrivoRia.Core.Settings;
 using BrivoRia.Core.Trees;
 using BrivoRia.Storage.MsSqlStorage;
 using log4net;
+using AttributeDefaultValue = BrivoRia.Storage.Entities.AttributeDefaultValue;
 using OutputColumn = BrivoRia.Core.Entities.Data.OutputColumn;
 
 namespace BrivoRia.Analysis.Categorization
@@ -41,6 +42,7 @@ namespace BrivoRia.Analysis.Categorization
         private CalculateScoreAsync analyzeOperation;
         private Func<List<RawData>, bool> analyzeWork;
         private int uiId;
+        private List<AttributeDefaultValue> attributeDefaultValues;
 
         protected BaseCategorizer()
         {
@@ -271,9 +273,10 @@ namespace BrivoRia.Analysis.Categorization
         #region Approve and standardize
 
         /// <summary>
-        /// Standardizes one item and stores its values as approved output.
+        /// Standardizes one item with the given rules and stores its values as approved output.
         /// </summary>
-        public void Approve(RawData rawData, int conversionAccuracy, Dictionary<Guid, CategoryInfo> definitionsInfo)
+        public void Approve(RawData rawData, Dictionary<string, RulesElementForDictionary> rules, Dictionary<Guid, RegexpTree> regexpTreeForParent,
+            int conversionAccuracy, Dictionary<Guid, CategoryInfo> definitionsInfo)
         {
             StandardizationSettings standardSettings = GetApproveSettings();
             standardSettings.GenerateDescriptionColumn = false;
@@ -284,8 +287,8 @@ namespace BrivoRia.Analysis.Categorization
                 IDefinitionService definitionService = ServiceFactory.CreateDefinitionService(true);
                 using (definitionService)
                 {
-                    Dictionary<OutputColumn, List<string>> values = Standardize(rawData, null, conversionAccuracy, definitionsInfo, null,
-                        definitionService, regexpService, standardSettings, new CategorizationSettings(), null);
+                    Dictionary<OutputColumn, List<string>> values = Standardize(rawData, rules, conversionAccuracy, definitionsInfo, null,
+                        definitionService, regexpService, standardSettings, new CategorizationSettings(), regexpTreeForParent);
 
                     DataTable view = CreateStandardedView(new List<Column2RawData> { new Column2RawData(values, rawData) }, null,
                         standardSettings.AttributeSeparator, true);
@@ -302,7 +305,8 @@ namespace BrivoRia.Analysis.Categorization
         /// <summary>
         /// Output column values of one item: each matched rule of its best category gives its
         /// output (the rule's output form, else the matched text, converted when the rule says so)
-        /// to the column of its attribute.
+        /// to the column of its attribute, with the word's variations when the settings ask for
+        /// them; attributes left without a value take their default value when the settings say so.
         /// </summary>
         public Dictionary<OutputColumn, List<string>> Standardize(RawData rawData, Dictionary<string, RulesElementForDictionary> rules,
             int conversionAccuracy, Dictionary<Guid, CategoryInfo> definitionsInfo, Dictionary<string, List<string>> wordWithVariations,
@@ -335,11 +339,15 @@ namespace BrivoRia.Analysis.Categorization
                 return result;
             }
 
-            List<ProductDefinitionScore> matches = best.Matches;
-            if (matches == null && defList != null)
+            // The categorizer's own matches carry the rules' output form and conversion; the
+            // service's matches stand in when it found none.
+            List<ProductDefinitionScore> matches = defList?.Where(d => d.Key.DefinitionId == best.BestDefinitionId).SelectMany(d => d.Value).ToList();
+            if (matches == null || matches.Count == 0)
             {
-                matches = defList.Where(d => d.Key.DefinitionId == best.BestDefinitionId).SelectMany(d => d.Value).ToList();
+                matches = best.Matches;
             }
+
+            var propertiesWithValue = new HashSet<Guid>();
 
             foreach (var match in (matches ?? new List<ProductDefinitionScore>()).OrderBy(m => m.StartPos))
             {
@@ -360,7 +368,7 @@ namespace BrivoRia.Analysis.Categorization
                 }
 
                 string value = !string.IsNullOrEmpty(rule.OutputFormat) ? rule.OutputFormat : match.Regexp;
-                value = ApplyConversion(value, rule.Conversion, conversionAccuracy);
+                value = ApplyConversion(value, rule.Conversion, conversionAccuracy, standardizeSettings.CustomDecimalFormatDelimeter);
                 if (string.IsNullOrEmpty(value))
                 {
                     continue;
@@ -374,6 +382,36 @@ namespace BrivoRia.Analysis.Categorization
                 if (!values.Contains(value))
                 {
                     values.Add(value);
+                }
+                propertiesWithValue.Add(rule.PropertyId);
+
+                // A vocabulary word brings all its variations, or only the one found in the text.
+                List<string> variations;
+                if (standardizeSettings.GenerateVocabularyWords && !standardizeSettings.OneValuePerAttribute && wordWithVariations != null
+                    && rule.Type == RuleMatchType.VocabularyWord && wordWithVariations.TryGetValue(value, out variations))
+                {
+                    foreach (string variation in variations.Where(v => !values.Contains(v) &&
+                        (standardizeSettings.ExportWordVariationsMode == ExportWordVariationsMode.IncludeAllWords ||
+                         standardizeSettings.ExportWordVariationsMode == ExportWordVariationsMode.IncludeOnlyMatchedWord &&
+                         string.Equals(v, match.Regexp, StringComparison.OrdinalIgnoreCase))).ToList())
+                    {
+                        values.Add(variation);
+                    }
+                }
+            }
+
+            if (standardizeSettings.UseAttributeDefaultValue)
+            {
+                // Default values take no part in choosing the category.
+                attributeDefaultValues = attributeDefaultValues ?? definitionService.GetAttributeDefaultValues(best.BestDefinitionId);
+                foreach (var defaultValue in attributeDefaultValues.Where(d => d.DefinitionId == best.BestDefinitionId &&
+                    !string.IsNullOrEmpty(d.DefaultValue) && !propertiesWithValue.Contains(d.AttributeId)))
+                {
+                    List<string> values = GetColumnValues(result, columns, defaultValue.PropertyName, 0);
+                    if (!values.Contains(defaultValue.DefaultValue))
+                    {
+                        values.Add(defaultValue.DefaultValue);
+                    }
                 }
             }
 
@@ -419,7 +457,7 @@ namespace BrivoRia.Analysis.Categorization
             return result[column];
         }
 
-        private static string ApplyConversion(string value, string conversion, int conversionAccuracy)
+        private static string ApplyConversion(string value, string conversion, int conversionAccuracy, char decimalSeparator)
         {
             if (string.IsNullOrEmpty(conversion) || string.IsNullOrWhiteSpace(value))
             {
@@ -428,7 +466,12 @@ namespace BrivoRia.Analysis.Categorization
             try
             {
                 Unit unit = UnitConverter.Convert(value, new UnitConversion(conversion));
-                return Math.Round(unit.Value, conversionAccuracy).ToString(CultureInfo.CurrentCulture) + " " + unit.Descriptior.UnitSymbol;
+                NumberFormatInfo format = (NumberFormatInfo)CultureInfo.CurrentCulture.NumberFormat.Clone();
+                if (decimalSeparator != '\0')
+                {
+                    format.NumberDecimalSeparator = decimalSeparator.ToString();
+                }
+                return Math.Round(unit.Value, conversionAccuracy).ToString(format) + " " + unit.Descriptior.UnitSymbol;
             }
             catch (Exception ex)
             {

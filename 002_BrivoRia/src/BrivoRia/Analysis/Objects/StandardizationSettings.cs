@@ -15,6 +15,8 @@ namespace BrivoRia.Analysis.Objects
         private ExportWordVariationsMode exportWordVariationsMode;
         private bool _generateDescriptionColumn;
         private bool _capitalizeDetailedDescription;
+        private bool _useAttributeDefaultValue;
+        private char _customDecimalFormatDelimeter;
 
         public StandardizationSettings()
         {
@@ -27,6 +29,10 @@ namespace BrivoRia.Analysis.Objects
             GenerateVocabularyWords = OutputSettings.Current.GenerateVocabularyWords;
             GenerateDescriptionColumn = OutputSettings.Current.GenerateDescriptionColumn;
             CapitalizeDetailedDescription = OutputSettings.Current.CapitalizeDetailedDescription;
+            UseAttributeDefaultValue = OutputSettings.Current.UseAttributeDefaultValue;
+            CustomDecimalFormatDelimeter = OutputSettings.Current.UseCustomDecimalFormatDelimeter
+                ? OutputSettings.Current.CustomDecimalFormatDelimeter
+                : '\0';
         }
 
         public bool GenerateVocabularyWords
@@ -76,6 +82,24 @@ namespace BrivoRia.Analysis.Objects
         {
             get { return _capitalizeDetailedDescription; }
             set { _capitalizeDetailedDescription = value; }
+        }
+
+        /// <summary>
+        /// An attribute of the category that gets no value takes its default value.
+        /// </summary>
+        public bool UseAttributeDefaultValue
+        {
+            get { return _useAttributeDefaultValue; }
+            set { _useAttributeDefaultValue = value; }
+        }
+
+        /// <summary>
+        /// Decimal separator of the numbers that standardization writes; '\0' keeps the system's.
+        /// </summary>
+        public char CustomDecimalFormatDelimeter
+        {
+            get { return _customDecimalFormatDelimeter; }
+            set { _customDecimalFormatDelimeter = value; }
         }
     }
 }
