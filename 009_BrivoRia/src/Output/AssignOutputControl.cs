@@ -38,14 +38,18 @@ namespace BrivoRia.Output
             DMController.Storage.AssignOutputControl = this;
             DefinitionFilterControl.RefreshData();
             OutputColumnsControl.DefinitionsIds = GetSelectedDefinitionIds();
+            OutputColumnsControl.CurrentFormatId = DMController.CurrentFormat.Id;
             OutputColumnsControl.Activated();
+            OutputColumnsControl.BindData();
         }
 
         public override void ReloadData()
         {
             DefinitionFilterControl.RefreshData();
             OutputColumnsControl.DefinitionsIds = GetSelectedDefinitionIds();
+            OutputColumnsControl.CurrentFormatId = DMController.CurrentFormat.Id;
             OutputColumnsControl.ReloadData();
+            OutputColumnsControl.BindData();
         }
 
         private void DefinitionFilterControl_ChekedDefinitionChanged(object sender, EventArgs e)
