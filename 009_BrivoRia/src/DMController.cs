@@ -1689,11 +1689,6 @@ namespace BrivoRia
                                     if (AnalyzeRules == null)
                                         ReloadRules();
 
-                                    using (var dataSvc = ServiceFactory.CreateDataSourceService())
-                                    {
-                                        dataSvc.ResetProductCountForAttribute();
-                                    }
-
                                     rawDatas.ForEach(i =>
                                         i.IsDefinitionActual = i.IsDefinitionActual &&
                                             i.RuleHash == Session.Current.RuleHash);

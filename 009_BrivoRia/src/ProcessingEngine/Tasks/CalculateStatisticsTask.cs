@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading;
 using BrivoRia.Analysis.Categorization;
 using BrivoRia.Analysis.Objects;
@@ -14,7 +15,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
 {
     /// <summary>
     /// Calculates the best category of every selected record of the project, page by page, and
-    /// saves it with the record.
+    /// saves it with the record; then stores per data set how many records each attribute matched.
     /// </summary>
     [EngineTask(TaskNames.CalculateCategoryTask)]
     public class CalculateStatisticsTask : BaseTask<CalculateStatisticsTaskData>
@@ -40,6 +41,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
             using (IDataSourceService dataSource = ServiceFactory.CreateDataSourceService(true))
             {
                 InitProgress(dataSource.GetSelectedRawDataCount());
+                var productCountForAttribute = new Dictionary<Guid, Dictionary<Guid, int>>();
 
                 int page = 1;
                 List<RawData> rawDatas = dataSource.GetRawDataPage(page++);
@@ -57,7 +59,30 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         throw error;
                     }
 
+                    foreach (RawData rawData in rawDatas)
+                    {
+                        Dictionary<Guid, int> counts;
+                        if (!productCountForAttribute.TryGetValue(rawData.SourceId, out counts))
+                        {
+                            counts = new Dictionary<Guid, int>();
+                            productCountForAttribute.Add(rawData.SourceId, counts);
+                        }
+                        // Each attribute counts a record once, however often it matched.
+                        foreach (Guid propertyId in (rawData.AppliedMatches ?? new Dictionary<CategoryScore, List<ProductDefinitionScore>>())
+                            .Values.SelectMany(m => m).Where(m => m.Rule != null).Select(m => m.Rule.PropertyId).Distinct())
+                        {
+                            int count;
+                            counts.TryGetValue(propertyId, out count);
+                            counts[propertyId] = count + 1;
+                        }
+                    }
+
                     rawDatas = dataSource.GetRawDataPage(page++);
+                }
+
+                if (!CancelationPending)
+                {
+                    dataSource.SetProductCountForAttribute(productCountForAttribute);
                 }
             }
 
