@@ -10,7 +10,7 @@ namespace BrivoRia.Options
 {
     /// <summary>
     /// The program's options: one page per IOptionsControl, listed on the left. OK saves every
-    /// page once all of them are valid.
+    /// page that was shown once all of those are valid.
     /// </summary>
     public class OptionsDialog : BaseDialog
     {
@@ -67,13 +67,15 @@ namespace BrivoRia.Options
 
         protected override bool ValidateUserInput()
         {
-            var invalid = pages.FirstOrDefault(page => !page.IsValid());
+            // A page never shown holds no edits: only the loaded pages are checked and saved.
+            var loaded = pages.Where(page => PagePanel.Controls.Contains((Control)page)).ToList();
+            var invalid = loaded.FirstOrDefault(page => !page.IsValid());
             if (invalid != null)
             {
                 PagesListBox.SelectedIndex = pages.IndexOf(invalid);
                 return false;
             }
-            foreach (var page in pages)
+            foreach (var page in loaded)
             {
                 page.Save();
             }
