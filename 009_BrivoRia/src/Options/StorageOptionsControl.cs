@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BrivoRia.Core;
+using BrivoRia.Data.Connectors;
 using DevExpress.XtraEditors;
 
 namespace BrivoRia.Options
@@ -17,6 +18,7 @@ namespace BrivoRia.Options
         public StorageOptionsControl()
         {
             SqlConnectionControl = new SQLConnectionControl { Dock = DockStyle.Fill, Name = "SqlConnectionControl" };
+            SqlConnectionControl.TestConnectionPressed += SqlConnectionControl_TestConnectionPressed;
             Controls.Add(SqlConnectionControl);
         }
 
@@ -79,6 +81,11 @@ namespace BrivoRia.Options
             CommonSettings.Default.DbUserId = SqlConnectionControl.UserName;
             CommonSettings.Default.DbPassword = SqlConnectionControl.Password;
             CommonSettings.Default.Save();
+        }
+
+        private void SqlConnectionControl_TestConnectionPressed(object sender, EventArgs e)
+        {
+            SqlCForm.TestConnection(SqlConnectionControl.ConnectionString);
         }
     }
 }

@@ -75,14 +75,14 @@ namespace BrivoRia.Data.Connectors
         }
 
         /// <summary>
-        /// Opens and at once closes a connection with the current string. Any failure is shown in a
-        /// message instead of being thrown.
+        /// Opens and at once closes a connection with the given string. Any failure is shown in a
+        /// message instead of being thrown. The Options dialog's Database page answers the same way.
         /// </summary>
-        private void TestConnection()
+        internal static void TestConnection(string connectionString)
         {
             try
             {
-                using (SqlConnection testConnection = new SqlConnection(sqlConnectionControl.ConnectionString))
+                using (SqlConnection testConnection = new SqlConnection(connectionString))
                 {
                     testConnection.Open();
                 }
@@ -97,7 +97,7 @@ namespace BrivoRia.Data.Connectors
 
         private void SQLConnectionControl1TestConnectionPressed(object sender, EventArgs e)
         {
-            TestConnection();
+            TestConnection(sqlConnectionControl.ConnectionString);
         }
 
         private void SqlCForm_Load(object sender, EventArgs e)
