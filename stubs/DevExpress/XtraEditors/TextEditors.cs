@@ -471,7 +471,12 @@ namespace DevExpress.XtraEditors
             _comboBox = new ComboBox();
             _comboBox.SelectedIndexChanged += OnComboSelectedIndexChanged;
             _comboBox.TextChanged += OnComboTextChanged;
-            _comboBox.DropDown += delegate { Properties.RaisePopup(EventArgs.Empty); };
+            _comboBox.DropDown += delegate
+            {
+                // The user opened the list with the drop-down arrow (or its keys): that is pressing the combo button.
+                if (!_showingPopup) RaiseDropDownButton();
+                Properties.RaisePopup(EventArgs.Empty);
+            };
             _comboBox.DropDownClosed += delegate
             {
                 Properties.RaiseCloseUp(new CloseUpEventArgs(EditValue));
@@ -541,7 +546,23 @@ namespace DevExpress.XtraEditors
             if (Properties.ReadOnly) return;
             CancelEventArgs query = new CancelEventArgs();
             Properties.RaiseQueryPopUp(query);
-            if (!query.Cancel) _comboBox.DroppedDown = true;
+            if (query.Cancel) return;
+            _showingPopup = true;
+            try { _comboBox.DroppedDown = true; }
+            finally { _showingPopup = false; }
+        }
+
+        private bool _showingPopup;
+
+        private void RaiseDropDownButton()
+        {
+            foreach (EditorButton button in Properties.Buttons)
+            {
+                if (button.Kind != ButtonPredefines.Combo && button.Kind != ButtonPredefines.DropDown) continue;
+                Properties.RaiseButtonPressed(new ButtonPressedEventArgs(button));
+                Properties.RaiseButtonClick(new ButtonPressedEventArgs(button));
+                return;
+            }
         }
 
         public override void ClosePopup()
