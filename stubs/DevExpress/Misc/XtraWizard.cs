@@ -91,7 +91,7 @@ namespace DevExpress.XtraWizard
         [Browsable(true), EditorBrowsable(EditorBrowsableState.Always), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public override string Text
         {
-            get { return _text; }
+            get { return _text ?? string.Empty; }
             set { _text = value; OnPageChanged(); }
         }
 
