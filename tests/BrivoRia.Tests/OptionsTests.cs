@@ -1,0 +1,102 @@
+extern alias exe;
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrivoRia.Core;
+using exe::BrivoRia.Options;
+using Xunit;
+
+namespace BrivoRia.Tests
+{
+    public class OptionsTests
+    {
+        /// <summary>
+        /// Shows the Options dialog on an STA thread of its own with the given database settings;
+        /// a timer on that thread acts as the user (act gets the dialog) until the dialog closes.
+        /// </summary>
+        private static OptionsDialog Show(OCIdentity page, string server, string database, Action<OptionsDialog, System.Windows.Forms.Timer> act)
+        {
+            string oldServer = CommonSettings.Default.DataSource, oldDatabase = CommonSettings.Default.Catalog;
+            OptionsDialog dialog = null;
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    CommonSettings.Default.DataSource = server;
+                    CommonSettings.Default.Catalog = database;
+                    dialog = new OptionsDialog { InitialOption = page };
+                    var timer = new System.Windows.Forms.Timer { Interval = 300 };
+                    timer.Tick += (s, e) => act(dialog, timer);
+                    timer.Start();
+                    dialog.ShowDialog();
+                    timer.Dispose();
+                }
+                catch (Exception ex) { failure = ex; }
+                finally
+                {
+                    CommonSettings.Default.DataSource = oldServer;
+                    CommonSettings.Default.Catalog = oldDatabase;
+                }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(1)), "the Options dialog did not close");
+            Assert.Null(failure);
+            return dialog;
+        }
+
+        [Fact]
+        public void DatabasePageTestConnectionReachesTheConnectionCheck()
+        {
+            string caption = null, text = null;
+            Show(OCIdentity.Storage, "127.0.0.1", "brivotest", (dialog, timer) =>
+            {
+                timer.Stop();
+                // No server runs here: the check answers with the connection error in a message box.
+                var watcher = new System.Windows.Forms.Timer { Interval = 300 };
+                watcher.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != dialog && !f.InvokeRequired);
+                    if (box == null) return;
+                    watcher.Stop();
+                    caption = box.Text;
+                    // Mono's message box keeps its text in this field.
+                    text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.Close();
+                };
+                watcher.Start();
+                ((Button)dialog.Controls.Find("testConnectionSmpleButton", true)[0]).PerformClick();
+                watcher.Dispose();
+                dialog.Close();
+            });
+
+            Assert.Equal("Error", caption);
+            Assert.StartsWith("Problem:", text);
+        }
+
+        [Fact]
+        public void OkChecksAndSavesOnlyThePagesThatWereShown()
+        {
+            bool pressed = false;
+            var dialog = Show(OCIdentity.Import, "", "", (d, timer) =>
+            {
+                if (pressed)
+                {
+                    // OK did not close it: leave with Cancel.
+                    timer.Stop();
+                    d.Close();
+                    return;
+                }
+                pressed = true;
+                ((Button)d.Controls.Find("OkButton", true)[0]).PerformClick();
+            });
+
+            // The Database page was never shown: its empty server neither stops OK nor is saved.
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.False(dialog.IsDbChanged);
+        }
+    }
+}
