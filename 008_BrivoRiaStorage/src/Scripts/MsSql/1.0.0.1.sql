@@ -199,7 +199,7 @@ CREATE TABLE [dbo].[Output_DataColumn] (
 GO
 
 CREATE TABLE [dbo].[Output_Standard] (
-    [Id] UniqueIdentifier NOT NULL,
+    [Id] UniqueIdentifier NOT NULL CONSTRAINT [DF_Output_Standard_Id] DEFAULT (NEWID()),
     [ProjectId] UniqueIdentifier NOT NULL,
     [FormatId] UniqueIdentifier NOT NULL,
     [CreateDate] DateTime NOT NULL,

@@ -79,20 +79,21 @@ namespace BrivoRia.BusinessLayer.Services
                 return;
 
             // create table:
-            var dt = new DataTable("ProductItems");
+            var dt = new DataTable("ProductItem");
             dt.Columns.Add(new DataColumn("Id", typeof(Guid)));
             dt.Columns.Add(new DataColumn("Data", typeof(string)));
-            dt.Columns.Add(new DataColumn("SourceId", typeof(Guid)));
-            dt.Columns.Add(new DataColumn("ItemName", typeof(string)));
+            dt.Columns.Add(new DataColumn("DataSetId", typeof(Guid)));
+            dt.Columns.Add(new DataColumn("Key", typeof(string)));
             dt.Columns.Add(new DataColumn("Hyperlink", typeof(string)));
-            dt.Columns.Add(new DataColumn("PictureLink", typeof(string)));
-            dt.Columns.Add(new DataColumn("Hash", typeof(string)));
-            dt.Columns.Add(new DataColumn("Deleted", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("PictureUrl", typeof(string)));
+            dt.Columns.Add(new DataColumn("IsDefinitionActual", typeof(bool)));
+            dt.Columns.Add(new DataColumn("Status", typeof(Int32)));
             dt.Columns.Add(new DataColumn("ProjectId", typeof(Guid)));
             dt.Columns.Add(new DataColumn("CreateDate", typeof(DateTime)));
-            dt.Columns.Add(new DataColumn("Loaded", typeof(Int32)));
-            dt.Columns.Add(new DataColumn("MatchingRaw", typeof(Int32)));
-            dt.Columns.Add(new DataColumn("ImportRetouched", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("Order", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("AttributesPosition", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("DescriptionPosition", typeof(Int32)));
+            dt.Columns.Add(new DataColumn("Type", typeof(byte)));
             dt.Columns.Add(new DataColumn("ValueColumn", typeof(string)));
 
             if (log.IsDebugEnabled)
@@ -129,20 +130,21 @@ namespace BrivoRia.BusinessLayer.Services
                     {
                         ri["Id"] = row.ProductItemId;
                         ri["Data"] = row.Data;
-                        ri["ItemName"] = row.ItemName;
-                        ri["SourceId"] = row.SourceId;
+                        ri["Key"] = row.ItemName;
+                        ri["DataSetId"] = row.SourceId;
                         ri["Hyperlink"] = row.Hyperlink;
-                        ri["PictureLink"] = row.PictureLink;
-                        ri["Hash"] = null;
-                        ri["Deleted"] = 0;
+                        ri["PictureUrl"] = row.PictureLink;
+                        ri["IsDefinitionActual"] = false;
+                        ri["Status"] = 0;
                         ri["ProjectId"] = row.ProjectId;
                         ri["CreateDate"] = row.CreateDate;
-                        // Loaded holds the item's 1-based position in the whole input, counting
+                        // Order holds the item's 1-based position in the whole input, counting
                         // skipped items, so the numbers can have gaps (for example 1, 2, 4 when
                         // the third item has no name).
-                        ri["Loaded"] = nLineNoAbs;
-                        ri["MatchingRaw"] = 0;
-                        ri["ImportRetouched"] = 0;
+                        ri["Order"] = nLineNoAbs;
+                        ri["AttributesPosition"] = 0;
+                        ri["DescriptionPosition"] = 0;
+                        ri["Type"] = row.ProductType;
                         ri["ValueColumn"] = row.ValueColumn;
                         dt.Rows.Add(ri);
                     }
@@ -209,10 +211,9 @@ namespace BrivoRia.BusinessLayer.Services
                 return;
 
             // create table:
-            var dt = new DataTable("ProductItemValues");
-            dt.Columns.Add(new DataColumn("Id", typeof(Guid)));
+            var dt = new DataTable("ProductItem_Part");
             dt.Columns.Add(new DataColumn("ProductItemId", typeof(Guid)));
-            dt.Columns.Add(new DataColumn("FieldId", typeof(Guid)));
+            dt.Columns.Add(new DataColumn("InputColumnId", typeof(Guid)));
             dt.Columns.Add(new DataColumn("Data", typeof(string)));
 
             if (log.IsDebugEnabled)
@@ -245,9 +246,8 @@ namespace BrivoRia.BusinessLayer.Services
 
                         if (!string.IsNullOrEmpty(rd.ItemName))
                         {
-                            ri["Id"] = Guid.NewGuid();
                             ri["ProductItemId"] = rd.ProductItemId;
-                            ri["FieldId"] = pair.Key.UId;
+                            ri["InputColumnId"] = pair.Key.UId;
                             ri["Data"] = pair.Value;
                             dt.Rows.Add(ri);
                         }

@@ -175,7 +175,7 @@ namespace BrivoRia.BusinessLayer.Services
         {
             if (records == null)
                 return;
-            var recordIds = records.Keys.Select(i => i.Id).ToList();
+            var recordIds = records.Keys.Select(i => i.ProductItemId).ToList();
             // Errors in this step are logged, not thrown, so the later steps still run.
             ExecuteStructuredIdProcedure(recordIds);
             if (onProgress != null) onProgress();

@@ -49,19 +49,18 @@ namespace BrivoRia.BusinessLayer.Services
 
         private void BuildRawDataTable(Dictionary<RawData, DataTable> d)
         {
-            var dt = new DataTable("ProductItem");
+            var dt = new DataTable("ProductItem_Data");
             dt.Columns.Add(new DataColumn("Id", typeof (Guid))); 
             dt.Columns.Add(new DataColumn("Data", typeof (string)));
             dt.Columns.Add(new DataColumn("ProductItemId", typeof(Guid))); 
-            dt.Columns.Add(new DataColumn("ItemName", typeof(string)));
-            dt.Columns.Add(new DataColumn("CreatedBy", typeof(string)));
+            dt.Columns.Add(new DataColumn("UserName", typeof(string)));
 
             BulkWriteTable(d, dt);
         }
 
         private void BuildDataSetColumnTable(Dictionary<RawData, DataTable> d)
         {
-            DataTable dt = new DataTable("ItemDefinition"); 
+            DataTable dt = new DataTable("ProductItem_DataColumn"); 
             dt.Columns.Add(new DataColumn("Id", typeof(System.Guid)));
             dt.Columns.Add(new DataColumn("ProductItemDataId", typeof(Guid))); 
             dt.Columns.Add(new DataColumn("ColumnName", typeof(string)));
@@ -121,7 +120,7 @@ namespace BrivoRia.BusinessLayer.Services
 
             // The table name decides which rows are produced, so it must match the names set in
             // BuildRawDataTable and BuildDataSetColumnTable.
-            if (tempDataTable.TableName == "ProductItem")
+            if (tempDataTable.TableName == "ProductItem_Data")
             {
                 itemRow = tempDataTable.NewRow();
                 i++;
@@ -129,12 +128,11 @@ namespace BrivoRia.BusinessLayer.Services
                 itemRow["Id"] = rd.Id;
                 itemRow["Data"] = rd.Data;
                 itemRow["ProductItemId"] = rd.ProductItemId;
-                itemRow["ItemName"] = rd.ItemName;
-                itemRow["CreatedBy"] = Session.Current.User.FullName;
+                itemRow["UserName"] = Session.Current.User.FullName;
 
                 tempDataTable.Rows.Add(itemRow);
             }
-            else if (tempDataTable.TableName == "ItemDefinition")
+            else if (tempDataTable.TableName == "ProductItem_DataColumn")
             {
                 var dt = ta.Value;
 
