@@ -1440,7 +1440,8 @@ namespace BrivoRia
                         return new Text(csvInfo.FileName, csvInfo.HasHeaders, csvInfo.Delimiter[0],
                             csvInfo.Quotation[0],
                             csvInfo.Escape[0],
-                            csvInfo.Comment[0]);
+                            csvInfo.Comment[0],
+                            csvInfo.Encoding);
                     }
 
                 case SourceDb.Excel:

@@ -1,4 +1,6 @@
 using System.Data.Common;
+using System.Linq;
+using System.Text;
 
 namespace BrivoRia.Data
 {
@@ -57,6 +59,19 @@ namespace BrivoRia.Data
 		{
 			get { return GetValue("EncodingName"); }
 			set { this["EncodingName"] = value; }
+		}
+
+		/// <summary>
+		/// The encoding whose name EncodingName holds, as the CSV dialog lists them; UTF-8 when
+		/// none is named.
+		/// </summary>
+		public Encoding Encoding
+		{
+			get
+			{
+				return Encoding.GetEncodings().Select(info => info.GetEncoding())
+					.FirstOrDefault(encoding => encoding.EncodingName == EncodingName) ?? Encoding.UTF8;
+			}
 		}
 
 		private string GetValue(string key)

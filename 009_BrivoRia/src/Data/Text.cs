@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Common;
 using System.IO;
+using System.Text;
 using BrivoRia.Core.Entities.Data;
 using BrivoRia.Core.Utils;
 using LumenWorks.Framework.IO.Csv;
@@ -71,8 +72,9 @@ namespace BrivoRia.Data
 		private int fieldCount;
 
 		private char comment = defaultComment;
-		private OleDbConnectionStringBuilder connStringBuilder = new OleDbConnectionStringBuilder();
+		private DbConnectionStringBuilder connStringBuilder = new DbConnectionStringBuilder();
 		private char delimiter = defaultDelimiter;
+		private Encoding encoding = Encoding.UTF8;
 		private char escape = defaultEscape;
 		private bool hasHeaders = true;
 		private char quote = defaultQuote;
@@ -98,6 +100,15 @@ namespace BrivoRia.Data
 			this.quote = quote;
 			this.escape = escape;
 			this.comment = comment;
+		}
+
+		/// <summary>
+		/// The file is read and written in the given encoding; the other constructors use UTF-8.
+		/// </summary>
+		public Text(string fileName, bool hasHeaders, char delimiter, char quote, char escape, char comment, Encoding encoding)
+			: this(fileName, hasHeaders, delimiter, quote, escape, comment)
+		{
+			this.encoding = encoding;
 		}
 
 		#endregion
@@ -136,7 +147,7 @@ namespace BrivoRia.Data
 			set { escape = value; }
 		}
 
-		private OleDbConnectionStringBuilder ConnStringBuilder
+		private DbConnectionStringBuilder ConnStringBuilder
 		{
 			get { return connStringBuilder; }
 			set { connStringBuilder = value; }
@@ -152,7 +163,7 @@ namespace BrivoRia.Data
 
 			// A fresh builder is used each time so that keys from an earlier SetConfiguration do
 			// not leak into the output.
-			ConnStringBuilder = new OleDbConnectionStringBuilder();
+			ConnStringBuilder = new DbConnectionStringBuilder();
 			ConnStringBuilder[ConfigurationFields.FileName] = FileName;
 			ConnStringBuilder[ConfigurationFields.HasHeaders] = HasHeaders.ToString();
 			ConnStringBuilder[ConfigurationFields.Delimiter] = Delimiter;
@@ -180,7 +191,7 @@ namespace BrivoRia.Data
 		{
 			// Every key must be present and every character value non-empty; a missing key or
 			// empty value throws here.
-			ConnStringBuilder = new OleDbConnectionStringBuilder(configuration.ConfigurationString);
+			ConnStringBuilder = new DbConnectionStringBuilder {ConnectionString = configuration.ConfigurationString};
 			FileName = ConnStringBuilder[ConfigurationFields.FileName].ToString();
 			HasHeaders = Convert.ToBoolean(ConnStringBuilder[ConfigurationFields.HasHeaders]);
 			Delimiter = ConnStringBuilder[ConfigurationFields.Delimiter].ToString()[0];
@@ -205,7 +216,7 @@ namespace BrivoRia.Data
 		{
 			// The StreamReader is owned by the CsvReader and is released through Dispose; calling
 			// ReadTable again replaces csv without disposing the previous one.
-			csv = new CsvReader(new StreamReader(fileName), HasHeaders, Delimiter, Quote, Escape, Comment, false);
+			csv = new CsvReader(new StreamReader(fileName, encoding), HasHeaders, Delimiter, Quote, Escape, Comment, false);
 
 			fieldCount = csv.FieldCount;
 			if (HasHeaders)
@@ -275,7 +286,7 @@ namespace BrivoRia.Data
 
 			// Opening with append false truncates the file, so the header row always becomes the
 			// first line.
-			using (var writer = new StreamWriter(fileName, false))
+			using (var writer = new StreamWriter(fileName, false, encoding))
 			{
 				for (int i = 0; i < fields.Count; i++)
 				{
@@ -300,7 +311,7 @@ namespace BrivoRia.Data
 			string moreEscapes = escs + escs;
 
 			// Each call reopens the file in append mode and writes exactly one record.
-			using (var writer = new StreamWriter(fileName, true))
+			using (var writer = new StreamWriter(fileName, true, encoding))
 			{
 				for (int i = 0; i < dataFields.Count; i++)
 				{

@@ -43,9 +43,9 @@ namespace DataMatch.Connectors
             quotationTextEdit.Text = "\"";
             escapeTextEdit.Text = "\"";
             commentTextEdit.Text = "#";
-            foreach (Encoding info in new[] { Encoding.Default, Encoding.UTF8, Encoding.Unicode, Encoding.BigEndianUnicode, Encoding.UTF32, Encoding.ASCII })
+            foreach (EncodingInfo info in Encoding.GetEncodings())
             {
-                encodingComboBoxEdit.Properties.Items.Add(info.EncodingName);
+                encodingComboBoxEdit.Properties.Items.Add(info.GetEncoding().EncodingName);
             }
             encodingComboBoxEdit.Text = Encoding.Default.EncodingName;
             ok_SimpleButton.Click += ok_SimpleButton_Click;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace cymetix.Data
@@ -187,12 +188,13 @@ namespace cymetix.Data
         }
 
         /// <summary>
-        /// Compares display names against the built-in encodings; any unknown name falls back to
-        /// the system default ANSI encoding.
+        /// Compares display names against the encodings the system has, as the CSV dialog lists
+        /// them; any unknown name falls back to the system default ANSI encoding.
         /// </summary>
         private Encoding getEncodingByName()
         {
-            Encoding enc = Encoding.Default;
+            Encoding enc = Encoding.GetEncodings().Select(info => info.GetEncoding())
+                .FirstOrDefault(encoding => encoding.EncodingName == EncodingName) ?? Encoding.Default;
             if (EncodingName == Encoding.ASCII.EncodingName)
             {
                 enc = Encoding.ASCII;
