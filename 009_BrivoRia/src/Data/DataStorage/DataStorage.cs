@@ -225,21 +225,22 @@ namespace BrivoRia.Data.DataStorage
 
         /// <summary>
         /// Clears the table and reads at most one page of rows. Returns true when a full page was
-        /// filled, false when the reader ran out first or the row limit was reached.
+        /// filled, false when the reader ran out first or the row limit was reached. rowLimit
+        /// counts the rows of the whole import, rowsRead those read on the pages before.
         /// </summary>
-        public bool ReadToDataSource(IReader reader, DataTable data, ImportFieldCollection fields, int page, int rowLimit)
+        public bool ReadToDataSource(IReader reader, DataTable data, ImportFieldCollection fields, int page, int rowLimit, int rowsRead)
         {
             data.Rows.Clear();
 
             using (new WaitCursor())
             {
-                // The page check comes after Read, so one row is consumed and dropped when the
-                // page fills; with page 0 no row is ever kept.
-                while (reader.Read() && data.Rows.Count < page)
+                // The page check comes before Read, so no row is read that the page has no room
+                // for.
+                while (data.Rows.Count < page && reader.Read())
                 {
-                    // A rowLimit of 0 means no limit. Example: page 100, rowLimit 50 stops at 50
-                    // rows and returns false.
-                    if (rowLimit != 0 && data.Rows.Count == rowLimit)
+                    // A rowLimit of 0 means no limit, a negative one admits no row. Example: page
+                    // 100, rowLimit 150 gives a full first page, then 50 rows and false.
+                    if (rowLimit != 0 && rowsRead + data.Rows.Count >= rowLimit)
                     {
                         return false;
                     }

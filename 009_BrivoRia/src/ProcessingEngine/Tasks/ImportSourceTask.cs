@@ -92,10 +92,12 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 // dataset Id.
                 SaveImportFields(data.Source, source.Id);
                 var rowLimit = data.RowLimit;
+                var rowsRead = 0;
                 // Each call fills data.Source.Data with up to 5000 rows, within rowLimit; each
                 // batch is stored and the running count advanced before the next read.
-                while (DMController.Storage.ReadToDataSource(reader, data.Source.Data, data.Source.Fields, 5000, rowLimit))
+                while (DMController.Storage.ReadToDataSource(reader, data.Source.Data, data.Source.Fields, 5000, rowLimit, rowsRead))
                 {
+                    rowsRead += data.Source.Data.Rows.Count;
                     datas = PreparingData(currentDate, data.Source, source, itemId);
                     // Cancelling here leaves earlier batches stored but skips the row count update
                     // and the folder assignment below.
