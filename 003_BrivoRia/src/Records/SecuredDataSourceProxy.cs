@@ -505,12 +505,12 @@ namespace Records
         }
 
         /// <summary>
-        /// All listed sources go into the given folder in one inner call after a single role check.
+        /// The data set goes into the listed folders in one inner call after a single role check.
         /// </summary>
-        public void PutDataSourceInFolder(Guid dataSetFolderId, List<Guid> dataSourceIds)
+        public void PutDataSourceInFolder(Guid dataSetId, List<Guid> folderIds)
         {
             CheckAccess(UserRoles.Admin, UserRoles.User);
-            _innerService.PutDataSourceInFolder(dataSetFolderId, dataSourceIds);
+            _innerService.PutDataSourceInFolder(dataSetId, folderIds);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using BrivoRia.Core.Entities.Security;
 using DataSet = BrivoRia.Storage.MsSqlStorage.DataSet;
 
@@ -12,7 +13,24 @@ namespace BrivoRia.BusinessLayer.Services
     /// </summary>
     internal sealed partial class DataSourceService : BaseService<DataSet, Guid>, IDataSourceService
     {
-        public void PutDataSourceInFolder(Guid folderId, List<Guid> datasetsIds)
+        /// <summary>
+        /// Puts the data set into the listed folders and takes it out of the others.
+        /// </summary>
+        public void PutDataSourceInFolder(Guid dataSetId, List<Guid> folderIds)
+        {
+            DataContext.DataSetFolders.DeleteAllOnSubmit(
+                DataContext.DataSetFolders.Where(l => l.DataSetId == dataSetId && !folderIds.Contains(l.FolderId)));
+            DataContext.SubmitChanges();
+            foreach (var folderId in folderIds)
+            {
+                UpdateDataSetsFolderLinks(folderId, new List<Guid> { dataSetId });
+            }
+        }
+
+        /// <summary>
+        /// Links the listed data sets to the folder.
+        /// </summary>
+        private void UpdateDataSetsFolderLinks(Guid folderId, List<Guid> datasetsIds)
         {
             using (var cmd = new SqlCommand("UpdateDataSetsFolderLinks"))
             {
