@@ -1064,9 +1064,9 @@ namespace BrivoRia
             }
         }
 
-        public static void UpdateMasterData(DataSource source)
+        public static void UpdateMasterData(Guid masterDataId, DataSource source)
         {
-            Engine.ImportMasterData(source);
+            Engine.ImportMasterData(source, masterDataId);
         }
 
         public static bool ImportMasterData(SourceDb sourceDbType)

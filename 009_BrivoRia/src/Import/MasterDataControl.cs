@@ -358,6 +358,8 @@ namespace BrivoRia.Import
 				Fields = masterTable.Fields,
 				Data = masterTable.Datas
 			};
+			// The stored name, which a rename in the grid may have changed, is kept on update.
+			source.Data.TableName = masterTable.TableName;
 			using (ImportSourceFieldSelector importSourceFieldSelector = new ImportSourceFieldSelector())
 			{
 				importSourceFieldSelector.Source = source;
@@ -365,7 +367,7 @@ namespace BrivoRia.Import
 				{
 					using (ServiceFactory.CreateDataSourceService(true))
 					{
-						DMController.UpdateMasterData(importSourceFieldSelector.Source);
+						DMController.UpdateMasterData(masterTable.Id, importSourceFieldSelector.Source);
 					}
 				}
 			}

@@ -140,9 +140,9 @@ namespace BrivoRia.ProcessingEngine
             this.BeginTask(new ImportSourceTaskData(source, reader, rowLimit));
         }
 
-        public void ImportMasterData(DataSource source)
+        public void ImportMasterData(DataSource source, Guid masterDataId = default(Guid))
         {
-            this.BeginTask(new ImportMasterDataTaskData(source));
+            this.BeginTask(new ImportMasterDataTaskData(source, masterDataId));
         }
         
         ///<summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Text;
@@ -31,7 +32,15 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
             using (var dataSourceService = ServiceFactory.CreateDataSourceService(true))
             {
-                dataSourceService.SaveMasterData(data.Source.TableName, fieldsXml, datasXml);
+                // A master table opened for viewing is stored again in its own record.
+                if (data.Source.OnlyView)
+                {
+                    dataSourceService.UpdateMasterData(data.MasterDataId, data.Source.TableName, fieldsXml, datasXml);
+                }
+                else
+                {
+                    dataSourceService.SaveMasterData(data.Source.TableName, fieldsXml, datasXml);
+                }
             }
         }
 
@@ -86,9 +95,15 @@ namespace BrivoRia.ProcessingEngine.Tasks
     {
         public DataSource Source { get; private set; }
 
-        public ImportMasterDataTaskData(DataSource source)
+        /// <summary>
+        /// The stored master table a viewed source (OnlyView) is written back to.
+        /// </summary>
+        public Guid MasterDataId { get; private set; }
+
+        public ImportMasterDataTaskData(DataSource source, Guid masterDataId)
         {
             Source = source;
+            MasterDataId = masterDataId;
         }
     }
 }
