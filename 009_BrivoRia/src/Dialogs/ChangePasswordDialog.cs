@@ -1,7 +1,7 @@
 using System;
-using System.Security;
 using System.Windows.Forms;
 using BrivoRia.BusinessLayer.Services;
+using BrivoRia.Core.Exeptions;
 using BrivoRia.Core.Utils;
 using DevExpress.XtraEditors;
 
@@ -42,7 +42,7 @@ namespace BrivoRia.Dialogs
                     service.UpdateUserPassword(userId, CryptoUtils.GetMd5Hash(OldPasswordTextEdit.Text.Trim()), CryptoUtils.GetMd5Hash(NewPasswordTextEdit.Text.Trim()));
                 }
             }
-            catch (SecurityException ex)
+            catch (WrongPasswordException ex)
             {
                 OldPasswordTextEdit.ErrorText = ex.Message;
                 return false;

@@ -331,7 +331,15 @@ namespace BrivoRia.Project
                 using (var dialog = new EditProjectDialog())
                 {
                     var selectedProject = (Project)ProjectGridView.GetFocusedRow();
-                    dialog.Project = selectedProject;
+                    // The dialog edits a copy, so Cancel leaves the grid's and the session's
+                    // project as it was; OK stores the copy and the refresh brings it in.
+                    dialog.Project = new Project
+                    {
+                        Id = selectedProject.Id,
+                        Name = selectedProject.Name,
+                        Description = selectedProject.Description,
+                        IsDeleted = selectedProject.IsDeleted
+                    };
 
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {

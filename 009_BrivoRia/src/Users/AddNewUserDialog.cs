@@ -120,11 +120,11 @@ namespace BrivoRia.Users
             // 
             // OkButton
             // 
-            this.OkButton.Location = new System.Drawing.Point(280, 194);
+            this.OkButton.Location = new System.Drawing.Point(280, 256);
             // 
             // CancelButton
             // 
-            this.CancelButton.Location = new System.Drawing.Point(354, 194);
+            this.CancelButton.Location = new System.Drawing.Point(354, 256);
             // 
             // UserControl
             // 
@@ -140,7 +140,7 @@ namespace BrivoRia.Users
             // RetypePasswordTextEdit
             // 
             this.RetypePasswordTextEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.RetypePasswordTextEdit.Location = new System.Drawing.Point(110, 162);
+            this.RetypePasswordTextEdit.Location = new System.Drawing.Point(110, 224);
             this.RetypePasswordTextEdit.Name = "RetypePasswordTextEdit";
             this.RetypePasswordTextEdit.Properties.MaxLength = 20;
             this.RetypePasswordTextEdit.Properties.UseSystemPasswordChar = true;
@@ -150,7 +150,7 @@ namespace BrivoRia.Users
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(0, 165);
+            this.label2.Location = new System.Drawing.Point(0, 227);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(99, 13);
             this.label2.TabIndex = 7;
@@ -159,7 +159,7 @@ namespace BrivoRia.Users
             // PasswordTextEdit
             // 
             this.PasswordTextEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.PasswordTextEdit.Location = new System.Drawing.Point(110, 136);
+            this.PasswordTextEdit.Location = new System.Drawing.Point(110, 198);
             this.PasswordTextEdit.Name = "PasswordTextEdit";
             this.PasswordTextEdit.Properties.MaxLength = 20;
             this.PasswordTextEdit.Properties.UseSystemPasswordChar = true;
@@ -169,7 +169,7 @@ namespace BrivoRia.Users
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(0, 139);
+            this.label1.Location = new System.Drawing.Point(0, 201);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(84, 13);
             this.label1.TabIndex = 5;
@@ -179,7 +179,7 @@ namespace BrivoRia.Users
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(429, 229);
+            this.ClientSize = new System.Drawing.Size(429, 291);
             this.Controls.Add(this.RetypePasswordTextEdit);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.PasswordTextEdit);

@@ -74,6 +74,8 @@ namespace BrivoRia.Users
             {
                 user.Role = UserRoles.Admin;
             }
+            // Only an administrator changes roles, and not his own: the service keeps it.
+            RoleComboBoxEdit.Enabled = !createOnlyAdmin && DMController.UserHasAdministratorRights && user.Id != Session.Current.User.Id;
             filling = true;
             try
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Core.Entities.Security;
@@ -30,7 +31,8 @@ namespace BrivoRia.Users
         }
 
         /// <summary>
-        /// Reloads the user list; with no session user nothing is shown.
+        /// Reloads the user list; with no session user nothing is shown, and a user who is no
+        /// administrator sees only himself.
         /// </summary>
         public void Activate()
         {
@@ -50,7 +52,9 @@ namespace BrivoRia.Users
             }
             using (var service = ServiceFactory.CreateSecurityService())
             {
-                UsersGrid.DataSource = service.GetAllUsers();
+                UsersGrid.DataSource = isAdministrator
+                    ? service.GetAllUsers()
+                    : new List<UserInfo> { service.GetUser(Session.Current.User.Id) };
             }
         }
 
