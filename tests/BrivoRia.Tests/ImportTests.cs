@@ -1,0 +1,190 @@
+extern alias exe;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using BrivoRia.Core.DataStorage;
+using BrivoRia.Core.Entities.Data;
+using BrivoRia.Core.Entities.Security;
+using BrivoRia.Core.Licensing;
+using BrivoRia.Engine;
+using exe::BrivoRia;
+using exe::BrivoRia.Data;
+using exe::BrivoRia.Data.DataStorage;
+using exe::BrivoRia.ProcessingEngine;
+using exe::BrivoRia.Users;
+using Xunit;
+
+namespace BrivoRia.Tests
+{
+    /// <summary>
+    /// Sources read and written as the Data In screen and the export menus do: DMController.GetReader
+    /// with the connection string the CSV dialog makes, DataStorage for the rows.
+    /// </summary>
+    public class ImportTests : IDisposable
+    {
+        private static readonly Encoding Western = Encoding.GetEncoding(1252);
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
+
+        public ImportTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// The connection string of the CSV dialog: ';' separated, '"' quotes and escapes, '#' comments.
+        /// </summary>
+        private static string Csv(string file, Encoding encoding)
+        {
+            return new CsvConnectionString
+            {
+                FileName = file, HasHeaders = true, Delimiter = ";", Quotation = "\"", Escape = "\"", Comment = "#",
+                EncodingName = encoding.EncodingName
+            }.ToString();
+        }
+
+        /// <summary>
+        /// The reader as the Data In screen opens it: GetReader, then the file as its table.
+        /// </summary>
+        private static IReader Open(string connection)
+        {
+            IReader reader = DMController.GetReader(SourceDb.CSV, connection);
+            reader.ReadTable("", reader.FileName, true);
+            return reader;
+        }
+
+        [Fact]
+        public void CsvImportsQuotesSeparatorsCommentsInTheDialogsEncoding()
+        {
+            string file = Path.Combine(folder, "people.csv");
+            File.WriteAllText(file, "Name;Note\r\n# a comment line\r\n\"René Müller\";\"a; b \"\"c\"\"\"\r\nAnna;x\r\n", Western);
+            string connection = Csv(file, Western);
+
+            IReader reader = Open(connection);
+            DataSource source = new DataStorage().CreateDataSource(reader, connection, SourceTargets.ForReadOnly);
+            ((IDisposable)reader).Dispose();
+
+            Assert.Equal(new[] { "Name", "Note" }, source.Fields.Select(f => f.FieldName));
+            Assert.Equal(new[] { "René Müller|a; b \"c\"", "Anna|x" },
+                source.Data.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
+        }
+
+        [Fact]
+        public void TableExportsToCsv()
+        {
+            Registration.ProductVersion = 2;
+            var registration = new Registration();
+            if (!registration.InstallationExists())
+                registration.InitInstallation();
+            var table = new DataTable("people");
+            table.Columns.Add("Name");
+            table.Columns.Add("Note");
+            table.Rows.Add("René Müller", "a; b \"c\"");
+            string file = Path.Combine(folder, "export.csv");
+            var engine = new BrivoRiaEngine();
+            var idle = new ManualResetEvent(false);
+            string state = null;
+            engine.CurrentTaskStateChanged += (s, e) => state = e.State + " " + e.Data.Stage;
+            engine.EngineStateChanged += (s, e) => { if (engine.State == EngineState.Awaiting) idle.Set(); };
+
+            engine.ProcessExport(new DataStorage { StandardedData = table }, SourceDb.CSV, Csv(file, Western), "people");
+
+            Assert.True(idle.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.Equal("Executed Export data..", state);
+            Assert.Equal("\"Name\";\"Note\"\n\"René Müller\";\"a; b \"\"c\"\"\"\n", File.ReadAllText(file, Western));
+        }
+
+        /// <summary>
+        /// Reads the file page by page as the import task does, with the trial's row limit; returns
+        /// the first column of every row read.
+        /// </summary>
+        private static List<string> ImportInPages(string connection, int rowLimit)
+        {
+            var storage = new DataStorage();
+            IReader reader = Open(connection);
+            DataSource source = storage.CreateEmptyDataSource(reader, connection, SourceTargets.ForReadOnly);
+            var ids = new List<string>();
+            bool full;
+            do
+            {
+                full = storage.ReadToDataSource(reader, source.Data, source.Fields, 5000, rowLimit, ids.Count);
+                ids.AddRange(source.Data.Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            } while (full);
+            ((IDisposable)reader).Dispose();
+            return ids;
+        }
+
+        [Fact]
+        public void PagesLoseNoRowAndTheRowLimitCountsTheWholeImport()
+        {
+            string file = Path.Combine(folder, "rows.csv");
+            File.WriteAllLines(file, new[] { "Id;Name" }.Concat(Enumerable.Range(1, 12003).Select(i => i + ";item " + i)));
+            string connection = Csv(file, Encoding.UTF8);
+
+            Assert.Equal(Enumerable.Range(1, 12003).Select(i => i.ToString()), ImportInPages(connection, 0));
+            Assert.Equal(Enumerable.Range(1, 7000).Select(i => i.ToString()), ImportInPages(connection, 7000));
+            // DMController's limit once the trial's rows are used up.
+            Assert.Empty(ImportInPages(connection, -1));
+        }
+    }
+
+    /// <summary>
+    /// The user dialogs, without a database.
+    /// </summary>
+    public class UserDialogTests
+    {
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        [Fact]
+        public void NewUsersPasswordBoxesLeaveThePhoneFieldsFree()
+        {
+            using (var dialog = new AddNewUserDialog())
+            {
+                var userControl = All(dialog).OfType<EditUserControl>().Single();
+                var fields = userControl.Controls.Cast<Control>().Select(c => c.Bounds).ToList();
+                var passwords = All(dialog).Where(c => c.Name.EndsWith("PasswordTextEdit")).Select(c => c.Bounds).ToList();
+
+                Assert.Equal(2, passwords.Count);
+                Assert.DoesNotContain(passwords, p => fields.Any(f => f.IntersectsWith(p)));
+            }
+        }
+
+        [Fact]
+        public void OnlyAnAdministratorChangesTheRoleOfAnotherUser()
+        {
+            var before = Session.Current.User;
+            try
+            {
+                Func<UserRoles, bool> roleBoxEnabled = role =>
+                {
+                    Session.Current.User = new UserInfo { Id = Guid.NewGuid(), Role = role };
+                    using (var dialog = new EditUserDialog(new UserInfo { Id = Guid.NewGuid(), Role = UserRoles.Viewer }))
+                    {
+                        var userControl = All(dialog).OfType<EditUserControl>().Single();
+                        userControl.Initialize();
+                        return All(userControl).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single().Enabled;
+                    }
+                };
+
+                Assert.True(roleBoxEnabled(UserRoles.Admin));
+                Assert.False(roleBoxEnabled(UserRoles.User));
+            }
+            finally
+            {
+                Session.Current.User = before;
+            }
+        }
+    }
+}
