@@ -1064,9 +1064,9 @@ namespace BrivoRia
             }
         }
 
-        public static void UpdateMasterData(DataSource source)
+        public static void UpdateMasterData(Guid masterDataId, DataSource source)
         {
-            Engine.ImportMasterData(source);
+            Engine.ImportMasterData(source, masterDataId);
         }
 
         public static bool ImportMasterData(SourceDb sourceDbType)
@@ -1440,7 +1440,8 @@ namespace BrivoRia
                         return new Text(csvInfo.FileName, csvInfo.HasHeaders, csvInfo.Delimiter[0],
                             csvInfo.Quotation[0],
                             csvInfo.Escape[0],
-                            csvInfo.Comment[0]);
+                            csvInfo.Comment[0],
+                            csvInfo.Encoding);
                     }
 
                 case SourceDb.Excel:
