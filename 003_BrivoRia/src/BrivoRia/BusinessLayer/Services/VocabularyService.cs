@@ -938,8 +938,8 @@ namespace BrivoRia.BusinessLayer.Services
                 if (wo.Word.Length <= WordMaxLength)
                 {
                     var dr = dtVocabularyWordParts.NewRow();
-                    dr["VocabularyWordVariationId"] = vocabularyWordId;
-                    dr["VocabularyWordId"] = vocabularyWordVariationId;
+                    dr["VocabularyWordVariationId"] = vocabularyWordVariationId;
+                    dr["VocabularyWordId"] = vocabularyWordId;
                     dr["Text"] = wo.Word;
                     dr["PartOrder"] = wo.Order;
                     dtVocabularyWordParts.Rows.Add(dr);
