@@ -274,11 +274,11 @@ BEGIN
 END
 GO
 
--- Counts of the project's products in the given data sets (all when none is given) less the
--- excluded ones; @isGold counts master records only. @isMEG has no meaning that the code shows.
+-- Counts of the project's products in the given data sets (all with @getForAllDataSets) whose best
+-- category is one of the given definitions (all with @getForAllDefinitions).
 CREATE PROCEDURE [dbo].[GetHarmonizedStatisticForDashboard]
     @projectID uniqueidentifier, @ruleHash varchar(50) = NULL, @minimumHarmonizationScore smallint,
-    @dataSetIDs dbo.DataSetIdsList READONLY, @exclusionDataSetIDs dbo.DataSetIdsList READONLY, @isGold bit, @isMEG bit
+    @dataSetIDs dbo.DataSetIdsList READONLY, @definitionIDs dbo.DataSetIdsList READONLY, @getForAllDataSets bit, @getForAllDefinitions bit
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -290,9 +290,8 @@ BEGIN
            ISNULL(SUM(CASE WHEN pi.RuleHash IS NOT NULL THEN 1 ELSE 0 END), 0) AS CountProcessed_All
     FROM dbo.ProductItem pi
     WHERE pi.ProjectId = @projectID
-      AND (NOT EXISTS (SELECT 1 FROM @dataSetIDs) OR pi.DataSetId IN (SELECT DataSetId FROM @dataSetIDs))
-      AND pi.DataSetId NOT IN (SELECT DataSetId FROM @exclusionDataSetIDs)
-      AND (@isGold = 0 OR pi.Type = 1);
+      AND (@getForAllDataSets = 1 OR pi.DataSetId IN (SELECT DataSetId FROM @dataSetIDs))
+      AND (@getForAllDefinitions = 1 OR pi.BestDefinitionId IN (SELECT DataSetId FROM @definitionIDs));
 END
 GO
 

@@ -120,7 +120,7 @@ namespace BrivoRia.BusinessLayer.Services
         /// The last statistic argument here is CountProcessed_All as read from the procedure, not a
         /// difference of processed and good-score counts as in the other overloads.
         /// </summary>
-        public ProcessedStatistic GetHarmonizedStatisticForDashboard(List<Guid> dataSetIDs, List<Guid> exclusionDataSetIDs, bool isGold = false, bool isMEG = false)
+        public ProcessedStatistic GetHarmonizedStatisticForDashboard(List<Guid> dataSetIDs, List<Guid> definitionIDs, bool getForAllDataSets = false, bool getForAllDefinitions = false)
         {
             DataContext.CommandTimeout = 3600;
             // The command reuses the DataContext connection, so calls are serialized on
@@ -141,7 +141,7 @@ namespace BrivoRia.BusinessLayer.Services
                 }
                 DataTable table1 = new DataTable();
                 table1.Columns.Add(new DataColumn("Id", typeof(Guid)));
-                foreach (Guid Id in exclusionDataSetIDs)
+                foreach (Guid Id in definitionIDs)
                 {
                     DataRow r = table1.NewRow();
                     r["Id"] = Id;
@@ -162,9 +162,9 @@ namespace BrivoRia.BusinessLayer.Services
                 // The minimum score is narrowed to short to match the SmallInt parameter.
                 cmd.Parameters.AddWithValue("@minimumHarmonizationScore", (short)AnalyseSettings.Current.MinimumHarmonizationScore).SqlDbType = System.Data.SqlDbType.SmallInt;
                 cmd.Parameters.AddWithValue("@dataSetIDs", table).SqlDbType = System.Data.SqlDbType.Structured;
-                cmd.Parameters.AddWithValue("@exclusionDataSetIDs", table1).SqlDbType = System.Data.SqlDbType.Structured;
-                cmd.Parameters.AddWithValue("@isGold", isGold).SqlDbType = System.Data.SqlDbType.Bit;
-                cmd.Parameters.AddWithValue("@isMEG", isMEG).SqlDbType = System.Data.SqlDbType.Bit;
+                cmd.Parameters.AddWithValue("@definitionIDs", table1).SqlDbType = System.Data.SqlDbType.Structured;
+                cmd.Parameters.AddWithValue("@getForAllDataSets", getForAllDataSets).SqlDbType = System.Data.SqlDbType.Bit;
+                cmd.Parameters.AddWithValue("@getForAllDefinitions", getForAllDefinitions).SqlDbType = System.Data.SqlDbType.Bit;
                 // The connection is opened only when not already open, so the shared connection is
                 // never opened twice.
                 if (cmd.Connection.State != System.Data.ConnectionState.Open)
