@@ -107,6 +107,17 @@ namespace DevExpress.XtraEditors
 
         public UserLookAndFeel LookAndFeel { get { return _lookAndFeel; } }
         public AppearanceObject Appearance { get { return _appearance; } }
+
+        /// <summary>
+        /// A scaling parent scales the control's size too, as on .NET: the control has scaled its own
+        /// children already, and the parent's designer has set the control back to its unscaled size.
+        /// Mono moves such a control (one with its own AutoScaleMode) but leaves its size.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            if (specified == BoundsSpecified.Location && AutoScaleMode != AutoScaleMode.Inherit) specified = BoundsSpecified.All;
+            base.ScaleControl(factor, specified);
+        }
     }
 
     public class XtraScrollableControl : ScrollableControl
