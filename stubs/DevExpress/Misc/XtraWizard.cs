@@ -142,12 +142,30 @@ namespace DevExpress.XtraWizard
             _introduction.AutoSize = false;
             _introduction.Height = 60;
             _introduction.Padding = new Padding(8);
+            _introduction.Visible = false;
             Controls.Add(_introduction);
             AllowBack = false;
         }
 
-        public string IntroductionText { get { return _introduction.Text; } set { _introduction.Text = value; } }
+        /// <summary>Shown above the page's own controls; an empty text takes no room.</summary>
+        public string IntroductionText
+        {
+            get { return _introduction.Text; }
+            set
+            {
+                _introduction.Text = value;
+                _introduction.Visible = !string.IsNullOrEmpty(value);
+            }
+        }
+
         public string ProceedText { get; set; }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            // Docking takes the last child first: the text keeps the top, the page's controls fill the rest.
+            if (e.Control != _introduction) _introduction.SendToBack();
+        }
     }
 
     public class CompletionWizardPage : BaseWizardPage
@@ -160,11 +178,28 @@ namespace DevExpress.XtraWizard
             _finish.AutoSize = false;
             _finish.Height = 60;
             _finish.Padding = new Padding(8);
+            _finish.Visible = false;
             Controls.Add(_finish);
         }
 
-        public string FinishText { get { return _finish.Text; } set { _finish.Text = value; } }
+        /// <summary>Shown above the page's own controls; an empty text takes no room.</summary>
+        public string FinishText
+        {
+            get { return _finish.Text; }
+            set
+            {
+                _finish.Text = value;
+                _finish.Visible = !string.IsNullOrEmpty(value);
+            }
+        }
+
         public string ProceedText { get; set; }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control != _finish) _finish.SendToBack();
+        }
     }
 
     public class WizardPageCollection : CollectionBase, IEnumerable<BaseWizardPage>

@@ -22,6 +22,9 @@ namespace BrivoRia.Import.Merge
                 Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right
             };
             FileButtonEdit.ButtonClick += FileButtonEdit_ButtonClick;
+            // The size comes first: the anchored file box keeps its distance to the edges it has when
+            // it is added.
+            Size = new System.Drawing.Size(386, 32);
             Controls.Add(FileLabel);
             Controls.Add(FileButtonEdit);
         }
