@@ -27,9 +27,10 @@ namespace BrivoRia.Output
             ItemCategoryGrid = CreateGrid("Columns for item category", out ItemCategoryView);
             var description = (GroupControl)DescriptionGrid.Parent;
             var itemCategory = (GroupControl)ItemCategoryGrid.Parent;
-            description.Dock = DockStyle.Fill;
-            itemCategory.Dock = DockStyle.Bottom;
-            itemCategory.Height = 140;
+            // Placed, not docked: the dialog sizes this control to its preferred size (AutoSize,
+            // GrowAndShrink), and only placed children give it one.
+            description.Bounds = new System.Drawing.Rectangle(0, 0, 506, 182);
+            itemCategory.Bounds = new System.Drawing.Rectangle(0, 185, 506, 140);
             Controls.Add(description);
             Controls.Add(itemCategory);
             Size = new System.Drawing.Size(506, 325);

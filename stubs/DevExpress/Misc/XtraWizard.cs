@@ -463,7 +463,11 @@ namespace DevExpress.XtraWizard
             if (_initCount > 0) return;
             foreach (BaseWizardPage page in _pages) page.ShowContent(page == _selectedPage);
             bool interior = _selectedPage is WizardPage;
-            _header.Visible = interior;
+            // A welcome or completion page shows only its title in the band, as the real control does.
+            _header.Visible = _selectedPage != null && (interior || _selectedPage.Text.Length > 0);
+            _description.Visible = interior;
+            _title.Dock = interior ? DockStyle.Top : DockStyle.Fill;
+            _title.TextAlign = interior ? ContentAlignment.TopLeft : ContentAlignment.MiddleLeft;
             _title.Text = _selectedPage == null ? string.Empty : _selectedPage.Text;
             WizardPage wizardPage = _selectedPage as WizardPage;
             _description.Text = wizardPage == null ? string.Empty : wizardPage.DescriptionText;
