@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GardeLio.DataMatch;
 using BrivoRia.BusinessLayer.Entities;
+using BrivoRia.BusinessLayer.Services;
 using BrivoRia.Compressor;
 using BrivoRia.Controls;
 using BrivoRia.Core;
@@ -194,6 +195,20 @@ namespace BrivoRia.Output
 
 		private void Current_UseDescriptionColumnOptionChanged(object sender, UseDescriptionColumnChangedEventArgs e)
 		{
+			if (!e.UseDescriptionColumn)
+				return;
+			// The user picks the current format's columns for the Detailed Description and their
+			// order; only OK stores the choice.
+			Guid formatId = DMController.CurrentFormat.Id;
+			using (IOutputColumnService outputColumnService = ServiceFactory.CreateOutputColumnService(true))
+			using (IDefinitionService definitionService = ServiceFactory.CreateDefinitionService(true))
+			using (var dialog = new SelectColumnsForDescriptionDialog())
+			{
+				dialog.OutputColumnsForDescription = outputColumnService.GetOutputColumnsForDescription(formatId, false, OutputColumnType.AttributeColumn);
+				dialog.ItemCategoryColumns = outputColumnService.GetItemCategoryColumns(formatId, definitionService.GetMaxNestingLevel());
+				if (dialog.ShowDialog() == DialogResult.OK)
+					outputColumnService.SaveOutputColumnsForDescription(formatId, dialog.OutputColumnsForDescription.Concat(dialog.ItemCategoryColumns).ToList());
+			}
 		}
 
 		public override void Initialize(IMasterView masterView)
