@@ -100,6 +100,47 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void EachMatchDefinitionKeepsTheScoresOfItsOwnPair()
+        {
+            var table = new DataTable("People");
+            foreach (string name in new[] { "Name", "Address", "City", "Phone" })
+                table.Columns.Add(name, typeof(string));
+            foreach (string row in new[] { "John Smith,12 Main Street,Boston,617-555-0100", "Jon Smith,12 Main St,Boston,(617) 555-0100",
+                "Mary Johnson,5 Elm Road,Denver,303-555-0142", "John Smyth,12 Main Street,Boston,617 555 0100",
+                "Peter Parker,20 Ingram St,New York,212-555-0199", "Mary Jonson,5 Elm Rd,Denver,303.555.0142", "Bruce Wayne,1007 Mountain Dr,Gotham,555-0000" })
+                table.Rows.Add(row.Split(','));
+            // Definition 1: Name and Address fuzzy, City exact; definition 2, added as the Match
+            // Definition tab adds one: Address and Phone fuzzy.
+            var reader = new DataTableGardeLioReader(table);
+            string[][] definitions = { new[] { "Name", "Address", "City" }, new[] { "Address", "Phone" } };
+            foreach (string[] definition in definitions)
+            {
+                for (int i = 0; definition != definitions[0] && i < table.Columns.Count; i++)
+                {
+                    reader.Fields[i].AddMatchDefinition();
+                    reader.Fields[i].NextMatchDefinition();
+                }
+                foreach (string name in definition)
+                {
+                    reader.Fields[name].SelectedInActiveDefinition = true;
+                    reader.Fields[name].Fuzzy = name != "City";
+                }
+            }
+            using (var indexer = new ResultIndexer(reader, StringSlices.Modes.Memory, table.Rows.Count, 0.6f, 0.5f, null, null))
+            {
+                indexer.ReadData();
+                indexer.DoIndex();
+                indexer.DoMatch();
+                // MaxScore is each row's best definition total, as with definition 1 alone (Jon
+                // Smith 90.79; the Marys read 28.9 with a definition-2 pair totalled on
+                // definition 1's columns), and definition 1's column scores are its own.
+                DataRow[] rows = indexer.ResultTable.Select();
+                Assert.Equal(new[] { 95.56, 95.56, 90.79, 93.66, 93.66 }, rows.Select(r => (double)r["MaxScore"]));
+                Assert.All(rows, r => Assert.Equal(new[] { true, true }, new[] { (int)r["Name Score 1"] > 80, (int)r["City Score 1"] == 100 }));
+            }
+        }
+
+        [Fact]
         public void AddressParserSplitsAnAddressIntoItsParts()
         {
             var parser = new AddressParser(new PredefinedStringTypes()) { MaxWordsInCategory = 4 };

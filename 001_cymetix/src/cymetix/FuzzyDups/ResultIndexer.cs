@@ -870,7 +870,7 @@ namespace cymetix.FuzzyDups
                         value = (int)Math.Round(scores[info.MatchDefinitionIndex] * 100);
                     }
                 }
-                else if (info.InputColumn != null && info.MatchDefinitionIndex == inputTable.ActiveMatchDefinitionIndex)
+                else if (info.InputColumn != null && info.MatchDefinitionIndex == rowScore.DefinitionIndex)
                 {
                     value = (int)Math.Round(rowScore[info.InputColumn.ColumIndex] * 100);
                 }

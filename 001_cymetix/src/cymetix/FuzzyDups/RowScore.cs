@@ -3,7 +3,7 @@ namespace cymetix.FuzzyDups
   using BrivoRia.BusinessLayer;
   /// <summary>
   /// Holds the best score for each column of one row pair, plus a flag set when any threshold
-  /// fails.
+  /// fails. The pair is totalled on the columns of the match definition it was scored under.
   /// </summary>
   public class RowScore
   {
@@ -11,12 +11,25 @@ namespace cymetix.FuzzyDups
     private bool excludeRecordsWhereAnyFieldHasMatchScoreZero;
     private MatchObjectRow row;
     private bool scoreIsUnderThreshold;
+    public readonly int DefinitionIndex;
+    private bool[] selected;
+    private bool[] cross;
+    private bool hasCrossColumns;
 
     public RowScore(MatchObjectRow row, bool excludeRecordsWhereAnyFieldHasMatchScoreZero)
     {
       this.excludeRecordsWhereAnyFieldHasMatchScoreZero = excludeRecordsWhereAnyFieldHasMatchScoreZero;
       this.row = row;
       columnsScores = new float[row.ColumnsCount];
+      DefinitionIndex = row.Table.ActiveMatchDefinitionIndex;
+      selected = new bool[row.ColumnsCount];
+      cross = new bool[row.ColumnsCount];
+      for (int i = 0; i < row.ColumnsCount; i++)
+      {
+        selected[i] = row.Table.Columns[i].SelectedInActiveDefinition;
+        cross[i] = row.Table.Columns[i].CrossColumnMatch;
+      }
+      hasCrossColumns = row.Table.CrossColumns.Count > 0;
     }
 
     public float this[int columnIndex]
@@ -54,11 +67,10 @@ namespace cymetix.FuzzyDups
       int scoresCount = 0;
       for (int i = 0; i < columnsScores.Length; i++)
       {
-        MatchObjectColumn column = row.Table.Columns[i];
-        if (column.SelectedInActiveDefinition)
+        if (selected[i])
         {
           float singleScore = columnsScores[i];
-          if (column.CrossColumnMatch)
+          if (cross[i])
           {
             if (singleScore > crossScore)
             {
@@ -78,7 +90,7 @@ namespace cymetix.FuzzyDups
           }
         }
       }
-      if (row.Table.CrossColumns.Count > 0)
+      if (hasCrossColumns)
       {
         score += crossScore;
         scoresCount++;
