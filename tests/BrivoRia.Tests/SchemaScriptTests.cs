@@ -20,6 +20,7 @@ namespace BrivoRia.Tests
         {
             var go = (Regex)typeof(MsSqlVersionController).GetField("GoSeparator", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             var errors = new List<string>();
+            Assert.All(new[] { false, true }, oldStructure => Assert.NotEmpty(MsSqlVersionController.LoadScripts(oldStructure)));
             foreach (ScriptVersion script in MsSqlVersionController.LoadScripts(false).Concat(MsSqlVersionController.LoadScripts(true)))
             {
                 foreach (string batch in go.Split(script.Script).Where(b => !string.IsNullOrWhiteSpace(b)))

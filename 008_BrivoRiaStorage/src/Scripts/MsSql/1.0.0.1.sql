@@ -818,9 +818,10 @@ GO
 ALTER TABLE [dbo].[WordDictionary] ADD CONSTRAINT [FK_WordDictionary_Dictionary_DictionaryId] FOREIGN KEY ([DictionaryId]) REFERENCES [dbo].[Dictionary] ([DictionaryId]) ON DELETE CASCADE
 GO
 
--- The commands of the screens (ParentControl: the view's control name, Control: the command's bar
--- item) and the access each role has: Admin (0) and User (1) every one; Viewer (2) those whose
--- service calls the service proxies grant Viewer, the others disabled (CommandFlag.Disabled = 1).
+-- The commands of the screens (ParentControl: the view's type name, which MainForm and BaseWidget
+-- look the rows up by; Control: the name of the bar item the view registers as a command) and the
+-- access each role has: Admin (0) and User (1) every one; Viewer (2) those whose service calls the
+-- service proxies grant Viewer, the others disabled (CommandFlag.Disabled = 1).
 -- MainForm and BaseWidget disable every command that has no row here.
 CREATE TABLE #commands (ParentControl nvarchar(150) NOT NULL, Control nvarchar(150) NOT NULL, ViewerAccess int NOT NULL);
 INSERT INTO #commands (ParentControl, Control, ViewerAccess) VALUES
@@ -833,20 +834,20 @@ INSERT INTO #commands (ParentControl, Control, ViewerAccess) VALUES
     (N'MasterDataControl', N'DeleteButton', 1), (N'MasterDataControl', N'ViewMasterTableButton', 1),
     (N'VocabularyControl', N'MenuNew', 1), (N'VocabularyControl', N'MenuEdit', 1), (N'VocabularyControl', N'MenuRemove', 1),
     (N'VocabularyControl', N'MenuImport', 1), (N'VocabularyControl', N'MenuExport', 0), (N'VocabularyControl', N'ApplyButton', 1),
-    (N'VocabularyControl', N'RebuildDictionaryButton', 1), (N'dictionaryControl', N'NewDefinitionItem', 1),
-    (N'dictionaryControl', N'NewAttributeItem', 1), (N'dictionaryControl', N'NewRegxp', 1),
-    (N'dictionaryControl', N'NewVocabularyWord', 1), (N'dictionaryControl', N'GenerateAttributesButton', 1),
-    (N'dictionaryControl', N'NewHierarchyItem', 1), (N'dictionaryControl', N'SettingsButton', 0),
-    (N'dictionaryControl', N'GenerateButton', 0), (N'dictionaryControl', N'ReloadButton', 0),
-    (N'ProjectDictionaryControl', N'NewButton', 0), (N'ProjectDictionaryControl', N'EditButton', 0),
-    (N'ProjectDictionaryControl', N'RefreshButton', 0), (N'ProjectDictionaryControl', N'DeleteButton', 0),
-    (N'ProjectDictionaryControl', N'UserHistoryTogleCheck', 0), (N'HierarchyTreeList', N'MenuNew', 1),
-    (N'HierarchyTreeList', N'MenuNewProperty', 1), (N'HierarchyTreeList', N'MenuNewDefinition', 1),
-    (N'HierarchyTreeList', N'MenuEdit', 1), (N'HierarchyTreeList', N'DeleteButton', 1), (N'HierarchyTreeList', N'FilterButton', 0),
-    (N'HierarchyTreeList', N'ExportPartProjectButton', 0), (N'HierarhyParagraphView', N'NewHierarchyItem', 1),
-    (N'HierarhyParagraphView', N'NewDefinition', 1), (N'HierarhyParagraphView', N'NewAttribute', 1),
-    (N'HierarhyParagraphView', N'NewRegxp', 1), (N'HierarhyParagraphView', N'NewVocabularyWord', 1),
-    (N'HierarhyParagraphView', N'EditHierarchyItem', 1), (N'HierarhyParagraphView', N'DeleteHierarchyItem', 1),
+    (N'VocabularyControl', N'RebuildDictionaryButton', 1), (N'DictionaryControl', N'NewDefinitionItem', 1),
+    (N'DictionaryControl', N'NewAttributeItem', 1), (N'DictionaryControl', N'NewRegxp', 1),
+    (N'DictionaryControl', N'NewVocabularyWord', 1), (N'DictionaryControl', N'GenerateAttributesButton', 1),
+    (N'DictionaryControl', N'NewHierarchyItem', 1), (N'DictionaryControl', N'SettingsButton', 0),
+    (N'DictionaryControl', N'GenerateButton', 0), (N'DictionaryControl', N'ReloadButton', 0),
+    (N'ProjectDictionaryHistoryControl', N'NewButton', 0), (N'ProjectDictionaryHistoryControl', N'EditButton', 0),
+    (N'ProjectDictionaryHistoryControl', N'RefreshButton', 0), (N'ProjectDictionaryHistoryControl', N'DeleteButton', 0),
+    (N'ProjectDictionaryHistoryControl', N'UserHistoryTogleCheck', 0), (N'DefinitionHierarchyTreeControl', N'MenuNew', 1),
+    (N'DefinitionHierarchyTreeControl', N'MenuNewProperty', 1), (N'DefinitionHierarchyTreeControl', N'MenuNewDefinition', 1),
+    (N'DefinitionHierarchyTreeControl', N'MenuEdit', 1), (N'DefinitionHierarchyTreeControl', N'DeleteButton', 1), (N'DefinitionHierarchyTreeControl', N'FilterButton', 0),
+    (N'DefinitionHierarchyTreeControl', N'ExportPartProjectButton', 0), (N'HierarchyTreeControl', N'NewHierarchyItem', 1),
+    (N'HierarchyTreeControl', N'NewDefinition', 1), (N'HierarchyTreeControl', N'NewAttribute', 1),
+    (N'HierarchyTreeControl', N'NewRegxp', 1), (N'HierarchyTreeControl', N'NewVocabularyWord', 1),
+    (N'HierarchyTreeControl', N'EditHierarchyItem', 1), (N'HierarchyTreeControl', N'DeleteHierarchyItem', 1),
     (N'RawDataControl', N'MenuRefresh', 0), (N'RawDataControl', N'MenuRefreshScores', 0), (N'RawDataControl', N'ApproveButton', 0),
     (N'RawDataControl', N'ApproveAllButton', 0), (N'RawDataControl', N'EditButton', 1), (N'RawDataControl', N'DisapproveButton', 1),
     (N'RawDataControl', N'DisapproveAllSubMenu', 1), (N'OutputColumnsControl', N'AddColumnButton', 1),
@@ -857,8 +858,8 @@ INSERT INTO #commands (ParentControl, Control, ViewerAccess) VALUES
     (N'StandardizationControl', N'MenuUnCompression', 0), (N'StandardizationControl', N'ReloadButton', 0),
     (N'StandardizationControl', N'RecalculateButton', 0), (N'StandardizationControl', N'MenuSendToDefinitionMatch', 0),
     (N'StandardHistoryControl', N'RefreshButton', 0), (N'StandardHistoryControl', N'DeleteButton', 0),
-    (N'StandardHistoryControl', N'UserHistoryTogleCheck', 0), (N'm_standardizedProductsControl', N'm_approveBarButton', 1),
-    (N'm_standardizedProductsControl', N'm_disapproveBarButton', 1);
+    (N'StandardHistoryControl', N'UserHistoryTogleCheck', 0), (N'StandardizedProductsControl', N'm_approveBarButton', 1),
+    (N'StandardizedProductsControl', N'm_disapproveBarButton', 1);
 INSERT INTO dbo.Security_Control (Id, ParentControl, Control)
 SELECT NEWID(), ParentControl, Control FROM #commands;
 INSERT INTO dbo.Security_ControlAccess (Id, SecurityControlId, Role, Access)
