@@ -15,7 +15,7 @@ namespace BrivoRia.Tests
         /// <summary>
         /// Each command row that 1.0.0.1 seeds is keyed as MainForm and BaseWidget look it up: the
         /// ParentControl is the Name of a view of BrivoRia.exe, and the Control a command that view
-        /// registers when it is initialized.
+        /// registers when it is initialized or one of its context menu items.
         /// </summary>
         [Fact]
         public void EverySeededCommandIsOneAViewRegistersUnderItsName()
@@ -38,7 +38,8 @@ namespace BrivoRia.Tests
 
         /// <summary>
         /// Creates and initializes the views of the given type names in a domain of its own (they
-        /// hook Session's events), as their master, and answers "view name.command name".
+        /// hook Session's events), as their master, and answers "view name.command name", with the
+        /// views' context menu items.
         /// </summary>
         public class Views : MarshalByRefObject, IMasterView
         {
@@ -52,6 +53,8 @@ namespace BrivoRia.Tests
                 foreach (Type type in types.Where(t => t != null && typeNames.Contains(t.Name)))
                 {
                     if (typeof(IView).IsAssignableFrom(type) && !type.IsAbstract) ((IView)Activator.CreateInstance(type)).Initialize(this);
+                    commands.AddRange(type.GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(f => f.FieldType == typeof(System.Windows.Forms.ToolStripMenuItem)).Select(f => type.Name + "." + f.Name));
                 }
                 return commands.ToArray();
             }

@@ -197,5 +197,31 @@ namespace BrivoRia.Tests
             settings.ExportWordVariationsMode = ExportWordVariationsMode.IncludeAllWords;
             Assert.Equal(new[] { "Stainless", "SS", "S/S", "Inox" }, Standardize("Bolt ss 0.5 in", service, settings, variations, rules)["Material"]);
         }
+
+        [Fact]
+        public void DescriptionJoinsTheChosenColumnsInTheirOrder()
+        {
+            RulesElementForDictionary[] rules =
+            {
+                Rule("SS", materialId, "Material", RuleMatchType.VocabularyWord, "Stainless"),
+                Rule("HEX", Guid.NewGuid(), "Head", RuleMatchType.VocabularyWord, "Hex"),
+                Rule(@"\d+(?= in)", lengthId, "Length", RuleMatchType.RegEx)
+            };
+            var chosen = new List<OutputColumnForDescription>
+            {
+                new OutputColumnForDescription { OutputColumnName = "Material", UseInDescription = true, OrderInDescription = 2 },
+                new OutputColumnForDescription { OutputColumnName = "Head", UseInDescription = false, OrderInDescription = 0 },
+                new OutputColumnForDescription { OutputColumnName = "Length", UseInDescription = true, OrderInDescription = 1 }
+            };
+
+            var values = new FullCategorizer().Standardize(new RawData { ProductItemId = Guid.NewGuid(), Data = "Bolt ss hex 2 in" },
+                rules.ToDictionary(r => r.Expression), 2, new Dictionary<Guid, CategoryInfo> { { bolt.DefinitionId, bolt } }, null,
+                (IDefinitionService)new DefinitionServiceAnswers().GetTransparentProxy(), null,
+                new StandardizationSettings { GenerateDescriptionColumn = true }, new CategorizationSettings(), null, null, chosen)
+                .ToDictionary(v => v.Key.Name, v => v.Value);
+
+            Assert.Equal(new[] { "Hex" }, values["Head"]);
+            Assert.Equal(new[] { "2 Stainless" }, values["Description"]);
+        }
     }
 }

@@ -196,7 +196,7 @@ namespace BrivoRia.Hierarchy
         {
             masterView.RegisterUICommand(new UICommand(MenuNew.Name, MenuNew, this));
             masterView.RegisterUICommand(new UICommand(MenuNewProperty.Name, MenuNewProperty, this));
-            masterView.RegisterUICommand(new UICommand(MenuNewDefinition.Name, MenuNewProperty, this));
+            masterView.RegisterUICommand(new UICommand(MenuNewDefinition.Name, MenuNewDefinition, this));
             masterView.RegisterUICommand(new UICommand(MenuEdit.Name, MenuEdit, this));
             masterView.RegisterUICommand(new UICommand(DeleteButton.Name, DeleteButton, this));
             masterView.RegisterUICommand(new UICommand(FilterButton.Name, FilterButton, this));

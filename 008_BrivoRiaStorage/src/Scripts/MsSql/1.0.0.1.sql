@@ -819,10 +819,11 @@ ALTER TABLE [dbo].[WordDictionary] ADD CONSTRAINT [FK_WordDictionary_Dictionary_
 GO
 
 -- The commands of the screens (ParentControl: the view's type name, which MainForm and BaseWidget
--- look the rows up by; Control: the name of the bar item the view registers as a command) and the
--- access each role has: Admin (0) and User (1) every one; Viewer (2) those whose service calls the
--- service proxies grant Viewer, the others disabled (CommandFlag.Disabled = 1).
--- MainForm and BaseWidget disable every command that has no row here.
+-- look the rows up by; Control: the name of the bar item the view registers as a command, or of the
+-- context menu item it checks with CheckMenuItemAccess) and the access each role has: Admin (0) and
+-- User (1) every one; Viewer (2) those whose service calls the service proxies grant Viewer, the
+-- others disabled (CommandFlag.Disabled = 1).
+-- MainForm, BaseWidget and CheckMenuItemAccess disable every command that has no row here.
 CREATE TABLE #commands (ParentControl nvarchar(150) NOT NULL, Control nvarchar(150) NOT NULL, ViewerAccess int NOT NULL);
 INSERT INTO #commands (ParentControl, Control, ViewerAccess) VALUES
     (N'ProjectControl', N'RunProjectButton', 0), (N'ProjectControl', N'AddNewProjectButton', 1),
@@ -859,7 +860,12 @@ INSERT INTO #commands (ParentControl, Control, ViewerAccess) VALUES
     (N'StandardizationControl', N'RecalculateButton', 0), (N'StandardizationControl', N'MenuSendToDefinitionMatch', 0),
     (N'StandardHistoryControl', N'RefreshButton', 0), (N'StandardHistoryControl', N'DeleteButton', 0),
     (N'StandardHistoryControl', N'UserHistoryTogleCheck', 0), (N'StandardizedProductsControl', N'm_approveBarButton', 1),
-    (N'StandardizedProductsControl', N'm_disapproveBarButton', 1);
+    (N'StandardizedProductsControl', N'm_disapproveBarButton', 1),
+    (N'HierarchyTreeControl', N'tsmiAdd', 1), (N'HierarchyTreeControl', N'tsmiEdit', 1), (N'HierarchyTreeControl', N'tsmiDelete', 1),
+    (N'DefinitionHierarchyTreeControl', N'MenuUseForHierarchyView', 0), (N'DefinitionHierarchyTreeControl', N'setDefinitionAsPrefferedToolStripMenuItem', 1),
+    (N'DefinitionHierarchyTreeControl', N'addMenuItem', 1), (N'DefinitionHierarchyTreeControl', N'editMenuItem', 1),
+    (N'DefinitionHierarchyTreeControl', N'deleteMenuItem', 1), (N'DefinitionHierarchyTreeControl', N'ExportRulesMenuItem', 0),
+    (N'RawDataControl', N'removePrefferedDefinitionToolStripMenuItem', 1), (N'RawDataControl', N'setPreferredDefinitionMenuItem', 1);
 INSERT INTO dbo.Security_Control (Id, ParentControl, Control)
 SELECT NEWID(), ParentControl, Control FROM #commands;
 INSERT INTO dbo.Security_ControlAccess (Id, SecurityControlId, Role, Access)
