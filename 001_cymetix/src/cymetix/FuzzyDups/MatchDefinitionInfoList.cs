@@ -3,11 +3,12 @@ using System.Collections.Generic;
 namespace cymetix.FuzzyDups
 {
     /// <summary>
-    /// What the matcher keeps per match definition: its cross columns and the n-gram counts of the
-    /// row being matched.
+    /// What the matcher keeps per match definition: the columns it selects, its cross columns and
+    /// the n-gram counts of the row being matched.
     /// </summary>
     public class MatchDefinitionInfo
     {
+        public bool[] Selected;
         public readonly CrossColumns CrossColumns = new CrossColumns();
         public int NonCrossColumnsNGramsCount;
         public int CrossColumnsNGramsCount;
@@ -60,7 +61,8 @@ namespace cymetix.FuzzyDups
 
         /// <summary>
         /// Walks the columns through every definition and records, per definition, the selected
-        /// columns marked for cross-column matching. The first definition is active afterwards.
+        /// columns and those of them marked for cross-column matching. The first definition is
+        /// active afterwards.
         /// </summary>
         public void Build()
         {
@@ -70,11 +72,12 @@ namespace cymetix.FuzzyDups
             int definitionsCount = columns.Count > 0 ? columns[0].MatchDefinitionsCount : 1;
             for (int d = 0; d < definitionsCount; d++)
             {
-                MatchDefinitionInfo info = new MatchDefinitionInfo();
+                MatchDefinitionInfo info = new MatchDefinitionInfo { Selected = new bool[columns.Count] };
                 for (int c = 0; c < columns.Count; c++)
                 {
                     int previous = columns[c].ActiveMatchDefinitionIndex;
                     columns[c].SetActiveDefinition(d);
+                    info.Selected[c] = columns[c].SelectedInActiveDefinition;
                     if (columns[c].SelectedInActiveDefinition && columns[c].CrossColumnMatch)
                     {
                         info.CrossColumns.Add(columns[c]);

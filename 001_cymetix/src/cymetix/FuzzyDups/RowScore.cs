@@ -12,9 +12,7 @@ namespace cymetix.FuzzyDups
     private MatchObjectRow row;
     private bool scoreIsUnderThreshold;
     public readonly int DefinitionIndex;
-    private bool[] selected;
-    private bool[] cross;
-    private bool hasCrossColumns;
+    private readonly MatchDefinitionInfo definition;
 
     public RowScore(MatchObjectRow row, bool excludeRecordsWhereAnyFieldHasMatchScoreZero)
     {
@@ -22,14 +20,7 @@ namespace cymetix.FuzzyDups
       this.row = row;
       columnsScores = new float[row.ColumnsCount];
       DefinitionIndex = row.Table.ActiveMatchDefinitionIndex;
-      selected = new bool[row.ColumnsCount];
-      cross = new bool[row.ColumnsCount];
-      for (int i = 0; i < row.ColumnsCount; i++)
-      {
-        selected[i] = row.Table.Columns[i].SelectedInActiveDefinition;
-        cross[i] = row.Table.Columns[i].CrossColumnMatch;
-      }
-      hasCrossColumns = row.Table.CrossColumns.Count > 0;
+      definition = row.Table.MatchDefinitionInfoList.ActiveMatchDefinitionInfo;
     }
 
     public float this[int columnIndex]
@@ -67,10 +58,10 @@ namespace cymetix.FuzzyDups
       int scoresCount = 0;
       for (int i = 0; i < columnsScores.Length; i++)
       {
-        if (selected[i])
+        if (definition.Selected[i])
         {
           float singleScore = columnsScores[i];
-          if (cross[i])
+          if (row.Table.Columns[i].CrossColumnMatch)
           {
             if (singleScore > crossScore)
             {
@@ -90,7 +81,7 @@ namespace cymetix.FuzzyDups
           }
         }
       }
-      if (hasCrossColumns)
+      if (definition.CrossColumns.Count > 0)
       {
         score += crossScore;
         scoresCount++;
