@@ -7,17 +7,15 @@ using ProductMatch.Common.UI.Controls;
 namespace BrivoRia.Import
 {
     /// <summary>
-    /// The Master Data step: the master data sources of the project, all its items grouped as
-    /// master items, and the items similar to each master item.
+    /// The Master Data step: the master data sources of the project and the items similar to each
+    /// master item. Master items are set in the Data In step's DefineMasterItemsDialog, which stores them.
     /// </summary>
     public class MasterDataTabControl : BaseUserControl
     {
         private XtraTabControl TabControl;
         private XtraTabPage MasterDataPage;
-        private XtraTabPage AllItemsPage;
         private XtraTabPage SimilarItemsPage;
         private MasterDataControl MasterDataControl;
-        private AllItemsControl AllItemsControl;
         private SimilarItemsControl SimilarItemsControl;
 
         public MasterDataTabControl()
@@ -54,17 +52,7 @@ namespace BrivoRia.Import
             {
                 return;
             }
-            if (TabControl.SelectedTabPage == AllItemsPage)
-            {
-                if (reload || AllItemsControl.ProductItemsManager == null)
-                {
-                    var manager = new ProductItemsManager();
-                    manager.LoadProductItems();
-                    AllItemsControl.ProductItemsManager = manager;
-                }
-                AllItemsControl.FillGrid();
-            }
-            else if (TabControl.SelectedTabPage == SimilarItemsPage)
+            if (TabControl.SelectedTabPage == SimilarItemsPage)
             {
                 SimilarItemsControl.FillGrid();
             }
@@ -74,27 +62,21 @@ namespace BrivoRia.Import
         {
             TabControl = new XtraTabControl();
             MasterDataPage = new XtraTabPage();
-            AllItemsPage = new XtraTabPage();
             SimilarItemsPage = new XtraTabPage();
             MasterDataControl = new MasterDataControl();
-            AllItemsControl = new AllItemsControl();
             SimilarItemsControl = new SimilarItemsControl();
             SuspendLayout();
             MasterDataControl.Dock = DockStyle.Fill;
             MasterDataControl.Name = "MasterDataControl";
-            AllItemsControl.Dock = DockStyle.Fill;
-            AllItemsControl.Name = "AllItemsControl";
             SimilarItemsControl.Dock = DockStyle.Fill;
             SimilarItemsControl.Name = "SimilarItemsControl";
             MasterDataPage.Text = "Master Data";
             MasterDataPage.Controls.Add(MasterDataControl);
-            AllItemsPage.Text = "Master Items";
-            AllItemsPage.Controls.Add(AllItemsControl);
             SimilarItemsPage.Text = "Similar Items";
             SimilarItemsPage.Controls.Add(SimilarItemsControl);
             TabControl.Dock = DockStyle.Fill;
             TabControl.Name = "TabControl";
-            TabControl.TabPages.AddRange(new[] { MasterDataPage, AllItemsPage, SimilarItemsPage });
+            TabControl.TabPages.AddRange(new[] { MasterDataPage, SimilarItemsPage });
             TabControl.SelectedTabPage = MasterDataPage;
             Controls.Add(TabControl);
             Name = "MasterDataTabControl";
