@@ -184,6 +184,35 @@ namespace BrivoRia.Tests
             Assert.Equal(0, info.RowsMatchedPercent);
             Assert.Equal("DNA [Calc Score Disabled]", info.Score);
         }
+
+        /// <summary>
+        /// A 2.7 pattern-part rule (type 3) keeps its pattern as input, as the views read it, even
+        /// when a pattern relation has the same old id.
+        /// </summary>
+        [Fact]
+        public void MigrationMapsAPatternPartRuleToItsPattern()
+        {
+            UserInfo saved = Session.Current.User;
+            try
+            {
+                Session.Current.User = new UserInfo { Id = Guid.NewGuid(), Login = "user", Role = UserRoles.User };
+                Type mapperType = typeof(StorageService).Assembly.GetType("BrivoRia.BusinessLayer.Services.EntityMapper");
+                object mapper = Activator.CreateInstance(mapperType, true);
+                var idMap = new Dictionary<StorageService.TableKey, Guid>();
+                foreach (string table in new[] { "Rule", "Definition", "Property", "Regexp", "RegexpRelation" })
+                    idMap.Add(new StorageService.TableKey(table, 7), Guid.NewGuid());
+                mapperType.GetField("idMap").SetValue(mapper, idMap);
+                mapperType.GetField("parameters").SetValue(mapper, new MigrationParameters("", "p", "d", new MigrationOptons()) { ProjectId = Guid.NewGuid() });
+
+                var old = new BrivoRia.Storage.Migration.Rule { Id = 7, DefinitionId = 7, PropertyId = 7, InputId = 7, Type = (int)InputTypes.RegularExpressionPart };
+                var rule = (BrivoRia.Storage.MsSqlStorage.Rule)mapperType.GetMethod("MapRule").Invoke(mapper, new object[] { old });
+                Assert.Equal(idMap[new StorageService.TableKey("Regexp", 7)], rule.InputId);
+            }
+            finally
+            {
+                Session.Current.User = saved;
+            }
+        }
     }
 
     public class GalbeRelMatcherTests

@@ -133,7 +133,7 @@ namespace BrivoRia.BusinessLayer.Services
         }
 
         /// <summary>
-        /// The rule's input is a word, a pattern or a pattern part, as its type says.
+        /// The rule's input is a word or, for a pattern or pattern-part rule, the pattern.
         /// </summary>
         public Rule MapRule(Old.Rule item)
         {
@@ -142,9 +142,6 @@ namespace BrivoRia.BusinessLayer.Services
             {
                 case InputTypes.VocabularyWord:
                     inputTable = "VocabularyWord";
-                    break;
-                case InputTypes.RegularExpressionPart:
-                    inputTable = "RegexpRelation";
                     break;
                 default:
                     inputTable = "Regexp";

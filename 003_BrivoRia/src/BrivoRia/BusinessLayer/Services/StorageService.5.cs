@@ -198,6 +198,14 @@ namespace BrivoRia.BusinessLayer.Services
                             guids.Add(key, Guid.NewGuid());
                         }
                         var mappedFormats = formats.Select(mapper.MapFormat).ToList();
+                        // The new project came with the default format "General"; a 2.7 default
+                        // takes its place, so the project keeps one default.
+                        if (mappedFormats.Any(f => f.IsDefault))
+                        {
+                            foreach (var format in dmConnection.Formats.Where(f => f.ProjectId == parameters.ProjectId && f.IsDefault))
+                                format.IsDefault = false;
+                            dmConnection.SubmitChanges();
+                        }
                         CopyEntitiesToDatabase<Format>(Session.Current.Connection.ConnectionString, mappedFormats.AsQueryable(), currentProgressChangedAction);
 
                         ReportProgress(++currentIndex, 17);
