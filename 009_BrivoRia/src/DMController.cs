@@ -72,7 +72,7 @@ namespace BrivoRia
     {
         #region Constants
 
-        private const string Pm3_0NotSupportedMessage = "Database from Product Match 3.0 doesn't support int Product Match 3.1. Please run Product Match 3.0, export all project to file, run Product Match 3.1 and import projects to it.";
+        internal const string Pm3_0NotSupportedMessage = "Database from Product Match 3.0 doesn't support int Product Match 3.1. Please run Product Match 3.0, export all project to file, run Product Match 3.1 and import projects to it.";
 
         private const int PageOfReadData = 1000;
 
@@ -2148,6 +2148,10 @@ namespace BrivoRia
                         CommonSettings.Default.DbPassword = destData.Password;
                         CommonSettings.Default.UseWindowsAuthentication = destData.WindowsAuthentication;
                         CommonSettings.Default.Save();
+                        // The project list selects the migrated project: at start-up it opens on the
+                        // last used project, in the main window it is refreshed now.
+                        Settings.Default.LastUsedProjectId = dialog.MigratedProjectId.GetValueOrDefault();
+                        Program.MainForm?.SelectProject(dialog.MigratedProjectId);
 
                         migrationComplete = true;
                     }

@@ -776,7 +776,20 @@ namespace BrivoRia
                 {
                     // The project list is refreshed only when the migration dialog returns OK.
                     DashboardControl.RefreshProjects();
+                    SelectProject(dialog.MigratedProjectId);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The dashboard's project list is refreshed and selects the project, as after Add new
+        /// project.
+        /// </summary>
+        internal void SelectProject(Guid? projectId)
+        {
+            foreach (Control control in DashboardControl.Controls.Find("ProjectControl", true))
+            {
+                (control as ProjectControl)?.RefreshProjects(projectId);
             }
         }
 

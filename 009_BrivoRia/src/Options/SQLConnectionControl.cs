@@ -384,6 +384,13 @@ namespace BrivoRia.Options
 
         private void DoOnModified()
         {
+            // ServerChanged calls this on the server timer's thread-pool thread. Subscribers start
+            // WinForms timers, which tick only on the UI thread, so the event is raised there.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(DoOnModified));
+                return;
+            }
             if (this.OnModified != null)
             {
                 this.OnModified(this, EventArgs.Empty);

@@ -50,6 +50,7 @@ namespace BrivoRia.Import.Migration
             SqlConnectionControl.DatabaseName = connectionData.DatabaseName;
             SqlConnectionControl.UserName = connectionData.DbUserId;
             SqlConnectionControl.Password = connectionData.Password;
+            SqlConnectionControl.WindowsAuthentication = connectionData.WindowsAuthentication;
         }
 
         public DbConnectionData GetDbData()
@@ -103,17 +104,30 @@ namespace BrivoRia.Import.Migration
                     connection.Open();
                 }
                 string dbVersion;
+                string errorMessage;
+                // Accepts the versions the Connection Settings path accepts and refuses the others
+                // with its reasons.
                 switch (SqlUtils.GetDbVersion(SqlConnectionControl.ConnectionString, out dbVersion))
                 {
+                    case Core.Utils.DbVersion.Pm3_1:
+                    case Core.Utils.DbVersion.PmOther:
+                        isDbValid = true;
+                        return;
+                    case Core.Utils.DbVersion.Pm3_0:
+                        errorMessage = DMController.Pm3_0NotSupportedMessage;
+                        break;
                     case Core.Utils.DbVersion.OldDb:
                     case Core.Utils.DbVersion.UpdradableDb:
-                        if (showMessageOnError)
-                        {
-                            MessageBox.Show(this, "The selected database belongs to an older Product Match version.", "DB Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        }
-                        return;
+                        errorMessage = "The selected database belongs to an older Product Match version.";
+                        break;
+                    default:
+                        errorMessage = "Selected database is not supporting by Product Match. Please select another database";
+                        break;
                 }
-                isDbValid = true;
+                if (showMessageOnError)
+                {
+                    MessageBox.Show(this, errorMessage, "DB Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             catch (SqlException ex)
             {

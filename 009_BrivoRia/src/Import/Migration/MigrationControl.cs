@@ -18,6 +18,7 @@ namespace BrivoRia.Import.Migration
         private LabelControl CurrentStepLabel;
         private ProgressBarControl CurrentStepProgressBar;
         private Thread migrationThread;
+        private IStorageService storageService;
 
         public event EventHandler<EventArgs> MigrationCompleted;
         public event EventHandler<EventArgs> ProjectExists;
@@ -58,24 +59,26 @@ namespace BrivoRia.Import.Migration
                 }
                 parameters.ProjectId = projectService.AddProject(parameters.ProjectName, parameters.ProjectDescription);
             }
+            // Made here so that TerminateMigration cancels the copy that runs, not a new service.
+            storageService = ServiceFactory.CreateStorageService();
             migrationThread = new Thread(() => Migrate(parameters)) { IsBackground = true, Name = "Migration" };
             migrationThread.Start();
         }
 
+        /// <summary>
+        /// Returns at once: the copy stops at its next cancel check, and MigrationCompleted is
+        /// raised when its thread ends.
+        /// </summary>
         public void TerminateMigration()
         {
-            using (var storageService = ServiceFactory.CreateStorageService())
-            {
-                storageService.CancelMigrationFromPM2_7();
-            }
-            migrationThread?.Join();
+            storageService?.CancelMigrationFromPM2_7();
         }
 
         private void Migrate(MigrationParameters parameters)
         {
             try
             {
-                using (var storageService = ServiceFactory.CreateStorageService())
+                using (storageService)
                 {
                     storageService.MigrateDataFromPM2_7(parameters,
                         (currentStep, totalSteps) => ShowProgress(StepProgressBar, currentStep, totalSteps),

@@ -336,6 +336,7 @@ namespace BrivoRia.Import.Migration
 			//
 			//AddDefaultUserPage
 			//
+			this.AddDefaultUserPage.AllowNext = false;
 			this.AddDefaultUserPage.Controls.Add(this.RetypePasswordTextEdit);
 			this.AddDefaultUserPage.Controls.Add(this.label2);
 			this.AddDefaultUserPage.Controls.Add(this.PasswordTextEdit);
@@ -350,7 +351,7 @@ namespace BrivoRia.Import.Migration
 			//RetypePasswordTextEdit
 			//
 			this.RetypePasswordTextEdit.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-			this.RetypePasswordTextEdit.Location = new System.Drawing.Point(109, 169);
+			this.RetypePasswordTextEdit.Location = new System.Drawing.Point(109, 224);
 			this.RetypePasswordTextEdit.Name = "RetypePasswordTextEdit";
 			this.RetypePasswordTextEdit.Properties.MaxLength = 20;
 			this.RetypePasswordTextEdit.Properties.UseSystemPasswordChar = true;
@@ -360,7 +361,7 @@ namespace BrivoRia.Import.Migration
 			//label2
 			//
 			this.label2.AutoSize = true;
-			this.label2.Location = new System.Drawing.Point(-1, 172);
+			this.label2.Location = new System.Drawing.Point(-1, 227);
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(99, 13);
 			this.label2.TabIndex = 3;
@@ -369,7 +370,7 @@ namespace BrivoRia.Import.Migration
 			//PasswordTextEdit
 			//
 			this.PasswordTextEdit.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-			this.PasswordTextEdit.Location = new System.Drawing.Point(109, 143);
+			this.PasswordTextEdit.Location = new System.Drawing.Point(109, 198);
 			this.PasswordTextEdit.Name = "PasswordTextEdit";
 			this.PasswordTextEdit.Properties.MaxLength = 20;
 			this.PasswordTextEdit.Properties.UseSystemPasswordChar = true;
@@ -379,7 +380,7 @@ namespace BrivoRia.Import.Migration
 			//label1
 			//
 			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(-1, 146);
+			this.label1.Location = new System.Drawing.Point(-1, 201);
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(84, 13);
 			this.label1.TabIndex = 1;
@@ -395,6 +396,7 @@ namespace BrivoRia.Import.Migration
 			this.AddUserControl.Size = new System.Drawing.Size(615, 289);
 			this.AddUserControl.TabIndex = 0;
 			this.AddUserControl.User = null;
+			this.AddUserControl.UserDataChanged += new System.EventHandler(AddUserControl_UserDataChanged);
 			//
 			//SelectEntities
 			//

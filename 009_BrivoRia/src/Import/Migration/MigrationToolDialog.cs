@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using BrivoRia.BusinessLayer.Entities;
 using BrivoRia.BusinessLayer.Services;
@@ -19,6 +20,7 @@ namespace BrivoRia.Import.Migration
 	public partial class MigrationToolDialog : Dialogs.BaseDialog
 	{
 		public MigrationOptons migrationOptons = new MigrationOptons();
+		private bool isMigrationTerminated;
 
 		/// <summary>
 		/// Project ID of migrated project (if migration succeeded - if not - return null)
@@ -101,7 +103,12 @@ namespace BrivoRia.Import.Migration
 
 		private void MigrationControl_MigrationCompleted(object sender, EventArgs e)
 		{
-			if (!MigrationControl.IsErrorOccured)
+			// A terminated migration closes the wizard once its copy has stopped.
+			if (isMigrationTerminated)
+			{
+				DialogResult = DialogResult.Cancel;
+			}
+			else if (!MigrationControl.IsErrorOccured)
 			{
 				WizardControl.SelectedPage = FinishWizardPage;
 			}
@@ -185,12 +192,11 @@ namespace BrivoRia.Import.Migration
 			{
 				if (MessageBox.Show("Migration is in progress. Are you really want to terminate the migration?", "Terminate migration", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
+					isMigrationTerminated = true;
 					MigrationControl.TerminateMigration();
 				}
-				else
-				{
-					e.Cancel = true;
-				}
+				// The wizard stays open until the copy has stopped (MigrationControl_MigrationCompleted).
+				e.Cancel = true;
 			}
 		}
 
@@ -265,7 +271,16 @@ namespace BrivoRia.Import.Migration
 		private void ShowPreviewPage()
 		{
 			SourceMemo.Text = SourceDbControl.GetSelectEntitiesInfo(migrationOptons);
-			DestMemo.Text = DestDbControl.GetInfo();
+			if (DestDbPage.Visible)
+			{
+				DestMemo.Text = DestDbControl.GetInfo();
+			}
+			else
+			{
+				// From the main window the copy goes to the database the program is connected to.
+				var destination = new SqlConnectionStringBuilder(Session.Current.Connection.ConnectionString);
+				DestMemo.Text = string.Format("SQL Server name: {0}\r\nDatabase: {1}\r\n", destination.DataSource, destination.InitialCatalog);
+			}
 			ProjectNameTextEdit.Text = ProjectSelectorControl.ProjectName;
 			ProjectDescriptionMemo.Text = ProjectSelectorControl.Description;
 		}

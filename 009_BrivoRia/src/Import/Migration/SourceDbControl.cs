@@ -92,6 +92,7 @@ namespace BrivoRia.Import.Migration
             SqlConnectionControl.DatabaseName = connectionData.DatabaseName;
             SqlConnectionControl.UserName = connectionData.DbUserId;
             SqlConnectionControl.Password = connectionData.Password;
+            SqlConnectionControl.WindowsAuthentication = connectionData.WindowsAuthentication;
         }
 
         #endregion
