@@ -218,6 +218,7 @@ namespace DataMatch.Connectors
 				SourceDbReader = new MysqlDbHelper(ConnectionString);
 				string SQLQuery = "SHOW DATABASES";
 				SourceDbReader.ExecuteReader(SQLQuery, true);
+				databaseComboBoxEdit.Properties.Items.Clear();
 				while (SourceDbReader.Read())
 				{
 					databaseComboBoxEdit.Properties.Items.Add(SourceDbReader.Value(0));
