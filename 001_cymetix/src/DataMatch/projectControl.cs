@@ -714,7 +714,7 @@ namespace DataMatch
             // int.MinValue is the grid's invalid row handle, meaning that no row is focused.
             if (this.dataSourcesGridView.FocusedRowHandle != int.MinValue)
             {
-                var dataSource = this.Project[this.dataSourcesGridView.FocusedRowHandle];
+                var dataSource = this.Project[this.dataSourcesGridView.GetDataSourceRowIndex(this.dataSourcesGridView.FocusedRowHandle)];
 
                 // CSV sources are rejected before the reader is replaced, so their configuration
                 // is left untouched.
