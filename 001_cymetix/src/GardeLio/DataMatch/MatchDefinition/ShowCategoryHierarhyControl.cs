@@ -30,14 +30,17 @@ namespace GardeLio.DataMatch.MatchDefinition
 
         }
 
+        private IHierarchyNode _dataSource;
+
         public IHierarchyNode DataSource
         {
             get
             {
-                return cbeHierarchy.Properties.TreeList.DataSource as IHierarchyNode;
+                return _dataSource;
             }
             set
             {
+                _dataSource = value;
                 cbeHierarchy.Properties.DataSource = null;
                 FillTreeList(cbeHierarchy.Properties.TreeList, value);
             }
