@@ -115,6 +115,7 @@ namespace GardeLio.DataMatch.MatchDefinition
                 // not raise StandardChanged or StandardSelected. The designer attaches it once, so
                 // this pair keeps a single subscription.
                 this.StandardGridView.FocusedRowChanged -= new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.StandardGridView_FocusedRowChanged);
+                Guid? previousStandardId = CurrentStandard != null ? CurrentStandard.StandardId : (Guid?)null;
                 StandardGridControl.DataSource = standards;
                 Guid? standardIdToSelect;
                 if (LoadLastStandardization)
@@ -125,7 +126,7 @@ namespace GardeLio.DataMatch.MatchDefinition
                     standardIdToSelect = lastStandard != null ? lastStandard.StandardId : (Guid?)null;
                 }
                 else
-                    standardIdToSelect = CurrentStandard != null ? CurrentStandard.StandardId : (Guid?)null;
+                    standardIdToSelect = previousStandardId;
                 // Reattach before setting the focus below, so that this deliberate focus change
                 // does notify the host.
                 this.StandardGridView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.StandardGridView_FocusedRowChanged);
