@@ -30,9 +30,8 @@ namespace cymetix.CSharp
 
                     referencedAssembliesControl.CShapProject = cSharpProject;
 
-                    // The editor is loaded only when Count is exactly 1. Otherwise it keeps its
-                    // previous text.
-                    if( cSharpProject.Count == 1 )
+                    // The editor is loaded with item 0 whenever the project has at least one item.
+                    if( cSharpProject.Count >= 1 )
                     {
                         // The ".cs" extension selects the C# highlighter.
                         this.simpleTextEditorControl.Document.HighlightingStrategy = ICSharpCode.TextEditor.Document.HighlightingManager.Manager.FindHighlighterForFile( "test.cs" );
