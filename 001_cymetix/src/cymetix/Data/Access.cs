@@ -42,7 +42,7 @@ namespace cymetix.Data
 				buffer = new byte[stream.Length];
 				stream.Read(buffer, 0, (int)stream.Length);
 			}
-			using (FileStream fs = File.Open(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+			using (FileStream fs = File.Open(fileName, FileMode.Create, FileAccess.Write))
 			{
 				fs.Write(buffer, 0, buffer.Length);
 				fs.Close();
