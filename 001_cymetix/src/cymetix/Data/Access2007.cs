@@ -51,9 +51,8 @@ namespace cymetix.Data
                 fi.Read(bytes, 0, (int)fi.Length);
 
             }
-            // OpenOrCreate does not truncate, so a target longer than the template keeps its
-            // trailing bytes after the copy.
-            using (FileStream fs = File.Open(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+            // Create truncates an existing target, so no old bytes remain after the copy.
+            using (FileStream fs = File.Open(fileName, FileMode.Create, FileAccess.Write))
             {
                 fs.Write(bytes, 0, bytes.Length);
                 fs.Close();
