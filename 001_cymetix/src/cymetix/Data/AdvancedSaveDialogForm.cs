@@ -165,7 +165,7 @@ namespace cymetix.Data
 
             tableExistsGroupControl.Visible = false;
             
-            if (dbHelper != null && dbHelper.TableExists(schemaName, tableName))
+            if (dbHelper != null && dbHelper.TableExists(schemaName, readerConfiguration.TableName))
             {
                 tableExists = true;
                 tableExistsGroupControl.Visible = true;
@@ -410,8 +410,7 @@ namespace cymetix.Data
             
             this.schemaName = schemaName;
             this.fields = fields;
-            // Only the non-advanced CreateTable and InsertValues use this cleaned name. The
-            // dbHelper calls use tableName, which was captured in the constructor.
+            // CreateTable, InsertValues and the dbHelper calls all use this cleaned name.
             readerConfiguration.TableName = DataMatch.ExportForm.RemoveNonStandardCharsFromTableName(readerConfiguration.TableName);
 
             initialize();
@@ -471,20 +470,20 @@ namespace cymetix.Data
                     {
                         if (toTruncate)
                         {
-                            dbHelper.TruncateTable(schemaName, tableName);
+                            dbHelper.TruncateTable(schemaName, readerConfiguration.TableName);
                         }
                         else if (toDropAndCreate)
                         {
-                            dbHelper.CreateTable(schemaName, tableName, fields, false);
+                            dbHelper.CreateTable(schemaName, readerConfiguration.TableName, fields, false);
                         }
                         else if (toDelete)
                         {
-                            dbHelper.DeleteFromTable(schemaName, tableName);
+                            dbHelper.DeleteFromTable(schemaName, readerConfiguration.TableName);
                         }
                     }
                     else
                     {
-                        dbHelper.CreateTable(schemaName, tableName, fields, true);
+                        dbHelper.CreateTable(schemaName, readerConfiguration.TableName, fields, true);
                     }
 
 
@@ -523,6 +522,12 @@ namespace cymetix.Data
                             
                             if (cancelExported)
                             {
+                                if (showAdvancedOptions && wrapInTransaction)
+                                {
+                                    ScriptExecutor.Rollback();
+                                }
+
+                                iGardeLioReader.Disconnect();
                                 return;
                             }
                             
