@@ -408,8 +408,13 @@ namespace cymetix.Data
             string fileName,
             UserLookAndFeel lookAndFeel)
         {
-            this.InputGardeLioReader = DMDataSource.GetReader(this.InputGardeLioReader, sourceDbType, ref fileName, lookAndFeel, false);
-            return this.SelectTableAndEditSql(this.InputGardeLioReader, fileName);
+            IGardeLioReader reader = DMDataSource.GetReader(this.InputGardeLioReader, sourceDbType, ref fileName, lookAndFeel, false);
+            if (reader != null)
+            {
+                this.InputGardeLioReader = reader;
+            }
+
+            return this.SelectTableAndEditSql(reader, fileName);
         }
 
         /// <summary>
@@ -467,9 +472,8 @@ namespace cymetix.Data
                                         popupInfoForm.Dispose();
 
                                         XtraMessageBox.Show("Problem:\r\n\r\n" + exception.Message);
-                                        // Does not stay false: the lines after this block still
-                                        // set result to true after a failed query, even though the
-                                        // user is shown the dialog again.
+                                        // Stays false: the lines after this block set result from
+                                        // OK, and the user is shown the dialog again.
                                         result = false;
                                     }
                                 }
@@ -490,7 +494,7 @@ namespace cymetix.Data
                                 popupInfoForm.Dispose();
 
                                 Cursor.Current = oldCursor;
-                                result = true;
+                                result = OK;
                             }
                             else
                             {
@@ -741,8 +745,9 @@ namespace cymetix.Data
                     {
                         if (existingGardeLioReader != null)
                         {
-                            existingGardeLioReader.FileName = fileName;
+                            existingGardeLioReader.FileName = csvConnectorXtraForm.FileName;
                             iGardeLioReader = existingGardeLioReader;
+                            fileName = iGardeLioReader.FileName;
                         }
                         else
                         {
