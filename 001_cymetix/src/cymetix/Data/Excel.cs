@@ -87,8 +87,7 @@ namespace cymetix.Data
             si.Subject = "";
             exportWorkbook.SummaryInformation = si;
 
-            // The export sheet is named after the current TableName, so it must be set before
-            // CreateTable.
+            // The export sheet is named after the current TableName, which CreateTable sets.
             exportSheet = exportWorkbook.CreateSheet(TableName) as NPOI.HSSF.UserModel.HSSFSheet;
             var row = exportSheet.CreateRow(0) as NPOI.HSSF.UserModel.HSSFRow;
             for (var i = 0; i < Fields.RecordCount; i++)
@@ -142,6 +141,7 @@ namespace cymetix.Data
 
         public bool CreateTable(string schemaName, string tableName, List<Field> fields, bool withOverwriteDialog)
         {
+            this.tableName = tableName;
             this.fields.Clear();
             for (var i = 0; i < fields.Count; i++)
             {
@@ -316,9 +316,9 @@ namespace cymetix.Data
                                 string fieldName;
                                 if (cell != null)
                                 {
-                                    // StringCellValue is read for every header cell, so a numeric
-                                    // header cell fails here instead of giving a name.
-                                    fieldName = cell.StringCellValue.Trim();
+                                    // The text form of every header cell is read, so a numeric
+                                    // header cell also gives a name.
+                                    fieldName = cell.ToString().Trim();
 
                                     if (string.IsNullOrEmpty(fieldName))
                                     {
@@ -407,7 +407,7 @@ namespace cymetix.Data
             return currentRowIndex <= worksheet.LastRowNum - worksheet.FirstRowNum;
         }
 
-        public int FieldCount => fieldCount;
+        public int FieldCount => Fields.RecordCount;
 
         private readonly int fieldCount;
 
@@ -418,8 +418,8 @@ namespace cymetix.Data
             if (row != null)
             {
                 // Field indices are zero-based from the first used column, so the sheet's first
-                // column offset is removed again to get the cell number.
-                var cellX = row.GetCell(columnIndex - firstColIndex) as NPOI.HSSF.UserModel.HSSFCell;
+                // column offset is added to get the cell number.
+                var cellX = row.GetCell(columnIndex + firstColIndex) as NPOI.HSSF.UserModel.HSSFCell;
 
                 if (cellX != null)
                 {
