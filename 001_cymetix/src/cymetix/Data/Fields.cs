@@ -595,7 +595,7 @@ namespace cymetix.Data
 			// is absent. The unchecked columns must exist and be non-null, or the cast throws.
 			if (table.Columns.Contains(FieldsColumns.Acronym.ToString()))
 			{
-				field.Acronym = (bool) row[(Int32)FieldsColumns.Acronym];
+				field.Acronym = (bool) row[FieldsColumns.Acronym.ToString()];
 			}
 			if (table.Columns.Contains(FieldsColumns.HierarchyIndex.ToString()))
 			{
