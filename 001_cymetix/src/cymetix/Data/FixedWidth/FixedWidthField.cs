@@ -209,7 +209,9 @@ namespace cymetix.Data.FixedWidth
 
                 if (FieldType == typeof(bool))
                 {
-                    if (Width < 5)
+                    if (value.Trim().Length == 0)
+                        Value = DBNull.Value;
+                    else if (Width < 5)
                     {
                         Value = (value.Trim() == "1");
                     } 
