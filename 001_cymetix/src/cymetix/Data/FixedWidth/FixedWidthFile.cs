@@ -145,27 +145,32 @@ namespace cymetix.Data.FixedWidth
                 if (noOfLinesToIgnore != value)
                 {
                     noOfLinesToIgnore = value;
-                    dataFileStream.Position = 0;
-                    bool eof;
-                    // The loop stops early on a short file, so OffsetPosition never points past
-                    // the end.
-                    for (int i = 0; i < noOfLinesToIgnore; i++)
-                    {
-                        ReadLine(out eof);
-                        if (eof)
-                            break;
-                    }
-                    // This cast to int limits offsets to files under 2 GB.
-                    OffsetPosition = (int)dataFileStream.Position;
-                    // The first data line after the skipped lines is read only to measure its
-                    // length, line break included. The header parsing below relies on this
-                    // measured length for the width of the last column.
-                    ReadLine(out eof);
-                    FixedWidthFields.MeasuredRecordLength = (int)dataFileStream.Position - OffsetPosition;
-                    if (OnIgnoredLinesChanged != null)
-                        OnIgnoredLinesChanged();
+                    recalculateOffset();
                 }
             }
+        }
+
+        private void recalculateOffset()
+        {
+            dataFileStream.Position = 0;
+            bool eof;
+            // The loop stops early on a short file, so OffsetPosition never points past
+            // the end.
+            for (int i = 0; i < noOfLinesToIgnore; i++)
+            {
+                ReadLine(out eof);
+                if (eof)
+                    break;
+            }
+            // This cast to int limits offsets to files under 2 GB.
+            OffsetPosition = (int)dataFileStream.Position;
+            // The first data line after the skipped lines is read only to measure its
+            // length, line break included. The header parsing below relies on this
+            // measured length for the width of the last column.
+            ReadLine(out eof);
+            FixedWidthFields.MeasuredRecordLength = (int)dataFileStream.Position - OffsetPosition;
+            if (OnIgnoredLinesChanged != null)
+                OnIgnoredLinesChanged();
         }
 
         public bool FirstLineContainsFieldNames
@@ -318,9 +323,12 @@ namespace cymetix.Data.FixedWidth
 
         public bool LoadHeader(string fullFileName)
         {
-            // noOfLinesToIgnore is set through the field, not the property, so OffsetPosition and
-            // MeasuredRecordLength are not recalculated.
-            return FixedWidthFields.LoadHeader(fullFileName, out noOfLinesToIgnore);
+            // noOfLinesToIgnore is set through the field, then OffsetPosition and
+            // MeasuredRecordLength are recalculated when a data file is open.
+            bool b = FixedWidthFields.LoadHeader(fullFileName, out noOfLinesToIgnore);
+            if (dataFileStream != null)
+                recalculateOffset();
+            return b;
         }
 
         public bool LoadHeaderFromString(string s)
@@ -335,9 +343,10 @@ namespace cymetix.Data.FixedWidth
                 sw.Flush();
                 int n;
                 b = FixedWidthFields.LoadHeader(stream, out n);
-                // This goes through the property, so the offset and the measured length are
-                // recalculated from the data file.
-                NoOfLinesToIgnore = n;
+                // The offset and the measured length are always recalculated from an open data file.
+                noOfLinesToIgnore = n;
+                if (dataFileStream != null)
+                    recalculateOffset();
             }
             return b;
         }
