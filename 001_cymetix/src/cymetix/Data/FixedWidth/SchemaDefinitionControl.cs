@@ -384,6 +384,7 @@ namespace cymetix.Data.FixedWidth
         /// </summary>
         private void setColumnsWidth()
         {
+            dataGridView.ColumnWidthChanged -= new DevExpress.XtraGrid.Views.Base.ColumnEventHandler(this.dataGridView_ColumnWidthChanged);
             for (int i = 0; i < dataGridView.Columns.Count; i++)
             {
                 // Field widths are in characters and grid widths are in pixels. A 12 character
@@ -392,6 +393,7 @@ namespace cymetix.Data.FixedWidth
                 // field i, so there must be no more preview columns than fields.
                 dataGridView.Columns[i].Width = Convert.ToInt32(fixedWidthFile.FixedWidthFields[i].Width * fixedFontWidth);
             }
+            dataGridView.ColumnWidthChanged += new DevExpress.XtraGrid.Views.Base.ColumnEventHandler(this.dataGridView_ColumnWidthChanged);
         }
 
         /// <summary>
@@ -472,6 +474,10 @@ namespace cymetix.Data.FixedWidth
         private void addField()
         {
             // A new field is a string of width 30, added to FixedWidthFields.
+            if (fixedWidthFile == null)
+            {
+                return;
+            }
             fixedWidthFile.FixedWidthFields.Add("new field", typeof(string), 30);
             fieldsGridView.RefreshData();
         }
