@@ -41,8 +41,8 @@ namespace cymetix.Data.Format
 		private StateField stateField;
 
 		/// <summary>
-		/// The inputs of the last parse; a row whose strings match it is not parsed again and keeps
-		/// the previously filled sub-field values.
+		/// The inputs of the last parse; a row whose strings match it is not parsed again and reuses
+		/// the previous parse result.
 		/// </summary>
 		private List<string> lastParsedString = new List<string>();
 
@@ -311,9 +311,9 @@ namespace cymetix.Data.Format
 					parse(rowIndex, strList);
 				}
 			}
-			else if (!(result == null || result == System.DBNull.Value) )
+			else
 			{
-				var str = result.ToString();
+				var str = (result == null || result == System.DBNull.Value) ? "" : result.ToString();
 				var listStr = new List<string>() { str };
 				parse(rowIndex, listStr);
 			}
@@ -346,12 +346,12 @@ namespace cymetix.Data.Format
 				// Stores the list itself, not a copy, so a caller changing that list afterwards
 				// also changes what the next comparison sees.
 				LastParsedString = s;
+			}
 
-				for (int i = 0; i < subFormattedFieldList.Count; i++)
-				{
-					subFormattedFieldList[i].Value = 
-						getFormattedValue(rowIndex, InputFieldIndex, i);
-				}
+			for (int i = 0; i < subFormattedFieldList.Count; i++)
+			{
+				subFormattedFieldList[i].Value = 
+					getFormattedValue(rowIndex, InputFieldIndex, i);
 			}
 		}
 	}
