@@ -367,6 +367,10 @@ namespace cymetix.Data.Format
             {
                 AnalyzedValues[valueIndex].Count = 0;
             }
+            for (int i = 0; i < SubAnalyzedColumns.Count; i++)
+            {
+                SubAnalyzedColumns[i].ResetCounters();
+            }
         }
     }
 }
