@@ -82,6 +82,7 @@ namespace cymetix.Data.Format
             // Clears first so a repeated bind doesn't leave stale substitutes from an earlier
             // bind.
             substitutionFieldList.Clear();
+            lastProcessedRowIndex = -1;
             for (int i = 0; i < boundedFields.RecordCount; i++)
             {
                 SubstitutionField substitutionField = new SubstitutionField(this, boundedFields[i]);
