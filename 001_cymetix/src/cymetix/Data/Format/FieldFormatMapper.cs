@@ -360,7 +360,7 @@ namespace cymetix.Data.Format
                 // if old field was uniqie it should be removed
                 if (fieldWithOldName != null)
                 {
-                    if (fieldWithOldName.StringValues.RecordCount <= 1)
+                    if (fieldWithOldName.StringValues.RecordCount <= 1 && fieldWithOldName != existingField)
                     {
                         // Result is Removed, but stringFormattedField is then set to existingField
                         // below, so callers get both.
