@@ -57,8 +57,8 @@ namespace cymetix.Data.Format
         private System.Collections.Generic.Dictionary<string, int> subformattedFieldNamesDictionary = new System.Collections.Generic.Dictionary<string, int>();
 		
 		/// <summary>
-		/// The name index is built once on first lookup and never refreshed, so positions go stale
-		/// after sub-fields are added or removed. Duplicate names throw on Add.
+		/// The name index is built on first lookup and reset when sub-fields are removed or cleared,
+		/// so positions go stale only after sub-fields are added. Duplicate names throw on Add.
 		/// </summary>
 		public CommonField this[string subFieldName]
         {  
@@ -323,14 +323,16 @@ namespace cymetix.Data.Format
         public void Clear()
         {
             subFormattedFieldList.Clear();
+            subformattedFieldNamesDictionary.Clear();
         }
 
         /// <summary>
-        /// Does not update the name index used by the string indexer.
+        /// Resets the name index used by the string indexer.
         /// </summary>
         public void RemoveSubField(SubFormattedField subFormattedField)
         {
             subFormattedFieldList.Remove(subFormattedField);
+            subformattedFieldNamesDictionary.Clear();
         }
 
 	}
