@@ -282,7 +282,7 @@ namespace cymetix.Data.Format
 					{
 						// For a left-side value the next search starts after the unit word, so the
 						// same occurrence is not matched again.
-						startIndex = numStart + measure.Length;
+						startIndex += numStart + measure.Length;
 						numStart--;
 						s = extractNumbersOnlyToLeft(ref s, ref numStart);
 					}
@@ -290,7 +290,7 @@ namespace cymetix.Data.Format
 					{
 						numStart = numStart + measure.Length;
 						s = extractNumbersOnlyToRight(ref s, ref numStart);
-						startIndex = numStart;
+						startIndex += numStart;
 					}
 
 					result = s;
@@ -339,7 +339,7 @@ namespace cymetix.Data.Format
 							if (isFormatted == false)
 							{
 								allSubFormatted = false;
-								break;
+								continue;
 							}
 							else
 								sub.Formatted = true;
