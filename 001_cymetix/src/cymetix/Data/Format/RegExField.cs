@@ -131,7 +131,7 @@ namespace cymetix.Data.Format
 							{
 								SubFormattedField subFormattedField = subFormattedFieldList[i];
 								if (subFormattedField.FieldFormatMapper.DirectParentList.ToFormatItem(colIndex) && !subFormattedField.Formatted)
-									subFormattedField.Value = regexStepResults[i];
+									subFormattedField.Value = (i < regexStepResults.Count) ? regexStepResults[i] : "";
 							}
 								break;
 						}
