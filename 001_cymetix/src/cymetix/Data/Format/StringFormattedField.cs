@@ -44,6 +44,7 @@ namespace cymetix.Data.Format
 				}
 			}
 
+			isFormatted = val is string && (string)val != "";
 			return val;
 		}
 
@@ -104,7 +105,7 @@ namespace cymetix.Data.Format
 				if (posOfValueStart > 0)
 					hasDisorderedSymbols = !char.IsWhiteSpace(lower[posOfValueStart - 1]);
 				if (posOfValueEnd < lower.Length - 1)
-					hasDisorderedSymbols = !char.IsWhiteSpace(lower[posOfValueEnd + 1]);
+					hasDisorderedSymbols |= !char.IsWhiteSpace(lower[posOfValueEnd + 1]);
 
 				if (!hasDisorderedSymbols)
 				{
