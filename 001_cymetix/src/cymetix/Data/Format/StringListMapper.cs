@@ -180,10 +180,10 @@ namespace cymetix.Data.Format
             if (stringDict.ContainsKey(value))
             {
                 stringDict.Remove(value);
-                // The renamed key gets a null row list, so the rows linked to the old word are
+                // The renamed key gets an empty row list, so the rows linked to the old word are
                 // dropped.
                 if (!stringDict.ContainsKey(s))
-                    stringDict.Add(s, null);
+                    stringDict.Add(s, new List<WordsVisualizator.WordsRow>());
             }
 
             stringList[rowIndex] = s;
