@@ -294,6 +294,7 @@ namespace cymetix.Data.Format {
           WordsRow wordsRow = sortedValuesByWord[index];
           if (wordsRow.Word == previousWord)
             sortedValuesByWord.RemoveAt(index);
+          previousWord = wordsRow.Word;
         }
       }
       sortedValuesByDistinctCount.Clear();
@@ -765,7 +766,7 @@ namespace cymetix.Data.Format {
     }
     int currentReaderIndex = 0;
     public object Value(int columnIndex) {
-      return GetData(currentReaderIndex, (int)EditNames.Word);
+      return GetData(currentReaderIndex, columnIndex == 1 ? (int)EditNames.OriginalHashValue : (int)EditNames.Word);
     }
 
     #endregion
