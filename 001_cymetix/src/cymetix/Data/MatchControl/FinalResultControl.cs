@@ -284,7 +284,8 @@ namespace cymetix.Data.MatchControl
                 // after the user sorts or filters the grid.
                 int dataSourceRowIndex = gridView.GetDataSourceRowIndex(e.RowHandle);
                 MatchObjectRow row = FilteredInput.Rows[dataSourceRowIndex];
-                if (!GardeLio.DataMatch.DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatchOnMatch)
+                if (!GardeLio.DataMatch.DataMatch.GlobalMatchOptions.Current.UseMultiDataSourceMatchOnMatch
+                    || dataSourceRowIndex >= rowHandle2DataSourceIds.Count)
                 {
                     MatchControl.ApplyDataSetColor(e, row.DataSourceId);
                     return;
