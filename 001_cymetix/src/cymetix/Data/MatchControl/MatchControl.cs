@@ -403,11 +403,14 @@ namespace cymetix.Data.MatchControl
                 XtraGridHelper.MiscRoutines.MakeColumnEditable(xtraGridView, 8); // Makes this column's checkboxes editable
             }
             XtraGridHelper.MiscRoutines.ConvertBooleanColumnsToCheckBoxes(xtraGridView); //convert checkboxes
+            xtraGridView.CustomDrawColumnHeader -= new DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventHandler
+                (XtraGridHelper.MiscRoutines.GridView_CustomDrawColumnHeader);
             xtraGridView.CustomDrawColumnHeader += new DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventHandler
                 (XtraGridHelper.MiscRoutines.GridView_CustomDrawColumnHeader); //Increase the column headers to fit text that wraps.
 
             // Runs after the wrap handler and, for input columns, takes over the whole header
             // drawing.
+            xtraGridView.CustomDrawColumnHeader -= new DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventHandler(this.gridView_DrawColumnHeaderOnDataColumns);
             xtraGridView.CustomDrawColumnHeader += new DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventHandler(this.gridView_DrawColumnHeaderOnDataColumns);
 
             //Disable column dragging off the grid.
@@ -614,6 +617,7 @@ namespace cymetix.Data.MatchControl
                 catch (Exception ex)
                 {
                     string mes = ex.Message;
+                    DevExpress.XtraEditors.XtraMessageBox.Show(mes, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -943,6 +947,7 @@ namespace cymetix.Data.MatchControl
                 //Hide the MatchDefinitionId column.
                 int matchDefinitionsCount = this.Indexer.MatchDefinitionsCount;
                 this.matchedGridView.Columns[1].Visible = false;
+				matchedGridControl.SizeChanged -= new EventHandler(XtraGridHelper.MiscRoutines.FitColumnsOfView);
 				matchedGridControl.SizeChanged += new EventHandler(XtraGridHelper.MiscRoutines.FitColumnsOfView);
                 this.adjustGridColumns(this.matchedGridControl);
                 // Focus and scroll go back to the group's first row.
