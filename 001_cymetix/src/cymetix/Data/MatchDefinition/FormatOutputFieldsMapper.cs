@@ -457,14 +457,16 @@ namespace cymetix.Data.MatchDefinition
             //sort scores
             scoreList.Sort(scoreComparer);
 
+            List<Field> mappedMasterFields = new List<Field>();
             for (int i = 0; i < scoreList.Count; i++)
             {
                 FieldsPairWithScore fieldsPairWithScore = scoreList[i];
-                // A pair is used only if neither field is mapped yet. For the master field this
-                // check reads its own MappedFieldName, which this method never sets.
-                if (fieldsPairWithScore.AreBothFieldsUnmapped())
+                // A pair is used only if neither field is mapped yet. Master fields already
+                // used by an earlier pair in this method are skipped as well.
+                if (fieldsPairWithScore.AreBothFieldsUnmapped() && !mappedMasterFields.Contains(fieldsPairWithScore.MasterField))
                 {
                     nonMasterDataSource.DataFormatter.OutputFieldsList.SetFieldsMappedOrdinal(fieldsPairWithScore.NonMasterField, fieldsPairWithScore.MasterField.Name);
+                    mappedMasterFields.Add(fieldsPairWithScore.MasterField);
                 }
             }
         }
@@ -670,12 +672,12 @@ namespace cymetix.Data.MatchDefinition
                     
                     DataTable mappedOrdinals = (DataTable)row[StaticFields.MappedOrdinal.ToString()];
 
-                    for (int j = 0; j < NonMasterDataSources.Count; j++)
+                    for (int j = 0; j < NonMasterDataSources.Count && j < mappedOrdinals.Rows.Count; j++)
                     {
                         DMDataSource nonMasterDataSource = NonMasterDataSources[j];
                         // Inner rows are read by position, one per non-master data source, in the
-                        // order saved by GetSettings. If there are more data sources now than rows
-                        // in this table, this indexer throws.
+                        // order saved by GetSettings. Data sources beyond the saved rows are left
+                        // as they are.
                         object isOrdinal = mappedOrdinals.Rows[j][0];
                         if (isOrdinal != DBNull.Value)
                         {
@@ -707,9 +709,9 @@ namespace cymetix.Data.MatchDefinition
         {
             bool result = true;
             commonType = typeof(string);
-            // Row 0 is skipped because of the > 0 check, and so is any index out of range. In
-            // those cases the result is true with string as the type.
-            if (rowIndex > 0 && rowIndex < MasterDataSource.DataFormatter.OutputFieldsList.RecordCount)
+            // Any index out of range is skipped. In that case the result is true with string as
+            // the type.
+            if (rowIndex >= 0 && rowIndex < MasterDataSource.DataFormatter.OutputFieldsList.RecordCount)
             {
                 result = true;
 
