@@ -126,7 +126,7 @@ namespace cymetix.Data.MatchDefinition
             try
             {
                 Field moveFrom = SortedFieldsByPriority[index];
-                if (moveFrom.MergePriorityIndex < SortedFieldsByPriority.Count - 1)
+                if (index < SortedFieldsByPriority.Count - 1)
                 {
                     SortedFieldsByPriority[index + 1].MergePriorityIndex = moveFrom.MergePriorityIndex;
                     ++moveFrom.MergePriorityIndex;
@@ -422,7 +422,7 @@ namespace cymetix.Data.MatchDefinition
                 if (masterRow != null && (bool)masterRow[7] == false)
                     masterRow[7] = true;
             }
-            else
+            else if (masterRow != null)
                 for (int j = 0; j < masterRow.Table.Columns.Count; ++j)
                 {
                     if (!resultIndexer.IsResultColDataOrTransfer(j))
@@ -645,6 +645,8 @@ namespace cymetix.Data.MatchDefinition
                             default:
                                 break;
                         }
+                    if (result != 0)
+                        break;
                 }
             }
             return result;
