@@ -43,8 +43,8 @@ namespace cymetix.Data.MatchDefinition
 		}
 		public void AddMatchDefinition(MatchDefinition matchDefinition)
 		{
-			// The argument is discarded; a fresh MatchDefinition for this field is added instead.
-			matchDefinitions.Add(new MatchDefinition(field));
+			// The given MatchDefinition is appended to the list as passed.
+			matchDefinitions.Add(matchDefinition);
 		}
 		public void RemoveMatchDefinition(int index)
 		{
