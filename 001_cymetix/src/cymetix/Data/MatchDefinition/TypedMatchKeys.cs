@@ -400,7 +400,7 @@ namespace cymetix.Data.MatchDefinition
                 DataRow row = table.Rows[r];
                 this.Add((cymetix.Data.Format.FieldFormatMapper.SpecTypes)row[keyFieldName],
                     (bool)row[fuzzyFieldName],
-                    (float)row[fuzzyLevelFieldName]);
+                    (float)row[fuzzyLevelFieldName] / 100.0F);
             }
         }
 
