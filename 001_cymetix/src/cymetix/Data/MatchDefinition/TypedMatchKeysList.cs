@@ -118,12 +118,11 @@ namespace cymetix.Data.MatchDefinition
 		private DataTable toTable()
 		{
 			DataTable t = createStorageTable();
-			// this[i] reads the filtered list but the loop bound is the full Count. The filter
-			// must hold all keys before saving.
+			// Every key set of the full list is saved, whatever the current filter holds.
 			for(int i = 0; i < Count; i++)
 			{
 				DataRow row = t.NewRow();
-				row[TypedMatchKeysColumns.Keys.ToString()] = this[i].KeysToTable();
+				row[TypedMatchKeysColumns.Keys.ToString()] = internalTypedMatchKeysList[i].KeysToTable();
 				t.Rows.Add(row);
 			}
 			return t;
@@ -263,9 +262,10 @@ namespace cymetix.Data.MatchDefinition
 			formatOutputFieldsMapper.LeaveOnlyNFirstDefinitions(Count);
 			for(int i = 0; i < Count; i++)
 			{
-				if(i > formatOutputFieldsMapper.MatchDefinitionsCount - 1)
+				if(i > 0)
 				{
-					formatOutputFieldsMapper.AddMatchDefinition();
+					if(i > formatOutputFieldsMapper.MatchDefinitionsCount - 1)
+						formatOutputFieldsMapper.AddMatchDefinition();
 					formatOutputFieldsMapper.NextMatchDefinition();
 				}
 				this[i].ApplyOnActiveMatchDefinition(formatOutputFieldsMapper);
