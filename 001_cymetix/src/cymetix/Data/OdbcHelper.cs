@@ -47,7 +47,8 @@ namespace cymetix.Data
         }
 
         /// <summary>
-        /// Parts are written without zero padding, so a month of 3 appears as "3", not "03". The
+        /// Parts other than the millisecond are written without zero padding, so a month of 3
+        /// appears as "3", not "03"; the millisecond always has three digits. The
         /// format is year/month/day hour:minute:second.millisecond.
         /// </summary>
         protected override string ConvertDateTimeToString(DateTime date)
@@ -65,7 +66,7 @@ namespace cymetix.Data
             dateString.Append(":");
             dateString.Append(date.Second.ToString());
             dateString.Append(".");
-            dateString.Append(date.Millisecond.ToString());
+            dateString.Append(date.Millisecond.ToString("000"));
             return dateString.ToString();
         }
 
