@@ -49,8 +49,8 @@ namespace cymetix.Data
 
 
         /// <summary>
-        /// Rows with a DBNull schema or table name never match, so a source without schemas yields
-        /// no key columns. If opening the connection fails, the list is not cleared.
+        /// Rows with a DBNull table name never match; a row with a DBNull schema matches on table
+        /// name alone. If opening the connection fails, the list is not cleared.
         /// </summary>
         protected override void determinePkFiledNames(string schemaName, string tableName)
         {
@@ -69,9 +69,9 @@ namespace cymetix.Data
                     pkFieldNames.Clear();
                     foreach (DataRow row in dtSchema.Rows)
                     {
-                        if (row["TABLE_SCHEMA"] != System.DBNull.Value &&
-                        row["TABLE_NAME"] != System.DBNull.Value &&
-                        ((string)row["TABLE_SCHEMA"]) == schemaName &&
+                        if (row["TABLE_NAME"] != System.DBNull.Value &&
+                        (row["TABLE_SCHEMA"] == System.DBNull.Value ||
+                        ((string)row["TABLE_SCHEMA"]) == schemaName) &&
                         ((string)row["TABLE_NAME"]) == tableName)
                         {
                             pkFieldNames.Add((string)row["COLUMN_NAME"]);
