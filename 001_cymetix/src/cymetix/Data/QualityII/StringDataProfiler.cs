@@ -164,10 +164,14 @@ namespace cymetix.Data.QualityII {
 			// Keyed by Description, so distinct guessers that share a description end up in one
 			// row.
 			Dictionary<string, TypeFrequencyHelper> typeFrequencies = new Dictionary<string, TypeFrequencyHelper>();
+			HashSet<StringTypeGuesserCommon> countedGuessers = new HashSet<StringTypeGuesserCommon>();
 			for (int i = 0; i < inputTypeGuessers.Count; i++) {
 				List<StringTypeGuesserCommon> typeguesserlist = inputTypeGuessers[i];
 				for (int y = 0; y < typeguesserlist.Count; y++) {
 					StringTypeGuesserCommon typeguesser = typeguesserlist[y];
+					if (!countedGuessers.Add(typeguesser)) {
+						continue;
+					}
 					int tempcount = preliminaryTypeGuessFrequencies[typeguesser];
 					if (typeFrequencies.ContainsKey(typeguesser.Description)) {
 						typeFrequencies[typeguesser.Description].Frequency += tempcount;
@@ -179,6 +183,7 @@ namespace cymetix.Data.QualityII {
 			}
  
 			profiledStringTypeGuesserFrequencies.Clear();
+			selectedForWizard = null;
  
 			double maxpercent = 0;
 			int maxcount = 0;
