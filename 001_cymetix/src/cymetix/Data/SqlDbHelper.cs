@@ -67,8 +67,8 @@ where c.CONSTRAINT_TYPE = 'PRIMARY KEY' and
         }
 
         /// <summary>
-        /// Produces text such as "5 Mar 2021 9:7:3.45"; parts are not zero-padded, so single-digit
-        /// times and milliseconds appear without leading zeros.
+        /// Produces text such as "5 Mar 2021 9:7:3.045"; parts other than milliseconds are not
+        /// zero-padded, so single-digit times appear without leading zeros.
         /// </summary>
         protected override string ConvertDateTimeToString(DateTime date)
         {
@@ -123,7 +123,7 @@ where c.CONSTRAINT_TYPE = 'PRIMARY KEY' and
             cmd.Append(":");
             cmd.Append(date.Second.ToString());
             cmd.Append(".");
-            cmd.Append(date.Millisecond.ToString());
+            cmd.Append(date.Millisecond.ToString("000"));
 
             return cmd.ToString();
         }
