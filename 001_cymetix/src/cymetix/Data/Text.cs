@@ -373,10 +373,15 @@ namespace cymetix.Data
                         string valStr = val.ToString();
                         // Embedded double quotes are doubled, so a"b is written as "a""b".
                         valStr = valStr.Replace(quotation, quotation + quotation);
-                        // Decimal and int values are written unquoted using the current culture's
-                        // ToString, so the decimal separator depends on the culture.
+                        // Decimal and int values are written using the current culture's ToString,
+                        // so the decimal separator depends on the culture; they are quoted only when
+                        // they contain the delimiter.
                         if (field.Type == typeof(decimal) || field.Type == typeof(int))
                         {
+                            if (valStr.IndexOf(Delimiter) >= 0)
+                            {
+                                valStr = quotation + valStr + quotation;
+                            }
                             sw.Write(valStr);
                         }
                         else if (field.Type == typeof(bool))
