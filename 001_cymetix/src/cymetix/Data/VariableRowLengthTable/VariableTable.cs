@@ -101,6 +101,11 @@ namespace cymetix.Data.VariableRowLengthTable
         {
             RowsCount = 0;
             RecordInCache = -1;
+            totalLength = 0;
+            if (dataFileStream != null)
+                dataFileStream.Dispose();
+            if (indexFileStream != null)
+                indexFileStream.Dispose();
             dataFileStream = new FileStream(dataFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 10000);
             indexFileStream = new FileStream(indexFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 10000);
         }
@@ -254,7 +259,10 @@ namespace cymetix.Data.VariableRowLengthTable
                             if (size == 0) 
                                 fld.Value = DBNull.Value;
                             else if (fld.Type == null)
+                            {
+                                dataFileStream.Position += size;
                                 fld.Value = DBNull.Value;
+                            }
                             else if (fld.Type == typeof(string))
                             {
                                 fld.Value = gardelio.StringHelper.StringHelper.DeserizalizeString(dataFileStream, size, toReadValue);
