@@ -296,6 +296,7 @@ namespace cymetix.Data
                 Type fieldType =  (Type)table.getData(rowIndex, 1, false);
                 field.AddType(fieldType);
             }
+            table.Dispose();
             // Row and cell counts are worked out from the index file length only after the columns
             // exist, since ColumnCount is the divisor.
             this.recordCount = (int)(indexFileStream.Length) / (this.indexRowByteSize * ColumnCount);
@@ -492,9 +493,10 @@ namespace cymetix.Data
 
 			else
 			{
-				if (this.indexFileStream.Position != streamPos)
+				long endPos = (long)this.numberOfCellsInIndex * this.indexRowByteSize;
+				if (this.indexFileStream.Position != endPos)
 				{
-					this.indexFileStream.Position = streamPos;
+					this.indexFileStream.Position = endPos;
 				}
 
 				// Writing past the end fills the gap with empty entries, so every cell number
