@@ -287,7 +287,7 @@ namespace cymetix.Data.Wizard
             // Without a master source no row is highlighted; int.MinValue rows are skipped.
             if (this.Project.FormatOutputFieldsMapper.MasterDataSource != null &&
                 e.RowHandle != int.MinValue&&
-                this.Project.FormatOutputFieldsMapper.AreAllTypesInRowSame(e.RowHandle, out type) == false)
+                this.Project.FormatOutputFieldsMapper.AreAllTypesInRowSame(this.gridView.GetDataSourceRowIndex(e.RowHandle), out type) == false)
             {
                 e.Appearance.BackColor = GridLegendControl.DiffTypesColor;
                 e.Appearance.ForeColor = System.Drawing.Color.White;
