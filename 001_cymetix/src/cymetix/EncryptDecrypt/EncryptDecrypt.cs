@@ -165,8 +165,11 @@ namespace cymetix.EncryptDecrypt
 			//"outputFileName" file is created here, and written to by the 
 			//EncryptStream function
 			MemoryStream
-			ms = EncryptStream (new FileStream
-                    (inputFileName, FileMode.Open),password, callback);
+			ms;
+			using (FileStream ifs = new FileStream (inputFileName, FileMode.Open))
+			{
+				ms = EncryptStream (ifs, password, callback);
+			}
 			// CreateNew throws IOException if the output file already exists, so an existing file
 			// is never overwritten. EncryptStream has already run by this point, so if encryption
 			// throws, no output file is created.
@@ -199,8 +202,11 @@ namespace cymetix.EncryptDecrypt
 			//"outputFileName" file is created here, and written to by the 
 			//DecryptStream function
 			MemoryStream
-			ms = DecryptStream (new FileStream
-                     (inputFileName, FileMode.Open),password, callback);
+			ms;
+			using (FileStream ifs = new FileStream (inputFileName, FileMode.Open))
+			{
+				ms = DecryptStream (ifs, password, callback);
+			}
 			// CreateNew refuses to overwrite an existing file. DecryptStream runs before the file
 			// is created, so a wrong password throws before any output file exists.
 			FileStream
