@@ -164,7 +164,7 @@ namespace cymetix.FuzzyDistances
 
 
         /// <summary>
-        /// Always ResultLen characters. Each comes from the low byte after another 16-bit shift.
+        /// Always ResultLen characters. Each comes from the low byte after another 8-bit shift.
         /// Index 5 gives chars 5, 0, 0. A negative index fills the later chars from the
         /// sign-extended shift.
         /// </summary>
@@ -174,7 +174,7 @@ namespace cymetix.FuzzyDistances
             for (int i = 0; i < ResultLen; i++)
             {
                 char c = (char)(index & 0xFF);
-                index = index >> 16;
+                index = index >> 8;
                 seed[i] = c;
             }
             return new string(seed);
