@@ -34,7 +34,7 @@ namespace cymetix.FuzzyDups
             this.recordCount = recordCount;
             int bufferSize = 1024;
             fileStream = new FileStream(name, FileMode.Create, 
-                FileAccess.ReadWrite, FileShare.None, bufferSize);
+                FileAccess.ReadWrite, FileShare.None, bufferSize, FileOptions.DeleteOnClose);
         }
 
         public long LastWritePosition => lastWritePosition;
