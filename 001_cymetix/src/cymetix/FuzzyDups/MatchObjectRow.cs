@@ -169,7 +169,7 @@ namespace cymetix.FuzzyDups
                     for (int columnIndex = 0; columnIndex < Table.Columns.Count; columnIndex++)
                     {
                         MatchObjectColumn matchObjectColumn = Table.Columns[columnIndex];
-                        if (matchObjectColumn.CrossColumnMatch)
+                        if (matchObjectColumn.SelectedInActiveDefinition && matchObjectColumn.CrossColumnMatch)
                         {
                             if (matchObjectColumn.ExactMatch)
                             {
