@@ -52,8 +52,8 @@ namespace cymetix.FuzzyDups
           DataRow rowB = indexer.InputTable.Rows[(int)rowA[4]].CorrespondingResultTableRow;
           if (rowB == null)
           {
-            // Stops building the whole list, not just this group, once a row has no partner.
-            return;
+            // Skips only this row when it has no partner; the rest of the list is still built.
+            continue;
           }
           bool rowAAlreadyMatched = false;
           rowMatched.TryGetValue(rowA, out rowAAlreadyMatched);
