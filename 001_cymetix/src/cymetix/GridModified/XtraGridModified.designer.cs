@@ -146,7 +146,7 @@ namespace cymetix.GridModified
 				System.Text.StringBuilder link = new System.Text.StringBuilder("http://www.Google.com/search?q=");
 				if (phraseSearch)
 				{
-					link.Append("\"\"");
+					link.Append(Uri.EscapeDataString("\""));
 				}
 				for (int i = 0;i < str.Length;i++)
 				{
@@ -158,7 +158,7 @@ namespace cymetix.GridModified
 				}
 				if (phraseSearch)
 				{
-					link.Append("\"\"");
+					link.Append(Uri.EscapeDataString("\""));
 				}
 				System.Diagnostics.Process.Start(link.ToString());
 				
