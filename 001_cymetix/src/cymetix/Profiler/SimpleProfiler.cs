@@ -101,11 +101,9 @@ namespace cymetix.Profiler
         {
             get
             {
-                // Overwrites the stored total with the time since the last start or continue. Time
-                // gathered before an earlier pause is lost, and a paused profiler keeps growing
-                // here.
-                elapsed = System.DateTime.Now.Subtract(startTime);
-                return elapsed.TotalSeconds;
+                // Adds the running span, if any, to the total kept so far without changing it.
+                System.TimeSpan total = paused ? elapsed : elapsed + System.DateTime.Now.Subtract(startTime);
+                return total.TotalSeconds;
             }
 
         }
