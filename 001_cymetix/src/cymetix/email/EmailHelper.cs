@@ -258,7 +258,7 @@ namespace cymetix.email
 					// back. For 3 recipients that is 3 descriptors, each at the previous address
 					// plus descriptorSize.
 					_handle = Marshal.AllocHGlobal(_count * descriptorSize);
-					int currentPtr = (int) _handle;
+					long currentPtr = _handle.ToInt64();
 					foreach (Recipient recipient in outer)
 					{
 						// false because freshly allocated memory holds no earlier structure whose
@@ -286,7 +286,7 @@ namespace cymetix.email
 					Type descType =
 						typeof (MapiMailMessage.MAPIHelperInterop.MapiRecipDesc);
 					int descSize = Marshal.SizeOf(descType);
-					int currentPtr = (int) _handle;
+					long currentPtr = _handle.ToInt64();
 					for (int i = 0; i < _count; i++)
 					{
 						// DestroyStructure frees the strings that StructureToPtr allocated for
