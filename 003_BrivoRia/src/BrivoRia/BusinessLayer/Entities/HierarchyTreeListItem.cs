@@ -86,6 +86,10 @@ namespace BrivoRia.BusinessLayer.Entities {
                     return 1;
                 if (ItemType == BrivoRia.Core.DefinitionHierarchy.NodeType.Definition)
                     return -1;
+                if (other.ItemType == BrivoRia.Core.DefinitionHierarchy.NodeType.TypeCategory)
+                    return -1;
+                if (other.ItemType == BrivoRia.Core.DefinitionHierarchy.NodeType.Definition)
+                    return 1;
 
             }
             if (Name == null && other.Name == null) {
