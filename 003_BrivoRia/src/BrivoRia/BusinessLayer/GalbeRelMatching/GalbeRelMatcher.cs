@@ -227,6 +227,10 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
 						{
 							name = coll_name;
 						}
+						if (this.matchingAttributes[name] == null)
+						{
+							continue;
+						}
 						MatchingAttribute attribute = new MatchingAttribute
 						 {
 						 	Name = name, 
@@ -314,9 +318,9 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
 				{
 					var row = this.resultDataTable.NewRow();
 					row[0] = "Input table";
-					int column = 1;
-					// The write starts at column 1, so category-table column positions are not
-					// matched here. Attribute values land in Category and Input Pos.
+					int column = 5;
+					// Attribute values start at column 5, after the fixed columns added in
+					// CreateResultTable, in the same sorted attribute order.
 					foreach (MatchingAttribute attribute in this.matchingCategories[category].Attributes)
 					{
 						row[column] = this.inputDataTable.Rows[index][attribute.ColumnNumber];
