@@ -250,10 +250,8 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
                         {
                             matchResult = new RegexpMatchedExpression();
                             matchResult.MatchedResult = lastMatch.ToString();
-                            // Position is the first case-insensitive occurrence of the matched
-                            // text at or after startPosition, not the regex match index. The two
-                            // can differ when the same text occurs earlier in that range.
-                            matchResult.Position = currentExpression.IndexOf(matchResult.MatchedResult, startPosition, StringComparison.OrdinalIgnoreCase);
+                            // Position is the index of the regex match in the value.
+                            matchResult.Position = lastMatch.Index;
                             matchResult.Expression = currentRegexp;
                             matchResult.IsEqual            = string.Compare(matchResult.MatchedResult,
                                                                   currentExpression, StringComparison.OrdinalIgnoreCase) == 0;
@@ -989,7 +987,7 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
                             {
                                 if (Settings().Regex.AtEndBorderRegexName == _regexBaseCollection.WordBoundary)
                                 {
-                                    if (@"\;.,&*@?!=/|".Contains(currentString[currentString.Length - 1]))
+                                    if (currentString.Length > 0 && @"\;.,&*@?!=/|".Contains(currentString[currentString.Length - 1]))
                                     {
                                         AddElementForRelationIfPossible(Settings().Regex.BetweenBorderRegexName, currentRegexpPattern, newRegexps, usedItems, ref nameIndex);
                                     }
