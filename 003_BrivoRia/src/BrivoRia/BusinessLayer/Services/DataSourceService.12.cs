@@ -70,9 +70,10 @@ namespace BrivoRia.BusinessLayer.Services {
                     cmd.ExecuteNonQuery();
                 } catch (System.Exception ex)
                 {
-                    // A failed procedure call is logged and swallowed, so callers get no exception
-                    // and cannot tell whether the types were saved.
+                    // A failed procedure call is logged and rethrown, so callers know the types
+                    // were not saved.
                     log.Error(LogRes.DataSourceService_DataSourceService_UpdateProductItemTypes_E, ex);
+                    throw;
                 }
 
             } finally {
