@@ -226,7 +226,7 @@ namespace BrivoRia.BusinessLayer.Services
 
         /// <summary>
         /// Withdraws approval from the given products in the current project. Any error from the
-        /// procedure is logged and swallowed, so the caller gets no sign that nothing changed.
+        /// procedure is logged and passed on to the caller.
         /// </summary>
         public void DisapproveProducts(List<Guid> productItemIds)
         {
@@ -271,6 +271,7 @@ namespace BrivoRia.BusinessLayer.Services
                 catch (Exception ex)
                 {
                     log.Error("Error in DisapproveProducts", ex);
+                    throw;
                 }
             }
         }
