@@ -40,10 +40,9 @@ namespace BrivoRia.BusinessLayer.Services
         {
             using (DMDataContext context = new DMDataContext(Session.Current.Connection.ConnectionString))
             {
-                // The one-hour timeout is set on this local context, while the rebuild below runs
-                // through DataContext.
+                // The one-hour timeout is set on this local context, which runs the rebuild below.
                 context.CommandTimeout = 3600;
-                DataContext.UpdateBuildDictionaryForProject(Session.Current.CurrentProject.Id, isFirstPass);
+                context.UpdateBuildDictionaryForProject(Session.Current.CurrentProject.Id, isFirstPass);
             }
         }
 
@@ -54,10 +53,9 @@ namespace BrivoRia.BusinessLayer.Services
         {
             using (DMDataContext context = new DMDataContext(Session.Current.Connection.ConnectionString))
             {
-                // The one-hour timeout is set on this local context, while the rebuild below runs
-                // through DataContext.
+                // The one-hour timeout is set on this local context, which runs the rebuild below.
                 context.CommandTimeout = 3600;
-                DataContext.UpdateBuildDictionaryForDataSet(Session.Current.CurrentProject.Id, dataSetId, isFirstPass);          
+                context.UpdateBuildDictionaryForDataSet(Session.Current.CurrentProject.Id, dataSetId, isFirstPass);          
             }
         }
 
@@ -129,6 +127,7 @@ namespace BrivoRia.BusinessLayer.Services
             using (SqlCommand cmd = new SqlCommand($"{BrivoRia.Storage.MsSqlStorage.DMDataContext.SchemaName}.GetHarmonizedStatisticForDashboard", (SqlConnection)DataContext.Connection))
             {
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                cmd.CommandTimeout = DataContext.CommandTimeout;
                 DataTable table = new DataTable();
                 // Both table-valued parameters carry one Guid column named "Id"; an empty list
                 // still sends an empty table rather than null.
