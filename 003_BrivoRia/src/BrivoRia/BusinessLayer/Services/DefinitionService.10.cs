@@ -243,7 +243,7 @@ namespace BrivoRia.BusinessLayer.Services
                         }
                         catch (Exception)
                         {
-
+                            throw;
                         }
 
                         // Items with a null or empty RawCategories list add only their item row
@@ -264,7 +264,7 @@ namespace BrivoRia.BusinessLayer.Services
                                 }
                                 catch (Exception)
                                 {
-
+                                    throw;
                                 }
                             }
                         }
@@ -272,6 +272,7 @@ namespace BrivoRia.BusinessLayer.Services
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
 
                 // Both tables are sent in one call, so all items of the batch reach the procedure
