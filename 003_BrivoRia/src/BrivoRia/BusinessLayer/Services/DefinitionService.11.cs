@@ -44,12 +44,13 @@ namespace BrivoRia.BusinessLayer.Services
 
 
 				bool allItemsFromOneSource = true;
+				Guid sourceId = Guid.Empty;
 
 				try
 				{
 					// On an empty list this index throws, the outer catch swallows it, and an
 					// empty table is still sent.
-					Guid sourceId = d[0].SourceId;
+					sourceId = d[0].SourceId;
 
 					foreach (RawData def in d)
 					{
@@ -83,7 +84,7 @@ namespace BrivoRia.BusinessLayer.Services
 
 				if (allItemsFromOneSource)
 				{
-					command.Parameters.AddWithValue("@SourceId", Session.Current.CurrentProject.Id).SqlDbType = SqlDbType.UniqueIdentifier;
+					command.Parameters.AddWithValue("@SourceId", sourceId).SqlDbType = SqlDbType.UniqueIdentifier;
 				}
 
 				// Opens the shared connection only when needed; the using block disposes only the
