@@ -195,7 +195,7 @@ namespace BrivoRia.BusinessLayer.Services
                 filter = filter.Trim();
                 // Makes the filter end in a wildcard, so "Shoe" is passed as "Shoe%" and "Shoe%"
                 // is passed unchanged. A null or empty filter is passed through untouched.
-                if (filter[filter.Length - 1] != '%')
+                if (filter.Length > 0 && filter[filter.Length - 1] != '%')
                 {
                     filter += "%";
                 }
@@ -206,9 +206,9 @@ namespace BrivoRia.BusinessLayer.Services
                 .OrderBy(n => n.Path);
             if (AnalyseSettings.Current.UseOrderedMatching)
             {
-                items = items.OrderBy(p => p.Order);
+                items = items.ThenBy(p => p.Order);
             }
-            items = items.OrderBy(t => t.PropertyName);
+            items = items.ThenBy(t => t.PropertyName);
             // ItemType null maps to NodeType.None, and a missing real parent maps to Guid.Empty.
             return items.Select(n => new HierarchyTreeListItem
             {
@@ -230,7 +230,7 @@ namespace BrivoRia.BusinessLayer.Services
             if (!string.IsNullOrEmpty(filter))
             {
                 filter = filter.Trim();
-                if (filter[filter.Length - 1] != '%')
+                if (filter.Length > 0 && filter[filter.Length - 1] != '%')
                 {
                     filter += "%";
                 }
