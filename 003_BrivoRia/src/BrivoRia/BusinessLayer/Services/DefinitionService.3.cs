@@ -201,10 +201,10 @@ namespace BrivoRia.BusinessLayer.Services
                                         j.pd.PropertyId == propertyDefinitionId &&
                                         j.d.ParentId == definitionId);
 
-            var definitions = query.Select(j => j.d.Id);
+            var definitions = query.Select(j => j.d.Id).ToList();
 
-            // Enumerating the query streams rows while the recursive call issues new queries on
-            // the same context, so each level holds a reader open.
+            // ToList materialises the ids before the loop, so the recursive call issues new queries on
+            // the same context without an open reader.
             foreach (var definition in definitions)
             {
                 // Order is depth-first: each id is followed by all of its descendants' ids before
