@@ -41,6 +41,7 @@ namespace BrivoRia.BusinessLayer.Services
                 var mlDefinitions =
                     from oc in mlRules
                     join f in DataContext.Rules on oc.TriggerId equals f.InputId
+                    where f.Id == oc.RuleId
                     join pd in DataContext.PropertyDefinitions on f.PropertyId equals pd.PropertyId
                     join d in DataContext.Definitions on pd.DefinitionId equals d.Id
 
@@ -116,10 +117,10 @@ namespace BrivoRia.BusinessLayer.Services
                     }
                     else
                     {
-                        // Otherwise the count of special definition properties is compared with
+                        // Otherwise the count of non-special (or null) definition properties is compared with
                         // the number of distinct required ids, so duplicates from several rules on
                         // one property count once.
-                        satisfied = calculatedDefinition.Count(d => d.IsSpecial == true) == requiredPropertyIds.Distinct().Count();
+                        satisfied = calculatedDefinition.Count(d => d.IsSpecial == false || d.IsSpecial == null) == requiredPropertyIds.Distinct().Count();
                     }
 
                     // The sum is cast to short in an unchecked context, so a total above 32767
