@@ -224,11 +224,11 @@ namespace BrivoRia.BusinessLayer.Services
                 if (removable.Contains(m))
                     continue;
 
-                // A candidate is any other match starting inside m or right at its end: StartPos
-                // from m.StartPos to m.StartPos + m.Length inclusive. For m at 3 with length 5,
-                // matches starting at 3 through 8 count, so one that merely touches m's end is
+                // A candidate is any other match starting inside m: StartPos from m.StartPos up to
+                // but not including m.StartPos + m.Length. For m at 3 with length 5, matches
+                // starting at 3 through 7 count, so one that merely touches m's end is not
                 // treated as overlapping.
-                List<AnalyserMatch> subMatches = matches.FindAll(delegate(AnalyserMatch x) { return x != m && x.StartPos >= m.StartPos && x.StartPos <= m.StartPos + m.Length; });
+                List<AnalyserMatch> subMatches = matches.FindAll(delegate(AnalyserMatch x) { return x != m && x.StartPos >= m.StartPos && x.StartPos < m.StartPos + m.Length; });
 
                 if (subMatches.Count == 0)
                     continue;
