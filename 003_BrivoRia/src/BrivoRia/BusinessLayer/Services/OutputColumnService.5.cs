@@ -419,6 +419,8 @@ namespace BrivoRia.BusinessLayer.Services
             finally
             {
                 sqlCommand.Dispose();
+                dm.Connection.Close();
+                dm.Dispose();
             }
         }
 
