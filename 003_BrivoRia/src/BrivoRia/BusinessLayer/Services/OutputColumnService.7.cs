@@ -147,7 +147,7 @@ namespace BrivoRia.BusinessLayer.Services
 
         private void DeleteByIds(List<Guid> ids)
         {
-            DMDataContext context = new DMDataContext(DataContext.Connection.ConnectionString, true);
+            using (DMDataContext context = new DMDataContext(DataContext.Connection.ConnectionString, true))
             using (SqlCommand command = new SqlCommand(StringResolver.DecodeString(-216903997)))
             {
                 command.CommandType = CommandType.StoredProcedure;
