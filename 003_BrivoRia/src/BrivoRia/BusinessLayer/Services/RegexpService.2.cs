@@ -133,7 +133,6 @@ namespace BrivoRia.BusinessLayer.Services
                 {
                     DataRow newRow = tbl.NewRow();
                     newRow["id"] = parentId;
-                    newRow["ind"] = 0;
                     tbl.Rows.Add(newRow);
                 }
                 // The parent ids go in as a single table-valued parameter, so the procedure runs
