@@ -44,8 +44,7 @@ namespace BrivoRia.BusinessLayer.Services
     public PeriodMatchingStatisticInfo GetPeriodMatchingStatistic(List<Guid> orgTypeIds, List<Guid> ved, 
       bool getForAllDataSets = false, bool getForAllDefinitions = false)
     {
-      // This timeout is set on DataContext; the raw SqlCommand keeps its own default timeout of 30
-      // seconds.
+      // This timeout is set on DataContext; the raw SqlCommand takes the same value below.
       this.DataContext.CommandTimeout = 60 * 60; // 1 час
       // The lock serialises use of the shared DataContext connection across services for the whole
       // read.
@@ -56,6 +55,7 @@ namespace BrivoRia.BusinessLayer.Services
           try
           {
             conn.CommandType = CommandType.StoredProcedure;
+            conn.CommandTimeout = this.DataContext.CommandTimeout;
 
             var orgTypeIdTable = new DataTable();
             orgTypeIdTable.Columns.Add(new DataColumn("Id", typeof(Guid)));
