@@ -62,7 +62,6 @@ namespace BrivoRia.BusinessLayer.Services
                     if (overwriteExisted || oldProject.IsDeleted)
                     {
                         users = db.ProjectUsers.Where(p => p.ProjectId == oldProject.Id).ToList();
-                        db.RemoveProject(oldProject.Id);
                     }
                     else
                         throw new ApplicationException(Strings.ProjectIdExists);
@@ -71,7 +70,11 @@ namespace BrivoRia.BusinessLayer.Services
                 // Cancellation is checked through the ref flag. The field updates below still run
                 // even if the flag was set during the table export.
                 if (0 == isCanceled)
+                {
+                    if (oldProject != null)
+                        db.RemoveProject(oldProject.Id);
                     ExportStorageTables(xStorageData, newProject.Id, users, ref isCanceled);
+                }
 
                 DataContext.UpdateDefaultValueAfterImportProject(newProject.Id);
                 DataContext.UpdateDefinitionCalculationFields(newProject.Id);
@@ -336,9 +339,11 @@ namespace BrivoRia.BusinessLayer.Services
             int range = step;
 
             // The rule trigger is switched off while the rule rows are written in batches, and
-            // switched back on only after every batch has finished.
+            // switched back on when the batch loop ends, however it ends.
             rulesService.SetUpdateRuleTrigger(false);
 
+            try
+            {
             for (int iterator = 0; iterator < countOfSynchs; iterator++)
             {
                 if (cancellationHandler != null && cancellationHandler.IsCanceled)
@@ -374,8 +379,11 @@ namespace BrivoRia.BusinessLayer.Services
                 if (increment != null)
                     increment(range);
             }
-
-            rulesService.SetUpdateRuleTrigger(true);
+            }
+            finally
+            {
+                rulesService.SetUpdateRuleTrigger(true);
+            }
         }
 
         /// <summary>
