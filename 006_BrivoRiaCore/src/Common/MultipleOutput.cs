@@ -114,6 +114,7 @@ namespace BrivoRia.Core.Common {
                         break;
                     case InputTypes.RegularExpression:
                         var spl1 = arg.Split(new[] { Constant.ValuesSeparator }, StringSplitOptions.RemoveEmptyEntries);
+                        bool untagged = false;
                         foreach (string s in spl1) {
                             // The id is read from one character after the start of the open tag up
                             // to the close tag. For example, with the open tag at 3 and the close
@@ -121,10 +122,10 @@ namespace BrivoRia.Core.Common {
                             int endId = s.IndexOf(Constant.RegexOpenTag);
                             int endReg = s.IndexOf(Constant.RegexCloseTag);
                             // An entry missing either tag is kept as a plain value. Clearing the
-                            // map makes ToString fall back to a plain join.
+                            // map after the loop makes ToString fall back to a plain join.
                             if (endId == -1 || endReg == -1) { 
                                 Add(s);
-                                RegexOut.Clear();
+                                untagged = true;
                                 continue;   
                             }
                             // When the tag starts the entry, the value is empty. The flat list
@@ -135,6 +136,8 @@ namespace BrivoRia.Core.Common {
                             // catch below keeps the values added so far but drops all ids.
                             Add(Int64.Parse(s.Substring(endId + 1, endReg - endId - 1)), val);
                         }
+                        if (untagged)
+                            RegexOut.Clear();
                         break;
                     default:
                         // Caught below and only logged, so the constructor never throws for an
