@@ -19,6 +19,7 @@ namespace BrivoRia.Core.DefinitionHierarchy
         public WordNode(int uiId, Guid dbId,Guid ruleId, string name = null) : base(uiId, dbId, ruleId, name)
         {
             RealPosition = -1;
+            Suggestions = new List<Guid>();
         }
 
         protected bool Equals(WordNode other)
