@@ -141,8 +141,14 @@ namespace BrivoRia.Core.Entities.Data
 
                         if (WebHelper.IsValidUrl(this.PictureLink))
                         {
-                            WebResponse webResponse = WebRequest.Create(PictureLink).GetResponse();  
-                            pictureCache = new Bitmap(webResponse.GetResponseStream());
+                            using (WebResponse webResponse = WebRequest.Create(PictureLink).GetResponse())
+                            using (Stream responseStream = webResponse.GetResponseStream())
+                            {
+                                MemoryStream pictureStream = new MemoryStream();
+                                responseStream.CopyTo(pictureStream);
+                                pictureStream.Position = 0;
+                                pictureCache = new Bitmap(pictureStream);
+                            }
                         }
                         else if (!string.IsNullOrWhiteSpace(this.PictureLink) && File.Exists(PictureLink))
                         {
