@@ -139,7 +139,7 @@ namespace BrivoRia.Core.Entities
             // text is lost.
             string bodyStart = string.Format(styleGet().HtmlBody, "class=a01");
             if (_ranges.Count == 0 || Text == null)
-                return string.Format(bodyStart, Text);
+                return string.Format(bodyStart, HttpUtility.HtmlEncode(Text));
 
             var txBuilder = new StringBuilder();
             int j;
@@ -160,7 +160,7 @@ namespace BrivoRia.Core.Entities
                     txBuilder.Append(styleBeginngTags[j].MyStyle.CSpanHtmlBeginTag);
 
                 if (i < Text.Length)
-                    txBuilder.Append(Text[i]);
+                    txBuilder.Append(char.IsSurrogate(Text[i]) ? Text[i].ToString() : HttpUtility.HtmlEncode(Text[i].ToString()));
             }
             return string.Format(bodyStart, txBuilder);
         }
