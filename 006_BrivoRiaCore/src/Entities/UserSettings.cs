@@ -11,7 +11,7 @@ namespace BrivoRia.Core.Entities
         private static readonly ILog Logger = LogManager.GetLogger(typeof(UserSettings));
 
         /// <summary>
-        /// FromXml returns this one instance for all blank or unreadable input.
+        /// A blank settings instance; FromXml returns a fresh blank instance for blank or unreadable input.
         /// </summary>
         public static UserSettings Empty = new UserSettings();
         private List<long> _selectedSources;
@@ -37,8 +37,8 @@ namespace BrivoRia.Core.Entities
         }
 
         /// <summary>
-        /// Deserialization errors are logged and swallowed; callers get Empty instead of an
-        /// exception.
+        /// Deserialization errors are logged and swallowed; callers get a new blank instance
+        /// instead of an exception.
         /// </summary>
         public static UserSettings FromXml(string xml)
         {
@@ -54,7 +54,7 @@ namespace BrivoRia.Core.Entities
                     Logger.Error(ex);
                 }
             }
-            return Empty;
+            return new UserSettings();
         }
     }
 }
