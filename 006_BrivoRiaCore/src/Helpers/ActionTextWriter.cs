@@ -30,6 +30,11 @@ namespace BrivoRia.Core.Helpers
             Write(new string(buffer, index, count));
         }
 
+        public override void Write(char value)
+        {
+            Write(value.ToString());
+        }
+
         public override void Write(string value)
         {
             _action(value);
