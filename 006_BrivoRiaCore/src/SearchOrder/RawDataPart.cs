@@ -421,10 +421,13 @@ namespace BrivoRia.Core.SearchOrder
             _currentChangingPart = sender as RawDataPart;
             _currentChangingPartNewOrder = e.Order;
 
-            // Keeps the request within 0..Count. With 4 parts, 7 becomes 4 and -2 becomes 0.
-            if (e.NewOrder > _rawData.Count)
+            // Keeps the request within 0..the last usable slot, which is the active count for an
+            // active part and one more for an inactive part. With 4 parts at 1, 2, 3, 0, moving an
+            // active part to 7 gives 3, and -2 becomes 0.
+            int maxOrder = _rawData.Count(l => l.Order > 0) + (e.Order > 0 ? 0 : 1);
+            if (e.NewOrder > maxOrder)
             {// prevent out of retange
-                e.NewOrder = _rawData.Count();
+                e.NewOrder = maxOrder;
             }
 
             if (e.NewOrder < 0)
@@ -465,15 +468,21 @@ namespace BrivoRia.Core.SearchOrder
                 return;
             }
             // The part was inactive, so it goes after the last active part, capped at Count,
-            // instead of the requested slot. Assigning Order here re-enters both handlers.
+            // instead of the requested slot. Handlers are detached around the assignment so the
+            // other parts keep their orders.
             if (_currentChangingPartNewOrder == 0)
             {// now you are entering to process
-                int newOrder = _rawData.Max(l => l.Order) + 1;
+                int newOrder = _rawData.Where(l => l != _currentChangingPart).Select(l => l.Order).DefaultIfEmpty(0).Max() + 1;
                 if (newOrder > _rawData.Count)
                 {
                     newOrder = _rawData.Count;
                 }
-                _currentChangingPart.Order = newOrder;
+                RawDataPart changingPart = _currentChangingPart;
+                changingPart.OrderChanged -= OnOrderChangedHandler;
+                changingPart.OrderChanging -= OnOrderChangingHandler;
+                changingPart.Order = newOrder;
+                changingPart.OrderChanged += OnOrderChangedHandler;
+                changingPart.OrderChanging += OnOrderChangingHandler;
                 return;
             }
             else
