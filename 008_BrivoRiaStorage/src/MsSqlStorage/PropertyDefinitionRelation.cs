@@ -21,7 +21,7 @@ namespace BrivoRia.Storage.MsSqlStorage {
         /// Storage names the backing field, so LINQ to SQL fills the field directly when loading
         /// rows and the setter runs only for assignments from code.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GeneralPropertyId", DbType="UniqueIdentifier NOT NULL")]        
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GeneralPropertyId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]        
 		[DataMember(Order=1)]
         public System.Guid GeneralPropertyId {
 			get {
@@ -39,7 +39,7 @@ namespace BrivoRia.Storage.MsSqlStorage {
 		/// DependentPropertyId second.
 		/// </summary>
 		[DataMember(Order=2)]
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DependentPropertyId", DbType="UniqueIdentifier NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DependentPropertyId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
 		public System.Guid DependentPropertyId {
 			get {
 				return this._DependentPropertyId;
