@@ -80,6 +80,10 @@ namespace BrivoRia.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                DMController.Engine.CurrentTaskStateChanged -= new EventHandler<BrivoRia.Engine.EventArguments.TaskStateChangedEventArgs>(CurrentTaskStateChanged);
+            }
             base.Dispose(disposing);
         }
 
