@@ -150,7 +150,7 @@ namespace BrivoRia.Controls.GridModified
                 {
                     // The same marker is added before and after the words for an exact phrase
                     // search.
-                    sb.Append("\"\"");
+                    sb.Append("\"");
                 }
 
                 for (int i = 0; i < words.Length; i++)
@@ -164,7 +164,7 @@ namespace BrivoRia.Controls.GridModified
 
                 if (phraseSearch)
                 {
-                    sb.Append("\"\"");
+                    sb.Append("\"");
                 }
 
                 // Starting a URL hands it to the system's default browser.
