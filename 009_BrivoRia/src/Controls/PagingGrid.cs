@@ -51,7 +51,7 @@ namespace BrivoRia.Controls
                     // Clamped to TotalPages before the lower bound, so with zero total pages a
                     // request still ends on page 1.
                     if (value >= TotalPages)
-                        currentPageNumber = TotalPages;
+                        currentPageNumber = Math.Max(TotalPages, 1);
                     else if (value < 1)
                         currentPageNumber = 1;
                     else
