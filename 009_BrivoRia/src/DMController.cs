@@ -2487,7 +2487,7 @@ namespace BrivoRia
 
         private static void RecalsScoreAsync(IAsyncOperation<bool, ProgressChangedEventArgs> operation)
         {
-            if (operation.IsCompleted)
+            if (!operation.IsCompleted)
             {
                 var eventArgs = operation.IntermediateResult;
                 if ((eventArgs?.UserState as RawData) != null)
