@@ -465,15 +465,15 @@ namespace BrivoRia.Dashboard
         }
 
         /// <summary>
-        /// The project is stored before processing. A call from another thread is processed at
-        /// once, while a UI-thread call is deferred by restarting the timer.
+        /// The project is stored before processing. A call from another thread is posted to the UI
+        /// thread and processed there, while a UI-thread call is deferred by restarting the timer.
         /// </summary>
         public void ProjectChanged(Project project)
         {
             currentProject = project;
             if (InvokeRequired)
             {
-                ProcessProjectChanged();
+                BeginInvoke((MethodInvoker)ProcessProjectChanged);
             }
             else
             {
