@@ -41,6 +41,7 @@ namespace BrivoRia.Dashboard
             }
             else
             {
+                ProjectControl.Initialize();
                 RefreshProjects();
             }
 
