@@ -20,7 +20,7 @@ namespace BrivoRia.Data {
         /// directory as the data source and each file as a table.
         /// </summary>
         public DBase(string fileName)
-            : base(Path.GetDirectoryName(fileName))
+            : base(string.IsNullOrEmpty(fileName) ? fileName : Path.GetDirectoryName(fileName))
         {
             (dbConnectionStringBuilder as OleDbConnectionStringBuilder).Provider = GetOleDbProvider();
             dbConnectionStringBuilder["User ID"] = "Admin";
