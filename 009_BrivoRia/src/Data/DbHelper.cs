@@ -710,11 +710,16 @@ namespace BrivoRia.Data
 						}
 						sb.Append(charBoundary);
 
-						// Cut after quote doubling, so the kept text is NcharLimit characters of
-						// the escaped string.
+						// Cut after quote doubling, so the kept text is at most NcharLimit characters
+						// of the escaped string, never ending inside a doubled quote.
 						if (valStr.Length > NcharLimit)
 						{
 							valStr = valStr.Substring(0, ncharLimit);
+							int trailingQuotes = valStr.Length - valStr.TrimEnd('\'').Length;
+							if (trailingQuotes % 2 == 1)
+							{
+								valStr = valStr.Substring(0, valStr.Length - 1);
+							}
 						}
 						sb.Append(valStr);
 
