@@ -27,7 +27,7 @@ namespace BrivoRia.Data
 
 		/// <summary>
 		/// Here the first parameter is the workbook path, not a schema. It replaces the connection
-		/// settings without Mode and always returns true, even if the base call refused or failed.
+		/// settings without Mode and returns the result of the base call.
 		/// </summary>
 		public override bool CreateTable(string fileName, string tableName, List<Field> fields, bool withOverwriteDialog)
 		{
@@ -35,8 +35,7 @@ namespace BrivoRia.Data
 			((OleDbConnectionStringBuilder)dbConnectionStringBuilder).DataSource = fileName;
 			((OleDbConnectionStringBuilder)dbConnectionStringBuilder).Provider = GetOleDbProvider();
 			dbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
-			base.CreateTable("", tableName, fields, withOverwriteDialog);
-			return true;
+			return base.CreateTable("", tableName, fields, withOverwriteDialog);
 		}
 
 		public override string TypeIdentification
