@@ -546,7 +546,7 @@ namespace BrivoRia.Data
 
             bool boolValue;
             
-            bool.TryParse((string)obj, out boolValue);
+            bool.TryParse(Convert.ToString(obj), out boolValue);
 
             switch(colIndex)
             {
@@ -569,7 +569,7 @@ namespace BrivoRia.Data
                     field.CrossColumnMatch = boolValue;
                     break;
                 case (int)FieldsColumns.HierarchyIndex:
-                    field.HierarchyIndex = (int)obj;
+                    field.HierarchyIndex = Convert.ToInt32(obj);
                     break;
             }
         }
