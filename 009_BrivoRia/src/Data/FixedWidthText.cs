@@ -22,7 +22,7 @@ namespace BrivoRia.Data
         /// The OLE DB text driver uses a folder as its data source, so the base receives the
         /// directory part of the path.
         /// </summary>
-        public FixedWidthText(string fileName) : base(Path.GetDirectoryName(fileName))
+        public FixedWidthText(string fileName) : base(string.IsNullOrEmpty(fileName) ? fileName : Path.GetDirectoryName(fileName))
         {
                 commonSettings();
         }
@@ -37,8 +37,7 @@ namespace BrivoRia.Data
 
 		public override bool CreateTable(string fileName, string tableName, System.Collections.Generic.List<Field> fields, bool withOverwriteDialog)
 		{
-            base.CreateTable("", tableName, fields, withOverwriteDialog);
-            return true;
+            return base.CreateTable("", tableName, fields, withOverwriteDialog);
 		}
 
         #endregion
