@@ -180,7 +180,10 @@ namespace BrivoRia.Data
             // afterwards.
             IReader reader = CreateReader(readerConfiguration.DataSourceTypeDescription);
             
-            reader.SetConfiguration(readerConfiguration);
+            if (reader != null)
+            {
+                reader.SetConfiguration(readerConfiguration);
+            }
 
             return reader;
         }
