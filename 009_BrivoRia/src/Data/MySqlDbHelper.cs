@@ -88,7 +88,7 @@ namespace BrivoRia.Data
         }
 
         /// <summary>
-        /// Written as year/month/day hour:minute:second.millisecond with no zero-padding, so
+        /// Written as year/month/day hour:minute:second.millisecond with no zero-padding except the three-digit millisecond, so
         /// 9:05:03 comes out as 9:5:3.
         /// </summary>
         protected override string ConvertDateTimeToString(DateTime date)
@@ -107,7 +107,7 @@ namespace BrivoRia.Data
             sb.Append(":");
             sb.Append(date.Second.ToString());
             sb.Append(".");
-            sb.Append(date.Millisecond.ToString());
+            sb.Append(date.Millisecond.ToString("000"));
 
             return sb.ToString();
         }
