@@ -46,7 +46,8 @@ namespace BrivoRia.Data
 				{
 					conn.Open();
 					// The schema table is fetched for every table in the source and filtered here
-					// by schema and table name; rows with a null schema or name never match.
+					// by schema and table name; rows with a null name never match, and a null
+					// schema matches on table name alone.
 					DataTable restrictions = (conn as OleDbConnection).GetOleDbSchemaTable(OleDbSchemaGuid.Primary_Keys, null);
 					// Cleared only after the connection opens, so a failed open leaves the
 					// previous key list in place.
@@ -54,8 +55,8 @@ namespace BrivoRia.Data
 
 					foreach (DataRow row in restrictions.Rows)
 					{
-						if (row["TABLE_SCHEMA"] != DBNull.Value && row["TABLE_NAME"] != DBNull.Value
-						    && (string) row["TABLE_SCHEMA"] == schemaName && (string) row["TABLE_NAME"] == tableName)
+						if (row["TABLE_NAME"] != DBNull.Value
+						    && (row["TABLE_SCHEMA"] == DBNull.Value || (string) row["TABLE_SCHEMA"] == schemaName) && (string) row["TABLE_NAME"] == tableName)
 						{
 							pkFieldNames.Add((string) row["COLUMN_NAME"]);
 						}
