@@ -55,8 +55,8 @@ namespace BrivoRia.Data
 		}
 
 		/// <summary>
-		/// Builds a text like "5 Mar 2021 9:7:3.45"; numbers are not zero-padded and month names
-		/// are fixed English abbreviations, independent of culture.
+		/// Builds a text like "5 Mar 2021 9:7:3.045"; numbers other than milliseconds are not zero-padded
+		/// and month names are fixed English abbreviations, independent of culture.
 		/// </summary>
 		protected override string ConvertDateTimeToString(DateTime date)
 		{
@@ -117,7 +117,7 @@ namespace BrivoRia.Data
 			dt.Append(date.Second);
 			dt.Append(".");
 
-			dt.Append(date.Millisecond);
+			dt.Append(date.Millisecond.ToString("D3"));
 			return dt.ToString();
 		}
 
