@@ -325,9 +325,9 @@ namespace BrivoRia.Data
 					{
 						writer.Write(stringValue);
 					}
-					else if (field.Type == typeof(bool))
+					else if (field.Type == typeof(bool) && value != null && value != DBNull.Value)
 					{
-						// A null value in a bool field throws on the cast.
+						// A null value in a bool field goes to the quoted branch below.
 						writer.Write(((bool) value) ? "1" : "0");
 					}
 					else
