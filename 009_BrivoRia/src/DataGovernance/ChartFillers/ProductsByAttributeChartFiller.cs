@@ -49,6 +49,7 @@ namespace BrivoRia.DataGovernance.ChartFillers
             // highest first, so the first bars shown are the most used.
             attributeProductsAmount.Join( attributeNames, pair => pair.Key, pair => pair.Id,
                                           ( amount, name ) => new { name = name.Name, amount = amount.Value } )
+                                   .GroupBy( item => item.name, ( key, items ) => new { name = key, amount = items.Sum( i => i.amount ) } )
                                    .OrderByDescending( item => item.amount ).ToList()
                                    .ForEach( item => productsByAttributeNames.Add( item.name, item.amount ) );
             return productsByAttributeNames;
