@@ -73,6 +73,7 @@ namespace BrivoRia.DataGovernance
 
         public override void Activated()
         {
+            m_isActivated = true;
             ((Control)m_xtraTabControl.SelectedTabPage).Controls.OfType<BaseUserControl>().ToList().ForEach(c => c.Activated());
             ReloadData();
         }
