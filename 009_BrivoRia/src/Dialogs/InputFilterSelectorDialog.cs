@@ -58,7 +58,7 @@ namespace BrivoRia.Dialogs
             get
             {
                 // Null when the word grid has no focused row.
-                return VocabularyWordView.GetRowCellValue(VocabularyWordView.FocusedRowHandle, NameColumn) as string;
+                return VocabularyWordView.GetRowCellValue(VocabularyWordView.FocusedRowHandle, ColumnName) as string;
             }
         }
 
@@ -299,7 +299,7 @@ namespace BrivoRia.Dialogs
             if (IsRegexp)
                 RegexView.FocusedRowHandle = RegexView.LocateByValue(0, RegexNameColumn, name);
             else
-                VocabularyWordView.FocusedRowHandle = VocabularyWordView.LocateByValue(0, NameColumn, name);
+                VocabularyWordView.FocusedRowHandle = VocabularyWordView.LocateByValue(0, ColumnName, name);
         }
 
         private void CheckInputData()
