@@ -94,6 +94,8 @@ namespace BrivoRia.Dictionaries
                         {
                             isAdded = false;
                             BrivoRia.Dictionaries.Entity.ElementOfDictionary eqalWord = tmpElement;
+                            eqalWord.ScoreNumericMatch = 0;
+                            eqalWord.ScoreIncludeAttributeName = 0;
                            
                             if (DSettings.IsNumericMatch)
                                         if ((eqalWord.TryParseWord()) && (sourceElement.TryParseWord()))
