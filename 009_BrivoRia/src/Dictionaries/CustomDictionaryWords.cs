@@ -33,6 +33,12 @@ namespace BrivoRia.Dictionaries
                         {
                             isAdded = false;
                             BrivoRia.Dictionaries.Entity.ElementOfDictionary eqalWord = tmpElement;
+                            eqalWord.ScoreSoundex = 0;
+                            eqalWord.ScorePorter = 0;
+                            eqalWord.ScoreJaroWinkler = 0;
+                            eqalWord.ScoreMetaphone3 = 0;
+                            eqalWord.ScoreNumericMatch = 0;
+                            eqalWord.ScoreLevenstein = 0;
 
                             // Parallel.Invoke returns only after all branches finish, so isAdded
                             // and the scores are final when Score is computed below.
