@@ -365,7 +365,7 @@ namespace BrivoRia.Dictionaries
             DSettings.IsIncludeAttributeName = ceAttrributeName.Checked;
             if (ceNumericExpression.Checked)
             { DSettings.NumericExpression = (double)seNumericExpression.Value; }            
-            if (ceJaroWinkler.Checked) { DSettings.JaroWinklerW = (double)seJaroWinkler.Value; }
+            if (ceSoundexN.Checked) { DSettings.SoundexN = (double)seSoundexN.Value; }
             if (ceJaroWinklerN.Checked) { DSettings.JaroWinklerN = (double)seJaroWinklerN.Value; }
             
             DSettings.IsMultiline = ceMaxHeightRawData.Checked;
