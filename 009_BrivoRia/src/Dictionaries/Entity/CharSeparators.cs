@@ -130,21 +130,31 @@ namespace BrivoRia.Dictionaries.Entity
         public static string GetSeparatorsRegex(bool whitespace, bool punctuation, bool math, bool bracket, bool quote, bool symbol, bool inword)
         {
             var sep = GetSeparators(whitespace, punctuation, math, bracket, quote, symbol, inword);
-            // Each separator is preceded by a backslash and separated by "|" inside one bracket
-            // group, so a split with this pattern keeps the separators because of the capture
-            // group.
-            StringBuilder sb = new StringBuilder(@"([\");
+            // Each separator other than a word character is preceded by a backslash and separated
+            // by "|" inside one bracket group, so a split with this pattern keeps the separators
+            // because of the capture group.
+            StringBuilder sb = new StringBuilder(@"([");
             int i = 0;
             // The loop stops before the last separator so that no trailing "|" is written; the
             // last one is appended after the loop.
             for (i = 0; i < sep.Length - 1; i++)
             {
-                sb.Append(sep[i]);
-                sb.Append(@"|\");
+                sb.Append(EscapeSeparator(sep[i]));
+                sb.Append(@"|");
             }
-            sb.Append(sep[i]);
+            sb.Append(EscapeSeparator(sep[i]));
             sb.Append(@"])");
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// Метод для экранирования разделителя в регулярном выражении
+        /// </summary>
+        /// <param name="c">Разделитель</param>
+        /// <returns>Строка для регулярного выражения</returns>
+        private static string EscapeSeparator(char c)
+        {
+            return (char.IsLetterOrDigit(c) || c == '_') ? c.ToString() : @"\" + c;
         }
 
         /// <summary>
