@@ -140,6 +140,8 @@ namespace BrivoRia.Dictionaries.Entity
             set
             {
                 word = value;
+                isParse = false;
+                parseWord = null;
                 // The flags are recomputed on every set, so setting Word to null throws here.
                 haveLetter = Word.Any(Char.IsLetter);
                 haveNumeric = Word.Any(Char.IsDigit);
