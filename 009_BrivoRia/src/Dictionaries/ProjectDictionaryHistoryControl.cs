@@ -355,6 +355,12 @@ namespace BrivoRia.Dictionaries
             if (e.KeyCode == Keys.Space)
             {
                 CurrentDataSet.IsSelected = !CurrentDataSet.IsSelected;
+
+                using( IDictionaryService service = ServiceFactory.CreateDictionaryService(true) )
+                {
+                    service.UpdateProjectDictionaryDataSet( CurrentDataSet );
+                    DoOnDictionaryDataSourceChanged();
+                }
             }
         }
 
