@@ -90,6 +90,12 @@ namespace BrivoRia.Helpers
 
             } while (isRunning && currentDuration <= timeout);
 
+            if (!task.IsCompleted)
+            {
+                LoadingForm.SafeHide();
+                return new TResult();
+            }
+
             // An exception thrown by the work comes out here wrapped in an AggregateException.
             return task.Result;
         }
