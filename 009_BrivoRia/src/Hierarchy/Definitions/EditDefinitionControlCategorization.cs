@@ -69,6 +69,7 @@ namespace BrivoRia.Hierarchy.Definitions
                 {
                     if (selectedAttributesId != null && selectionHelper != null)
                     {
+                        selectionHelper.SelectionChanged -= new EventHandler(selectionHelper_SelectionChanged);
                         for (int i = 0; i < PropertiesGridView.RowCount; i++)
                         {
                             var attribute = PropertiesGridView.GetRow(i) as PropertyInfo;
@@ -77,6 +78,7 @@ namespace BrivoRia.Hierarchy.Definitions
                                 selectionHelper.SelectRow(i, true);
                             }
                         }
+                        selectionHelper.SelectionChanged += new EventHandler(selectionHelper_SelectionChanged);
                     }
                 }
             }
@@ -89,7 +91,8 @@ namespace BrivoRia.Hierarchy.Definitions
 
         private void EditDefinitionControl_Load(object sender, EventArgs e)
         {
-            SelectedAttributesId = new List<Guid>();
+            if (SelectedAttributesId == null)
+                SelectedAttributesId = new List<Guid>();
 
             PropertiesGridView.BestFitColumns();
             // Set after BestFitColumns so the best fit does not resize the icon column.
@@ -230,6 +233,7 @@ namespace BrivoRia.Hierarchy.Definitions
                     var image = Images.Images[imageIndex];
                     // Draws the icon at its own size at the cell's top-left corner.
                     e.Graphics.DrawImage(image, e.Bounds.X, e.Bounds.Y, image.Width, image.Height);
+                    e.Handled = true;
                     return;
                 }
             }
