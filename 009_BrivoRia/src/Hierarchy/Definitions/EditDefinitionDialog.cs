@@ -48,6 +48,11 @@ namespace BrivoRia.Hierarchy.Definitions
         /// </summary>
         private Guid parentDefinitionId;
 
+        /// <summary>
+        /// The parent id the dialog was opened with.
+        /// </summary>
+        private Guid originalParentId;
+
         #endregion
 
         /// <summary>
@@ -152,10 +157,12 @@ namespace BrivoRia.Hierarchy.Definitions
 
             // When no parent id is passed, the definition's own parent is used, so an existing
             // category opens under its stored parent.
-            if (parentDefinitionId == null) 
+            if (parentDefinitionId == null && definition != null) 
             {
                 parentDefinitionId = definition.ParentId;                
             }
+
+            this.originalParentId = definition != null ? (definition.ParentId ?? Guid.Empty) : (parentDefinitionId ?? Guid.Empty);
 
             // Guid.Empty stands for "no parent" here; GetCurrentDefinition maps it back to a null
             // ParentId.
@@ -339,7 +346,7 @@ namespace BrivoRia.Hierarchy.Definitions
                 || this.ParentDefinition.SelectItemId == Guid.Empty;
             
             // Set on every validation, even when validation then fails.
-            IsParentChanged = this.ParentDefinition.SelectItemId != definition.ParentId;            
+            IsParentChanged = this.ParentDefinition.SelectItemId != this.originalParentId;            
             
             // Check if Category name is empty and if select same Category name.
             this.ErrorProvider.SetError(this.NameEdit,
