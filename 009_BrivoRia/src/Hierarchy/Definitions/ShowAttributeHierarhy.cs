@@ -159,7 +159,7 @@ namespace BrivoRia.Hierarchy.Definitions
             }
             // In attribute mode a focused category is rejected, even though categories are shown
             // so the user can browse.
-            if (IsSelectAttribute && CurrentHierarchyItem.ItemType != NodeType.Attribute)
+            if (IsSelectAttribute && currentHierarchyItem != null && currentHierarchyItem.ItemType != NodeType.Attribute)
             {
                 ErrorProvider.SetError(cbeHierarchy, "Should be selected an attribute item.", ErrorType.Critical);
                 return false;
@@ -313,15 +313,15 @@ namespace BrivoRia.Hierarchy.Definitions
 
         private void OnSelectionChanged()
         {
+            // Pops the entry for the node just handled. The checked list is rebuilt only when
+            // the stack is empty, that is once, after the outermost check and all the checks
+            // it caused have finished.
+            if (m_checkedNodes.Count > 0)
+                m_checkedNodes.Pop();
+            if (m_checkedNodes.Count == 0)
+                FillCheckedNodesList();
             if (SelectionChanged != null)
             {
-                // Pops the entry for the node just handled. The checked list is rebuilt only when
-                // the stack is empty, that is once, after the outermost check and all the checks
-                // it caused have finished.
-                if (m_checkedNodes.Count > 0)
-                    m_checkedNodes.Pop();
-                if (m_checkedNodes.Count == 0)
-                    FillCheckedNodesList();
                 SelectionChanged.Invoke(this, EventArgs.Empty);
             }
         }
