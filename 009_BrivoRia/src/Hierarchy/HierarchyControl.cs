@@ -658,15 +658,19 @@ namespace BrivoRia.Hierarchy
 			if (progressChangedEvent?.UserState is RawData)
 			{
 				RawData row = progressChangedEvent?.UserState as RawData;
-				if (row != null && row.ProductItemId == ((RawData)progressChangedEvent.UserState).ProductItemId)
+				if (row != null)
 				{
 					Invoke(new MethodInvoker(delegate
 					{
+						if (RawDataControl.CurrentRawData == null || RawDataControl.CurrentRawData.ProductItemId != row.ProductItemId)
+						{
+							return;
+						}
 						FillDefinitionLookUp(progressChangedEvent.UserState as RawData);
 						ShowHierarchy(false, progressChangedEvent.UserState as RawData);
 						HierarchyTreeList.ReloadData();
+						RawDataControl.CurrentRawData = row;
 					}));
-					RawDataControl.CurrentRawData = row;
 				}
 			}
 		}
@@ -1394,9 +1398,10 @@ namespace BrivoRia.Hierarchy
 			CurrentDefinition = definitionNode;
 			categorizer = BaseCategorizer.CreateCategorizer();
 			settings = new CategorizationSettings();
-			categorizer.BuildHierarchy(definitionNode, RawDataControl.CurrentRawData.ProductItemId, RawDataControl.CurrentRawData.Data, settings, RawDataControl.CurrentRawData.PreferredDefinitionId, DMController.DefinitionsInfo, null);
+			IList<IHierarchyNode> hierarchy = categorizer.BuildHierarchy(definitionNode, RawDataControl.CurrentRawData.ProductItemId, RawDataControl.CurrentRawData.Data, settings, RawDataControl.CurrentRawData.PreferredDefinitionId, DMController.DefinitionsInfo, null);
 			CurrentDefinition = definitionNode;
 			SetDefinitionLookUp();
+			HierarchyWorkspace.ShowHierarchy(hierarchy, CurrentDefinition);
 		}
 
 		private void HierarchyTreeList_DragDropProcess(object sender, EventArgs e)
