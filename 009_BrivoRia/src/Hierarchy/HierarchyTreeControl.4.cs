@@ -99,7 +99,10 @@ namespace BrivoRia.Hierarchy
                 {
                     // The dropped text is trimmed before it becomes the name of the new Input
                     // item, so the digit check below sees the trimmed name.
-                    string name = e.Data.GetData(System.Windows.Forms.DataFormats.StringFormat).ToString().Trim();
+                    object droppedText = e.Data.GetData(System.Windows.Forms.DataFormats.StringFormat);
+                    if (droppedText == null)
+                        return;
+                    string name = droppedText.ToString().Trim();
                     TreeListHitInfo info = treeList.CalcHitInfo(treeList.PointToClient(Control.MousePosition));
                     TreeListNode dragNodeTo = info.Node;
                     if (dragNodeTo != null)
