@@ -268,7 +268,7 @@ namespace BrivoRia.Hierarchy
                         this.rawDataQueue.Clear();
                     }
                     if (value >= this.TotalPages)
-                        currentPageNumber = this.TotalPages;
+                        currentPageNumber = Math.Max(this.TotalPages, 1);
                     else if (value < 1)
                         currentPageNumber = 1;
                     else
@@ -332,6 +332,7 @@ namespace BrivoRia.Hierarchy
             if (this.updateRowsThread == null)
             {
                 this.updateRowsThread = new Thread(this.UpdateRowsThread) { Priority = ThreadPriority.BelowNormal };
+                this.updateRowsThread.Start();
             }
 
             //check suspends object
@@ -427,7 +428,7 @@ namespace BrivoRia.Hierarchy
 
                         // Keeps the page number inside the new page count when a filter or a data
                         // change shrinks the result.
-                        if ((this.CurrentPageNumber > this.TotalPages) || (this.TotalPages == 1))
+                        if ((this.CurrentPageNumber > Math.Max(this.TotalPages, 1)) || (this.TotalPages == 1))
                         {
                             this.CurrentPageNumber = this.TotalPages;
                         }
@@ -800,8 +801,6 @@ namespace BrivoRia.Hierarchy
                                         oldData.ApproveStatus = updatedRow.ApproveStatus;
                                         oldData.ApproveStatusName = updatedRow.ApproveStatusName;
 
-                                        oldData.Data = updatedRow.Data;
-
                                         // don’t allow set the same value
                                         if (string.Compare(oldData.Data, updatedRow.Data, StringComparison.OrdinalIgnoreCase) != 0)
                                         {
@@ -841,10 +840,13 @@ namespace BrivoRia.Hierarchy
                                         oldData.ProductType = updatedRow.ProductType;
                                         oldData.ProductTypeName = updatedRow.ProductTypeName;
 
-                                        if (oldData == this.CurrentRawData)
+                                        this.BeginInvoke(new MethodInvoker(() =>
                                         {
-                                            this.UpdateButtonsView();
-                                        }
+                                            if (oldData == this.CurrentRawData)
+                                            {
+                                                this.UpdateButtonsView();
+                                            }
+                                        }));
 
                                         if (this.rawDataQueue.Count == 0)
                                             break;
