@@ -105,7 +105,7 @@ namespace BrivoRia.Hierarchy
                     if (property != null)
                     {
                         // выбор иконки для свойства
-                        if (property.IsExcluded && isSelected)
+                        if (property.IsExcluded)
                         {
                             e.NodeImageIndex = 10;
                         }
