@@ -138,7 +138,7 @@ namespace BrivoRia.Import.MasterItems
             // Rows arrive ordered by GroupId, and the separator lines in CustomDrawCell depend on
             // this. If the grid is re-sorted by another column, a line appears wherever
             // neighbouring GroupIds differ.
-            AllItemsGrid.DataSource = ProductItemsManager.ProductItemsList.OrderBy(i => i.GroupId);
+            AllItemsGrid.DataSource = ProductItemsManager.ProductItemsList.OrderBy(i => i.GroupId).ToList();
             AllItemsView.ExpandAllGroups();
 
             UpdateButtonsEnabledState();
