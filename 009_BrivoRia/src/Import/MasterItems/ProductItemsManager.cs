@@ -83,6 +83,7 @@ namespace BrivoRia.Import.MasterItems
         private void BuildProductItemsDictionary()
         {
             var groupId = 0;
+            ProductItemsDictionary = new Dictionary<String, List<MasterDataItem>>();
 
             foreach (MasterDataItem item in ProductItemsList)
             {
