@@ -304,10 +304,7 @@ namespace BrivoRia.Import
 
                         if (string.IsNullOrEmpty(cellText)) continue;
 
-                        for (var match = regex.Match(cellText); match.Success; match = match.NextMatch())
-                        {
-                            cellText = cellText.Replace(match.ToString(), " ");
-                        }
+                        cellText = regex.Replace(cellText, " ");
                         row[i] = cellText.Trim();
                     }
                 }
