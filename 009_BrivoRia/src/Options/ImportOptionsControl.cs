@@ -125,6 +125,7 @@ namespace BrivoRia.Options
             }
             else
             {
+                UnlockChangeSettings();
                 Enabled = false;
             }
         }
@@ -147,7 +148,7 @@ namespace BrivoRia.Options
                 if (DMController.Storage.Options.JoinDefinitionNames != JoinDefinitionNamesEdit.Checked
                     || DMController.Storage.Options.UseDefinitionNamesForRules != UseDefinitionNamesEdit.Checked
                     || MakeSpecialRequiredCheckBox.Checked != ImportSettings.Current.MakeSpecialRequired
-                    || UseSpecialAttributeCheckBox.Checked != ImportSettings.Current.CreateRequiredAttributesByCategory
+                    || UseSpecialAttributeCheckBox.Checked != DMController.Storage.Options.CreateRequiredAttributesByCategory
                     || ImportPropertyValues.Checked != ImportSettings.Current.ImportPropertyValuesIntoVocabulary
                     || UseRawDataSeparation.Checked != ImportSettings.Current.UseRawDataSeparation)
                 {
@@ -209,6 +210,9 @@ namespace BrivoRia.Options
                             // Setting Checked back to true re-enters this handler, which then
                             // skips the prompt because the box is checked.
                             UseSpecialAttributeCheckBox.Checked = true;
+                        }
+                        else
+                        {
                             IsDataRecalculationNeeded = true;
                         }
                     }
