@@ -75,21 +75,21 @@ namespace BrivoRia.Options
 
         public void Activate()
         {
-            // Button state is set on the UI thread even when Activate is called from another
-            // thread.
+            // Button state and grid data are set on the UI thread even when Activate is called
+            // from another thread.
             if (InvokeRequired)
             {
                 Invoke((MethodInvoker)delegate
                 {
                     UpdateButtonsView();
+                    FillProjectsGrid();
                 });
             }
             else
             {
                 UpdateButtonsView();
+                FillProjectsGrid();
             }
-
-            FillProjectsGrid();
         }
 
         public void Save()
@@ -126,8 +126,8 @@ namespace BrivoRia.Options
         {
             // A negative FocusedRowHandle means no data row is focused, which disables both
             // actions.
-            RestoreButton.Enabled = DMController.UserHasAdministratorRights && ((ProjectsView.FocusedRowHandle >= 0) );
-            PurgeButton.Enabled = DMController.UserHasAdministratorRights && ((ProjectsView.FocusedRowHandle >= 0));
+            RestoreButton.Enabled = DMController.UserHasAdministratorRights && ((ProjectsView.FocusedRowHandle >= 0) ) && !BackgroundWorker.IsBusy;
+            PurgeButton.Enabled = DMController.UserHasAdministratorRights && ((ProjectsView.FocusedRowHandle >= 0)) && !BackgroundWorker.IsBusy;
         }
         #endregion
 
@@ -172,7 +172,7 @@ namespace BrivoRia.Options
                     PurgeButton.Enabled = false;
 
                     ProgressPanel.Visible = true;
-                    BackgroundWorker.RunWorkerAsync();
+                    BackgroundWorker.RunWorkerAsync(pWrapper);
                 }
             }
         }
@@ -193,9 +193,9 @@ namespace BrivoRia.Options
 
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (ProjectsView.FocusedRowHandle != -1)
+            if (e.Argument != null)
             {
-                vwDeletedProject pWrapper = ProjectsView.GetFocusedRow() as vwDeletedProject;
+                vwDeletedProject pWrapper = e.Argument as vwDeletedProject;
 
                 using (IProjectService ps = ServiceFactory.CreateProjectService(true))
                 {
