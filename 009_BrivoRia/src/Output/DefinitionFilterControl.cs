@@ -129,6 +129,7 @@ namespace BrivoRia.Output
             if (!string.IsNullOrWhiteSpace(this.FilterText))
             {
                 this.BeginFiltering(null);
+                this.RestoreCheckedDefinitions();
             }
             else
             {
@@ -231,45 +232,51 @@ namespace BrivoRia.Output
             }
 
             this.SuspendAfterCheckNodeEvent();
-            this.SetCheckBoxStates(e.Node);
 
-            TreeListNode checkedNode = e.Node;
-            // Walks up from the changed node while it and its parent are both checked, so the
-            // highest fully checked ancestor is saved. For example, checking the last unchecked
-            // child turns the parent Checked in SetCheckBoxStates, and the parent's definition is
-            // saved. When the node was unchecked the loop never runs and the node itself is saved.
-            while (checkedNode.Checked && checkedNode.ParentNode != null && checkedNode.ParentNode.Checked)
+            try
             {
-                checkedNode = checkedNode.ParentNode;
-            }
+                this.SetCheckBoxStates(e.Node);
 
-            var def = this.TreeList.GetDataRecordByNode(checkedNode) as HierarchyTreeListItem;
-
-            // Only Definition items are written to the service. Other item types only change the
-            // tree and raise the change event.
-            if (def != null && def.ItemType == DefinitionHierarchy.NodeType.Definition)
-            {
-                using (var definitionService = ServiceFactory.CreateDefinitionService(true))
+                TreeListNode checkedNode = e.Node;
+                // Walks up from the changed node while it and its parent are both checked, so the
+                // highest fully checked ancestor is saved. For example, checking the last unchecked
+                // child turns the parent Checked in SetCheckBoxStates, and the parent's definition is
+                // saved. When the node was unchecked the loop never runs and the node itself is saved.
+                while (checkedNode.Checked && checkedNode.ParentNode != null && checkedNode.ParentNode.Checked)
                 {
-                    definitionService.AddFormatDefinition(DMController.CurrentFormat.Id, new[] { def.RealId }, false, checkedNode.Checked);
-                    // The local list is reloaded from the service rather than edited in place, so
-                    // it matches what the service stores for the current format. A null result
-                    // leaves the previous list unchanged.
-                    var storedDefinitions = definitionService.GetSelectedDefinitions(DMController.Storage.CurrentFormatID);
-                    if (storedDefinitions != null)
+                    checkedNode = checkedNode.ParentNode;
+                }
+
+                var def = this.TreeList.GetDataRecordByNode(checkedNode) as HierarchyTreeListItem;
+
+                // Only Definition items are written to the service. Other item types only change the
+                // tree and raise the change event.
+                if (def != null && def.ItemType == DefinitionHierarchy.NodeType.Definition)
+                {
+                    using (var definitionService = ServiceFactory.CreateDefinitionService(true))
                     {
-                        this.checkedDefIds.Clear();
-                        this.checkedDefIds.AddRange(storedDefinitions);
+                        definitionService.AddFormatDefinition(DMController.CurrentFormat.Id, new[] { def.RealId }, false, checkedNode.Checked);
+                        // The local list is reloaded from the service rather than edited in place, so
+                        // it matches what the service stores for the current format. A null result
+                        // leaves the previous list unchanged.
+                        var storedDefinitions = definitionService.GetSelectedDefinitions(DMController.Storage.CurrentFormatID);
+                        if (storedDefinitions != null)
+                        {
+                            this.checkedDefIds.Clear();
+                            this.checkedDefIds.AddRange(storedDefinitions);
+                        }
                     }
                 }
+
+                this.OnCheckedDefinitionChanged(EventArgs.Empty);
             }
+            finally
+            {
+                this.ResumeAfterCheckNodeEvent();
 
-            this.OnCheckedDefinitionChanged(EventArgs.Empty);
-
-            this.ResumeAfterCheckNodeEvent();
-
-            // Puts back the cursor saved in TreeList_BeforeCheckNode.
-            Cursor.Current = this._prevCursor;
+                // Puts back the cursor saved in TreeList_BeforeCheckNode.
+                Cursor.Current = this._prevCursor;
+            }
         }
 
         /// <summary>
