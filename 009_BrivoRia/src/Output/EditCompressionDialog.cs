@@ -177,9 +177,9 @@ namespace BrivoRia.Output
 		private void UnCheckedAll(CheckEdit checkControl)
 		{
 			isBreak = true;
-			foreach(var control in checkControl == null ? checkControls.Where(control => control.Value.Checked) : checkControls.Where(control => control.Value != checkControl && control.Value.Checked))
+			foreach(var control in checkControl == null ? checkControls.Where(control => control.Value.CheckState != CheckState.Unchecked) : checkControls.Where(control => control.Value != checkControl && control.Value.CheckState != CheckState.Unchecked))
 			{
-				control.Value.Checked = false;
+				control.Value.CheckState = CheckState.Unchecked;
 			}
 			isBreak = false;
 		}
