@@ -41,6 +41,8 @@ namespace BrivoRia.Output
 
         public override void Activated()
         {
+            _isActivated = true;
+
             // With no current format the label is cleared rather than left showing an earlier
             // format name.
             if (DMController.CurrentFormat != null)
