@@ -193,6 +193,8 @@ namespace BrivoRia.Output
                 // final focus assignment, so that assignment does raise them.
                 this.StandardGridView.FocusedRowChanged -= new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.StandardGridView_FocusedRowChanged);
                
+                var previousStandardId = CurrentStandard != null ? CurrentStandard.StandardId : (Guid?)null;
+
                 this.StandardGrid.DataSource = standards;
 
                 Guid? focusedRowHandle;
@@ -205,7 +207,7 @@ namespace BrivoRia.Output
                 }
                 else
                 {
-                    focusedRowHandle = CurrentStandard != null ? CurrentStandard.StandardId : (Guid?)null;
+                    focusedRowHandle = previousStandardId;
 
                     // Guid.Empty means nothing was saved, because Closing stores it when no row
                     // has focus.
