@@ -80,8 +80,8 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 int firstStep = 0;
                 int segmentWidth = numOfRecordForIteration;
                 InitProgress(intetations, defids.Count);
-                // The rule trigger is turned off during the batches. Returning early on cancel or
-                // error skips turning it back on.
+                // The rule trigger is turned off during the batches. Returning early on cancel skips
+                // turning it back on.
                 service.SetUpdateRuleTrigger(false);
                 for (int i = 0; i < intetations; i++)
                 {
@@ -113,6 +113,8 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         // On a failed batch an error box is shown and the task stops; batches
                         // already sent stay applied.
                         MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        service.SetUpdateRuleTrigger(true);
+                        configService.UpdateDefinitionCalculationFields(Session.Current.CurrentProject.Id);
                         return TaskWorkResult.Empty;
                     }
 
