@@ -84,14 +84,16 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
                     InitProgress(iterations, children.Count);
 
-                    // The rule trigger stays off for the loop and is turned back on only after the
-                    // last chunk.
+                    // The rule trigger stays off for the loop and is turned back on when the loop
+                    // ends.
                     rulesService.SetUpdateRuleTrigger(false);
 
                     for (int i = 0; i < iterations; i++)
                     {
                         if (CancelationPending)
                         {
+                            rulesService.SetUpdateRuleTrigger(true);
+                            definitionService.UpdateDefinitionCalculationFields(Session.Current.CurrentProject.Id);
                             return TaskWorkResult.Empty;
                         }
                         if (index + elementsToProcess > defCount)
@@ -119,8 +121,10 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         catch (StringTooLongException stlE)
                         {
                             // A too-long string shows a message and ends the task; earlier chunks
-                            // keep their changes and the trigger is not turned back on.
+                            // keep their changes and the trigger is turned back on.
                             System.Windows.Forms.MessageBox.Show(stlE.Message, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error); ;
+                            rulesService.SetUpdateRuleTrigger(true);
+                            definitionService.UpdateDefinitionCalculationFields(Session.Current.CurrentProject.Id);
                             return TaskWorkResult.Empty;
                         }
 
@@ -129,7 +133,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                     }
 
                     rulesService.SetUpdateRuleTrigger(true);
-                    // Calculation fields are refreshed only when every chunk has finished.
+                    // Calculation fields are refreshed once the loop ends.
                     definitionService.UpdateDefinitionCalculationFields(BrivoRia.Core.Entities.Security.Session.Current.CurrentProject.Id);
                 }
             }
