@@ -63,29 +63,35 @@ namespace BrivoRia.ProcessingEngine.Tasks
                     definitionids.Columns.Add("DefinitionId", typeof(Guid));
 
                     InitProgress(intetations, defids.Count);
-                    // The trigger is re-enabled only when every batch completes, not when the task
-                    // is cancelled.
+                    // The trigger is re-enabled once the batches end, whether they complete, the
+                    // task is cancelled or an error occurs.
                     service.SetUpdateRuleTrigger(false);
-                    for (int i = 0; i < intetations; i++)
+                    try
                     {
-                        if (CancelationPending)
-                            return TaskWorkResult.Empty;
-
-                        if (firstStep + segmentWidth > numOfRecords)
-                            segmentWidth = numOfRecords - firstStep;
-                        var items = defids.GetRange(firstStep, segmentWidth);
-
-                        definitionids.Rows.Clear();
-                        foreach (var item in items)
+                        for (int i = 0; i < intetations; i++)
                         {
-                            definitionids.Rows.Add(item);
+                            if (CancelationPending)
+                                return TaskWorkResult.Empty;
+
+                            if (firstStep + segmentWidth > numOfRecords)
+                                segmentWidth = numOfRecords - firstStep;
+                            var items = defids.GetRange(firstStep, segmentWidth);
+
+                            definitionids.Rows.Clear();
+                            foreach (var item in items)
+                            {
+                                definitionids.Rows.Add(item);
+                            }
+                            //сохраняем правила
+                            service.AddRulesForDefinitions(definitionids, table);
+                            firstStep += numOfRecordForIteration;
+                            DoProgressStep(segmentWidth);
                         }
-                        //сохраняем правила
-                        service.AddRulesForDefinitions(definitionids, table);
-                        firstStep += numOfRecordForIteration;
-                        DoProgressStep(segmentWidth);
                     }
-                    service.SetUpdateRuleTrigger(true);
+                    finally
+                    {
+                        service.SetUpdateRuleTrigger(true);
+                    }
                     configService.UpdateDefinitionCalculationFields(Session.Current.CurrentProject.Id);
                 }
             }
