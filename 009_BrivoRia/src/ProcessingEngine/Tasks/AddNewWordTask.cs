@@ -81,9 +81,11 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
                     InitProgress(iterations, children.Count);
 
-                    // The rule trigger stays off for the loop and is turned back on only after the
-                    // last chunk.
+                    // The rule trigger stays off for the loop and is turned back on when the loop
+                    // ends, however it ends.
                     rulesService.SetUpdateRuleTrigger(false);
+                    try
+                    {
 
                     for (int i = 0; i < iterations; i++)
                     {
@@ -111,7 +113,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         catch (StringTooLongException stlE)
                         {
                             // A too-long string shows a message and ends the task; earlier chunks
-                            // keep their rules and the trigger is not turned back on.
+                            // keep their rules and the trigger is turned back on.
                             System.Windows.Forms.MessageBox.Show(stlE.Message, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error); ;
                             return TaskWorkResult.Empty;
                         }
@@ -119,9 +121,12 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         index += chunkSize;
                         this.DoProgressStep(elementsToProcess);
                     }
-
-                    rulesService.SetUpdateRuleTrigger(true);
-                    definitionService.UpdateDefinitionCalculationFields(BrivoRia.Core.Entities.Security.Session.Current.CurrentProject.Id);
+                    }
+                    finally
+                    {
+                        rulesService.SetUpdateRuleTrigger(true);
+                        definitionService.UpdateDefinitionCalculationFields(BrivoRia.Core.Entities.Security.Session.Current.CurrentProject.Id);
+                    }
                 }
             }
             return TaskWorkResult.Empty;
