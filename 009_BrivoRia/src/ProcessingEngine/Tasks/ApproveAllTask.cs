@@ -119,14 +119,15 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
                 for (i = 0; i < countThreads; i++)
                 {
-                    // columnsLists[i][j] is assumed to line up with rawDataLists[i][j]. Records
-                    // with empty Data are skipped during standardization and add no column entry,
-                    // so after such a record the indexes shift, and a slice can end up indexed
-                    // past the end of its column list.
+                    // Records with empty Data are skipped during standardization and add no column
+                    // entry, so they are skipped here too and k follows the column list separately.
+                    int k = 0;
                     for (int j = 0; j < rawDataLists[i].Count; j++)
                     {
+                        if (string.IsNullOrEmpty(rawDataLists[i][j].Data))
+                            continue;
                         var column2Value = new List<Column2RawData>();
-                        column2Value.Add(columnsLists[i][j]);
+                        column2Value.Add(columnsLists[i][k++]);
                         var createStandardedView = categorizer.CreateStandardedView(column2Value, null,
                                                                                     standardSettings.AttributeSeparator, true);
                         // The dictionary is keyed by the RawData instance; if the same instance
