@@ -36,9 +36,9 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 }
 
                 Data.Stage = "Assign not assigned item parts..";
-                // The part-assignment stage runs only when the first stage found at least one
+                // The part-assignment stage runs whether or not the first stage found any
                 // unassigned rule.
-                if (rules.Count == 0)
+                if (CancelationPending)
                 {
                     return TaskWorkResult.Empty;
                 }
