@@ -50,9 +50,10 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 int firstStep = 0;
                 int segmentWidth = numOfRecordForIteration;
                 InitProgress(intetations, defids.Count);
-                // The trigger stays off if the task is cancelled or fails with a
-                // StringTooLongException.
+                // The trigger is turned back on however the loop ends.
                 ruleService.SetUpdateRuleTrigger(false);
+                try
+                {
                 for (int i = 0; i < intetations; i++)
                 {
                     if (CancelationPending)
@@ -90,10 +91,14 @@ namespace BrivoRia.ProcessingEngine.Tasks
                     firstStep += numOfRecordForIteration;
                     DoProgressStep(segmentWidth);
                 }
-                ruleService.SetUpdateRuleTrigger(true);
-                // Normalization runs only after every batch has finished.
-                defService.NormalizeHierarchy(data.DefinitionId, data.PropertyId);
-                defService.NormalizeInheritance(data.DefinitionId, data.PropertyId);
+                }
+                finally
+                {
+                    ruleService.SetUpdateRuleTrigger(true);
+                    // Normalization runs however the batches end.
+                    defService.NormalizeHierarchy(data.DefinitionId, data.PropertyId);
+                    defService.NormalizeInheritance(data.DefinitionId, data.PropertyId);
+                }
             }
             return TaskWorkResult.Empty;
         }
