@@ -74,7 +74,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
         {
             base.Cancel();
             // Passes the cancel on to the running storage or vocabulary call.
-            calculateAsync.Cancel();
+            calculateAsync?.Cancel();
         }
     }
 }
