@@ -75,10 +75,11 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 {
                     convert.Invoke(xmlWriter, source);
                     // The stream is read back while the writer is still open, before the dispose
-                    // at the end of the using block runs. Anything the writer has not flushed by
-                    // this point is not captured.
+                    // at the end of the using block runs. The writer is flushed first so all of its
+                    // output is captured, and the reader leaves the stream open for that dispose.
+                    xmlWriter.Flush();
                     memStream.Seek(0, SeekOrigin.Begin);
-                    using (var readStream = new StreamReader(memStream))
+                    using (var readStream = new StreamReader(memStream, Encoding.Unicode, true, 1024, true))
                     {
                         xmlText = readStream.ReadToEnd();
                     }
