@@ -41,7 +41,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
         {
             var result = new List<ElementOfDictionary>();
 
-            string regexPattern = @"\W\a\b\t\v\f\n\r\e\cA•";
+            string regexPattern = @"[\W\a\b\t\v\f\n\r\e\cA•]";
             string removeString = "";
             var regex = new Regex(regexPattern);
 
@@ -88,7 +88,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
             {
                 var el = new ElementOfDictionary(element);
                 el.ClearWord = regex.Replace(el.Word, removeString).Trim();
-                el.ClearWord = ps.Singularize(el.Word).Trim();
+                el.ClearWord = ps.Singularize(el.ClearWord).Trim();
 
                 // Keys were lowercased above, so the raw word is lowercased the same way for the
                 // lookup.
