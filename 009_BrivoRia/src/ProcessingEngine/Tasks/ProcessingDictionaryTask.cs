@@ -134,6 +134,8 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         }
                     } while (rawDatas.Count > 0);
 
+                    if (this.CancelationPending) break;
+
                     // Without relations, words are saved once per data set, after all its pages
                     // are read.
                     if (!data.DictSettings.SaveRelation)
@@ -230,14 +232,14 @@ namespace BrivoRia.ProcessingEngine.Tasks
         }
 
         /// <summary>
-        /// Finds the word at or after prevIndex, ignoring case, and sets prevIndex one past that
-        /// start so a repeat finds its next occurrence. In "pipe and pipe" the second search starts
-        /// at 1 and finds 9.
+        /// Finds the word at or after prevIndex, ignoring case, and sets prevIndex to the end of
+        /// that match so the next word is searched after it. In "pipe and pipe" the second "pipe"
+        /// is found at 9.
         /// </summary>
         private void ProcessOneWord(string word, Core.Entities.Data.RawData rawItem, Dictionary<string, BaseElementOfDictionary> resultList, out int index, ref int prevIndex)
         {
             index = rawItem.Data.IndexOf(word, prevIndex, StringComparison.OrdinalIgnoreCase);
-            prevIndex = index + 1;
+            prevIndex = index + word.Length;
             BaseElementOfDictionary newItem;
             // Keys use the default case-sensitive comparer, so "Pipe" and "pipe" become separate
             // entries.
@@ -393,7 +395,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                                         }
                                         if (DictSettings.UseOnlyTextAttrValue)
                                         {
-                                            if (cleanAttrValue.Any(c => Char.IsLetter(c)))
+                                            if (!cleanAttrValue.Any(c => Char.IsLetter(c)))
                                                 continue;
                                         }
 
