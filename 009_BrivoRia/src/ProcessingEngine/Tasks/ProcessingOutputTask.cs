@@ -46,7 +46,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
 			{
 				var ids = data.Storage.AssignOutputControl.GetSelectedDefinitionIds();
 
-				if (ids != null || (ids.Count == 0 && data.Storage.CurrentFormatID != Guid.Empty))
+				if (ids != null && (ids.Count > 0 || data.Storage.CurrentFormatID != Guid.Empty))
 				{
 
 					generated = true;
@@ -300,6 +300,15 @@ namespace BrivoRia.ProcessingEngine.Tasks
 						case 0:
 							{//processing completed
 								processingCompleted = true;
+
+								while (OutputData.StandardSaveData.Count > 0 && !CancelationPending)
+								{
+									allColumns.Add(OutputData.StandardSaveData.Dequeue());
+									if (allColumns.Count >= StandardPacketSize)
+									{
+										SaveData(standardId, categorizer, allColumns, outputColumnService);
+									}
+								}
 								break;
 							}
 						case 1:
