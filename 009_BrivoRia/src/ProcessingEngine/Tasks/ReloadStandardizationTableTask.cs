@@ -96,8 +96,8 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 {
                     // Strips the marker words so columns of the same attribute compare equal and
                     // fall back to rank.
-                    var s11 = s1.Replace("Attribute", "").Replace("Value", "").Replace("Variations for", "").Trim().Trim('\'');
-                    var s22 = s2.Replace("Attribute", "").Replace("Value", "").Replace("Variations for", "").Trim().Trim('\'');
+                    var s11 = s1.Replace("Attribute", "").Replace("Value", "").Replace("Variations for", "").Trim().Trim('\'').Trim();
+                    var s22 = s2.Replace("Attribute", "").Replace("Value", "").Replace("Variations for", "").Trim().Trim('\'').Trim();
 
                     int res = string.Compare(s11, s22, StringComparison.Ordinal);
                     if (res != 0) return res;
@@ -249,13 +249,12 @@ namespace BrivoRia.ProcessingEngine.Tasks
         /// </summary>
         internal static DataTable ConvertColumnTypes(DataTable dt, Action makeProgressStep)
         {
-            var currentFormatInfo = CultureInfo.InvariantCulture.NumberFormat;
-            // Invariant culture with signs, parentheses, exponent and currency symbol accepted, so
-            // text like "(1.5)" counts as numeric.
+            var currentFormatInfo = dt.Locale.NumberFormat;
+            // Table culture with leading sign, decimal point and exponent accepted, matching the
+            // conversion done when rows are imported.
             const NumberStyles numberStyles = NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite |
-                                              NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign |
-                                              NumberStyles.AllowParentheses | NumberStyles.AllowDecimalPoint |
-                                              NumberStyles.AllowExponent | NumberStyles.AllowCurrencySymbol;
+                                              NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint |
+                                              NumberStyles.AllowExponent;
 
             List<string> validColumns = dt.Columns
                 .Cast<DataColumn>()
