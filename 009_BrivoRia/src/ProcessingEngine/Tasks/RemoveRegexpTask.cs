@@ -58,9 +58,11 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
                     InitProgress(iterations, children.Count);
 
-                    // The rule trigger stays off for the whole loop and is turned back on only
-                    // after the last chunk.
+                    // The rule trigger stays off for the whole loop and is turned back on when
+                    // the loop ends, whether it completes, is cancelled or fails.
                     rulesService.SetUpdateRuleTrigger(false);
+                    try
+                    {
                     
                     for (int i = 0; i < iterations; i++)
                     {
@@ -89,7 +91,11 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         this.DoProgressStep(elementsToProcess);
                     }
 
-                    rulesService.SetUpdateRuleTrigger(true);
+                    }
+                    finally
+                    {
+                        rulesService.SetUpdateRuleTrigger(true);
+                    }
                 }
             }
 
