@@ -55,9 +55,11 @@ namespace BrivoRia.ProcessingEngine.Tasks
 
                     InitProgress(iterations, children.Count);
 
-                    // The rule trigger stays off for the whole loop and is turned back on only
-                    // after the last chunk.
+                    // The rule trigger stays off for the whole loop and is turned back on after
+                    // the last chunk, or when the loop ends early.
                     rulesService.SetUpdateRuleTrigger(false);
+                    try
+                    {
 
                     for (int i = 0; i < iterations; i++)
                     {
@@ -84,13 +86,15 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         index += chunkSize;
                         this.DoProgressStep(elementsToProcess);
                     }
-
-                    Data.Stage = "Setting attribute as not inherited..";
-                    // Unlike the regular-expression removal, the attribute is marked as not
-                    // inherited only after all chunks have been removed.
-                    defService.SetAttributeAsNotInherited(data.PropertyId, data.DefinitionId);
-
-                    rulesService.SetUpdateRuleTrigger(true);
+                    }
+                    finally
+                    {
+                        rulesService.SetUpdateRuleTrigger(true);
+                        Data.Stage = "Setting attribute as not inherited..";
+                        // Unlike the regular-expression removal, the attribute is marked as not
+                        // inherited after the chunks, however the loop ends.
+                        defService.SetAttributeAsNotInherited(data.PropertyId, data.DefinitionId);
+                    }
                 }
             }
             return TaskWorkResult.Empty;
