@@ -144,12 +144,15 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 i = 0;
                 for (; i < numberOfThreads; i++)
                 {
-                    // Column values are read by item position, so each slice needs one entry per
-                    // item; items skipped for empty Data break that pairing.
+                    // Column values are read in item order; items with empty Data have no entry
+                    // and are passed over so the pairing stays aligned.
+                    int valueIndex = 0;
                     for (int index = 0; index < allLstNonCateg[i].Count; index++)
                     {
+                        if (string.IsNullOrEmpty(allLstNonCateg[i][index].Data))
+                            continue;
                         List<Column2RawData> listForFunction = new List<Column2RawData>();
-                        listForFunction.Add(allColumn2Values[i][index]);
+                        listForFunction.Add(allColumn2Values[i][valueIndex++]);
 
                         DataTable dt = currentCategorizer
                        .CreateStandardedView(listForFunction, null, standardSettings.AttributeSeparator, false);
