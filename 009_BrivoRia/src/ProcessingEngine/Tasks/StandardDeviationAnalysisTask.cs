@@ -26,9 +26,11 @@ namespace BrivoRia.ProcessingEngine.Tasks
             {
                 // A negative stdDev is the marker passed in for paths with too few values, so
                 // those cells are never rated.
-                if (stdDev < 0) return DeviationCellState.NotApplicable;
+                if (stdDev < 0 || double.IsNaN(stdDev)) return DeviationCellState.NotApplicable;
 
-                var deviation = Math.Abs(val - mean) / stdDev;
+                var deviation = stdDev == 0
+                    ? (val == mean ? 0 : double.PositiveInfinity)
+                    : Math.Abs(val - mean) / stdDev;
                 if (deviation < data.MinFactor)
                     return DeviationCellState.Good;
 
