@@ -143,11 +143,11 @@ namespace BrivoRia {
         static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args) {
             log.DebugFormat("Resolving the assembly {0}", args.Name);
             if (File.Exists(args.Name)) {
-                return Assembly.Load(args.Name);
+                return Assembly.LoadFrom(args.Name);
             }
-            string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), args.Name);
+            string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), new AssemblyName(args.Name).Name + ".dll");
             if (File.Exists(path)) {
-                return Assembly.Load(path);
+                return Assembly.LoadFrom(path);
             }
             log.DebugFormat("The assembly does not exists: {0}", path);
             return null;
