@@ -164,7 +164,7 @@ namespace BrivoRia.Project
                 }
                 else
                 {
-                    ProjectGridView.LocateByValue(0, ProjectIdColumn, value.Id);
+                    ProjectGridView.FocusedRowHandle = ProjectGridView.LocateByValue(0, ProjectIdColumn, value.Id);
                 }
             }
         }
