@@ -117,6 +117,7 @@ namespace BrivoRia.RegularExpressions
             if(string.IsNullOrWhiteSpace(RegexpNameTextBox.Text.Trim()))
             {
                 RegexpNameTextBox.ErrorText = "Pattern can't be empty";
+                e.Cancel = true;
             }
         }
 
