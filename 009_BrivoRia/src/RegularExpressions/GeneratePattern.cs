@@ -319,7 +319,7 @@ namespace BrivoRia.RegularExpressions
                             {
                                 if (word.Length > temp.Length)
                                 {
-                                    item.WordSplit.Add(new WordTokens(new Literal(word.Substring(temp.Length, word.Length - temp.Length)), indexPos + word.Length, null));
+                                    item.WordSplit.Add(new WordTokens(new Literal(word.Substring(temp.Length, word.Length - temp.Length)), indexPos + temp.Length, null));
                                 }
                                 else
                                 {
@@ -328,10 +328,10 @@ namespace BrivoRia.RegularExpressions
                             }
                             else
                             {
-                                item.WordSplit.Add(new WordTokens(new Literal(word.Substring(0,pos+1)), indexPos, null));
+                                item.WordSplit.Add(new WordTokens(new Literal(word.Substring(0,pos)), indexPos, null));
                                 if (word.Length > temp.Length + pos)
                                 {
-                                    item.WordSplit.Add(new WordTokens(new Literal(word.Substring(temp.Length + pos, word.Length - temp.Length - pos)), indexPos + word.Length + pos, null));
+                                    item.WordSplit.Add(new WordTokens(new Literal(word.Substring(temp.Length + pos, word.Length - temp.Length - pos)), indexPos + temp.Length + pos, null));
                                 }
                             }
                         }
@@ -651,7 +651,7 @@ namespace BrivoRia.RegularExpressions
            
             foreach (var item in ValuesExpression)
             {
-                existNumber = item.ExpressionString.Any(c => Char.IsNumber(c));
+                existNumber = existNumber || item.ExpressionString.Any(c => Char.IsNumber(c));
             }
 
             // When a digit was found, the token-based generator gets every stored expression.
