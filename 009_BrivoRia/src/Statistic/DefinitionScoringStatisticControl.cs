@@ -41,7 +41,14 @@ namespace BrivoRia.Statistic
                 }
                 else
                 {
-                    Invoke(new MethodInvoker(() => DefinitionGridControl.DataSource = null));
+                    if (InvokeRequired)
+                    {
+                        Invoke(new MethodInvoker(() => DefinitionGridControl.DataSource = null));
+                    }
+                    else
+                    {
+                        DefinitionGridControl.DataSource = null;
+                    }
                 }
             }
         }
