@@ -64,10 +64,14 @@ namespace BrivoRia.Statistic
             this.Load += this.statisticWindowCaption1.ParentControl_Load;
 
             // When the session changes, the caption's source list is rebuilt for the new session.
-            Session.Current.SessionChanging += (obj, args) =>
-            {
-                this.statisticWindowCaption1.RefreshSourcesList();
-            };
+            var session = Session.Current;
+            session.SessionChanging += this.Session_SessionChanging;
+            this.Disposed += (obj, args) => session.SessionChanging -= this.Session_SessionChanging;
+        }
+
+        private void Session_SessionChanging(object sender, Guid e)
+        {
+            this.statisticWindowCaption1.RefreshSourcesList();
         }
 
         #endregion
@@ -150,9 +154,9 @@ namespace BrivoRia.Statistic
             // Products without a primary are the categorized products minus those with one. For
             // example, 80 categorized and 50 with a primary gives 30.
             MatchingStatisticChart.Series[1].Points.Add(new SeriesPoint("Number of Products", processedStatistic.CountHarmonizationProduct - processedStatistic.CountMIGoodScore));
-            // This point and the legend below use different fields. The bar segment and the legend
-            // count can therefore differ.
-            MatchingStatisticChart.Series[2].Points.Add(new SeriesPoint("Number of Products", processedStatistic.ProcessedlRows - processedStatistic.GoodScoreRows));
+            // This point and the legend below use the same field, so the bar segment matches the
+            // legend count.
+            MatchingStatisticChart.Series[2].Points.Add(new SeriesPoint("Number of Products", processedStatistic.CountNonHarmonizedProduct));
 
             MatchingStatisticChart.Series[0].LegendText = string.Format("With Primary: {0}", processedStatistic.CountMIGoodScore);
             MatchingStatisticChart.Series[1].LegendText = string.Format("Without Primary: {0}", processedStatistic.CountHarmonizationProduct - processedStatistic.CountMIGoodScore);
