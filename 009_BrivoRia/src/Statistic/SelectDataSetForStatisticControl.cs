@@ -68,8 +68,9 @@ namespace BrivoRia.Statistic
                 return;
 
             var firstChecked = treeList.GetAllCheckedNodes().FirstOrDefault(n => (treeList.GetDataRecordByNode(n) as vwAllSource).IsSelected ?? false);
-            if (firstChecked != null)
-                DataSourceSelectLookupEdit.EditValue = firstChecked;
+            DataSourceSelectLookupEdit.EditValue = firstChecked != null
+                ? (treeList.GetDataRecordByNode(firstChecked) as vwAllSource).DataSetCaption
+                : null;
 
             OnSelectionChanged();
         }
