@@ -25,12 +25,12 @@ namespace BrivoRia.Utils
 		{
 			set
 			{
-				// A new item is added only when the name is absent. For an existing name the whole
-				// line is replaced, not just its value.
+				// A new item is added only when the name is absent. For an existing name the line
+				// is rewritten as name=value with the new value.
 				int n = findName(Values);
 				if (n != -1)
 				{
-					items[n] = value;
+					items[n] = Values + nameValueSeparator + value;
 					return;
 				}
 				string s = Values + nameValueSeparator + value;
@@ -146,19 +146,18 @@ namespace BrivoRia.Utils
 
 		public void LoadFromFile(string fileName)
 		{
-			// Items are read line by line, not split on ItemSeparator; its line breaks make each
-			// part a separate line.
+			// The whole file is split on ItemSeparator; the empty part after the trailing
+			// separator is not added.
 			items.Clear();
 			if (File.Exists(fileName))
 			{
 				StreamReader sr = new StreamReader(fileName);
-				while (true)
+				string[] parts = sr.ReadToEnd().Split(new string[] { ItemSeparator }, StringSplitOptions.None);
+				for (int i = 0; i < parts.Length; i++)
 				{
-					string line = sr.ReadLine();
-					if (line == null)
+					if (i == parts.Length - 1 && parts[i].Length == 0)
 						break;
-					line = line.Replace(ItemSeparator, "\r\n");
-					items.Add(line);
+					items.Add(parts[i]);
 				}
 				sr.Close();
 			}
