@@ -25,6 +25,7 @@ namespace BrivoRia.Vocabulary
         private List<string> _wordsFromVocabulary = new List<string>();
         private WordVariationsManager _variationsManager;
         private string _originalWord; 
+        private string _variationsWord;
         public event EventHandler IsNewWordPropertyChanged;
 
         public EditVocabularyWordControl()
@@ -37,6 +38,7 @@ namespace BrivoRia.Vocabulary
             // Built in Load, so Word, WordId and WordsFromVocabulary must be set before the
             // control is shown. Both generation sources start switched off.
             _variationsManager = new WordVariationsManager(Word, WordId, WordsFromVocabulary);  // Gets word variations (from DB or generated words)
+            if (!IsNewWord) _variationsWord = Word;
             _variationsManager.GenerateVariationsMsSql = false;
             _variationsManager.GenerateVariationsDotNet = false; 
             BindData(true);                 // Bind data (fill controls with data)
@@ -227,6 +229,7 @@ namespace BrivoRia.Vocabulary
                         if (vocavularyWord != null)
                         {
                             WordId = vocavularyWord.Id;
+                            IsNewWord = false;
                         }
                     }
                 }
@@ -368,6 +371,7 @@ namespace BrivoRia.Vocabulary
         private void WordTextEdit_Leave(object sender, EventArgs e)
         {
             var newWord = WordTextEdit.Text;
+            if (newWord == _variationsWord) return;
             using (IVocabularyService service = ServiceFactory.CreateVocabularyService(true))
             {
                 if (service.IsWordExists(newWord))
@@ -396,6 +400,7 @@ namespace BrivoRia.Vocabulary
                 // custom words reset to the manager's defaults, and BindData(false) pushes them
                 // back to the boxes.
                 _variationsManager = new WordVariationsManager(newWord, WordId, WordsFromVocabulary);
+                _variationsWord = newWord;
                 _variationsManager.GenerateVariationsMsSql = false;
                 _variationsManager.GenerateVariationsDotNet = false;
                 BindData(false);
