@@ -113,7 +113,7 @@ namespace BrivoRia.Vocabulary
                 {
                   string text = (string)VariationsMemo.EditValue;
                   if (text == null)
-                    return new List<string>();
+                    text = string.Empty;
                   // Only CRLF separates entries. Lines are trimmed after the split.
                   string[] parts = text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                   for (int i = 0; i < parts.Length; i++)
