@@ -186,8 +186,8 @@ namespace cymetix.StringHelper
         }
         
         /// <summary>
-        /// Reads line by line, which is not the inverse of SaveToFile: each physical line becomes
-        /// one item, and the separator lines become items of their own.
+        /// The inverse of SaveToFile: the whole file is split on ItemSeparator, and the empty part
+        /// after the trailing separator is not added.
         /// </summary>
         public void LoadFromFile(string fileName)
         {
@@ -195,13 +195,12 @@ namespace cymetix.StringHelper
             if (File.Exists(fileName))
             {
                 StreamReader sr = new StreamReader(fileName);
-                string idRec;
-                while ((idRec = sr.ReadLine()) != null)
+                string[] parts = sr.ReadToEnd().Split(new string[] { ItemSeparator }, StringSplitOptions.None);
+                for (int i = 0; i < parts.Length; i++)
                 {
-                    // A line returned by ReadLine holds no CR or LF, so a separator that contains
-                    // them never matches here.
-                    idRec = idRec.Replace(ItemSeparator, "\r\n");
-                    items.Add(idRec);
+                    if (i == parts.Length - 1 && parts[i].Length == 0)
+                        break;
+                    items.Add(parts[i]);
                 }
                 sr.Close();
             }
