@@ -55,9 +55,8 @@ namespace BrivoRia.Data
 				sr.Read(empty, 0, (int)sr.Length);
 			}
 
-			// OpenOrCreate does not truncate, so writing over a longer existing file leaves its
-			// old tail bytes after the template.
-			using (FileStream fs = File.Open(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+			// Create truncates an existing target, so no old bytes remain after the template.
+			using (FileStream fs = File.Open(fileName, FileMode.Create, FileAccess.Write))
 			{
 				fs.Write(empty, 0, empty.Length);
 				fs.Close();
@@ -141,7 +140,7 @@ namespace BrivoRia.Data
 				sr.Read(empty, 0, (int)sr.Length);
 			}
 
-			using (FileStream fs = File.Open(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+			using (FileStream fs = File.Open(fileName, FileMode.Create, FileAccess.Write))
 			{
 				fs.Write(empty, 0, empty.Length);
 				fs.Close();
