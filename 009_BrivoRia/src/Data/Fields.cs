@@ -421,7 +421,7 @@ namespace BrivoRia.Data
 
             if( table.Columns.Contains("Acronym") )
             {
-                field.Acronym = (bool)row[10];
+                field.Acronym = (bool)row["Acronym"];
             }
 
             if( table.Columns.Contains(FieldsColumns.Algo.ToString()) )
@@ -432,7 +432,7 @@ namespace BrivoRia.Data
 
             if( table.Columns.Contains(FieldsColumns.HierarchyIndex.ToString()) )
             {
-                field.HierarchyIndex = (int)row[6];
+                field.HierarchyIndex = (int)row[FieldsColumns.HierarchyIndex.ToString()];
             }
 
             field.MappedFieldName = (string) row[FieldsColumns.MappedFieldName.ToString()];
