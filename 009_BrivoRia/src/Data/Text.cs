@@ -321,7 +321,7 @@ namespace BrivoRia.Data
 					// in quotes, so they come out as "NULL".
 					string stringValue = (value == DBNull.Value || value == null) ? "NULL" : value.ToString().Replace(escs, moreEscapes);
 
-					if (NumberUtils.IsNumber(value))
+					if (NumberUtils.IsNumber(value) && stringValue.IndexOf(delimiter) < 0)
 					{
 						writer.Write(stringValue);
 					}
