@@ -980,7 +980,7 @@ namespace cymetix.Data
             str.Append(":");
             str.Append(date.Second.ToString());
             str.Append(".");
-            str.Append(date.Millisecond.ToString());
+            str.Append(date.Millisecond.ToString("000"));
             return str.ToString();
         }
 
