@@ -852,6 +852,10 @@ namespace cymetix.Data
                         if (s.Length > this.NcharLimit)
                         {
                             s = s.Substring(0, ncharLimit);
+                            if ((s.Length - s.TrimEnd('\'').Length) % 2 == 1)
+                            {
+                                s = s.Substring(0, s.Length - 1);
+                            }
                         }
                         str.Append(s);
                         if (appendApos) str.Append(apos);
