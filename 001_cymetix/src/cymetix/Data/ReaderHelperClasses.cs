@@ -124,7 +124,10 @@ namespace cymetix.Data
         public static IGardeLioReader CreateReader(ReaderConfiguration readerConfiguration)
         {
             IGardeLioReader gardeLio = CreateReader(readerConfiguration.DataSourceTypeDescription);
-            gardeLio.SetConfiguration(readerConfiguration);
+            if (gardeLio != null)
+            {
+                gardeLio.SetConfiguration(readerConfiguration);
+            }
 
             return gardeLio;
         }
