@@ -246,6 +246,77 @@ namespace BrivoRia.Tests
             }
         }
 
+        [Fact]
+        public void FixedWidthFileSkipsTheLinesItsLoadedSchemaIgnores()
+        {
+            string path = Path.Combine(folder, "people.prn");
+            string schemaPath = Path.Combine(folder, "people.ini");
+            File.WriteAllText(path, "CODENAME      QTY\r\nA001John       12\r\nB002Mary Ann    7\r\n");
+            using (var schema = new FixedWidthFile(path))
+            {
+                schema.FixedWidthFields.Add("Code", typeof(string), 4);
+                schema.FixedWidthFields.Add("Name", typeof(string), 10);
+                schema.FixedWidthFields.Add("Qty", typeof(int), 3);
+                schema.FixedWidthFields.RecalculateRecordLength();
+                schema.NoOfLinesToIgnore = 1;
+                schema.SaveHeader(schemaPath);
+            }
+
+            // The schema file is loaded onto a freshly opened data file, as the schema screen does.
+            using (var file = new FixedWidthFile(path))
+            {
+                Assert.True(file.LoadHeader(schemaPath));
+                file.ExecuteReader("", false);
+                var rows = new List<object[]>();
+                while (file.Read())
+                    rows.Add(new[] { file.Value(0), file.Value(1), file.Value(2) });
+                Assert.Equal(new[] { new object[] { "A001", "John      ", 12 }, new object[] { "B002", "Mary Ann  ", 7 } }, rows);
+            }
+        }
+
+        [Fact]
+        public void ExcelSheetStartingInColumnBIsReadWithItsHeaders()
+        {
+            string path = Path.Combine(folder, "sales.xls");
+            var workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = workbook.CreateSheet("Sales");
+            object[][] cells = { new object[] { "Name", 2024.0 }, new object[] { "John", 12.0 }, new object[] { "Mary", 7.0 } };
+            for (int r = 0; r < cells.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                row.CreateCell(1).SetCellValue((string)(cells[r][0]));
+                row.CreateCell(2).SetCellValue((double)cells[r][1]);
+            }
+            using (var stream = File.Create(path))
+                workbook.Write(stream);
+
+            var excel = new Excel(path);
+            excel.ReadTable(new ReaderConfiguration { FileName = path, TableName = "Sales" }, true);
+            Assert.Equal("Name", excel.Fields[0].Name);
+            Assert.Equal("2024", excel.Fields[1].Name);
+            var rows = new List<object[]>();
+            while (excel.Read())
+                rows.Add(Enumerable.Range(0, excel.FieldCount).Select(i => excel.Value(i)).Where(v => v != DBNull.Value).ToArray());
+            Assert.Equal(new[] { new object[] { "John", 12.0 }, new object[] { "Mary", 7.0 } }, rows);
+        }
+
+        [Fact]
+        public void VariableTypesTableKeepsCellsWrittenLastColumnFirst()
+        {
+            using (var table = new VariableTypesTable())
+            {
+                table.AddField("Name");
+                table.AddField("City");
+                for (int r = 0; r < 3; r++)
+                {
+                    table.SetData(people[r][1], r, 1);
+                    table.SetData(people[r][0], r, 0);
+                }
+                for (int r = 0; r < 3; r++)
+                    Assert.Equal(people[r], new[] { (string)table.GetData(r, 0), (string)table.GetData(r, 1) });
+            }
+        }
+
         private static List<string[]> ReadAll(Text text)
         {
             var rows = new List<string[]>();
