@@ -7,6 +7,7 @@ using System.Text;
 using cymetix.Data;
 using cymetix.Data.FixedWidth;
 using cymetix.Data.Format;
+using cymetix.Data.MatchDefinition;
 using cymetix.Data.QualityII;
 using cymetix.FuzzyDups;
 using cymetix.Parsers;
@@ -348,6 +349,38 @@ namespace BrivoRia.Tests
             List<string[]> rows = ReadAll(text);
             Assert.Equal(new[] { "Col0", "Col1", "Col2" }, Enumerable.Range(0, text.Fields.RecordCount).Select(i => text.Fields[i].Name));
             Assert.Equal(new[] { new[] { "1", "a \"quoted\" word", "x" }, new[] { "2", "b", "y" } }, rows);
+        }
+
+        [Fact]
+        public void SavedMatchKeysLoadBackWithTheirFuzzyLevels()
+        {
+            // Saved straight after the sets are added, before the key screen filters them.
+            var keys = new AllTypedMatchKeyList();
+            keys.AddFuzzyLastNameAndFuzzyStreet();
+            keys.AddFuzzyCompanyAndZip();
+            string path = Path.Combine(folder, "keys.xml");
+            keys.Save(path);
+
+            var loaded = new ChoosenTypedMatchKeyList();
+            Assert.True(loaded.Load(path));
+            keys.ApplyFilter(true);
+            Assert.Equal(new[] { keys[0].TypesDescription, keys[1].TypesDescription },
+                new[] { loaded[0].TypesDescription, loaded[1].TypesDescription });
+        }
+
+        [Fact]
+        public void WordListDropsRepeatedWordsAndReadsTheSignature()
+        {
+            var words = new WordsVisualizator(null, null);
+            words.Add("bolt", "", "", false, 2, 0, 0, 11);
+            words.Add("nut", "", "", false, 1, 0, 0, 22);
+            words.Add("bolt", "", "", false, 2, 0, 0, 11);
+            words.SortAndRemoveDuplicates();
+            Assert.Equal(2, words.RecordCount);
+
+            words.ExecuteReader("", false);
+            Assert.True(words.Read());
+            Assert.Equal(new object[] { "bolt", 11 }, new[] { words.Value(0), words.Value(1) });
         }
     }
 }
