@@ -177,7 +177,7 @@ namespace cymetix.FuzzyDups
             this.path = path;
             string name = Path.Combine(path, Guid.NewGuid().ToString());
             // The main file holds only 4-byte row indexes.
-            fileStream = new FileStream(name, FileMode.Create, FileAccess.ReadWrite, FileShare.None, (this.chunkRecordCount * 4));
+            fileStream = new FileStream(name, FileMode.Create, FileAccess.ReadWrite, FileShare.None, (this.chunkRecordCount * 4), FileOptions.DeleteOnClose);
             chunkRecords = new List<ChunkRecord>(chunkRecordCount);
 
             // Actually create them to incur in the memory allocation upfront
