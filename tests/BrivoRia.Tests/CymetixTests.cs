@@ -214,6 +214,28 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void ProfilerCountsEachRecordOfAType()
+        {
+            var profiler = new StringDataProfiler(new PredefinedStringTypes());
+            profiler.Add("(617) 555-1234", 1);
+            profiler.Add("(212) 555-9876", 1);
+            profiler.Profile(2, 0, 0);
+            StringTypeGuesserFrequency phone = profiler.ProfiledRegexFrequencies.Single(f => f.TypeGuesser.Description == "US Phone");
+            Assert.Equal(2, phone.Frequency);
+            Assert.Equal(100.0, phone.Percent, 6);
+        }
+
+        [Fact]
+        public void IndexFileDeletesItsRunFilesOnceMerged()
+        {
+            var index = new IndexFile(2, folder);
+            for (int row = 0; row < 5; row++)
+                index.Add(1, row % 2, row);
+            Assert.Equal(new[] { 0, 2, 4 }, index.RowNumbers(1, 0));
+            Assert.Single(Directory.GetFiles(folder));
+        }
+
+        [Fact]
         public void FixedWidthFileIsReadByItsSavedSchema()
         {
             string path = Path.Combine(folder, "people.prn");
