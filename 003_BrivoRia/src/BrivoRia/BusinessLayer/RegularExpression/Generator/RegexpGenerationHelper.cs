@@ -409,7 +409,7 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
                                     if (string.IsNullOrEmpty(matchResult.MatchedResult))
                                     {
                                         matchResult.MatchedResult = match.Value;
-                                        matchResult.Position   = currentExpression.IndexOf(matchResult.MatchedResult, startPosition, StringComparison.OrdinalIgnoreCase);
+                                        matchResult.Position   = match.Index;
                                         matchResult.Expression = currentRegexp;
                                         matchResult.IsEqual    = string.Compare(matchResult.MatchedResult,
                                                                     currentExpression, StringComparison.OrdinalIgnoreCase) == 0;
@@ -417,7 +417,7 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
                                     else if (match.Value.Length > matchResult.MatchedResult.Length)
                                     {
                                         matchResult.MatchedResult = match.Value;
-                                        matchResult.Position   = currentExpression.IndexOf(matchResult.MatchedResult, startPosition, StringComparison.OrdinalIgnoreCase);
+                                        matchResult.Position   = match.Index;
                                         matchResult.Expression = currentRegexp;
                                         matchResult.IsEqual    = string.Compare(matchResult.MatchedResult,
                                                                     currentExpression, StringComparison.OrdinalIgnoreCase) == 0;
