@@ -84,6 +84,18 @@ namespace BrivoRia.Tests
             Assert.Equal(@"1\.\.2", RegexpConstuctor.AddEscapeCharacter("1..2"));
             Assert.Equal(@"C\+\+", RegexpConstuctor.AddEscapeCharacter("C++"));
         }
+
+        [Fact]
+        public void AnEmptyValueDoesNotStopNewPatternsWhenTheEndBorderIsAWordBoundary()
+        {
+            var settings = new GenerateSettings();
+            settings.Regex.AtEndBorderRegexName = @"\b";
+            var generator = new RegexpGenerationHelper(new Dictionary<Guid, RegexpTree>(), settings);
+
+            Dictionary<string, RegexpItem> patterns = generator.GetGeneratedPatterns(new List<string> { "hex bolt", "" }, true);
+
+            Assert.Contains(patterns.Values, p => p.ChildItems.Any(c => c.Name == "Bolt"));
+        }
     }
 
     public class BusinessRulesTests
@@ -253,6 +265,28 @@ namespace BrivoRia.Tests
             List<DataRow> rows = matcher.ResultTable.Rows.Cast<DataRow>().ToList();
             Assert.Equal(new[] { "shirt A@0", "shirt B@1", "shirt B@1", "shirt A@0" }, rows.Select(r => r[1] + "@" + r[3]));
             Assert.Equal(new[] { 100, 99.02, 100, 99.02 }, rows.Select(r => Math.Round(Convert.ToDouble(r[4]), 2)));
+        }
+
+        /// <summary>
+        /// The input rows of a category are listed under the attribute columns, after the five
+        /// fixed columns of the result table.
+        /// </summary>
+        [Fact]
+        public void InputRowsOfACategoryFillItsAttributeColumns()
+        {
+            var matcher = new GalbeRelMatcher(Products(), Guid.NewGuid());
+            matcher.PreReadTable();
+            var attributes = new MatchingAttributes();
+            attributes.AddAttribute(new MatchingAttribute("Size", MatchingFieldType.Numeric, true, false, 40, 5, 3, "Shirts", 0));
+            attributes.AddAttribute(new MatchingAttribute("Color", MatchingFieldType.Text, true, false, 60, 0, 2, "Shirts", 0));
+            matcher.MatchingCategories.Add("Shirts", attributes);
+
+            matcher.CreateResultTable("Shirts");
+            matcher.FillResutlsTable("Shirts");
+
+            DataRow first = matcher.ResultTable.Rows[0];
+            Assert.Equal("red", first["Color"]);
+            Assert.Equal(40.0, first["Size"]);
         }
     }
 }
