@@ -283,6 +283,7 @@ namespace BrivoRia.Hierarchy.Definitions
 					var image = Images.Images[index];
 
 					e.Graphics.DrawImage(image, e.Bounds.X, e.Bounds.Y, image.Width, image.Height);
+					e.Handled = true;
 				}
 			}
 		}
