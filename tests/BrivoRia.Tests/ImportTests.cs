@@ -135,6 +135,22 @@ namespace BrivoRia.Tests
             // DMController's limit once the trial's rows are used up.
             Assert.Empty(ImportInPages(connection, -1));
         }
+
+        /// <summary>
+        /// The Data In preview pages through PagingGrid: a source with no rows stays on page 1, so
+        /// the next page request starts at row 0.
+        /// </summary>
+        [Fact]
+        public void PreviewOfAnEmptySourceStaysOnPageOne()
+        {
+            using (var grid = new exe::BrivoRia.Controls.PagingGrid())
+            {
+                grid.SetTotalPages(0);
+                grid.SetNextPage();
+
+                Assert.Equal(1, grid.GetCurrentPage());
+            }
+        }
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ using BrivoRia.BusinessLayer.RegularExpression.Generator;
 using BrivoRia.Core.Settings.BrivoRia.Core.Settings;
 using BrivoRia.Core.Trees;
 using exe::BrivoRia.Dictionaries;
+using exe::BrivoRia.Dictionaries.Entity;
 using exe::BrivoRia.Entity;
 using exe::BrivoRia.Hierarchy;
 using Xunit;
@@ -52,6 +53,33 @@ namespace BrivoRia.Tests
 
                 Assert.Equal(1, dictionary.WordsManager.UndoCount);
             }
+        }
+
+        /// <summary>
+        /// The similar words of a dictionary word score the same whichever word was looked at
+        /// before: a word with a digit skips Soundex, and that skipped score counts as 0.
+        /// </summary>
+        [Fact]
+        public void SimilarWordScoreDoesNotDependOnTheWordLookedAtBefore()
+        {
+            Func<CustomDictionaryWords> dictionary = () =>
+            {
+                var words = new CustomDictionaryWords();
+                words.DSettings.IsSoundex = true;
+                words.DSettings.JaroWinklerW = 0.5;
+                words.ElementsDictionary = new[] { "bolt", "boltt", "b0ltt" }
+                    .Select(w => new ElementOfDictionary(w, 1, 1, 1) { ClearWord = w }).ToList();
+                return words;
+            };
+            Func<CustomDictionaryWords, string, double> scoreOfBolt = (words, source) =>
+                words.GetEqualElements(words.ElementsDictionary.Single(e => e.Word == source)).Single(e => e.Word == "bolt").Score;
+
+            var fresh = dictionary();
+            double expected = scoreOfBolt(fresh, "b0ltt");
+            var used = dictionary();
+            scoreOfBolt(used, "boltt");
+
+            Assert.Equal(expected, scoreOfBolt(used, "b0ltt"));
         }
     }
 }
