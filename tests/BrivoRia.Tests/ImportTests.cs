@@ -151,6 +151,29 @@ namespace BrivoRia.Tests
                 Assert.Equal(1, grid.GetCurrentPage());
             }
         }
+
+        /// <summary>
+        /// "Remove duplicate spaces" in the Data In preview leaves one space for every run of
+        /// spaces in the cell, a short run as well as a longer one after it.
+        /// </summary>
+        [Fact]
+        public void RemoveDuplicateSpacesLeavesOneSpaceForEveryRun()
+        {
+            var source = new DataSource();
+            source.Fields.Add(new BrivoRia.Core.Entities.ImportField { FieldName = "Name" });
+            source.Data.Columns.Add("Name", typeof(string));
+            source.Data.Rows.Add("Red  wine   0.75 l");
+            using (var preview = new exe::BrivoRia.Import.SourcePreviewControl { Source = source })
+            {
+                preview.AddColumns();
+                preview.ShowAllColumns = true;
+                preview.ShowColumns(null, source.Fields);
+                var button = (DevExpress.XtraBars.BarItem)preview.GetType().GetField("ReplaceWhiteSpacesButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview);
+                typeof(DevExpress.XtraBars.BarItem).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { null });
+            }
+
+            Assert.Equal("Red wine 0.75 l", source.Data.Rows[0][0]);
+        }
     }
 
     /// <summary>
