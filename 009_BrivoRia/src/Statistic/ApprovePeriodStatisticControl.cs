@@ -46,13 +46,14 @@ namespace BrivoRia.Statistic
                 }
                 else
                 {
-                    Invoke(new MethodInvoker(() =>
+                    MethodInvoker clear = () =>
                     {
                         // Series indexes follow the designer order: 0 New, 1 Modified, 2 Approved.
                         PeriodApproveStatisticChart.Series[0].Points.Clear();
                         PeriodApproveStatisticChart.Series[1].Points.Clear();
                         PeriodApproveStatisticChart.Series[2].Points.Clear();
-                    }));
+                    };
+                    if (InvokeRequired) Invoke(clear); else clear();
                 }
             }
         }
