@@ -118,7 +118,7 @@ namespace BrivoRia.Statistic
                 }
                 else
                 {
-                    Invoke(new MethodInvoker(()=>
+                    MethodInvoker clear = () =>
                                                  {
                                                      // Series indices follow the order in
                                                      // SeriesSerializable: 0 is with primary, 1 is
@@ -130,7 +130,8 @@ namespace BrivoRia.Statistic
                                                      MatchingStatisticChart.Series[0].LegendText = "With Primary";
                                                      MatchingStatisticChart.Series[1].LegendText = "Without Primary";
                                                      MatchingStatisticChart.Series[2].LegendText = "Not Harmonized";
-                                                 }));
+                                                 };
+                    if (InvokeRequired) Invoke(clear); else clear();
                 }
             }
         }
