@@ -218,6 +218,23 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void EqualValuesOfAPathAreRatedGood()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Item Category 1");
+            table.Columns.Add("Weight", typeof(double));
+            for (int i = 0; i < 4; i++)
+                table.Rows.Add("Bolts", 5.0);
+            var data = new exe::BrivoRia.ProcessingEngine.Tasks.StandardDeviationAnalysisTaskData(table);
+
+            Run(engine => engine.StandardDeviationAnalysisTask(data));
+
+            Assert.Equal(4, data.CellStates.Count);
+            Assert.All(data.CellStates.Values, states =>
+                Assert.Equal(exe::BrivoRia.ProcessingEngine.Tasks.DeviationCellState.Good, states[table.Columns["Weight"]]));
+        }
+
+        [Fact]
         public void FinishedTaskReachesTheProgramsCallback()
         {
             BehindTheLicence();

@@ -1,3 +1,4 @@
+extern alias exe;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -222,6 +223,41 @@ namespace BrivoRia.Tests
 
             Assert.Equal(new[] { "Hex" }, values["Head"]);
             Assert.Equal(new[] { "2 Stainless" }, values["Description"]);
+        }
+
+        private static object CallReloadHelper(string method, params object[] args)
+        {
+            return typeof(exe::BrivoRia.ProcessingEngine.Tasks.ReloadStandardizationTableTask).Assembly
+                .GetType("BrivoRia.ProcessingEngine.Tasks.ReloadStandardizationTableHelper")
+                .GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, args);
+        }
+
+        [Fact]
+        public void ReloadedTableShowsVariationsAfterTheirAttribute()
+        {
+            var table = new DataTable();
+            foreach (var name in new[] { "Item Category 1", "Variations for 'Attribute 1'", "Attribute Value 1", "Attribute 1" })
+                table.Columns.Add(name);
+            table.Rows.Add("Bolts", "SS, S/S", "Stainless", "Material");
+
+            var sorted = (DataTable)CallReloadHelper("SortColumns", table, new Dictionary<string, int>());
+
+            Assert.Equal(new[] { "Item Category 1", "Attribute 1", "Attribute Value 1", "Variations for 'Attribute 1'" },
+                sorted.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+        }
+
+        [Fact]
+        public void ReloadedTableKeepsBracketedValuesAsText()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Length");
+            table.Rows.Add("(5)");
+
+            var converted = (DataTable)CallReloadHelper("ConvertColumnTypes", table, null);
+
+            Assert.Equal(typeof(string), converted.Columns["Length"].DataType);
+            Assert.Equal("(5)", converted.Rows[0]["Length"]);
         }
     }
 }
