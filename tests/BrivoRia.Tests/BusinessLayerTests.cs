@@ -243,11 +243,9 @@ namespace BrivoRia.Tests
         }
 
         /// <summary>
-        /// The category key comes from the &lt;imp_atr_cat&gt; column; its attributes and their scores are
-        /// what GetMatchingCategories and FillInputDataForCategory read from the database.
+        /// A matcher over Products() whose "Shirts" category matches on Size and Color.
         /// </summary>
-        [Fact]
-        public void MatchesProductsOfACategoryWhoseRequiredAttributesAgree()
+        private static GalbeRelMatcher ShirtsMatcher()
         {
             var matcher = new GalbeRelMatcher(Products(), Guid.NewGuid());
             matcher.PreReadTable();
@@ -255,6 +253,17 @@ namespace BrivoRia.Tests
             attributes.AddAttribute(new MatchingAttribute("Size", MatchingFieldType.Numeric, true, false, 40, 5, 3, "Shirts", 0));
             attributes.AddAttribute(new MatchingAttribute("Color", MatchingFieldType.Text, true, false, 60, 0, 2, "Shirts", 0));
             matcher.MatchingCategories.Add("Shirts", attributes);
+            return matcher;
+        }
+
+        /// <summary>
+        /// The category key comes from the &lt;imp_atr_cat&gt; column; its attributes and their scores are
+        /// what GetMatchingCategories and FillInputDataForCategory read from the database.
+        /// </summary>
+        [Fact]
+        public void MatchesProductsOfACategoryWhoseRequiredAttributesAgree()
+        {
+            var matcher = ShirtsMatcher();
             matcher.CategoryForMatching = "Shirts";
 
             matcher.MIMatch();
@@ -274,12 +283,7 @@ namespace BrivoRia.Tests
         [Fact]
         public void InputRowsOfACategoryFillItsAttributeColumns()
         {
-            var matcher = new GalbeRelMatcher(Products(), Guid.NewGuid());
-            matcher.PreReadTable();
-            var attributes = new MatchingAttributes();
-            attributes.AddAttribute(new MatchingAttribute("Size", MatchingFieldType.Numeric, true, false, 40, 5, 3, "Shirts", 0));
-            attributes.AddAttribute(new MatchingAttribute("Color", MatchingFieldType.Text, true, false, 60, 0, 2, "Shirts", 0));
-            matcher.MatchingCategories.Add("Shirts", attributes);
+            var matcher = ShirtsMatcher();
 
             matcher.CreateResultTable("Shirts");
             matcher.FillResutlsTable("Shirts");

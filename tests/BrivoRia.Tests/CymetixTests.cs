@@ -235,19 +235,37 @@ namespace BrivoRia.Tests
             Assert.Single(Directory.GetFiles(folder));
         }
 
+        /// <summary>
+        /// The schema of people.prn: Code, Name and Qty of 4, 10 and 3 characters after one header line.
+        /// </summary>
+        private static FixedWidthFile PeopleSchema(string path)
+        {
+            var schema = new FixedWidthFile(path);
+            schema.FixedWidthFields.Add("Code", typeof(string), 4);
+            schema.FixedWidthFields.Add("Name", typeof(string), 10);
+            schema.FixedWidthFields.Add("Qty", typeof(int), 3);
+            schema.FixedWidthFields.RecalculateRecordLength();
+            schema.NoOfLinesToIgnore = 1;
+            return schema;
+        }
+
+        private static List<object[]> ReadRows(FixedWidthFile file)
+        {
+            file.ExecuteReader("", false);
+            var rows = new List<object[]>();
+            while (file.Read())
+                rows.Add(new[] { file.Value(0), file.Value(1), file.Value(2) });
+            return rows;
+        }
+
         [Fact]
         public void FixedWidthFileIsReadByItsSavedSchema()
         {
             string path = Path.Combine(folder, "people.prn");
             File.WriteAllText(path, "CODENAME      QTY\r\nA001John       12\r\nB002Mary Ann    7\r\n");
             ReaderConfiguration configuration;
-            using (var schema = new FixedWidthFile(path))
+            using (var schema = PeopleSchema(path))
             {
-                schema.FixedWidthFields.Add("Code", typeof(string), 4);
-                schema.FixedWidthFields.Add("Name", typeof(string), 10);
-                schema.FixedWidthFields.Add("Qty", typeof(int), 3);
-                schema.FixedWidthFields.RecalculateRecordLength();
-                schema.NoOfLinesToIgnore = 1;
                 configuration = schema.GetConfiguration();
             }
 
@@ -257,11 +275,7 @@ namespace BrivoRia.Tests
             {
                 file.ReadTable(file.GetConfiguration(), true);
                 Assert.Equal(new[] { "Code", "Name", "Qty" }, Enumerable.Range(0, file.Fields.RecordCount).Select(i => file.Fields[i].Name));
-                file.ExecuteReader("", false);
-                var rows = new List<object[]>();
-                while (file.Read())
-                    rows.Add(new[] { file.Value(0), file.Value(1), file.Value(2) });
-                Assert.Equal(new[] { new object[] { "A001", "John      ", 12 }, new object[] { "B002", "Mary Ann  ", 7 } }, rows);
+                Assert.Equal(new[] { new object[] { "A001", "John      ", 12 }, new object[] { "B002", "Mary Ann  ", 7 } }, ReadRows(file));
             }
             finally
             {
@@ -275,13 +289,8 @@ namespace BrivoRia.Tests
             string path = Path.Combine(folder, "people.prn");
             string schemaPath = Path.Combine(folder, "people.ini");
             File.WriteAllText(path, "CODENAME      QTY\r\nA001John       12\r\nB002Mary Ann    7\r\n");
-            using (var schema = new FixedWidthFile(path))
+            using (var schema = PeopleSchema(path))
             {
-                schema.FixedWidthFields.Add("Code", typeof(string), 4);
-                schema.FixedWidthFields.Add("Name", typeof(string), 10);
-                schema.FixedWidthFields.Add("Qty", typeof(int), 3);
-                schema.FixedWidthFields.RecalculateRecordLength();
-                schema.NoOfLinesToIgnore = 1;
                 schema.SaveHeader(schemaPath);
             }
 
@@ -289,11 +298,7 @@ namespace BrivoRia.Tests
             using (var file = new FixedWidthFile(path))
             {
                 Assert.True(file.LoadHeader(schemaPath));
-                file.ExecuteReader("", false);
-                var rows = new List<object[]>();
-                while (file.Read())
-                    rows.Add(new[] { file.Value(0), file.Value(1), file.Value(2) });
-                Assert.Equal(new[] { new object[] { "A001", "John      ", 12 }, new object[] { "B002", "Mary Ann  ", 7 } }, rows);
+                Assert.Equal(new[] { new object[] { "A001", "John      ", 12 }, new object[] { "B002", "Mary Ann  ", 7 } }, ReadRows(file));
             }
         }
 
