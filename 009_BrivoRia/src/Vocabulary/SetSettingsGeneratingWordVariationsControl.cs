@@ -35,9 +35,19 @@ namespace BrivoRia.Vocabulary
         {
             if (generationSettings != null)
             {
+                // Options without a checkbox keep their current value.
+                var keptHiddenOptions = BrivoRia.Core.Extensions.EnumExtensions.GetValues<GenerationOptions>()
+                    .Where(o => !VisibleOptions.HasFlag(o) && o != GenerationOptions.None && o != GenerationOptions.All
+                                && generationSettings.GetEnumGenerationOptionsValue(o.ToString()))
+                    .Select(o => o.ToString())
+                    .ToList();
                 // Everything is switched off first so an unticked box turns its option off; each
                 // ticked item is then set again by its enum name.
                 generationSettings.SwitchOFFGenerationOptions();
+                foreach (var hidden in keptHiddenOptions)
+                {
+                    generationSettings.SetEnumGenerationOptionsValue(hidden);
+                }
                 // Items are added as option.ToString() in Refresh, so every checked value casts to
                 // string.
                 foreach (var v in SettingsWordGenerationCheckList.Items.GetCheckedValues().Cast<object>().ToList().Select(v => (string)v))
