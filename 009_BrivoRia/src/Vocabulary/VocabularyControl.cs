@@ -99,11 +99,15 @@ namespace BrivoRia.Vocabulary
 
                     // Marks only rows currently loaded. Rows on other pages are marked by
                     // MarkSelectedWords when their page is filled.
+                    if (selectionHelper != null)
+                        selectionHelper.SelectionChanged -= selectionHelper_SelectionChanged;
                     for (int i = 0; i < WordsGridView.RowCount; i++)
                     {
                         if (selectedVocabularyWordsId.Contains((WordsGridView.GetRow(i) as VocabularyWordListItem).Id))
                             selectionHelper.SelectRow(i, true);
                     }
+                    if (selectionHelper != null)
+                        selectionHelper.SelectionChanged += selectionHelper_SelectionChanged;
 
                 }
             }
@@ -209,6 +213,7 @@ namespace BrivoRia.Vocabulary
                 selectionHelper = new BrivoRia.Utils.GridCheckMarksSelection(WordsGridView);
                 selectionHelper.CheckMarkColumn.VisibleIndex = 0;
                 selectionHelper.SelectionChanged += selectionHelper_SelectionChanged;
+                MarkSelectedWords();
             }
         }
 
