@@ -228,7 +228,18 @@ namespace BrivoRia.Vocabulary
 
                 using (IVocabularyService service = ServiceFactory.CreateVocabularyService(true))
                 {
+                    var previousWords = vocWord;
                     vocWord = service.GetVocabularyWords(definition.Id, property.Id).Select(BasicConverter<VocabularyWordListItem>.Convert).ToList();
+
+                    // Disabled states toggled in the grid are carried over to the reloaded items.
+                    foreach (VocabularyWordListItem vw in vocWord)
+                    {
+                        var previous = previousWords.FirstOrDefault(w => w.Id == vw.Id);
+                        if (previous != null)
+                        {
+                            vw.IsDisabled = previous.IsDisabled;
+                        }
+                    }
 
                     foreach (VocabularyWordListItem vw in vocWord)
                     {
