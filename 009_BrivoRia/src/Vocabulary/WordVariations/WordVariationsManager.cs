@@ -298,14 +298,15 @@ namespace BrivoRia.Vocabulary.WordVariations
             {
                 // The previous list's counts must be removed before it is replaced, otherwise its
                 // variants would keep a count that no source backs any more.
-                if (_generatedVariationsDotNet != null)
+                if (_generateVariationsDotNet && _generatedVariationsDotNet != null)
                     RemoveWordsListFromDictionary(_generatedVariationsDotNet);
                 // This refills only the spell-checker list; the similar-word list from the
                 // database is left as loaded.
                 _generatedVariationsDotNet = service.CreateVariations(_word);
-                // This adds even when GenerateVariationsDotNet is off, so the new variants become
-                // visible regardless of that flag.
-                AddWordsListToDictionary(_generatedVariationsDotNet);
+                // The new list is counted only while GenerateVariationsDotNet is on; otherwise it
+                // is added when that source is switched back on.
+                if (_generateVariationsDotNet)
+                    AddWordsListToDictionary(_generatedVariationsDotNet);
             }
         }
 
