@@ -332,6 +332,7 @@ namespace BrivoRia.WPFControls.RegEx
                 DeleteView(view);
                 MainCanvas.Children.Remove(item);
             }
+            this.ClearSelection();
         }
 
         public void CreateItem(Regexp trigger, AddToSide side, bool beginDrag = false)
