@@ -141,6 +141,7 @@ namespace BrivoRia.WPFControls.RegEx
         {
           Children = { this.scaleTransform }
         };
+        this.routedElement.RenderTransform = this.translateTransform;
 
         this.routedElement.PreviewMouseMove += this.RoutedElementPreviewMouseMove;
         this.routedElement.PreviewMouseRightButtonDown += this.RoutedElementPreviewMouseRightButtonDown;
