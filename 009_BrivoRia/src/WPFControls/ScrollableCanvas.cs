@@ -38,9 +38,11 @@ namespace BrivoRia.WPFControls
                     FrameworkElement element = ((FrameworkElement)child);
                     element.Measure(constraint);
                     // Location is used only when above 0; otherwise Canvas.Top or Left, which is
-                    // NaN if unset and keeps the max NaN.
-                    height = Math.Max(height, (y > 0 ? y : GetTop(element)) + element.DesiredSize.Height);
-                    width = Math.Max(width, (x > 0 ? x : GetLeft(element)) + element.DesiredSize.Width);
+                    // treated as 0 if unset, as Canvas itself does.
+                    double top = y > 0 ? y : GetTop(element);
+                    double left = x > 0 ? x : GetLeft(element);
+                    height = Math.Max(height, (double.IsNaN(top) ? 0 : top) + element.DesiredSize.Height);
+                    width = Math.Max(width, (double.IsNaN(left) ? 0 : left) + element.DesiredSize.Width);
                 }
 
             }
