@@ -25,7 +25,7 @@ namespace cymetix.Data
 
         public override void BeginTransaction()
         {
-            (dbHelper.connection as MySqlConnection).BeginTransaction();
+            ExecuteCmd("start transaction");
         }
 
         public override void Commit()
