@@ -97,6 +97,7 @@ namespace cymetix.Data.VariableRowLengthTable
             // The index entry is the offset before this row is added, so row 0 starts at 0.
             indexFileStream.Write(BitConverter.GetBytes(totalLength), 0, 8);
             RowsCount++;
+            RecordInCache = -1;
             for (int i = 0; i < Fields.Count; i++)
             {
                 VariableTableField field = Fields[i];
@@ -287,6 +288,7 @@ namespace cymetix.Data.VariableRowLengthTable
                                 field.Value = binaryFormatter.Deserialize(tempStream);
                             }
                             RecordInCache = rowIndex;
+                            result = true;
                            
                         }
                         
