@@ -51,12 +51,12 @@ namespace cymetix.Data
 		}
 
 		/// <summary>
-		/// dbHelper.connection must be an open MySqlConnection. The returned transaction object is
-		/// not kept, so commit and rollback are sent as SQL statements below.
+		/// The transaction is started, committed and rolled back as SQL statements on the
+		/// executor's connection.
 		/// </summary>
 		public override void BeginTransaction()
 		{
-			(dbHelper.connection as MySqlConnection).BeginTransaction();
+			ExecuteCmd("start transaction");
 		}
 
 		public override void Commit()
