@@ -126,6 +126,7 @@ namespace cymetix.Data.VariableRowLengthTable
             indexFileStream.Write(BitConverter.GetBytes(totalLength), 0, 8);
 
             RowsCount++;
+            RecordInCache = -1;
 
             // write data
             for (int i = 0; i < this.Fields.Count; i++)
@@ -210,7 +211,7 @@ namespace cymetix.Data.VariableRowLengthTable
         /// <summary>
         /// Reads the row at rowIndex into Fields[i].Value. Fields have to be in the same order and
         /// have the same types as when the row was written. Out-of-range rows leave the values
-        /// untouched. The return value is true only when the row was already cached.
+        /// untouched. The return value is true when the row is cached or was read.
         /// </summary>
         public bool LoadRow(int rowIndex)
         {
@@ -320,6 +321,7 @@ namespace cymetix.Data.VariableRowLengthTable
                             // Set for each field, so a row only counts as cached once at least one
                             // field has been read.
                             RecordInCache = rowIndex;
+                            recFounded = true;
                         }
                     }
                 }
