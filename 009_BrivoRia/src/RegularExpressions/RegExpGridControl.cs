@@ -211,6 +211,7 @@ namespace BrivoRia.RegularExpressions
             using (var regexpService = ServiceFactory.CreateRegexpService(true))
             {
                 // Replaces the list instance, so the grid is rebound below.
+                var previousRegexps = regExp;
                 regExp = regexpService.GetRegexpList(DefinitionId, PropertyId).Select(BasicConverter<RegexpListItem>.Convert).ToList();
 
                 foreach (var regexpItem in regExp)
@@ -241,6 +242,12 @@ namespace BrivoRia.RegularExpressions
                         // Only the first matching rule is read; a rule with no IsDisabled value
                         // counts as enabled.
                         regexpItem.IsDisabled = ruleService.GetRulesByPropertyDefinitionInputIdAndType(DefinitionId, PropertyId, regexpItem.Id, InputTypes.RegularExpression).FirstOrDefault().IsDisabled ?? false;
+                        // Disabled states toggled in the grid are carried over to the reloaded items.
+                        var previous = previousRegexps.FirstOrDefault(r => r.Id == regexpItem.Id);
+                        if (previous != null)
+                        {
+                            regexpItem.IsDisabled = previous.IsDisabled;
+                        }
                     }
                 }
 
