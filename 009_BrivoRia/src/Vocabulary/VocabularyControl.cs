@@ -94,22 +94,9 @@ namespace BrivoRia.Vocabulary
             set
             {
                 selectedVocabularyWordsId = value;
-                if (SelectMode)
-                {
-
-                    // Marks only rows currently loaded. Rows on other pages are marked by
-                    // MarkSelectedWords when their page is filled.
-                    if (selectionHelper != null)
-                        selectionHelper.SelectionChanged -= selectionHelper_SelectionChanged;
-                    for (int i = 0; i < WordsGridView.RowCount; i++)
-                    {
-                        if (selectedVocabularyWordsId.Contains((WordsGridView.GetRow(i) as VocabularyWordListItem).Id))
-                            selectionHelper.SelectRow(i, true);
-                    }
-                    if (selectionHelper != null)
-                        selectionHelper.SelectionChanged += selectionHelper_SelectionChanged;
-
-                }
+                // Marks only rows currently loaded. Rows on other pages are marked by
+                // MarkSelectedWords when their page is filled.
+                MarkSelectedWords();
             }
 
         }
