@@ -221,8 +221,7 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
 
             var minAcronymValue = words.Where(item => item.Length > 2).Select(item => item.Length - 2 - item.LastIndexOfAny(DeleteVowelsCompressor.Vowels.ToArray())).Where(item => item > 0).Sum();
 
-            var espacesExcessLength = minAcronymValue - countWords - countSpaces - countBreaks;
-            return espacesExcessLength;
+            return minAcronymValue - countWords - countSpaces - countBreaks;
         }
     }
 }
