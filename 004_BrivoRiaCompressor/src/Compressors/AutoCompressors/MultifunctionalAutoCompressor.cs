@@ -70,7 +70,7 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
                 if (countConsonantChars - espacesExcessLength > length)
                 {
                     // Заменяем части строки аббревиатурами, начиная с конца, пока не будет достигнута заданная длина.
-                    words = DeleteVowelsMantainingBreaks(length, breaks, words);
+                    words = ReplacePartsWithAcronyms(length, breaks, words);
 
                     // Once acronyms are used, the parts are joined with the break character
                     // instead of spaces.
@@ -82,7 +82,7 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
             return string.Join(" ", words);
         }
 
-        private static string[] DeleteVowelsMantainingBreaks(int length, char breaks, string[] words)
+        private static string[] ReplacePartsWithAcronyms(int length, char breaks, string[] words)
         {
             // Rejoins the words and splits them on the break character, so each acronym is built
             // from a whole break-separated phrase.
