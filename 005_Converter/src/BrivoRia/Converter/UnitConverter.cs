@@ -87,9 +87,7 @@ namespace BrivoRia.Converter
                 throw new ConversionException(string.Format("Convertion from {0} to {1} are failed. Converter isn't found.",
                 inputValue.Descriptior.UnitName, outputUnit.UnitName));
 
-            var result = converter.ConvertUnit(inputValue);
-
-            return result;
+            return converter.ConvertUnit(inputValue);
         }
 
         /// <summary>
