@@ -100,7 +100,7 @@ namespace BrivoRia.Converter
                 var unitDescriptorCollection = new UnitDescriptorCollection();
                 // A new collection is built and sorted on every read, so callers may change it
                 // freely, but each access repeats the registry walk.
-                unitDescriptorCollection.AddRange((IEnumerable<UnitDescriptior>)UnitRegistry.GetAll());
+                unitDescriptorCollection.AddRange(UnitRegistry.GetAll());
                 unitDescriptorCollection.Sort();
 
                 return unitDescriptorCollection;
