@@ -67,11 +67,11 @@ namespace ProductMatch.Common.UI.Controls
             // If user has access to menuItem ...
             if (uiAccessList.ContainsKey(menuItem.Name))
             {
-                CommandFlag f = uiAccessList[menuItem.Name];
+                CommandFlag listedAccess = uiAccessList[menuItem.Name];
                 // Override initial value based on access list.
-                if (f == CommandFlag.Disabled)
+                if (listedAccess == CommandFlag.Disabled)
                     flag = CommandFlag.Disabled;
-                else if (f == CommandFlag.Unvisible)
+                else if (listedAccess == CommandFlag.Unvisible)
                     flag = CommandFlag.Unvisible;
             }
             else // User lacks access to menuItem
