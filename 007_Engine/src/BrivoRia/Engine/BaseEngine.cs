@@ -483,7 +483,7 @@ namespace BrivoRia.Engine
             }
 
             var taskAttr = (EngineTaskDataAttribute) taskAttributes[0];
-            var lType = _loadedTypes.Find(x => x.TaskName == taskAttr.ТaskName);
+            var lType = _loadedTypes.Find(x => x.TaskName == taskAttr.TaskName);
 
             if (lType != null)
             {
@@ -491,7 +491,7 @@ namespace BrivoRia.Engine
                 return;
             }
 
-            _loadedTypes.Add(new TaskRegistration(type, null, taskAttr.ТaskName));
+            _loadedTypes.Add(new TaskRegistration(type, null, taskAttr.TaskName));
         }
 
         /// <summary>

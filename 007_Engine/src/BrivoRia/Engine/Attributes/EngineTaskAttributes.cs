@@ -54,12 +54,12 @@ namespace BrivoRia.Engine.Attributes
     {
         private string _taskName;
 
-        public EngineTaskDataAttribute(string тaskName)
+        public EngineTaskDataAttribute(string taskName)
         {
-            this._taskName = тaskName;
+            this._taskName = taskName;
         }
 
-        public string ТaskName
+        public string TaskName
         {
             get { return this._taskName; }
         }
