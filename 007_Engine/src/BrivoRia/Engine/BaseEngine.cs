@@ -180,9 +180,9 @@ namespace BrivoRia.Engine
         {
             // The group is passed as the task with a null group, so it goes into the shared queue
             // rather than into itself. A null _taskGroup makes this return 0.
-            var hr = BeginTask(_taskGroup, null);
+            var handler = BeginTask(_taskGroup, null);
             EndTaskGroup();
-            return hr;
+            return handler;
         } 
 
         public IDisposable TaskGroupInitiator(string groupName)
@@ -285,8 +285,8 @@ namespace BrivoRia.Engine
             {
                 // Only the exact runtime type of data is matched; derived data types find no
                 // registration.
-                var tp = _loadedTypes.Find(x => x.DataType == data.GetType());
-                if (tp == null)
+                var registration = _loadedTypes.Find(x => x.DataType == data.GetType());
+                if (registration == null)
                 {
                     return null;
                 }
@@ -295,10 +295,10 @@ namespace BrivoRia.Engine
                 // the "as" gives a null Task, and this fails later on the worker thread.
                 return new QueuedTask(
                             Assembly
-                                .GetAssembly(tp.TaskType)
-                                .CreateInstance(tp.TaskType.FullName) as BaseTask,
+                                .GetAssembly(registration.TaskType)
+                                .CreateInstance(registration.TaskType.FullName) as BaseTask,
                             data,
-                            tp.TaskName,
+                            registration.TaskName,
                             GenerateHandler());
             }
             catch (Exception ex)
@@ -455,13 +455,13 @@ namespace BrivoRia.Engine
             }
 
             var taskAttr = (EngineTaskAttribute) taskAttributes[0];
-            var lType = _loadedTypes.Find(x => x.TaskName == taskAttr.TaskName);
+            var registration = _loadedTypes.Find(x => x.TaskName == taskAttr.TaskName);
 
-            if (lType != null)
+            if (registration != null)
             {
                 // When task name is registered twice, the later type overwrites the earlier one
                 // without a warning.
-                lType.TaskType = type;
+                registration.TaskType = type;
                 return;
             }
 
@@ -483,11 +483,11 @@ namespace BrivoRia.Engine
             }
 
             var taskAttr = (EngineTaskDataAttribute) taskAttributes[0];
-            var lType = _loadedTypes.Find(x => x.TaskName == taskAttr.TaskName);
+            var registration = _loadedTypes.Find(x => x.TaskName == taskAttr.TaskName);
 
-            if (lType != null)
+            if (registration != null)
             {
-                lType.DataType = type;
+                registration.DataType = type;
                 return;
             }
 
@@ -522,8 +522,8 @@ namespace BrivoRia.Engine
                 {
                     // This uses LoadFile, not LoadFrom as LoadAllEngineTasks does, so the same
                     // path can be loaded into a second context with distinct Type identities.
-                    var al = Assembly.LoadFile(path);
-                    foreach (var type in GetLoadableTypes(al))
+                    var assembly = Assembly.LoadFile(path);
+                    foreach (var type in GetLoadableTypes(assembly))
                     {
                         // A type whose members need a library the runtime lacks is skipped.
                         try
@@ -577,8 +577,8 @@ namespace BrivoRia.Engine
         private IEnumerable<string> GetSupplierAssemblies()
         {
             var result = new List<string>();
-            var executingFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            if (executingFile == null)
+            var executingDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            if (executingDirectory == null)
             {
                 return result;
             }
@@ -587,17 +587,17 @@ namespace BrivoRia.Engine
             // well.
             result.AddRange(
                 Directory.GetFiles(
-                    executingFile,
+                    executingDirectory,
                     "*.dll",
                     SearchOption.AllDirectories));
             result.AddRange(
                 Directory.GetFiles(
-                    executingFile,
+                    executingDirectory,
                     "*.exe",
                     SearchOption.AllDirectories));
             
-            var executingAssembly = Assembly.GetExecutingAssembly().FullName;
-           var newresult = new List<string>();
+            var executingAssemblyName = Assembly.GetExecutingAssembly().FullName;
+           var supplierPaths = new List<string>();
            
 
             // ReSharper disable LoopCanBeConvertedToQuery
@@ -613,13 +613,13 @@ namespace BrivoRia.Engine
                         continue;
                     }
 
-                    foreach (var ass in asm.GetReferencedAssemblies())
+                    foreach (var referencedAssembly in asm.GetReferencedAssemblies())
                     {
                       // Only assemblies that reference this exact engine assembly, full name
                       // included, count as suppliers.
-                      if (ass.FullName == executingAssembly )
+                      if (referencedAssembly.FullName == executingAssemblyName )
                             {
-                                newresult.Add(path);
+                                supplierPaths.Add(path);
                                 break;
                             }
 
@@ -637,7 +637,7 @@ namespace BrivoRia.Engine
                 }
             }
 
-            return newresult;
+            return supplierPaths;
         }
 
         /// <summary>
