@@ -46,9 +46,9 @@ internal sealed class GroupRootTask : BaseTask<string>
             using (PerformanceMeter pm = new PerformanceMeter(string.Format("Executing engine task '{0}'", action.GetDisplayName()), logger))
             {
                 // Relays progress only while this task runs.
-                action.GetTask().StateChanged += this.SupposeTaskState;
+                action.GetTask().StateChanged += this.RelayTaskState;
                 TaskWorkResult result = action.GetTask().Execute(action.GetTaskArgument());
-                action.GetTask().StateChanged -= this.SupposeTaskState;
+                action.GetTask().StateChanged -= this.RelayTaskState;
 
                 if (result.TaskState == TaskState.Error)
                 {
@@ -72,7 +72,7 @@ internal sealed class GroupRootTask : BaseTask<string>
     /// <summary>
     /// Forwards the child's progress and data with this group's own state.
     /// </summary>
-    private void SupposeTaskState(object sender, TaskStateChangedEventArgs e)
+    private void RelayTaskState(object sender, TaskStateChangedEventArgs e)
     {
         this.OnStateChanged(new TaskStateChangedEventArgs(e.Persentage, this.GetCurrentState(), e.Data, e.IsMarqueeProgress));
     }
