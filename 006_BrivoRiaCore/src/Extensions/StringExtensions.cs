@@ -110,14 +110,14 @@ namespace BrivoRia.Core.Extensions
             {
                 for (var l = 0; l <= wordsArray.Length - i; l++)
                 {
-                    var text2 = new StringBuilder();
+                    var wordRun = new StringBuilder();
                     for (var j = 0; j < i; j++)
                     {
-                        text2.Append(wordsArray[l + j]);
+                        wordRun.Append(wordsArray[l + j]);
                         if (j < i - 1)
-                            text2.Append(' ');
+                            wordRun.Append(' ');
                     }
-                    result[n++] = text2.ToString();
+                    result[n++] = wordRun.ToString();
                 }
             }
 
@@ -133,7 +133,7 @@ namespace BrivoRia.Core.Extensions
             var returnset = new HashSet<string>();
 
             // Vowels in both cases, with y counted as one.
-            List<char> v = new List<char>(new char[] { 'i', 'e', 'a', 'y', 'u', 'o', 'I', 'E', 'A', 'Y', 'U', 'O' });
+            List<char> vowels = new List<char>(new char[] { 'i', 'e', 'a', 'y', 'u', 'o', 'I', 'E', 'A', 'Y', 'U', 'O' });
 
             if (!string.IsNullOrWhiteSpace(s)&&options!=GenerationOptions.None)
             {
@@ -166,14 +166,14 @@ namespace BrivoRia.Core.Extensions
                     var parts_str =NormalizeString(s).Split(new string[] { " ", "-", ":", ";" }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     for (int i = 0; i < parts_str.Count; i++)
                     {
-                        var flag = true;
-                        while (parts_str[i].Length > 3 & flag)
+                        var vowelRemoved = true;
+                        while (parts_str[i].Length > 3 & vowelRemoved)
                         {
-                            flag = false;
+                            vowelRemoved = false;
                             var index = -1;
                             for (int j = parts_str[i].Length-1; j >=0 ; j--)
                             {
-                                if (v.Contains( parts_str[i][j]))
+                                if (vowels.Contains( parts_str[i][j]))
                                 {
                                     index = j; break;
                                 }
@@ -182,7 +182,7 @@ namespace BrivoRia.Core.Extensions
                             {
                                 parts_str[i] = parts_str[i].Remove(index, 1);
                                 returnset.Add(String.Join(" ", parts_str.ToArray()));
-                                flag = true;
+                                vowelRemoved = true;
                             }
 
                         }
@@ -237,7 +237,7 @@ namespace BrivoRia.Core.Extensions
                     {
                         for (int i = 2; i < normalized.Length; i++)
                         {
-                            if (!v.Contains(normalized[i]))
+                            if (!vowels.Contains(normalized[i]))
                             {
                                 i++;
                                 if (i == normalized.Length)
@@ -269,7 +269,7 @@ namespace BrivoRia.Core.Extensions
         public static string NormalizeString( string s)
         {
             var index = 0;
-            var splitted_str = new List<string>(new string[] { " ", "-", ":", ";" });
+            var separators = new List<string>(new string[] { " ", "-", ":", ";" });
             var s_lower = s.ToLower();
             for (int i = 0; i < s_lower.Length; i++)
             { 
@@ -277,11 +277,11 @@ namespace BrivoRia.Core.Extensions
                 {                    
                      // Takes the character from the original string; String.ToLower maps char by
                      // char, so indexes line up.
-                     var list = char.ToUpper(  s[index]);
+                     var upper = char.ToUpper(  s[index]);
                     s_lower = s_lower.Remove(index, 1);
-                    s_lower = s_lower.Insert(index, list.ToString());
+                    s_lower = s_lower.Insert(index, upper.ToString());
                 }
-                if (splitted_str.Contains(s_lower[i].ToString()))
+                if (separators.Contains(s_lower[i].ToString()))
                 {
                     index = i + 1;
                 }
@@ -295,9 +295,9 @@ namespace BrivoRia.Core.Extensions
         /// </summary>
         public static string NormalizePunctuation(this string s)
         {
-            var punctuation_2 = new List<string>(new string[] { " ", "-", ":", ";" });
+            var separators = new List<string>(new string[] { " ", "-", ":", ";" });
 
-            var punctuation_3 =new List<string>(new string[] { ".", ",", ">", "|", "<", "?" });
+            var marks =new List<string>(new string[] { ".", ",", ">", "|", "<", "?" });
 
             var str = s;
 
@@ -305,7 +305,7 @@ namespace BrivoRia.Core.Extensions
             {
                 if (i + 1 < str.Length && i > 0 && str.Length > 1 && !str[i - 1].IsNumber())
                 {
-                    if (punctuation_3.Contains(str[i].ToString()) && !punctuation_2.Contains(str[i + 1].ToString()) && !punctuation_3.Contains(str[i + 1].ToString()))
+                    if (marks.Contains(str[i].ToString()) && !separators.Contains(str[i + 1].ToString()) && !marks.Contains(str[i + 1].ToString()))
                     {
                         // Steps past the inserted space so it is not tested again.
                         i++;
@@ -350,27 +350,27 @@ namespace BrivoRia.Core.Extensions
 
             var positions = list.OrderBy(l => l).ToArray();
             var stringBuilder = new StringBuilder(source);
-            var num1 = 0;
+            var searchStart = 0;
             for (var i = 0; i < positions.Count(); i++)
             {
-                var num2 = num1;
+                var breakIndex = searchStart;
                 do
                 {
-                    num2 = stringBuilder.ToString().IndexOf(Environment.NewLine, num2, positions[i] - num2);
-                    if (num2 >= 0)
+                    breakIndex = stringBuilder.ToString().IndexOf(Environment.NewLine, breakIndex, positions[i] - breakIndex);
+                    if (breakIndex >= 0)
                     {
                         // Two characters become one, so this and every later index shift left; the
                         // length of 2 matches CRLF, the Windows NewLine.
-                        stringBuilder.Replace(Environment.NewLine, " ", num2, 2);
+                        stringBuilder.Replace(Environment.NewLine, " ", breakIndex, 2);
                         for (var j = i; j < positions.Count(); j++)
                         {
                             positions[j]--;
                         }
                     }
                 }
-                while (num2 >= 0);
+                while (breakIndex >= 0);
                 // The next index is searched only from here, so no pair is counted twice.
-                num1 = positions[i];
+                searchStart = positions[i];
             }
             attributesPosition = positions.Min();
             descriptionPosition = positions.Max();
