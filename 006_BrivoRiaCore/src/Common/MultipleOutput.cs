@@ -98,24 +98,24 @@ namespace BrivoRia.Core.Common {
             }
         }
 
-        private void Split(string arg) {
+        private void Split(string text) {
 
             // A null or empty text leaves the collection empty.
-            if (string.IsNullOrEmpty(arg)) return;
+            if (string.IsNullOrEmpty(text)) return;
             Clear();
 
             try {
                 switch (Types) {
                     case InputTypes.VocabularyWord:
-                        var spl = arg.Split(new[] { Constant.ValuesSeparator }, StringSplitOptions.RemoveEmptyEntries);
-                        foreach (string val in spl) {
+                        var values = text.Split(new[] { Constant.ValuesSeparator }, StringSplitOptions.RemoveEmptyEntries);
+                        foreach (string val in values) {
                             Add(val);
                         }
                         break;
                     case InputTypes.RegularExpression:
-                        var spl1 = arg.Split(new[] { Constant.ValuesSeparator }, StringSplitOptions.RemoveEmptyEntries);
+                        var entries = text.Split(new[] { Constant.ValuesSeparator }, StringSplitOptions.RemoveEmptyEntries);
                         bool untagged = false;
-                        foreach (string s in spl1) {
+                        foreach (string s in entries) {
                             // The id is read from one character after the start of the open tag up
                             // to the close tag. For example, with the open tag at 3 and the close
                             // tag at 6, it is Substring(4, 2).
