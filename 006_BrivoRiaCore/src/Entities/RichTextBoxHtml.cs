@@ -83,8 +83,8 @@ namespace BrivoRia.Core.Entities
 
             int index = Text.IndexOf(text, startIndex, StringComparison.InvariantCultureIgnoreCase);
             if (index < 0) return;
-            var sr = new CommonStyle { ForeColor = foreColor, BackColor = backColor };
-            var range = new Range { MyStyle = sr, Start = index, Length = text.Length};
+            var style = new CommonStyle { ForeColor = foreColor, BackColor = backColor };
+            var range = new Range { MyStyle = style, Start = index, Length = text.Length};
             // Earlier ranges lying wholly inside the new one are dropped, so selecting "ab" at 0
             // and then "abc" at 0 leaves one span. Ranges that only partly overlap are kept.
             _ranges.FindAll(r => r.Start >= range.Start && r.Start + r.Length <= range.Start + range.Length).ForEach(r => _ranges.Remove(r));
