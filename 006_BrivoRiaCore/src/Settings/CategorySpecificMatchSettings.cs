@@ -40,8 +40,7 @@ namespace BrivoRia.Core.Settings
         {
             get
             {
-                int val = LoadIntValue("ResultRowsLimit", 500000);
-                return val;
+                return LoadIntValue("ResultRowsLimit", 500000);
             }
             set
             {
@@ -53,8 +52,7 @@ namespace BrivoRia.Core.Settings
         {
             get
             {
-                int val = LoadIntValue("MinimumMatchingScore", 50);
-                return val;
+                return LoadIntValue("MinimumMatchingScore", 50);
             }
             set
             {
@@ -66,8 +64,7 @@ namespace BrivoRia.Core.Settings
         {
             get
             {
-                bool val = LoadBoolValue("UseMultiDataSourceMatch");
-                return val;
+                return LoadBoolValue("UseMultiDataSourceMatch");
             }
             set
             {
