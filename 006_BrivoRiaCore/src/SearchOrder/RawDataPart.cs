@@ -179,13 +179,13 @@ namespace BrivoRia.Core.SearchOrder
     {
         private readonly List<RawDataPart> _rawData;
         private RawDataPart _currentChangingPart;
-        private int _currentChangingPartNewOrder;
+        private int _currentChangingPartOldOrder;
 
         public RawDataParts()
         {
             _rawData = new List<RawDataPart>();
             _currentChangingPart = null;
-            _currentChangingPartNewOrder = -1;
+            _currentChangingPartOldOrder = -1;
         }
 
         public RawDataParts(string xml)
@@ -193,7 +193,7 @@ namespace BrivoRia.Core.SearchOrder
             _rawData = new List<RawDataPart>();
 
             _currentChangingPart = null;
-            _currentChangingPartNewOrder = -1;
+            _currentChangingPartOldOrder = -1;
 
             if (xml != null && xml != string.Empty)
             {
@@ -297,7 +297,7 @@ namespace BrivoRia.Core.SearchOrder
             _rawData.Clear();
 
             _currentChangingPart = null;
-            _currentChangingPartNewOrder = -1;
+            _currentChangingPartOldOrder = -1;
 
             foreach (XmlNode filterSettingNode in xmlDocument.SelectNodes(@"//Parts/Part"))
             {
@@ -419,7 +419,7 @@ namespace BrivoRia.Core.SearchOrder
             // Records the moving part and e.Order for OnOrderChangedHandler, which treats that
             // value as the part's position before the move.
             _currentChangingPart = sender as RawDataPart;
-            _currentChangingPartNewOrder = e.Order;
+            _currentChangingPartOldOrder = e.Order;
 
             // Keeps the request within 0..the last usable slot, which is the active count for an
             // active part and one more for an inactive part. With 4 parts at 1, 2, 3, 0, moving an
@@ -463,14 +463,14 @@ namespace BrivoRia.Core.SearchOrder
             }
 
             // Without a recorded OrderChanging, the other parts are not shifted.
-            if (_currentChangingPartNewOrder < 0 || _currentChangingPart == null)
+            if (_currentChangingPartOldOrder < 0 || _currentChangingPart == null)
             {
                 return;
             }
             // The part was inactive, so it goes after the last active part, capped at Count,
             // instead of the requested slot. Handlers are detached around the assignment so the
             // other parts keep their orders.
-            if (_currentChangingPartNewOrder == 0)
+            if (_currentChangingPartOldOrder == 0)
             {// now you are entering to process
                 int newOrder = _rawData.Where(l => l != _currentChangingPart).Select(l => l.Order).DefaultIfEmpty(0).Max() + 1;
                 if (newOrder > _rawData.Count)
@@ -498,16 +498,16 @@ namespace BrivoRia.Core.SearchOrder
                         // does not start another shift.
                         part.OrderChanged -= OnOrderChangedHandler;
                         part.OrderChanging -= OnOrderChangingHandler;
-                        if (currentOrder > _currentChangingPartNewOrder)
+                        if (currentOrder > _currentChangingPartOldOrder)
                         {// up
-                            if (part.Order <= currentOrder && part.Order > _currentChangingPartNewOrder)
+                            if (part.Order <= currentOrder && part.Order > _currentChangingPartOldOrder)
                             {
                                 part.Order--;
                             }
                         }
-                        else if (currentOrder < _currentChangingPartNewOrder)
+                        else if (currentOrder < _currentChangingPartOldOrder)
                         {// down
-                            if (part.Order >= currentOrder && part.Order < _currentChangingPartNewOrder)
+                            if (part.Order >= currentOrder && part.Order < _currentChangingPartOldOrder)
                             {
                                 part.Order++;
                             }
@@ -519,7 +519,7 @@ namespace BrivoRia.Core.SearchOrder
             }
 
             // Clears the record so a later change that arrives without OrderChanging is ignored.
-            _currentChangingPartNewOrder = -1;
+            _currentChangingPartOldOrder = -1;
         }
 
         /// <summary>
