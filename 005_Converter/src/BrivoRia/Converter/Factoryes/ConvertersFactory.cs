@@ -31,15 +31,15 @@ namespace BrivoRia.Converter.Factoryes
             // A ready converter is copied, and a matching copy is cached so the first lookup finds
             // it next time. Returning right after Add matters, since the list is still being
             // enumerated.
-            foreach (BrivoRia.Converter.Contracts.IConverter c in _converters.Where(d => d.IsReady()))
+            foreach (BrivoRia.Converter.Contracts.IConverter converter in _converters.Where(d => d.IsReady()))
             {
-                BrivoRia.Converter.Contracts.IConverter cc = c.CreateCopy();
+                BrivoRia.Converter.Contracts.IConverter copy = converter.CreateCopy();
 
-                if (cc.CanConvert(fromDescriptior, toDescriptior))
+                if (copy.CanConvert(fromDescriptior, toDescriptior))
                 {
-                    _converters.Add(cc);
+                    _converters.Add(copy);
 
-                    return cc;
+                    return copy;
                 }
             }
 
