@@ -148,9 +148,9 @@ namespace BrivoRia.Core.Settings
             {
                 // The handler is copied first so that a listener unsubscribing on another thread
                 // cannot leave a null delegate between the check and the call.
-                var cpc = PropertyChanged;
-                if (cpc != null)
-                    cpc(this, new PropertyChangedEventArgs(propertyName));
+                var handler = PropertyChanged;
+                if (handler != null)
+                    handler(this, new PropertyChangedEventArgs(propertyName));
             }
 			}
         }
