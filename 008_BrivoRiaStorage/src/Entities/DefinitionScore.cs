@@ -27,8 +27,7 @@ namespace BrivoRia.Storage.Entities
         /// </summary>
         public DefinitionScore(string definitionName, Guid definitionId, Int16 definitionAttributeCount, Int16 definitionTotalWeight, Int16 primaryAttributesCount)
         {
-            var d = new BrivoRia.Storage.MsSqlStorage.Definition { Id = definitionId, Name = definitionName, AttributeCount = definitionAttributeCount, TotalWeight = definitionTotalWeight, PrimaryAttributesCount = primaryAttributesCount };
-            this.Definition = d;
+            this.Definition = new BrivoRia.Storage.MsSqlStorage.Definition { Id = definitionId, Name = definitionName, AttributeCount = definitionAttributeCount, TotalWeight = definitionTotalWeight, PrimaryAttributesCount = primaryAttributesCount };
         }
 
         /// <summary>
@@ -36,8 +35,7 @@ namespace BrivoRia.Storage.Entities
         /// </summary>
         public DefinitionScore(string definitionName, Guid definitionId)
         {
-            var d = new BrivoRia.Storage.MsSqlStorage.Definition { Id = definitionId, Name = definitionName };
-            this.Definition = d;
+            this.Definition = new BrivoRia.Storage.MsSqlStorage.Definition { Id = definitionId, Name = definitionName };
         }
         
         public DefinitionScore(){
