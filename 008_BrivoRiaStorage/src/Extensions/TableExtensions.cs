@@ -89,7 +89,7 @@ namespace BrivoRia.Storage.Extensions
 
         private static int Execute(DataContext context, string sql, DbParameterCollection selectParameters, List<KeyValuePair<string, object>> values)
         {
-            using (DbCommand command = (DbCommand)context.Connection.CreateCommand())
+            using (DbCommand command = context.Connection.CreateCommand())
             {
                 command.CommandText = sql;
                 command.Transaction = context.Transaction;
