@@ -95,7 +95,6 @@ namespace BrivoRia.Core.Entities
             get
             {
                 // Precedence is Accepted, then NotActual, then Associated, then NotAssociated.
-                var state = RuleState.NotAssociated;
                 if (IsAccepted)
                 {
                     return RuleState.Accepted;
@@ -111,7 +110,7 @@ namespace BrivoRia.Core.Entities
                 {
                     return RuleState.Associated;
                 }
-                return state;
+                return RuleState.NotAssociated;
             }
         }
 
