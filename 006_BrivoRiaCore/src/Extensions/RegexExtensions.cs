@@ -26,9 +26,9 @@ namespace BrivoRia.Core.Extensions
             }
 
             var groupStartWord = $"(?<{groupName}>";
-            var i = regexForWork.IndexOf(groupStartWord) + groupStartWord.Length;
+            var groupStart = regexForWork.IndexOf(groupStartWord) + groupStartWord.Length;
             var depth = 1;
-            for (var endOfOurGroup = i; endOfOurGroup < regexForWork.Length; endOfOurGroup++)
+            for (var endOfOurGroup = groupStart; endOfOurGroup < regexForWork.Length; endOfOurGroup++)
             {
                 if (regexForWork[endOfOurGroup] == '(')
                 {
@@ -42,7 +42,7 @@ namespace BrivoRia.Core.Extensions
 
                 if (depth == 0)
                 {
-                    return regexForWork.Substring(i, endOfOurGroup - i);
+                    return regexForWork.Substring(groupStart, endOfOurGroup - groupStart);
                 }
             }
 
