@@ -264,15 +264,15 @@ namespace BrivoRia.Core.Settings
         /// Carries the new GenerateDescriptionColumn value to listeners of
         /// UseDescriptionColumnOptionChanged.
         /// </summary>
-        private bool _описание;
+        private bool _useDescriptionColumn;
 
         /// <summary>
         /// Флаг использования описания
         /// </summary>
         public bool UseDescriptionColumn
         {
-            get { return this._описание; }
-            set { _описание = value; }
+            get { return this._useDescriptionColumn; }
+            set { _useDescriptionColumn = value; }
         }
     }
 }
