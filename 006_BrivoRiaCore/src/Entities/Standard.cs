@@ -49,15 +49,15 @@ namespace BrivoRia.Core.Entities
         /// <summary>
         /// The count defaults to 1 for a standard seen once.
         /// </summary>
-        public Standard( string text, string itemDefinition, ImportField attributeName) : this(text, itemDefinition, attributeName, 1) {}
+        public Standard( string text, string itemDefinition, ImportField attribute) : this(text, itemDefinition, attribute, 1) {}
 
-        public Standard(string text, string itemDefinition, ImportField attributeName, int count)
+        public Standard(string text, string itemDefinition, ImportField attribute, int count)
         {
             Text = text;
 
             ItemDefinition = itemDefinition;
 
-            Attribute = attributeName;
+            Attribute = attribute;
 
             Count = count;
         }
