@@ -36,7 +36,7 @@ namespace BrivoRia.Core.DataStorage
         private bool _onlyView;
         private string _setCaption;
         private string _setDescription;
-        private Guid _directory;
+        private Guid _folderId;
         public ImportFieldCollection Fields
         {
             get { return _fields; }
@@ -98,11 +98,11 @@ namespace BrivoRia.Core.DataStorage
             set { _setDescription = value; }
         }
         /// <summary>
-        /// Stored in _directory and stays Guid.Empty until it is assigned.
+        /// Stored in _folderId and stays Guid.Empty until it is assigned.
         /// </summary>
         public Guid FolderId {
-            get { return _directory; }
-            set { _directory = value; }
+            get { return _folderId; }
+            set { _folderId = value; }
         }
     }
 }
