@@ -99,17 +99,17 @@ namespace BrivoRia.Core.Settings
                         dataContext.ProjectSettings.DeleteAllOnSubmit(dataContext.ProjectSettings
                             .Where(a => a.ProjectId == Session.Current.CurrentProject.Id
                                         && a.Group == SettingsTypeName && settings.Keys.Contains(a.Setting)));
-                        foreach (var locKey in settings.Keys)
+                        foreach (var key in settings.Keys)
                         {
-                            ProjectSetting _projectSetting = new ProjectSetting
+                            ProjectSetting projectSetting = new ProjectSetting
                             {
-                                Setting = locKey,
-                                Value = settings[locKey],
+                                Setting = key,
+                                Value = settings[key],
                                 ProjectId = Session.Current.CurrentProject.Id,
                                 Group = SettingsTypeName,
                                 CreatedBy = Session.Current.User.Id
                             };
-                            dataContext.ProjectSettings.InsertOnSubmit(_projectSetting);
+                            dataContext.ProjectSettings.InsertOnSubmit(projectSetting);
                         }
                         dataContext.SubmitChanges();
                         // Without Complete, disposing the scope rolls back the delete and the
