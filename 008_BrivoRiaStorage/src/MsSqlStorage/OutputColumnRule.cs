@@ -458,17 +458,17 @@ namespace BrivoRia.Storage.MsSqlStorage
 					// anchor. The group accepts 32 hex digits with optional hyphens and optional
 					// surrounding braces or parentheses.
 					var pattern = String.Format(VariableFormat.Replace("$", @"\$"), @"(?<guid>[{(]?[0-9a-fA-F]{8}[-]?([0-9a-fA-F]{4}[-]?){3}[0-9a-fA-F]{12}[)}]?)");
-					var r = new System.Text.RegularExpressions.Regex(pattern);
+					var regex = new System.Text.RegularExpressions.Regex(pattern);
 					// Matches need no separator, so "$<guid>" inside any surrounding text is found
 					// too.
-					var ms = r.Matches(formatedString);
-					foreach (System.Text.RegularExpressions.Match m in ms)
+					var matches = regex.Matches(formatedString);
+					foreach (System.Text.RegularExpressions.Match match in matches)
 					{
-						if (m.Success)
+						if (match.Success)
 						{
 							// A match that Guid.Parse rejects, such as mismatched brackets, throws
 							// and ends in the catch below.
-							result.AddRange(m.Groups["guid"].Captures.Cast<object>().Select(b => Guid.Parse(b.ToString())));
+							result.AddRange(match.Groups["guid"].Captures.Cast<object>().Select(b => Guid.Parse(b.ToString())));
 						}
 					}
 				}
