@@ -125,8 +125,8 @@ namespace BrivoRia.Storage.Entities
                 {
                     // The "{prg}" token in the shared pattern is replaced by "?" before the GUID
                     // pattern is formatted in.
-                    Regex r = new Regex(String.Format(Common.Definitions.Constants.RegexPatterns.OUTPUT_COLUMN_RULE_REGEX_PART.Replace("{prg}", "?"), Common.Definitions.Constants.RegexPatterns.GUID));
-                    foreach (Match match in r.Matches(formatedString))
+                    Regex regex = new Regex(String.Format(Common.Definitions.Constants.RegexPatterns.OUTPUT_COLUMN_RULE_REGEX_PART.Replace("{prg}", "?"), Common.Definitions.Constants.RegexPatterns.GUID));
+                    foreach (Match match in regex.Matches(formatedString))
                     {
                         if (match.Success)
                         {
