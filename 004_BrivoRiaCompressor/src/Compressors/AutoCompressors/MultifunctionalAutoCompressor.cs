@@ -61,7 +61,7 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
 
                 var countConsonantChars = input.Length - countVowels;
 
-                words = DeleteVowelsMantainingBreaks(
+                words = TrimWordEndingsMaintainingBreaks(
                     words,
                     countConsonantChars - espacesExcessLength <= length
                     ? (countConsonantChars) - length : espacesExcessLength,
@@ -133,15 +133,15 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
             return words;
         }
 
-        private static string[] DeleteVowelsMantainingBreaks(string[] words, int countVowels, char breaks)
+        private static string[] TrimWordEndingsMaintainingBreaks(string[] words, int countLetters, char breaks)
         {
             // The trailing break characters and 's' characters are cut off before the loop, so the
             // loop does not trim them. They are added back after the loop.
-            var listOfWordsWithBreaks = getPositionsOfWords(words, breaks);
+            var listOfWordsWithBreaks = getPositionsOfWordsWithBreaks(words, breaks);
 
             var positionsOfValidWords = getPositionsOfValidWords(words);
 
-            while (countVowels > 0)
+            while (countLetters > 0)
             {
                 for (int i = words.Length - 1; i >= 0; i--)
                 {
@@ -150,10 +150,10 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
                     if (words[i] != string.Empty && words[i].LastIndexOfAny(DeleteVowelsCompressor.Vowels.ToArray()) + (DeleteVowelsCompressor.MinLengthWord - 1) < words[i].Length)
                     {
                         words[i] = words[i].Remove(words[i].Length - 1, 1);
-                        countVowels--;
+                        countLetters--;
                     }
 
-                    if (countVowels == 0)
+                    if (countLetters == 0)
                     {
                         break;
                     }
@@ -192,7 +192,7 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
             return positionsOfValidWords;
         }
 
-        private static List<int> getPositionsOfWords(string[] words, char breaks)
+        private static List<int> getPositionsOfWordsWithBreaks(string[] words, char breaks)
         {
             var positionsOfValidBreaks = new List<int>();
 
