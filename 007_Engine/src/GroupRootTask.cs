@@ -25,9 +25,9 @@ internal sealed class GroupRootTask : BaseTask<string>
     public override void Cancel()
     {
         base.Cancel();
-        foreach (var action in this.GetTaskQueue())
+        foreach (var queuedTask in this.GetTaskQueue())
         {
-            action.GetTask().Cancel();
+            queuedTask.GetTask().Cancel();
         }
     }
 
@@ -37,18 +37,18 @@ internal sealed class GroupRootTask : BaseTask<string>
     /// </summary>
     protected override TaskWorkResult Execute(string taskData)
     {
-        foreach (var action in this.GetTaskQueue())
+        foreach (var queuedTask in this.GetTaskQueue())
         {
             if (this.CancelationPending)
             {
                 return TaskWorkResult.Empty;
             }
-            using (PerformanceMeter pm = new PerformanceMeter(string.Format("Executing engine task '{0}'", action.GetDisplayName()), logger))
+            using (PerformanceMeter pm = new PerformanceMeter(string.Format("Executing engine task '{0}'", queuedTask.GetDisplayName()), logger))
             {
                 // Relays progress only while this task runs.
-                action.GetTask().StateChanged += this.RelayTaskState;
-                TaskWorkResult result = action.GetTask().Execute(action.GetTaskArgument());
-                action.GetTask().StateChanged -= this.RelayTaskState;
+                queuedTask.GetTask().StateChanged += this.RelayTaskState;
+                TaskWorkResult result = queuedTask.GetTask().Execute(queuedTask.GetTaskArgument());
+                queuedTask.GetTask().StateChanged -= this.RelayTaskState;
 
                 if (result.TaskState == TaskState.Error)
                 {
