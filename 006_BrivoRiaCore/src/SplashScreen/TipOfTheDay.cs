@@ -52,9 +52,8 @@ namespace BrivoRia.Core.SplashScreen
             // A new Random is seeded from the clock, so calls very close together can return the
             // same tip.
             var ran = new Random();
-            var amount = _tips.Count;
 
-            int tipID = ran.Next(amount);
+            int tipID = ran.Next(_tips.Count);
 
             // Moving the cursor lets NextTip and PreviousTip continue from the random tip.
             _currentTip = tipID;
