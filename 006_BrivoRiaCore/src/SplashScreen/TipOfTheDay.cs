@@ -51,9 +51,9 @@ namespace BrivoRia.Core.SplashScreen
         {
             // A new Random is seeded from the clock, so calls very close together can return the
             // same tip.
-            var ran = new Random();
+            var random = new Random();
 
-            int tipID = ran.Next(_tips.Count);
+            int tipID = random.Next(_tips.Count);
 
             // Moving the cursor lets NextTip and PreviousTip continue from the random tip.
             _currentTip = tipID;
