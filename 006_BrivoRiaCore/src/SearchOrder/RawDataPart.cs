@@ -215,12 +215,12 @@ namespace BrivoRia.Core.SearchOrder
             // tail by one amount keeps the sorted snapshot in order.
             for (int j = 0; j < parts.Length - 1; j++)
             {
-                int nextOrder = parts[j + 1].Order - parts[j].Order;
-                if (nextOrder > 1)
+                int orderGap = parts[j + 1].Order - parts[j].Order;
+                if (orderGap > 1)
                 {
                     for (int i = j + 1; i < parts.Length; i++)
                     {
-                        parts[i].Order -= nextOrder - 1;
+                        parts[i].Order -= orderGap - 1;
                     }
                 }
             }
