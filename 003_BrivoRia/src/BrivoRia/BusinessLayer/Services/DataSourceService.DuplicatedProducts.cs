@@ -18,12 +18,12 @@ namespace BrivoRia.BusinessLayer.Services
         /// name; a product matching through several such parts appears once per part, so rows can
         /// repeat.
         /// </summary>
-        public List<DuplicateProductInfoDetailed> GetDuplicatedProductsByField(DuplicateProductInfo d)
+        public List<DuplicateProductInfoDetailed> GetDuplicatedProductsByField(DuplicateProductInfo selectedField)
         {
             var projectId = Session.Current.CurrentProject.Id;
             var vals = from p in DataContext.ProductItem_Parts
-                       where p.Data == d.FieldValue
-                       join c in DataContext.ProductItem_ImportFields.Where(f => f.FieldName == d.FieldName) on p.InputColumnId equals c.Id
+                       where p.Data == selectedField.FieldValue
+                       join c in DataContext.ProductItem_ImportFields.Where(f => f.FieldName == selectedField.FieldName) on p.InputColumnId equals c.Id
                        select new { p.ProductItemId };
             var items = vals.Join(DataContext.ProductItems.Where(q => q.ProjectId == projectId),
                                   v => v.ProductItemId,
@@ -46,7 +46,7 @@ namespace BrivoRia.BusinessLayer.Services
                        from def in found.DefaultIfEmpty()
                        select new DuplicateProductInfoDetailed
                        {
-                           FieldValue = d.FieldValue,
+                           FieldValue = selectedField.FieldValue,
                            Description = p.Data,
                            ItemCategory = def == null ? string.Empty : def.Name ?? string.Empty,
                            DataSetCaption = p.DataSetCaption,

@@ -24,17 +24,17 @@ namespace BrivoRia.BusinessLayer.Services
         /// <summary>
         /// Gets the data set id by cource.
         /// </summary>
-        /// <param name="d">The d.</param>
+        /// <param name="source">The source.</param>
         /// <returns></returns>
-        public Guid GetDataSetIdByCource(DataSource d)
+        public Guid GetDataSetIdByCource(DataSource source)
         {
             // A data set counts as the same only when the project, connection string, table,
             // caption, description and source type all match exactly; any one difference gives
             // Guid.Empty.
             var res = DataContext.DataSets.FirstOrDefault(x =>
-                x.ProjectId == Session.Current.CurrentProject.Id && x.ConnString == d.ConnectionString &&
-                x.TableName == d.TableName && x.DataSetCaption == d.DataSetCaption &&
-                x.DataSetDescription == d.DataSetDescription && x.SourceType == (int) d.SourceDbType);
+                x.ProjectId == Session.Current.CurrentProject.Id && x.ConnString == source.ConnectionString &&
+                x.TableName == source.TableName && x.DataSetCaption == source.DataSetCaption &&
+                x.DataSetDescription == source.DataSetDescription && x.SourceType == (int) source.SourceDbType);
 
             // Guid.Empty means that no matching data set exists in the current project.
             return res != null ? res.Id : Guid.Empty;
@@ -43,39 +43,39 @@ namespace BrivoRia.BusinessLayer.Services
         /// <summary>
         /// Creates the source.
         /// </summary>
-        /// <param name="d">The d.</param>
-        public void CreateSource(BrivoRia.Core.Entities.Data.DataSet d)
+        /// <param name="source">The source.</param>
+        public void CreateSource(BrivoRia.Core.Entities.Data.DataSet source)
         {
             var res = new BrivoRia.Storage.MsSqlStorage.DataSet
             {
                 Id = Guid.NewGuid(),
-                ConnString = d.ConnectionString,
-                TableName = d.TableName,
-                ProjectId = d.ProjectId,
-                SourceType = (Int32)d.SourceType,
+                ConnString = source.ConnectionString,
+                TableName = source.TableName,
+                ProjectId = source.ProjectId,
+                SourceType = (Int32)source.SourceType,
                 CreatedBy = Session.Current.User.Id,
                 CreateDate = DateTime.Now,
-                DataSetCaption = d.DataSetCaption,
-                DataSetDescription = d.DataSetDescription
+                DataSetCaption = source.DataSetCaption,
+                DataSetDescription = source.DataSetDescription
             };
 
             DataContext.DataSets.InsertOnSubmit(res);
             // The date is copied before SubmitChanges, while the Id is copied only after it
             // succeeds, so a failed submit leaves the caller's Id untouched.
-            d.CreateDate = res.CreateDate;
+            source.CreateDate = res.CreateDate;
             DataContext.SubmitChanges();
-            d.Id = res.Id;
+            source.Id = res.Id;
         }
 
         /// <summary>
         /// Adds the product items.
         /// </summary>
-        /// <param name="d">The d.</param>
-        /// <param name="f">The f.</param>
-        /// <param name="o">The o.</param>
-        public void AddProductItems(List<RawData> d, DoProgressStep f, Int32 o)
+        /// <param name="rawDatas">The raw datas.</param>
+        /// <param name="doProgressStep">The do progress step.</param>
+        /// <param name="packageSize">The package size.</param>
+        public void AddProductItems(List<RawData> rawDatas, DoProgressStep doProgressStep, Int32 packageSize)
         {
-            if ((d == null) || (d.Count == 0))
+            if ((rawDatas == null) || (rawDatas.Count == 0))
                 return;
 
             // create table:
@@ -97,7 +97,7 @@ namespace BrivoRia.BusinessLayer.Services
             dt.Columns.Add(new DataColumn("ValueColumn", typeof(string)));
 
             if (log.IsDebugEnabled)
-                log.DebugFormat(@"Number of produce item being processed - {0}", d.Count());
+                log.DebugFormat(@"Number of produce item being processed - {0}", rawDatas.Count());
 
             // fill table:
             using (var bulkCopy = new SqlBulkCopy(Session.Current.Connection.ConnectionString))
@@ -115,7 +115,7 @@ namespace BrivoRia.BusinessLayer.Services
                 Int32 nLineNoAbs = 0;
                 Int32 nLineNo = 0;
 
-                foreach (var row in d)
+                foreach (var row in rawDatas)
                 {
                     var ri = dt.NewRow();
                     ++nLineNo;
@@ -149,10 +149,11 @@ namespace BrivoRia.BusinessLayer.Services
                         dt.Rows.Add(ri);
                     }
 
-                    // A batch is flushed after every o input items, counted before the empty-name
-                    // filter, so a batch can hold fewer than o rows. If o is zero or negative this
-                    // test never matches and everything is sent in one final write.
-                    if (nLineNo == o)
+                    // A batch is flushed after every packageSize input items, counted before the
+                    // empty-name filter, so a batch can hold fewer than packageSize rows. If
+                    // packageSize is zero or negative this test never matches and everything is
+                    // sent in one final write.
+                    if (nLineNo == packageSize)
                     {
                         bulkCopy.WriteToServer(dt);
                         nLineNo = 0;
@@ -173,18 +174,18 @@ namespace BrivoRia.BusinessLayer.Services
         /// <summary>
         /// Saves the import fields.
         /// </summary>
-        /// <param name="d">The d.</param>
-        /// <param name="f">The f.</param>
-        public void SaveImportFields(List<ImportField> d, Guid f)
+        /// <param name="fields">The fields.</param>
+        /// <param name="dataSetId">The data set id.</param>
+        public void SaveImportFields(List<ImportField> fields, Guid dataSetId)
         {
             // Every field is inserted with a new row and nothing is deduplicated, so saving the
             // same UIds twice conflicts on Id when SubmitChanges runs.
-            foreach (var item in d)
+            foreach (var item in fields)
             {
                 DataContext.ProductItem_ImportFields.InsertOnSubmit(new ProductItem_ImportField
                 {
                     Id = item.UId,
-                    DataSetId = f,
+                    DataSetId = dataSetId,
                     FieldName = item.FieldName,
                     IsTitlePart = item.TitleForRawMatching,
                     IsAttributesPart = item.AttributesForRawMatching,
@@ -202,12 +203,12 @@ namespace BrivoRia.BusinessLayer.Services
         /// <summary>
         /// Saves the raw data parts.
         /// </summary>
-        /// <param name="d">The d.</param>
-        /// <param name="f">The f.</param>
-        /// <param name="o">The o.</param>
-        public void SaveRawDataParts(List<RawData> d, DoProgressStep f, Int32 o)
+        /// <param name="rawDatas">The raw datas.</param>
+        /// <param name="doProgressStep">The do progress step.</param>
+        /// <param name="packageSize">The package size.</param>
+        public void SaveRawDataParts(List<RawData> rawDatas, DoProgressStep doProgressStep, Int32 packageSize)
         {
-            if ((d == null) || (d.Count == 0))
+            if ((rawDatas == null) || (rawDatas.Count == 0))
                 return;
 
             // create table:
@@ -217,7 +218,7 @@ namespace BrivoRia.BusinessLayer.Services
             dt.Columns.Add(new DataColumn("Data", typeof(string)));
 
             if (log.IsDebugEnabled)
-                log.DebugFormat(@"Number of produce item being processed - {0}", d.Count());
+                log.DebugFormat(@"Number of produce item being processed - {0}", rawDatas.Count());
 
             // fill table:
             using (var bulkCopy = new SqlBulkCopy(Session.Current.Connection.ConnectionString))
@@ -231,9 +232,9 @@ namespace BrivoRia.BusinessLayer.Services
 
                 Int32 nLineNo = 0;
 
-                for (Int32 i = 0; i < d.Count; i++)
+                for (Int32 i = 0; i < rawDatas.Count; i++)
                 {
-                    var rd = d[i];
+                    var rd = rawDatas[i];
 
                     // One row goes out for each imported column of the item, keyed by the field's
                     // UId, so those UIds must match the ids stored by SaveImportFields.
@@ -253,9 +254,9 @@ namespace BrivoRia.BusinessLayer.Services
                         }
 
                         // The count here is per field value, not per item: 3 items with 4 columns
-                        // each give 12, so with o = 5 the rows go out in writes of 5, 5 and 2, and
-                        // values of skipped items still count.
-                        if (nLineNo == o)
+                        // each give 12, so with packageSize = 5 the rows go out in writes of 5, 5
+                        // and 2, and values of skipped items still count.
+                        if (nLineNo == packageSize)
                         {
                             bulkCopy.WriteToServer(dt);
                             nLineNo = 0;

@@ -22,11 +22,11 @@ namespace BrivoRia.BusinessLayer.Services
         /// <summary>
         /// Обновление данных о источнике
         /// </summary>
-        public void UpdateSource(BrivoRia.Core.Entities.Data.DataSet d)
+        public void UpdateSource(BrivoRia.Core.Entities.Data.DataSet dataSet)
         {
                  // Only caption, description and row count are written, in one batch update
                  // filtered by Id; other columns are left as stored.
-                 DataContext.DataSets.UpdateBatch(DataContext.DataSets.Where(l => l.Id == d.Id), l => new BrivoRia.Storage.MsSqlStorage.DataSet {DataSetCaption = d.DataSetCaption, DataSetDescription = d.DataSetDescription,  DataSetRows = d.DataSetRows });
+                 DataContext.DataSets.UpdateBatch(DataContext.DataSets.Where(l => l.Id == dataSet.Id), l => new BrivoRia.Storage.MsSqlStorage.DataSet {DataSetCaption = dataSet.DataSetCaption, DataSetDescription = dataSet.DataSetDescription,  DataSetRows = dataSet.DataSetRows });
               DataContext.SubmitChanges();
         }
 
