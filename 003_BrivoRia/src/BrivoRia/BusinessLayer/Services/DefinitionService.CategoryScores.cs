@@ -22,7 +22,7 @@ namespace BrivoRia.BusinessLayer.Services
 		/// Sends the whole batch in one stored procedure call as a table-valued parameter, scoped
 		/// to the current project and rule hash.
 		/// </summary>
-		public void UpdateCategoryScoreForItems(List<RawData> d)
+		public void UpdateCategoryScoreForItems(List<RawData> updateRows)
 		{
 			using (SqlCommand command = new SqlCommand("[dbo].[sp_UpdateCategoryScoreForItems]", (SqlConnection)DataContext.Connection))
 			{
@@ -50,9 +50,9 @@ namespace BrivoRia.BusinessLayer.Services
 				{
 					// On an empty list this index throws, the outer catch swallows it, and an
 					// empty table is still sent.
-					sourceId = d[0].SourceId;
+					sourceId = updateRows[0].SourceId;
 
-					foreach (RawData def in d)
+					foreach (RawData def in updateRows)
 					{
 						rw = dt.NewRow();
 						rw["ProductItemID"] = def.ProductItemId;

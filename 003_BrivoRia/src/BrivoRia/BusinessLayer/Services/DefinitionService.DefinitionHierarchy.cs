@@ -22,7 +22,7 @@ namespace BrivoRia.BusinessLayer.Services
     /// Builds a tree under a synthetic "Root" node with one path per distinct set of category
     /// values found among the standard's items.
     /// </summary>
-    public HierarchyTreeListItem GetDefinitionHierarchyForStandard(Guid d)
+    public HierarchyTreeListItem GetDefinitionHierarchyForStandard(Guid standardId)
     {
       var itemCategories = new Dictionary<Guid, List<ItemCategoryInfo>>();
 
@@ -31,7 +31,7 @@ namespace BrivoRia.BusinessLayer.Services
       var uniqueColumnValuesPerLevel = new Dictionary<int, Dictionary<int, string>>();
       foreach (
         var item in
-          DataContext.OutputStandardColumns.Where(osc => osc.OutputStandardId == d && osc.ColumnName.StartsWith("ItemCategory_"))
+          DataContext.OutputStandardColumns.Where(osc => osc.OutputStandardId == standardId && osc.ColumnName.StartsWith("ItemCategory_"))
             .Select(osc => new ItemCategoryInfo(osc.ProductItemId, osc.ColumnName, osc.ColumnValue)))
       {
         if (!itemCategories.ContainsKey(item.ProductItemId))
@@ -103,9 +103,9 @@ namespace BrivoRia.BusinessLayer.Services
       return root;
     }
 
-    public HierarchyTreeListItem GetHierarchyForDefinition(Guid? d)
+    public HierarchyTreeListItem GetHierarchyForDefinition(Guid? definitionId)
     {
-      var list = DataContext.GetHierarchyForDefinition(Session.Current.CurrentProject.Id, d)
+      var list = DataContext.GetHierarchyForDefinition(Session.Current.CurrentProject.Id, definitionId)
         .Select(h =>
           new HierarchyTreeListItem
           {
@@ -135,9 +135,9 @@ namespace BrivoRia.BusinessLayer.Services
       return list.SingleOrDefault(fs => fs.Children == null || fs.Children.Count == 0) ;
     }
 
-    public List<DefinitionNode> GetChildHierarchyForDefinition(Guid? d)
+    public List<DefinitionNode> GetChildHierarchyForDefinition(Guid? definitionId)
     {
-      var list = DataContext.GetChildHierarchyForDefinition(Session.Current.CurrentProject.Id, d)
+      var list = DataContext.GetChildHierarchyForDefinition(Session.Current.CurrentProject.Id, definitionId)
         .Select(h => new DefinitionNode(h.DefinitionName) { DbId = h.DefinitionId ?? Guid.Empty, DbParentNodeId = h.ParentId }).ToList();
 
       foreach (var node in list)
@@ -158,7 +158,7 @@ namespace BrivoRia.BusinessLayer.Services
       return list;
     }
 
-    public void AddFormatDefinition(Guid d, IEnumerable<Guid> f, bool o, bool p)
+    public void AddFormatDefinition(Guid formatId, IEnumerable<Guid> definitionsId, bool allDefinitions, bool checkedDefinition)
     {
       using (var sp = new SqlCommand())
       {
@@ -169,7 +169,7 @@ namespace BrivoRia.BusinessLayer.Services
         var dtbl = new DataTable();
         dtbl.Columns.Add(new DataColumn("DefinitionID", typeof(Guid)));
 
-        foreach (Guid l in f)
+        foreach (Guid l in definitionsId)
         {
           DataRow dr = dtbl.NewRow();
           dr["DefinitionID"] = l;
@@ -183,10 +183,10 @@ namespace BrivoRia.BusinessLayer.Services
         sDtbl.SqlDbType = SqlDbType.Structured;
         sDtbl.TypeName = "tblUniqueKey";
 
-        sp.Parameters.AddWithValue("@TransformationId", d).SqlDbType = SqlDbType.UniqueIdentifier;
+        sp.Parameters.AddWithValue("@TransformationId", formatId).SqlDbType = SqlDbType.UniqueIdentifier;
         sp.Parameters.AddWithValue("@ProjectID", Session.Current.CurrentProject.Id).SqlDbType = SqlDbType.UniqueIdentifier;
-        sp.Parameters.AddWithValue("@AdoptOriginalName", o).SqlDbType = SqlDbType.Bit;
-        sp.Parameters.AddWithValue("@KeepChild", p).SqlDbType = SqlDbType.Bit;
+        sp.Parameters.AddWithValue("@AdoptOriginalName", allDefinitions).SqlDbType = SqlDbType.Bit;
+        sp.Parameters.AddWithValue("@KeepChild", checkedDefinition).SqlDbType = SqlDbType.Bit;
 
         // The connection is shared with the DataContext, so it is only opened when closed and left
         // open afterwards.
@@ -200,9 +200,9 @@ namespace BrivoRia.BusinessLayer.Services
     /// <summary>
     /// Only rows for the current project are returned.
     /// </summary>
-    public List<Guid> GetSelectedDefinitions(Guid d)
+    public List<Guid> GetSelectedDefinitions(Guid formatId)
     {
-      return DataContext.Format_Definitions.Where(fd => fd.FormatId == d && fd.ProjectId == Session.Current.CurrentProject.Id).Select(fd => fd.DefinitionId).ToList();
+      return DataContext.Format_Definitions.Where(fd => fd.FormatId == formatId && fd.ProjectId == Session.Current.CurrentProject.Id).Select(fd => fd.DefinitionId).ToList();
     }
     #endregion
   }

@@ -13,16 +13,16 @@ namespace BrivoRia.BusinessLayer.Services
 {
     internal sealed partial class DefinitionService : BaseService<Definition, Guid>, IDefinitionService
     {
-        public List<RawData> MarkProcessedProductItems(List<RawData> d)
+        public List<RawData> MarkProcessedProductItems(List<RawData> rawDatas)
         {
-            var guids = d.Select(i => i.ProductItemId);
+            var guids = rawDatas.Select(i => i.ProductItemId);
 
             var rd = new List<RawData>();
             // View rows are keyed by ProductItemId, so a duplicate id in the view makes
             // ToDictionary throw. The guids sequence is evaluated inside this query.
             var q = DataContext.vwItemDefinitions.Where(id => guids.Contains(id.ProductItemId)).Select(r => BasicConverter<RawData>.Convert(r)).ToDictionary(s => s.ProductItemId);
             // The result keeps the input order and drops items that have no stored definition row.
-            foreach (var r in d)
+            foreach (var r in rawDatas)
             {
                 RawData url;
                 if (q.TryGetValue(r.ProductItemId, out url))
@@ -37,17 +37,17 @@ namespace BrivoRia.BusinessLayer.Services
                 }
             }
             if (log.IsDebugEnabled)
-                log.DebugFormat("{0} items loaded with actual definition data", d.Count(pi => pi.IsDefinitionActual));
+                log.DebugFormat("{0} items loaded with actual definition data", rawDatas.Count(pi => pi.IsDefinitionActual));
 
             return rd;
         }
 
-        public void UpdateDefinitionCalculationFields(Guid d)
+        public void UpdateDefinitionCalculationFields(Guid projectId)
         {
-            DataContext.UpdateDefinitionCalculationFields(d);
+            DataContext.UpdateDefinitionCalculationFields(projectId);
         }
 
-        public void NormalizeHierarchy(Guid d)
+        public void NormalizeHierarchy(Guid propertyId)
         {
             var t = DataContext.CommandTimeout;
             try
@@ -56,7 +56,7 @@ namespace BrivoRia.BusinessLayer.Services
                 // block puts back the earlier value so the shared context keeps its normal
                 // timeout.
                 DataContext.CommandTimeout = 3600;
-                DataContext.NormalizeHierarhy(d, null);
+                DataContext.NormalizeHierarhy(propertyId, null);
             }
             finally
             {
@@ -64,18 +64,18 @@ namespace BrivoRia.BusinessLayer.Services
             }
         }
 
-        public void NormalizeHierarchy(Guid? d, Guid f)
+        public void NormalizeHierarchy(Guid? definitionId, Guid propertyId)
         {
             var s = DataContext.CommandTimeout;
             try
             {
                 DataContext.CommandTimeout = 3600;
                 // Guid.Empty means no definition and is passed to the procedure as null.
-                if (d == Guid.Empty) d = null;
+                if (definitionId == Guid.Empty) definitionId = null;
 
-                // The procedure takes f first and d second, the reverse of this method's
-                // parameters.
-                DataContext.NormalizeHierarhy(f, d);
+                // The procedure takes propertyId first and definitionId second, the reverse of
+                // this method's parameters.
+                DataContext.NormalizeHierarhy(propertyId, definitionId);
             }
             finally
             {
@@ -83,49 +83,49 @@ namespace BrivoRia.BusinessLayer.Services
             }
         }
 
-        public void NormalizeInheritance(Guid d, Guid f)
+        public void NormalizeInheritance(Guid definitionId, Guid propertyId)
         {
-            DataContext.NormalizeInheritance(f, d);
+            DataContext.NormalizeInheritance(propertyId, definitionId);
         }
 
-        public void SetPrefferedDefinition(Guid d, Guid? f)
+        public void SetPrefferedDefinition(Guid productItemId, Guid? definitionId)
         {
             // Guid.Empty clears the preferred definition, the same as null.
-            if (f == Guid.Empty) f = null;
-            DataContext.SetPrefferedDefinition(d, f);
+            if (definitionId == Guid.Empty) definitionId = null;
+            DataContext.SetPrefferedDefinition(productItemId, definitionId);
         }
 
-        public void RemovePrefferedDefinition(Guid d)
+        public void RemovePrefferedDefinition(Guid productItemId)
         {
-            SetPrefferedDefinition(d, null);
+            SetPrefferedDefinition(productItemId, null);
         }
 
         /// <summary>
         /// Удаляет все дефиницинии
         /// </summary>
-        public void DeleteAllDefinitions(Guid d)
+        public void DeleteAllDefinitions(Guid projectId)
         {
             // A separate context is used, so the one-hour timeout never touches the shared
             // DataContext. It is disposed when the call ends.
             using (var dataContext = new DMDataContext(Session.Current.Connection.ConnectionString))
             {
                 dataContext.CommandTimeout = 3600;
-                dataContext.DeleteAllDefinitions(d);
+                dataContext.DeleteAllDefinitions(projectId);
             }
         }
 
         /// <summary>
         /// Обновить записи логирования
         /// </summary>
-        public void UpdateMatchingLog(int d, int f, int o)
+        public void UpdateMatchingLog(int window, int itemCount, int matchCount)
         {
-            DataContext.UpdateMatchingLog(d, f, o, Session.Current.CurrentProject.Id);
+            DataContext.UpdateMatchingLog(window, itemCount, matchCount, Session.Current.CurrentProject.Id);
         }
 
         /// <summary>
         /// Обновить записи логирования
         /// </summary>
-        public void UpdateMatchingLogForDataSource(DateTime d, Guid f, Dictionary<Guid, ProcessedStatistic> o)
+        public void UpdateMatchingLogForDataSource(DateTime recordingTime, Guid dataSetId, Dictionary<Guid, ProcessedStatistic> processedStatistic)
         {
             var ns = new Dictionary<Guid, string>();
             //словарь имен источников данных
@@ -133,22 +133,23 @@ namespace BrivoRia.BusinessLayer.Services
             {
                 ns.Add(ds.Id, ds.Name);
             }
-            // Mapping the empty key to an empty name lets f be Guid.Empty. Any other f must be a
-            // definition of the current project, or the ns lookup throws KeyNotFoundException.
+            // Mapping the empty key to an empty name lets dataSetId be Guid.Empty. Any other
+            // dataSetId must be a definition of the current project, or the ns lookup throws
+            // KeyNotFoundException.
             ns.Add(Guid.Empty, string.Empty);
 
-            var ml = o.Select(ms => new MatchingLog
+            var ml = processedStatistic.Select(ms => new MatchingLog
             {
-                Checkdate = d,
+                Checkdate = recordingTime,
                 Checkuser = Session.Current.User.Id,
-                DataSourceId = f,
+                DataSourceId = dataSetId,
                 DefinitionId = ms.Key,
                 ProjectId = Session.Current.CurrentProject.Id,
                 IsProcessed = ms.Value.Processed,
                 ItemCount = ms.Value.Count,
                 MatchCount = ms.Value.MatchedCount,
                 Window = ms.Value.Window,
-                DataSourceName = ns[f],
+                DataSourceName = ns[dataSetId],
                 DefinitionName = ms.Key == Guid.Empty ? string.Empty : ns[ms.Key],
                 IsDouble = ms.Value.IsDouble,
                 MIWindow = ms.Value.MIWindow
