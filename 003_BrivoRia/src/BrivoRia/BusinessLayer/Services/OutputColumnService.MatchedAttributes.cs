@@ -18,36 +18,36 @@ namespace BrivoRia.BusinessLayer.Services
         #region [ Bussiness methods ]
 
         /// <summary>
-        /// Replaces the stored item and attribute rows for every key in d. The optional callback
+        /// Replaces the stored item and attribute rows for every key in data. The optional callback
         /// runs after each of the three stages; its return value is ignored.
         /// </summary>
-        public void SaveMatchedAttributes(Dictionary<RawData, DataTable> d, Func<bool> f = null)
+        public void SaveMatchedAttributes(Dictionary<RawData, DataTable> data, Func<bool> doProgressStep = null)
         {
-            if (d == null)
+            if (data == null)
                 return;
 
-            List<Guid> listPid = d.Keys.Select(p => p.ProductItemId).ToList();
+            List<Guid> listPid = data.Keys.Select(p => p.ProductItemId).ToList();
             // Existing rows for these product items are deleted first, so saving the same items
             // again does not leave duplicate rows.
             DeleteByIds(listPid);
 
-            if (f != null)
-                f();
+            if (doProgressStep != null)
+                doProgressStep();
             
-            BuildRawDataTable(d);
+            BuildRawDataTable(data);
 
-            if (f != null)
-                f();
+            if (doProgressStep != null)
+                doProgressStep();
 
             // Item rows are written before attribute rows, because each attribute row carries its
             // item's RawData Id in ProductItemDataId.
-            BuildDataSetColumnTable(d);
+            BuildDataSetColumnTable(data);
 
-            if (f != null)
-                f();
+            if (doProgressStep != null)
+                doProgressStep();
         }
 
-        private void BuildRawDataTable(Dictionary<RawData, DataTable> d)
+        private void BuildRawDataTable(Dictionary<RawData, DataTable> data)
         {
             var dt = new DataTable("ProductItem_Data");
             dt.Columns.Add(new DataColumn("Id", typeof (Guid))); 
@@ -55,10 +55,10 @@ namespace BrivoRia.BusinessLayer.Services
             dt.Columns.Add(new DataColumn("ProductItemId", typeof(Guid))); 
             dt.Columns.Add(new DataColumn("UserName", typeof(string)));
 
-            BulkWriteTable(d, dt);
+            BulkWriteTable(data, dt);
         }
 
-        private void BuildDataSetColumnTable(Dictionary<RawData, DataTable> d)
+        private void BuildDataSetColumnTable(Dictionary<RawData, DataTable> data)
         {
             DataTable dt = new DataTable("ProductItem_DataColumn"); 
             dt.Columns.Add(new DataColumn("Id", typeof(System.Guid)));
@@ -66,10 +66,10 @@ namespace BrivoRia.BusinessLayer.Services
             dt.Columns.Add(new DataColumn("ColumnName", typeof(string)));
             dt.Columns.Add(new DataColumn("ColumnValue", typeof(string)));
 
-            BulkWriteTable(d, dt);
+            BulkWriteTable(data, dt);
         }
 
-            private static void BulkWriteTable(Dictionary<RawData, DataTable> d, DataTable dt)
+            private static void BulkWriteTable(Dictionary<RawData, DataTable> data, DataTable dt)
             {
                 // SqlBulkCopy opens its own connection from the session's connection string rather
                 // than using the data context.
@@ -88,7 +88,7 @@ namespace BrivoRia.BusinessLayer.Services
 
                     counter = 0;
                     //foreach (rawData, data pair)
-                    foreach (var pair in d)
+                    foreach (var pair in data)
                     {
                         FillTableRows(dt, pair, ref counter);
 
@@ -113,17 +113,17 @@ namespace BrivoRia.BusinessLayer.Services
 
 
 
-        private static void FillTableRows(DataTable tempDataTable, KeyValuePair<RawData, DataTable> ta, ref int i)
+        private static void FillTableRows(DataTable tempDataTable, KeyValuePair<RawData, DataTable> pair, ref int counter)
         {
             DataRow itemRow;
-            var rd = ta.Key;
+            var rd = pair.Key;
 
             // The table name decides which rows are produced, so it must match the names set in
             // BuildRawDataTable and BuildDataSetColumnTable.
             if (tempDataTable.TableName == "ProductItem_Data")
             {
                 itemRow = tempDataTable.NewRow();
-                i++;
+                counter++;
 
                 itemRow["Id"] = rd.Id;
                 itemRow["Data"] = rd.Data;
@@ -134,7 +134,7 @@ namespace BrivoRia.BusinessLayer.Services
             }
             else if (tempDataTable.TableName == "ProductItem_DataColumn")
             {
-                var dt = ta.Value;
+                var dt = pair.Value;
 
                 foreach (DataRow dr in dt.Rows)
                 {
@@ -143,7 +143,7 @@ namespace BrivoRia.BusinessLayer.Services
                         DataRow r = tempDataTable.NewRow();
                         // One attribute row is made for every cell of the value table. For
                         // example, 3 rows by 4 columns gives 12 rows, and the counter rises by 12.
-                        i++;
+                        counter++;
 
                         r["Id"] = Guid.NewGuid();
                         r["ProductItemDataId"] = rd.Id;

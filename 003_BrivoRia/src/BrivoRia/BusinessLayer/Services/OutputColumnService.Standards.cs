@@ -16,17 +16,17 @@ namespace BrivoRia.BusinessLayer.Services
 
         #region IOutputColumnService Members
 
-        public void DeleteStandard(Guid d)
+        public void DeleteStandard(Guid standardId)
         {
             // Filtering on the current project means an id from another project deletes nothing.
-            DataContext.OutputStandards.DeleteBatch(o => o.ProjectId == Session.Current.CurrentProject.Id && o.Id == d);
+            DataContext.OutputStandards.DeleteBatch(o => o.ProjectId == Session.Current.CurrentProject.Id && o.Id == standardId);
         }
 
-        public OutputTable GetStandardizationList(Guid d)
+        public OutputTable GetStandardizationList(Guid standardId)
         {
             var standardColumns = (from aa in DataContext.OutputStandards
                 join bb in DataContext.OutputStandardColumns on aa.Id equals bb.OutputStandardId
-                where aa.Id == d && aa.ProjectId == Session.Current.CurrentProject.Id
+                where aa.Id == standardId && aa.ProjectId == Session.Current.CurrentProject.Id
                 select new {outputStandard = aa, outputStandardColumn = bb}).OrderBy(o => o.outputStandardColumn.Id).Select(g => new {g.outputStandardColumn.ProductItemId, g.outputStandardColumn.ColumnName, g.outputStandardColumn.ColumnValue}).ToList();
 
             // With no matching columns the table and counts come back empty.
