@@ -54,9 +54,9 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
         {
             return _settings;
         }
-        private void Settings(GenerateSettings d)
+        private void Settings(GenerateSettings settings)
         {
-            _settings = d;
+            _settings = settings;
         }
         /// <summary>
         /// Add new created regexp for using to manage match objects
@@ -1113,9 +1113,9 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
         /// Returns true when the item's name appears in the not-compatible-with-word-boundary list.
         /// The match is by name only.
         /// </summary>
-        private bool IsCompatibleForWordBoundary(RegexpItem d)
+        private bool IsCompatibleForWordBoundary(RegexpItem item)
         {
-            return _regexBaseCollection.GetNotCompatibleWordBoundary().Select(f => f.Name).Contains(d.Name);
+            return _regexBaseCollection.GetNotCompatibleWordBoundary().Select(f => f.Name).Contains(item.Name);
         }
 
         #endregion
