@@ -935,7 +935,7 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
                                     {
                                         AddElementForRelationIfPossible(Settings().Regex.BetweenBorderRegexName, currentRegexpPattern, newRegexps, usedItems, ref nameIndex);
                                     }
-                                    else if (usedItems.Values.Any(d => this.IsCompatibleForWordBoundary(d)))
+                                    else if (usedItems.Values.Any(d => this.IsNotCompatibleForWordBoundary(d)))
                                     {
                                         if (!IsComplexPattern(currentRegexpPattern))
                                         {
@@ -1113,7 +1113,7 @@ namespace BrivoRia.BusinessLayer.RegularExpression.Generator
         /// Returns true when the item's name appears in the not-compatible-with-word-boundary list.
         /// The match is by name only.
         /// </summary>
-        private bool IsCompatibleForWordBoundary(RegexpItem item)
+        private bool IsNotCompatibleForWordBoundary(RegexpItem item)
         {
             return _regexBaseCollection.GetNotCompatibleWordBoundary().Select(f => f.Name).Contains(item.Name);
         }
