@@ -141,14 +141,14 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
 				#region check type for attributes
 				for (short j = 0; j < this.columnsForAttributes.Count; j++)
 				{
-					object obj1 = this.inputDataTable.Rows[i][this.columnsForAttributes[j]];
-					if (obj1 != null)
+					object cellValue = this.inputDataTable.Rows[i][this.columnsForAttributes[j]];
+					if (cellValue != null)
 					{
-						string s1 = obj1.ToString();
-						if (!string.IsNullOrWhiteSpace(s1))
+						string cellText = cellValue.ToString();
+						if (!string.IsNullOrWhiteSpace(cellText))
 						{
 							double trash;
-							if (DoubleHelper.TryParse(s1, out trash))
+							if (DoubleHelper.TryParse(cellText, out trash))
 							{
 								typedValuesCount[j]++;
 							}
@@ -163,13 +163,13 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
 				List<string> imp_Collumn_Values = new List<string>();
 				for (int j = 0; j < listImpColumns.Count; j++)
 				{
-					object obj1 = this.inputDataTable.Rows[i][this.importantColumnsForCategorisation[listImpColumns[j]]];
-					if (obj1 != null)
+					object cellValue = this.inputDataTable.Rows[i][this.importantColumnsForCategorisation[listImpColumns[j]]];
+					if (cellValue != null)
 					{
-						string s1 = obj1.ToString();
-						if (!string.IsNullOrWhiteSpace(s1))
+						string cellText = cellValue.ToString();
+						if (!string.IsNullOrWhiteSpace(cellText))
 						{
-							imp_Collumn_Values.Add(s1.Trim());
+							imp_Collumn_Values.Add(cellText.Trim());
 						}
 					}
 				}
