@@ -733,8 +733,7 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
 						}
 						else
 						{
-							string str2 = rowStringValue[secVal.Key][attribute.ColumnNumber];
-							rrow[columnNo] = str2;
+							rrow[columnNo] = rowStringValue[secVal.Key][attribute.ColumnNumber];
 						}
 						columnNo++;
 					}
@@ -773,8 +772,7 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
 							}
 							else
 							{
-								string str2 = rowStringValue[row2.Key][attribute.ColumnNumber];
-								row[columnNo] = str2;
+								row[columnNo] = rowStringValue[row2.Key][attribute.ColumnNumber];
 							}
 							columnNo++;
 						}
