@@ -15,7 +15,7 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
         private static string Soundexx(string p_string)
         {
             StringBuilder sb = new StringBuilder();
-            bool flag = false;
+            bool lastWasHOrW = false;
 
             // Remove all non-alphabetic characters.
             p_string = Regex.Replace(p_string == null ? string.Empty : p_string.ToUpper(), "[^A-Z]", string.Empty);
@@ -33,15 +33,15 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
                 // The second letter is skipped when its digit equals the digit of the first
                 // letter.
                 if (i == 1 && c == DaMetaphone(sb[0])) continue;
-                // The flag is set when the last letter appended was H or W; the next digit is then
-                // skipped when it equals the one two places back.
-                if ((sb.Length > 2) && flag && c == sb[sb.Length - 2]) continue;
+                // lastWasHOrW is set when the last letter appended was H or W; the next digit is
+                // then skipped when it equals the one two places back.
+                if ((sb.Length > 2) && lastWasHOrW && c == sb[sb.Length - 2]) continue;
                 // The same digit is never added twice in a row.
                 if (sb.Length > 0 && c == sb[sb.Length - 1]) continue;
 
                 sb.Append(c);
 
-                flag = "HW".Contains(p_string[i]);
+                lastWasHOrW = "HW".Contains(p_string[i]);
             }
 
             // Zero digits are removed after the loop, so letters that map to zero still separate
