@@ -28,11 +28,11 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
 
             for (int i = 1; i < p_string.Length; i++)
             {
-                char c = DaMetaphone(p_string[i]);
+                char c = GetSoundexDigit(p_string[i]);
 
                 // The second letter is skipped when its digit equals the digit of the first
                 // letter.
-                if (i == 1 && c == DaMetaphone(sb[0])) continue;
+                if (i == 1 && c == GetSoundexDigit(sb[0])) continue;
                 // lastWasHOrW is set when the last letter appended was H or W; the next digit is
                 // then skipped when it equals the one two places back.
                 if ((sb.Length > 2) && lastWasHOrW && c == sb[sb.Length - 2]) continue;
@@ -53,7 +53,7 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
                 .Substring(0, 4);
         }
 
-        private static char DaMetaphone(char c)
+        private static char GetSoundexDigit(char c)
         {
             if ("BFPV".Contains(c)) return '1';
             else if ("CGJKQSXZ".Contains(c)) return '2';
