@@ -24,16 +24,16 @@ namespace BrivoRia.BusinessLayer.Services
             // The result keeps the input order and drops items that have no stored definition row.
             foreach (var r in rawDatas)
             {
-                RawData url;
-                if (q.TryGetValue(r.ProductItemId, out url))
+                RawData storedItem;
+                if (q.TryGetValue(r.ProductItemId, out storedItem))
                 {
-                    rd.Add(url);
+                    rd.Add(storedItem);
                     // Hierarchy, categories and match lists are taken from the incoming item and
                     // replace the values loaded from the view.
-                    url.Hierarchy = r.Hierarchy;
-                    url.RawCategories = r.RawCategories;
-                    url.AllMatches = r.AllMatches;
-                    url.AppliedMatches = r.AppliedMatches;
+                    storedItem.Hierarchy = r.Hierarchy;
+                    storedItem.RawCategories = r.RawCategories;
+                    storedItem.AllMatches = r.AllMatches;
+                    storedItem.AppliedMatches = r.AppliedMatches;
                 }
             }
             if (log.IsDebugEnabled)
@@ -49,7 +49,7 @@ namespace BrivoRia.BusinessLayer.Services
 
         public void NormalizeHierarchy(Guid propertyId)
         {
-            var t = DataContext.CommandTimeout;
+            var commandTimeout = DataContext.CommandTimeout;
             try
             {
                 // The procedure may run long, so the timeout is raised to one hour. The finally
@@ -60,13 +60,13 @@ namespace BrivoRia.BusinessLayer.Services
             }
             finally
             {
-                DataContext.CommandTimeout = t;
+                DataContext.CommandTimeout = commandTimeout;
             }
         }
 
         public void NormalizeHierarchy(Guid? definitionId, Guid propertyId)
         {
-            var s = DataContext.CommandTimeout;
+            var commandTimeout = DataContext.CommandTimeout;
             try
             {
                 DataContext.CommandTimeout = 3600;
@@ -79,7 +79,7 @@ namespace BrivoRia.BusinessLayer.Services
             }
             finally
             {
-                DataContext.CommandTimeout = s;
+                DataContext.CommandTimeout = commandTimeout;
             }
         }
 
