@@ -154,10 +154,9 @@ namespace BrivoRia.BusinessLayer.Services
                 {
                     RuleHash = DataContext.ProjectStates.Where(ps => ps.ProjectID == CurrentProjectId).Select(ps => ps.RuleHash).FirstOrDefault();
                 }
-                string RuleHash1 = RuleHash;
 
                 cmd.Parameters.AddWithValue("@projectID", CurrentProjectId).SqlDbType = System.Data.SqlDbType.UniqueIdentifier;
-                cmd.Parameters.AddWithValue("@ruleHash", RuleHash1).SqlDbType = System.Data.SqlDbType.VarChar;
+                cmd.Parameters.AddWithValue("@ruleHash", RuleHash).SqlDbType = System.Data.SqlDbType.VarChar;
                 // The minimum score is narrowed to short to match the SmallInt parameter.
                 cmd.Parameters.AddWithValue("@minimumHarmonizationScore", (short)AnalyseSettings.Current.MinimumHarmonizationScore).SqlDbType = System.Data.SqlDbType.SmallInt;
                 cmd.Parameters.AddWithValue("@dataSetIDs", table).SqlDbType = System.Data.SqlDbType.Structured;
