@@ -174,7 +174,7 @@ namespace BrivoRia.BusinessLayer.Services
                 int CountGoodScore = 0;
                 int CountMIGoodScore = 0;
                 int CountHarmonizationProduct = 0;
-                int CountProcessed1 = 0; 
+                int CountProcessedAll = 0; 
                 using (SqlDataReader reader = cmd.ExecuteReader())
                 {
                     // With no row read, every count stays 0.
@@ -186,10 +186,10 @@ namespace BrivoRia.BusinessLayer.Services
                         CountGoodScore = reader["CountGoodScore"] != System.DBNull.Value ? (int)reader["CountGoodScore"] : 0;
                         CountMIGoodScore = reader["CountMIGoodScore"] != System.DBNull.Value ? (int)reader["CountMIGoodScore"] : 0;
                         CountHarmonizationProduct = reader["CountHarmonizationProduct"] != System.DBNull.Value ? (int)reader["CountHarmonizationProduct"] : 0;
-                        CountProcessed1 = reader["CountProcessed_All"] != System.DBNull.Value ? (int)reader["CountProcessed_All"] : 0;
+                        CountProcessedAll = reader["CountProcessed_All"] != System.DBNull.Value ? (int)reader["CountProcessed_All"] : 0;
                     }
                 }
-                return new ProcessedStatistic(TotalCount,CountProcessed, CountGoodScore, CountMIGoodScore, CountHarmonizationProduct, CountProcessed1);
+                return new ProcessedStatistic(TotalCount,CountProcessed, CountGoodScore, CountMIGoodScore, CountHarmonizationProduct, CountProcessedAll);
             }
         }
 
