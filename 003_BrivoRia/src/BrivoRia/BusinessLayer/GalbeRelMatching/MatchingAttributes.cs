@@ -87,7 +87,7 @@ namespace BrivoRia.BusinessLayer.GalbeRelMatching
             {
                 if (index >= 0 && index < this.attributes.Count)
                 {
-                    this.attributes[index] = (MatchingAttribute)value;
+                    this.attributes[index] = value;
                 }
             }
         }
