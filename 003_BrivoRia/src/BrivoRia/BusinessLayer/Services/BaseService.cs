@@ -341,7 +341,7 @@ namespace BrivoRia.BusinessLayer.Services
                 var gtType = dataContext.GetTable(typeof(TBusinessType));
                 // The Select is deferred, so Count, Any and the loop below each re-enumerate the
                 // mapping and build fresh PrimaryKey objects.
-                var keyFieldInformations = ((System.Data.Linq.Mapping.MetaTable)(gtType.Context.Mapping.GetTable(typeof(TBusinessType)))).RowType.DataMembers.Where(d => d.IsPrimaryKey).Select(d =>
+                var keyFieldInformations = gtType.Context.Mapping.GetTable(typeof(TBusinessType)).RowType.DataMembers.Where(d => d.IsPrimaryKey).Select(d =>
                 {
                     var primaryKeyItem = new PrimaryKey();
                     primaryKeyItem.SetMappedName(d.MappedName);
