@@ -39,8 +39,7 @@ namespace Records
             // Only the Admin role is allowed here. This is narrower than the other rule
             // readers.
             CheckAccess(new UserRoles[1] { UserRoles.Admin });
-            var ret_ = _instance.GetRuleDataByInputIds(definitionIds);
-            return ret_;
+            return _instance.GetRuleDataByInputIds(definitionIds);
         }
 
         public void FillRulesForColumns(System.Guid definitionId, Dictionary<string, BrivoRia.Storage.Entities.Column2Output> allColumns, Dictionary<System.Guid, List<BrivoRia.Storage.Entities.Column2Output>> rules, Dictionary<System.Guid, List<BrivoRia.Storage.Entities.Column2Output>> outputs)
@@ -114,15 +113,13 @@ namespace Records
         public List<BrivoRia.Storage.MsSqlStorage.Rule> GetRulesByPropertyAndDefinition(System.Guid propId, System.Guid defId)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
-            var ret_ = _instance.GetRulesByPropertyAndDefinition(propId, defId);
-            return ret_;
+            return _instance.GetRulesByPropertyAndDefinition(propId, defId);
         }
 
         public List<BrivoRia.Storage.MsSqlStorage.Rule> GetRulesByPropertyDefinitionInputIdAndType(System.Guid propertyId, System.Guid inputId, System.Guid definitionId, BrivoRia.Core.Common.InputTypes type)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User });
-            var ret_ = _instance.GetRulesByPropertyDefinitionInputIdAndType(propertyId, inputId, definitionId, type);
-            return ret_;
+            return _instance.GetRulesByPropertyDefinitionInputIdAndType(propertyId, inputId, definitionId, type);
         }
 
         /// <summary>
@@ -141,15 +138,13 @@ namespace Records
         public List<StandardizationRule> GetRegexpRules(System.Nullable<System.Guid> propertyId = default(System.Nullable<System.Guid>))
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.GetRegexpStandardizationRules(propertyId);
-            return ret_;
+            return _instance.GetRegexpStandardizationRules(propertyId);
         }
 
         public List<StandardizationRule> GetExactRules(System.Nullable<System.Guid> propertyId = default(System.Nullable<System.Guid>))
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.GetOrderedStandardizationRules(propertyId);
-            return ret_;
+            return _instance.GetOrderedStandardizationRules(propertyId);
         }
 
         /// <summary>
@@ -158,57 +153,49 @@ namespace Records
         public List<StandardizationRule> GetSpecialRules(List<System.Guid> propertyIds = null)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.GetSpecialRules(propertyIds);
-            return ret_;
+            return _instance.GetSpecialRules(propertyIds);
         }
 
         public List<StandardizationRule> GetSpecialRulesForFormat(System.Nullable<System.Guid> propertyId)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.GetProjectStandardizationRules(propertyId);
-            return ret_;
+            return _instance.GetProjectStandardizationRules(propertyId);
         }
 
         public List<StandardizationRule> GetExactRulesForStandardization(System.Nullable<System.Guid> definitionId, bool includeHierarchy)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.GetRulesByDefinitionAndFlag(definitionId, includeHierarchy);
-            return ret_;
+            return _instance.GetRulesByDefinitionAndFlag(definitionId, includeHierarchy);
         }
 
         public List<StandardizationRule> GetExactRulesForApproval(List<System.Guid> definitionIds)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.GetRulesForDefinitions(definitionIds);
-            return ret_;
+            return _instance.GetRulesForDefinitions(definitionIds);
         }
 
         public Dictionary<System.String, RulesElementForDictionary> GetRulesDictionary(List<StandardizationRule> rules, Dictionary<System.Guid, CategoryInfo> categories, bool replaceGalbeRel)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.BuildRulesDictionary(rules, categories, replaceGalbeRel);
-            return ret_;
+            return _instance.BuildRulesDictionary(rules, categories, replaceGalbeRel);
         }
 
         public List<StandardizationRule> GetRegexpRulesForStandardization(System.Nullable<System.Guid> definitionId, bool includeHierarchy)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.GetRegexpRules(definitionId, includeHierarchy);
-            return ret_;
+            return _instance.GetRegexpRules(definitionId, includeHierarchy);
         }
 
         public List<StandardizationRule> GetRegexpRulesForApproval(List<System.Guid> definitionIds)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            var ret_ = _instance.GetOrderedRulesForDefinitions(definitionIds);
-            return ret_;
+            return _instance.GetOrderedRulesForDefinitions(definitionIds);
         }
 
         public BrivoRia.Storage.MsSqlStorage.Rule GetRule(System.Guid id)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            BrivoRia.Storage.MsSqlStorage.Rule ret_ = _instance.GetById(id);
-            return ret_;
+            return _instance.GetById(id);
         }
 
         public void UpdateRule(BrivoRia.Storage.MsSqlStorage.Rule updatedObject)
@@ -231,8 +218,7 @@ namespace Records
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.Viewer });
             
-            System.Guid ret_ = _instance.Add(objectToAdd);
-            return ret_;
+            return _instance.Add(objectToAdd);
         }
 
         /// <summary>
