@@ -24,22 +24,19 @@ namespace Records
         public MatchingStatisticInfo GetMatchingStatistic()
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            MatchingStatisticInfo ret_ = _instance.GetMatchingStatistic();
-            return ret_;
+            return _instance.GetMatchingStatistic();
         }
 
         public ProjectStatisticInfo GetProjectStatistic()
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            ProjectStatisticInfo ret_ = _instance.GetProjectStatistic();
-            return ret_;
+            return _instance.GetProjectStatistic();
         }
 
         public ApproveStatisticInfo GetApproveStatistic()
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            ApproveStatisticInfo ret_ = _instance.GetApproveStatistic();
-            return ret_;
+            return _instance.GetApproveStatistic();
         }
 
         /// <summary>
@@ -48,15 +45,13 @@ namespace Records
         public PeriodMatchingStatisticInfo GetPeriodMatchingStatistic(List<System.Guid> dataSources, List<System.Guid> definitions, bool getForAllDataSets = false, bool getForAllDefinitions = false)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            PeriodMatchingStatisticInfo ret_ = _instance.GetPeriodMatchingStatistic(dataSources, definitions, getForAllDataSets, getForAllDefinitions);
-            return ret_;
+            return _instance.GetPeriodMatchingStatistic(dataSources, definitions, getForAllDataSets, getForAllDefinitions);
         }
 
         public PeriodApproveStatisticInfo GetPeriodApproveStatistic(bool excludePrevious)
         {
             CheckAccess(new UserRoles[] { UserRoles.Admin, UserRoles.User, UserRoles.Viewer });
-            PeriodApproveStatisticInfo ret_ = _instance.GetPeriodApproveStatistic(excludePrevious);
-            return ret_;
+            return _instance.GetPeriodApproveStatistic(excludePrevious);
         }
 
         public void Dispose()
