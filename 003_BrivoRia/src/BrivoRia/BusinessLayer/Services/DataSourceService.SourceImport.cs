@@ -135,7 +135,7 @@ namespace BrivoRia.BusinessLayer.Services
                         ri["Hyperlink"] = row.Hyperlink;
                         ri["PictureUrl"] = row.PictureLink;
                         ri["IsDefinitionActual"] = false;
-                        ri["Status"] = 0;
+                        ri["Status"] = (int)ApproveStatus.New;
                         ri["ProjectId"] = row.ProjectId;
                         ri["CreateDate"] = row.CreateDate;
                         // Order holds the item's 1-based position in the whole input, counting
