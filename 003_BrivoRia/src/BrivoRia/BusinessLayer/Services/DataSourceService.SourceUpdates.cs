@@ -128,23 +128,23 @@ namespace BrivoRia.BusinessLayer.Services
             {
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 cmd.CommandTimeout = DataContext.CommandTimeout;
-                DataTable table = new DataTable();
+                DataTable dataSetIdsTable = new DataTable();
                 // Both table-valued parameters carry one Guid column named "Id"; an empty list
                 // still sends an empty table rather than null.
-                table.Columns.Add(new DataColumn("Id", typeof(Guid)));
+                dataSetIdsTable.Columns.Add(new DataColumn("Id", typeof(Guid)));
                 foreach(Guid Id in dataSetIDs)
                 {
-                    DataRow r = table.NewRow();
+                    DataRow r = dataSetIdsTable.NewRow();
                     r["Id"] = Id;
-                    table.Rows.Add(r);
+                    dataSetIdsTable.Rows.Add(r);
                 }
-                DataTable table1 = new DataTable();
-                table1.Columns.Add(new DataColumn("Id", typeof(Guid)));
+                DataTable definitionIdsTable = new DataTable();
+                definitionIdsTable.Columns.Add(new DataColumn("Id", typeof(Guid)));
                 foreach (Guid Id in definitionIDs)
                 {
-                    DataRow r = table1.NewRow();
+                    DataRow r = definitionIdsTable.NewRow();
                     r["Id"] = Id;
-                    table1.Rows.Add(r);
+                    definitionIdsTable.Rows.Add(r);
                 }
                 Guid CurrentProjectId = Session.Current.CurrentProject.Id;
                 string RuleHash = Session.Current.RuleHash;
@@ -159,8 +159,8 @@ namespace BrivoRia.BusinessLayer.Services
                 cmd.Parameters.AddWithValue("@ruleHash", RuleHash).SqlDbType = System.Data.SqlDbType.VarChar;
                 // The minimum score is narrowed to short to match the SmallInt parameter.
                 cmd.Parameters.AddWithValue("@minimumHarmonizationScore", (short)AnalyseSettings.Current.MinimumHarmonizationScore).SqlDbType = System.Data.SqlDbType.SmallInt;
-                cmd.Parameters.AddWithValue("@dataSetIDs", table).SqlDbType = System.Data.SqlDbType.Structured;
-                cmd.Parameters.AddWithValue("@definitionIDs", table1).SqlDbType = System.Data.SqlDbType.Structured;
+                cmd.Parameters.AddWithValue("@dataSetIDs", dataSetIdsTable).SqlDbType = System.Data.SqlDbType.Structured;
+                cmd.Parameters.AddWithValue("@definitionIDs", definitionIdsTable).SqlDbType = System.Data.SqlDbType.Structured;
                 cmd.Parameters.AddWithValue("@getForAllDataSets", getForAllDataSets).SqlDbType = System.Data.SqlDbType.Bit;
                 cmd.Parameters.AddWithValue("@getForAllDefinitions", getForAllDefinitions).SqlDbType = System.Data.SqlDbType.Bit;
                 // The connection is opened only when not already open, so the shared connection is
