@@ -36,14 +36,14 @@ namespace BrivoRia.BusinessLayer.Services
 
 			// Only post-audit rules count; a pattern tied to several matching rules appears once
 			// per rule.
-			var items1 =
+			var ruleRegexps =
 				from r in DataContext.Regexps
 				join x in DataContext.Rules
 				on r.Id equals x.InputId
 				where x.Type == (int)BrivoRia.Core.Common.InputTypes.RegularExpression && x.DefinitionId == categoryId && x.PropertyId == propertyId
 				select r;
 
-			foreach (Regexp exp in items1)
+			foreach (Regexp exp in ruleRegexps)
 			{
 				RegexpItem regexpItem = new RegexpItem();
 				regexpItem.Assign(exp);
