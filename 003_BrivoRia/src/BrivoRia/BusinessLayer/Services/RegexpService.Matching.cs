@@ -89,13 +89,13 @@ namespace BrivoRia.BusinessLayer.Services
         #region получить дочернии регулярки и его отношения
         public List<RegularExpression.RegexpRelationItem> GetRelationItems(Guid id)
         {
-            var query1 = DataContext.RegexpRelations;
+            var regexpRelations = DataContext.RegexpRelations;
 
-            var query2 = DataContext.Regexps;
+            var regexps = DataContext.Regexps;
 
-            var query3 =
+            var relationItems =
 
-                from relations in query1.Join(query2, p => p.ChildId, p => (Guid?)p.Id, (one, another) => new { relations = one, regexp = another })
+                from relations in regexpRelations.Join(regexps, p => p.ChildId, p => (Guid?)p.Id, (one, another) => new { relations = one, regexp = another })
                 where relations.relations.ParentId == id && (relations.regexp.ProjectId == null || relations.regexp.ProjectId == Session.Current.CurrentProject.Id)
                 orderby relations.relations.IndexX, relations.relations.IndexY
                 select new RegularExpression.RegexpRelationItem
@@ -110,7 +110,7 @@ namespace BrivoRia.BusinessLayer.Services
                     };
 
             // The query is sent to the database only here.
-            return query3.ToList();
+            return relationItems.ToList();
         }
 
         public Dictionary<Guid, List<RegularExpression.RegexpRelationItem>> LoadRelationsByParentIds(List<Guid> ids)
