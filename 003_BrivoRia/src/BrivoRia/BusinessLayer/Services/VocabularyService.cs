@@ -958,10 +958,10 @@ namespace BrivoRia.BusinessLayer.Services
                 cmd.Connection = con;
                 cmd.CommandText = "sp_UpdateVocabularyWordParts";
                 cmd.CommandType = CommandType.StoredProcedure;
-                var sp1 = cmd.Parameters.AddWithValue("VocabularyWordPartCollection", partsList);
-                sp1.SqlDbType = SqlDbType.Structured;
+                var partsParameter = cmd.Parameters.AddWithValue("VocabularyWordPartCollection", partsList);
+                partsParameter.SqlDbType = SqlDbType.Structured;
                 // The parameter's TypeName must be spelled exactly as the database type is named.
-                sp1.TypeName = "VocabularyWordPartColection";
+                partsParameter.TypeName = "VocabularyWordPartColection";
                 cmd.Parameters.AddWithValue("CurrentProjectId", Session.Current.CurrentProject.Id).SqlDbType = SqlDbType.UniqueIdentifier;
                 if (cmd.Connection.State != ConnectionState.Open)
                 {
