@@ -74,11 +74,11 @@ namespace BrivoRia.BusinessLayer.Services
             // stored in the file are reset first. Duplicate definition ids throw here.
             var definitionsDic = storage.Definitions.ToDictionary(d => d.Id);
 
-            foreach (var definition1 in definitionsDic.Values)
+            foreach (var storedDefinition in definitionsDic.Values)
             {
-                definition1.AttributeCount = 0;
-                definition1.RequiredCount = 0;
-                definition1.TotalWeight = 0;
+                storedDefinition.AttributeCount = 0;
+                storedDefinition.RequiredCount = 0;
+                storedDefinition.TotalWeight = 0;
             }
 
             // The result is discarded; the call only throws when property ids are duplicated.
