@@ -335,7 +335,7 @@ namespace cymetix.Data
 
 					if (!processed)
 					{
-						result[i] = (Int32) f.Ordinal;
+						result[i] = f.Ordinal;
 					}
 				}
 				else
@@ -458,7 +458,7 @@ namespace cymetix.Data
 
 					DataRow newRow = result.NewRow();
 
-					newRow[MatchDefinitionFieldName]                 = (Int32)matchDefinitionIndex;
+					newRow[MatchDefinitionFieldName]                 = matchDefinitionIndex;
 					newRow[FieldsColumns.Name.ToString()]            = field.Name;
 					newRow[FieldsColumns.PrimaryKey.ToString()]      = field.IsPK;
 					// Stores the active definition's selection, not the any-definition Selected.
