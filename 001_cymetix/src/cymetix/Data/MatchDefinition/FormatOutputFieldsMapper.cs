@@ -579,7 +579,7 @@ namespace cymetix.Data.MatchDefinition
                     for (int k = 0; k < NonMasterDataSources.Count; k++)
                     {
                         DataRow ordinal = mappedOrdinals.NewRow();
-                        ordinal[0] = GetData(i, (int)(k + StaticFieldsCount));
+                        ordinal[0] = GetData(i, k + StaticFieldsCount);
                         mappedOrdinals.Rows.Add(ordinal);
                     }
                     row[StaticFields.MappedOrdinal.ToString()] = mappedOrdinals;

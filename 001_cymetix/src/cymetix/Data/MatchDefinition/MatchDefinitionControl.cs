@@ -382,7 +382,7 @@ namespace cymetix.Data.MatchDefinition
             showHideColumnAtNextPosition(13, ref iCol, toShow);
 
 
-            int iStaticFieldsCount = (int)Project.FormatOutputFieldsMapper.StaticFieldsCount;
+            int iStaticFieldsCount = Project.FormatOutputFieldsMapper.StaticFieldsCount;
             XtraGridModified gridView = getGridFromPage(definitionIndex);
             if(gridView != null)
                 for (int idx = 0; idx < Project.FormatOutputFieldsMapper.NonMasterDataSources.Count; idx++)
@@ -820,7 +820,7 @@ namespace cymetix.Data.MatchDefinition
 
             gridView.BestFitColumns();
 
-            int iStaticFieldsCount = (int)Project.FormatOutputFieldsMapper.StaticFieldsCount;
+            int iStaticFieldsCount = Project.FormatOutputFieldsMapper.StaticFieldsCount;
             for (int idx = 0; idx < Project.FormatOutputFieldsMapper.NonMasterDataSources.Count; idx++)
             {
                 int iCol = idx + iStaticFieldsCount;
@@ -1191,7 +1191,7 @@ namespace cymetix.Data.MatchDefinition
                     }
                     else
                     {
-                        int iFieldIndex = e.Column.AbsoluteIndex - (int) Project.FormatOutputFieldsMapper.StaticFieldsCount;
+                        int iFieldIndex = e.Column.AbsoluteIndex - Project.FormatOutputFieldsMapper.StaticFieldsCount;
                         if(iFieldIndex >= 0 && iFieldIndex < Project.FormatOutputFieldsMapper.NonMasterDataSources.Count)
                         {
                             // Rows at or beyond ActualRecordCount have no mapping to check.
@@ -1683,13 +1683,13 @@ namespace cymetix.Data.MatchDefinition
         private void UpdateTopPanedButtonsVisibility(bool isGalbeRelMathcing)
         {
             this.AutoMapButtonItem.Visibility = isGalbeRelMathcing
-                ? (BarItemVisibility)DevExpress.XtraBars.BarItemVisibility.Never
+                ? DevExpress.XtraBars.BarItemVisibility.Never
                 : BarItemVisibility.Always;
             this.CategorySelectorBarEdit.Visibility = isGalbeRelMathcing
-                ? (BarItemVisibility)DevExpress.XtraBars.BarItemVisibility.Always
+                ? DevExpress.XtraBars.BarItemVisibility.Always
                 : BarItemVisibility.Never;
             this.ImportAttributeCharacteristicsBarEdit.Visibility = isGalbeRelMathcing
-                ? (BarItemVisibility)DevExpress.XtraBars.BarItemVisibility.Always
+                ? DevExpress.XtraBars.BarItemVisibility.Always
                 : BarItemVisibility.Never;
         }
 
