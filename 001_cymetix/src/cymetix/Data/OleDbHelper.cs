@@ -136,7 +136,7 @@ namespace cymetix.Data
 
                         }
                     }
-                    return dbTables as System.Data.DataTable;
+                    return dbTables;
 
                 }
 

@@ -332,7 +332,7 @@ namespace cymetix.Data.FixedWidth
                     // The last field's NextField is not reset here, so after a removal or a move
                     // it can still point at its old neighbour.
                     if (i < fieldsList.Count-1)
-                        fwFld.NextField = (FixedWidthField)fieldsList[i + 1];
+                        fwFld.NextField = fieldsList[i + 1];
                     CalculatedRecordLength += fwFld.Width;
                     if (i < fieldsList.Count - 1)
                         CalculatedRecordLength += ColumnsDelimiter.Length;

@@ -33,7 +33,7 @@ namespace cymetix.Data.MatchDefinition
 		}
 		readonly private Field field;
 		List<MatchDefinition> matchDefinitions = new List<MatchDefinition>();
-		public MatchDefinition this[int index] { get { return (MatchDefinition)matchDefinitions[index]; } }
+		public MatchDefinition this[int index] { get { return matchDefinitions[index]; } }
 		public int Count { get { return matchDefinitions.Count; } }
 
 		public MultipleMatchDefinitions(Field field)
