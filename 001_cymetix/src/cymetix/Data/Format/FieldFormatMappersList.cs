@@ -384,9 +384,8 @@ namespace cymetix.Data.Format {
                     if(specType== FieldFormatMapper.SpecTypes.CustomRegex) {
                         result = this[rowIndex].RegexDescription;
                     } else {
-                        // A SpecType whose numeric value is 0 is shown as an empty string rather
-                        // than its name.
-                        result = (int)specType==0 ? "" : FieldFormatMapper.SpecType2String(specType);
+                        // Undefined is shown as an empty string rather than its name.
+                        result = specType == FieldFormatMapper.SpecTypes.Undefined ? "" : FieldFormatMapper.SpecType2String(specType);
                     }
                     break;
                 // The Special flag is shown only for the five types that have a special action;
