@@ -72,24 +72,24 @@ namespace cymetix.Data
         /// </summary>
         private bool isStructureSame()
         {
-            bool flag = false;
-            flag = this.Fields.RecordCount == this.worksheet.FieldCount;
-            if (flag)
+            bool result = false;
+            result = this.Fields.RecordCount == this.worksheet.FieldCount;
+            if (result)
             {
                 for (int i = 0; i < this.worksheet.FieldCount; i++)
                 {
-                    object obj2 = this.worksheet[i];
-                    if ((obj2 != null) && (obj2 != DBNull.Value))
+                    object headerValue = this.worksheet[i];
+                    if ((headerValue != null) && (headerValue != DBNull.Value))
                     {
-                        if (this.Fields[i].Name.ToLower() != obj2.ToString().ToLower())
+                        if (this.Fields[i].Name.ToLower() != headerValue.ToString().ToLower())
                         {
-                            flag = false;
+                            result = false;
                             break;
                         }
                     }
                 }
             }
-            return flag;
+            return result;
         }
 
         public ReaderConfiguration GetConfiguration()
@@ -144,38 +144,38 @@ namespace cymetix.Data
                         {
                             Field field = new Field();
                             this.Fields.Add(field);
-                            string str = "";
-                            object obj2 = this.worksheet[i];
-                            bool flag = false;
-                            if ((obj2 != null) && (obj2 != DBNull.Value))
+                            string fieldName = "";
+                            object headerValue = this.worksheet[i];
+                            bool headerIsEmpty = false;
+                            if ((headerValue != null) && (headerValue != DBNull.Value))
                             {
-                                str = obj2.ToString().Trim();
-                                flag = string.IsNullOrEmpty(str);
+                                fieldName = headerValue.ToString().Trim();
+                                headerIsEmpty = string.IsNullOrEmpty(fieldName);
                             }
                             else
                             {
-                                flag = true;
+                                headerIsEmpty = true;
                             }
-                            if (flag)
+                            if (headerIsEmpty)
                             {
-                                str = "Col " + i.ToString();
+                                fieldName = "Col " + i.ToString();
                             }
                             // Duplicate names get a numeric suffix starting at 2. For example,
                             // headers "Name", "Name", "Name" become "Name", "Name2" and "Name3",
                             // skipping any suffixed name already taken.
-                            if (this.Fields[str] != null)
+                            if (this.Fields[fieldName] != null)
                             {
                                 for (int j = 2; true; j++)
                                 {
-                                    string name = str + j.ToString();
+                                    string name = fieldName + j.ToString();
                                     if (this.Fields[name] == null)
                                     {
-                                        str = name;
+                                        fieldName = name;
                                         break;
                                     }
                                 }
                             }
-                            field.Name = str;
+                            field.Name = fieldName;
                         }
                     }
                     else
