@@ -106,23 +106,23 @@ namespace DataMatch.Connectors
 
     private bool checkServer()
     {
-      bool flag = true;
+      bool serverSelected = true;
       // Also "" when the server text is only whitespace, because ServerName trims it.
       if (ServerName == "") {
-        flag = false;
+        serverSelected = false;
         XtraMessageBox.Show("Server not selected!");
       }
-      return flag;
+      return serverSelected;
     }
 
     private bool checkDatabase()
     {
-      bool flag = true;
+      bool databaseSelected = true;
       if (DatabaseName == "") {
-        flag = false;
+        databaseSelected = false;
         XtraMessageBox.Show("Database not selected!");
       }
-      return flag;
+      return databaseSelected;
     }
 
     private void testConnectionSmpleButton_Click(object sender, EventArgs e)
@@ -159,7 +159,7 @@ namespace DataMatch.Connectors
 
     private bool testConnection()
     {
-      bool flag = false;
+      bool connected = false;
       if (checkServer()) {
         using (SqlConnection sqlConnection = new SqlConnection(ConnectionString)) {
           try {
@@ -168,13 +168,13 @@ namespace DataMatch.Connectors
             // Clearing the pool after the test keeps no idle pooled connection open for these
             // credentials.
             SqlConnection.ClearPool(sqlConnection);
-            flag = true;
+            connected = true;
           } catch (Exception ex) {
             XtraMessageBox.Show("Problem:\n\n" + ex.Message);
           }
         }
       }
-      return flag;
+      return connected;
     }
 
     private void populateServers()
