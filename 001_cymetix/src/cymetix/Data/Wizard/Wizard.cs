@@ -28,7 +28,7 @@ namespace cymetix.Data.Wizard
                 List<string> names = new List<string>();
                 for (int i = 0; i < this.NonMasterDataSources.Count; i++)
                 {
-                    DMDataSource d = this.NonMasterDataSources[i];
+                    DMDataSource dataSource = this.NonMasterDataSources[i];
                     List<string> otherNames = new List<string>();
                     StringsAssociator.Associate(names, otherNames);
                 }
@@ -71,7 +71,7 @@ namespace cymetix.Data.Wizard
         /// </summary>
         public bool Apply()
         {
-            bool flag = false;
+            bool applied = false;
             if (this.SelectedFieldsCount == 0)
             {
                 XtraMessageBox.Show("Please check at least one field for Fuzzy or Exact Matching.");
@@ -92,9 +92,9 @@ namespace cymetix.Data.Wizard
                     this.dataMatchPartWizard(dataSourceToSyncWith);
                 }
                 this.adjustSelect();
-                flag = true;
+                applied = true;
             }
-            return flag;
+            return applied;
         }
 
         /// <summary>
