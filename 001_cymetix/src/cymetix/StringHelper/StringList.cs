@@ -24,12 +24,12 @@ namespace cymetix.StringHelper
         /// The getter returns "" both for a missing name and for an empty value. The setter
         /// replaces the first item with that name or else appends "name=value".
         /// </summary>
-        public string this[string Values]
+        public string this[string name]
         {
            get 
            {
               string Result = "";
-              int j = findName(Values);
+              int j = findName(name);
               if (j != -1) 
               {
                  Result = getValue(items[j]); 
@@ -38,14 +38,14 @@ namespace cymetix.StringHelper
            }
            set 
            {
-              int j = findName(Values);
+              int j = findName(name);
               if (j != -1) 
               {
-                 items[j] = Values + nameValueSeparator + value;
+                 items[j] = name + nameValueSeparator + value;
               }
               else
               {
-                  string str2 = Values + nameValueSeparator + value;
+                  string str2 = name + nameValueSeparator + value;
                   items.Add(str2);
               }
            }
