@@ -45,8 +45,7 @@ namespace cymetix.StringHelper
               }
               else
               {
-                  string str2 = name + nameValueSeparator + value;
-                  items.Add(str2);
+                  items.Add(name + nameValueSeparator + value);
               }
            }
         }
