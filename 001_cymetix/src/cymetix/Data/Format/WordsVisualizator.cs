@@ -132,8 +132,7 @@ namespace cymetix.Data.Format {
       public int Compare(WordsRow x, WordsRow y) {
         // This uses culture-sensitive comparison. Sort and BinarySearch must use this same
         // comparer or lookups miss.
-        int ret = string.Compare(x.Word, y.Word);
-        return ret;
+        return string.Compare(x.Word, y.Word);
       }
       #endregion
     }
