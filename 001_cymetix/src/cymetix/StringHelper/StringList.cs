@@ -29,19 +29,19 @@ namespace cymetix.StringHelper
            get 
            {
               string Result = "";
-              int j = findName(name);
-              if (j != -1) 
+              int index = findName(name);
+              if (index != -1) 
               {
-                 Result = getValue(items[j]); 
+                 Result = getValue(items[index]); 
               }
               return Result;
            }
            set 
            {
-              int j = findName(name);
-              if (j != -1) 
+              int index = findName(name);
+              if (index != -1) 
               {
-                 items[j] = name + nameValueSeparator + value;
+                 items[index] = name + nameValueSeparator + value;
               }
               else
               {
@@ -52,10 +52,10 @@ namespace cymetix.StringHelper
 
         /**
          * <summary>Appends a string to the end of the list.</summary>
-         * <param name="s">String to append to the end of the list</param> */
-        public void Add(string s)
+         * <param name="item">String to append to the end of the list</param> */
+        public void Add(string item)
         {
-            items.Add(s);
+            items.Add(item);
         }
 
         public int Count
@@ -98,13 +98,13 @@ namespace cymetix.StringHelper
         /// <summary>
         /// Only the first '=' splits, so "a=b=c" has the value "b=c".
         /// </summary>
-        private string getValue(string s)
+        private string getValue(string item)
         {
             string Result = "";
-            int j = s.IndexOf(nameValueSeparator);
-            if (j > -1)
+            int separatorIndex = item.IndexOf(nameValueSeparator);
+            if (separatorIndex > -1)
             {
-                Result = s.Substring(j + 1);
+                Result = item.Substring(separatorIndex + 1);
             }
             return Result;
         }
@@ -112,13 +112,13 @@ namespace cymetix.StringHelper
         /// <summary>
         /// An item without '=' has the name "", so findName("") can match it.
         /// </summary>
-        public string GetName(string s)
+        public string GetName(string item)
         {
             string Result = "";
-            int j = s.IndexOf(nameValueSeparator);
-            if (j > -1)
+            int separatorIndex = item.IndexOf(nameValueSeparator);
+            if (separatorIndex > -1)
             {
-                Result = s.Substring(0, j);
+                Result = item.Substring(0, separatorIndex);
             }
             return Result;
         }
@@ -164,12 +164,12 @@ namespace cymetix.StringHelper
             return stb.ToString();
         }
         
-        public void LoadFromString(string s)
+        public void LoadFromString(string text)
         {
             items.Clear();
             // Because the last item is followed by a separator, splitting ToString output gives
             // one extra empty item at the end.
-            string[] sParts = s.Split(new string[] { ItemSeparator }, StringSplitOptions.None);
+            string[] sParts = text.Split(new string[] { ItemSeparator }, StringSplitOptions.None);
             foreach (string str in sParts)
             {
                 items.Add(str);
