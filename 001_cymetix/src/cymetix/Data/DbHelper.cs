@@ -341,14 +341,14 @@ namespace cymetix.Data
             }
         }
 
-        public static object TryConvert(object o, Type type)
+        public static object TryConvert(object value, Type type)
         {
             object result = DBNull.Value;
             try
             {
-                if (o != null && o != DBNull.Value)
+                if (value != null && value != DBNull.Value)
                 {
-                    result = Convert.ChangeType(o, type);
+                    result = Convert.ChangeType(value, type);
                 }
             }
             catch
