@@ -687,25 +687,25 @@ namespace cymetix.Data
 			// only the active one. Unlisted columns read as null.
 			switch (colIndex)
 			{
-				case 0:
+				case (int)FieldsColumns.Name:
 					result = field.Name;
 					break;
-				case 1:
+				case (int)FieldsColumns.PrimaryKey:
 					result = field.IsPK;
 					break;
-				case 5:
+				case (int)FieldsColumns.Transfer:
 					result = field.ToTransfer;
 					break;
-				case 2:
+				case (int)FieldsColumns.Selected:
 					result = field.Selected;
 					break;
-				case 3:
+				case (int)FieldsColumns.Fuzzy:
 					result = field.Fuzzy;
 					break;
-				case 4:
+				case (int)FieldsColumns.CrossColumn:
 					result = field.CrossColumnMatch;
 					break;
-				case 6:
+				case (int)FieldsColumns.HierarchyIndex:
 					result = field.HierarchyIndex;
 					break;
 				default:
@@ -733,25 +733,25 @@ namespace cymetix.Data
 
 			switch (colIndex)
 			{
-				case 0:
+				case (int)FieldsColumns.Name:
 					field.Name = (string)obj;
 					break;
-				case 1:
+				case (int)FieldsColumns.PrimaryKey:
 					field.IsPK = bValue;
 					break;
-				case 5:
+				case (int)FieldsColumns.Transfer:
 					field.ToTransfer = bValue;
 					break;
-				case 2:
+				case (int)FieldsColumns.Selected:
 					field.SelectedInActiveDefinition = bValue;
 					break;
-				case 3:
+				case (int)FieldsColumns.Fuzzy:
 					field.Fuzzy = bValue;
 					break;
-				case 4:
+				case (int)FieldsColumns.CrossColumn:
 					field.CrossColumnMatch = bValue;
 					break;
-				case 6:
+				case (int)FieldsColumns.HierarchyIndex:
 					// Needs a boxed Int32, and goes through the swapping HierarchyIndex setter.
 					field.HierarchyIndex = (Int32)obj;
 					break;
