@@ -124,10 +124,10 @@ namespace DataMatch.Connectors
         // index in the DataTable before reading it.
         int index = objectsGridView.GetDataSourceRowIndex(objectsGridView.FocusedRowHandle);
 
-        object oMyString1 = objects.Rows[index]["TABLE_SCHEMA"];
-        object oMyString2 = objects.Rows[index]["TABLE_NAME"];
-        this.schemaName = (oMyString1 != DBNull.Value) ? (string)oMyString1 : "";
-        this.objectName = (oMyString2 != DBNull.Value) ? (string)oMyString2 : "";
+        object schemaValue = objects.Rows[index]["TABLE_SCHEMA"];
+        object nameValue = objects.Rows[index]["TABLE_NAME"];
+        this.schemaName = (schemaValue != DBNull.Value) ? (string)schemaValue : "";
+        this.objectName = (nameValue != DBNull.Value) ? (string)nameValue : "";
       }
     }
 
