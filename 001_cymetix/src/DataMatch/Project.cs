@@ -1595,25 +1595,25 @@ namespace DataMatch
 
 
                 //orgColumnName
-                Field fl = new Field();
-                fl.Name = "Original Column Name";
-                fl.SelectedInActiveDefinition = false;
-                fl.ToTransfer = true;
-                fl.Ordinal = crossColumnMatchFields.RecordCount;
-                fl.Type = typeof(string);
-                fl.Fuzzy = true;
-                crossColumnMatchFields.Add(fl);
+                Field originalColumnNameField = new Field();
+                originalColumnNameField.Name = "Original Column Name";
+                originalColumnNameField.SelectedInActiveDefinition = false;
+                originalColumnNameField.ToTransfer = true;
+                originalColumnNameField.Ordinal = crossColumnMatchFields.RecordCount;
+                originalColumnNameField.Type = typeof(string);
+                originalColumnNameField.Fuzzy = true;
+                crossColumnMatchFields.Add(originalColumnNameField);
 
                 //commonValue
-                Field fl2 = new Field();
-                fl2.Name = "Common Match";
+                Field commonMatchField = new Field();
+                commonMatchField.Name = "Common Match";
                 // Only the value field takes part in the active definition. The column-name field
                 // is carried through to the results.
-                fl2.SelectedInActiveDefinition = true;
-                fl2.Ordinal = crossColumnMatchFields.RecordCount;
-                fl2.Type = typeof(string);
-                fl2.Fuzzy = true;
-                crossColumnMatchFields.Add(fl2);
+                commonMatchField.SelectedInActiveDefinition = true;
+                commonMatchField.Ordinal = crossColumnMatchFields.RecordCount;
+                commonMatchField.Type = typeof(string);
+                commonMatchField.Fuzzy = true;
+                crossColumnMatchFields.Add(commonMatchField);
 
                 crossColumnMatchFields.ExtractFieldsForRead(false);
 
