@@ -143,14 +143,14 @@ namespace cymetix.Data.Format
 			string name = this.Name;
 			for (int i = 0; i < this.formattedFields.Count; i++)
 			{
-				Field formattedField = this.formattedFields[i];
-				if (formattedField is FormattedField)
+				Field field = this.formattedFields[i];
+				if (field is FormattedField)
 				{
-					FormattedField formattedField2 = formattedField as FormattedField;
-					if (formattedField2.Name == name)
+					FormattedField formattedField = field as FormattedField;
+					if (formattedField.Name == name)
 					{
-						formattedField2.Clear();
-						Remove(formattedField2);
+						formattedField.Clear();
+						Remove(formattedField);
 					}
 				}
 			}
@@ -164,14 +164,14 @@ namespace cymetix.Data.Format
         {
             for (int i = 0; i < this.MapperToUse.formattedFields.Count; i++)
             {
-                Field formattedField = this.MapperToUse.formattedFields[i];
-                if (formattedField is FormattedField)
+                Field field = this.MapperToUse.formattedFields[i];
+                if (field is FormattedField)
                 {
-                    FormattedField formattedField2 = formattedField as FormattedField;
-                    if (formattedField2.Name == parentFieldName)
+                    FormattedField formattedField = field as FormattedField;
+                    if (formattedField.Name == parentFieldName)
                     {
-                        formattedField2.Clear();
-                        Remove(formattedField2);
+                        formattedField.Clear();
+                        Remove(formattedField);
                     }
                 }
             }
