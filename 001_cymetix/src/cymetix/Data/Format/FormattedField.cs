@@ -164,7 +164,7 @@ namespace cymetix.Data.Format
         {
             DataTable tbl = createStorageTable();
 
-            DataRow dtr2 = tbl.NewRow();
+            DataRow row = tbl.NewRow();
 			// The first matching check decides, so a subclass must come before its base here;
 			// unmatched types are saved as Undefined, and FromTable skips them.
 			string type = FormattedField.FieldType.Undefined;
@@ -196,11 +196,11 @@ namespace cymetix.Data.Format
 			{
 				type = FormattedField.FieldType.RegExType;
 			}
-			dtr2[FormattedField.StorageFieldNames.FieldType] = type;
-            dtr2[FormattedField.StorageFieldNames.Format] = this.Format;
-            dtr2[FormattedField.StorageFieldNames.Name] = this.Name;
+			row[FormattedField.StorageFieldNames.FieldType] = type;
+            row[FormattedField.StorageFieldNames.Format] = this.Format;
+            row[FormattedField.StorageFieldNames.Name] = this.Name;
 
-            tbl.Rows.Add(dtr2);
+            tbl.Rows.Add(row);
 
             return tbl;
         }
