@@ -118,14 +118,13 @@ namespace cymetix.Data.MatchDefinition
 				dataSourceStatsList[i].InputRecords = project[i].InputData.RecordCount;
 			}
 
-			// isFirst marks that a previous row exists. pairDataSourceIndex1 then holds the
-			// previous row's source, so a change of source between consecutive rows flags the
+			// Once a group has a previous row, a change of source between consecutive rows flags the
 			// group as multi-source.
-			bool isFirst = false;
-			int pairDataSourceIndex1 = 0;
+			bool hasPreviousRow = false;
+			int previousRowDataSourceIndex = 0;
 			foreach(KeyValuePair<int, List<System.Data.DataRow>> groupKV in indexer.ResultsByGroupList)
 			{
-				isFirst = false;
+				hasPreviousRow = false;
 				bool hasManyDataSources = false;
 				TwoIntKeysDictionary<int> occurrences = new TwoIntKeysDictionary<int>();
 				int numOccurrences;
@@ -135,32 +134,32 @@ namespace cymetix.Data.MatchDefinition
 					CachedMatchObjectRow matchObjectRow = indexer.CorrespondingRows[matchingRow];
 					// Column 1 of a result row is taken as the data source index, and column 7
 					// below as the master flag.
-					int pairDataSourceIndex2 = (int)matchingRow[1];
+					int rowDataSourceIndex = (int)matchingRow[1];
 
 					// np. sprawdzit czy w danej grupie dupliacktow wystepuja rekordy z wiecej niz jednego pliku
-					if(!isFirst)
-						isFirst = true;
-					else if(pairDataSourceIndex2 != pairDataSourceIndex1)
+					if(!hasPreviousRow)
+						hasPreviousRow = true;
+					else if(rowDataSourceIndex != previousRowDataSourceIndex)
 						hasManyDataSources = true;
-					pairDataSourceIndex1 = pairDataSourceIndex2;
+					previousRowDataSourceIndex = rowDataSourceIndex;
 
 					// get masters
 					if((bool)matchingRow[7])
-						dataSourceStatsList[pairDataSourceIndex2].Masters++;
+						dataSourceStatsList[rowDataSourceIndex].Masters++;
 
 					// fill list of occurrences
-					if(occurrences.TryGetValue(pairDataSourceIndex2, totalMatchDefinitionIndex, out numOccurrences))
-						occurrences[pairDataSourceIndex2, totalMatchDefinitionIndex] = numOccurrences + 1;
-					else occurrences.Add(pairDataSourceIndex2, totalMatchDefinitionIndex, 1);
+					if(occurrences.TryGetValue(rowDataSourceIndex, totalMatchDefinitionIndex, out numOccurrences))
+						occurrences[rowDataSourceIndex, totalMatchDefinitionIndex] = numOccurrences + 1;
+					else occurrences.Add(rowDataSourceIndex, totalMatchDefinitionIndex, 1);
 					// Per-rule counts go only to definitions this row matched under. The
 					// totalMatchDefinitionIndex entry above counts every row in the group.
 					for(int d = 0; d < indexer.MatchDefinitionsCount; d++)
 					{
 						if(matchObjectRow.MatchesPerDefinitionList[d])
 						{
-							if(occurrences.TryGetValue(pairDataSourceIndex2, d, out numOccurrences))
-								occurrences[pairDataSourceIndex2, d] = numOccurrences + 1;
-							else occurrences.Add(pairDataSourceIndex2, d, 1);
+							if(occurrences.TryGetValue(rowDataSourceIndex, d, out numOccurrences))
+								occurrences[rowDataSourceIndex, d] = numOccurrences + 1;
+							else occurrences.Add(rowDataSourceIndex, d, 1);
 						}
 					}
 				}
