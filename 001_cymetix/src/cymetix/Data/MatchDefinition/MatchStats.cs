@@ -132,9 +132,7 @@ namespace cymetix.Data.MatchDefinition
 				{
 					DataRow matchingRow = groupKV.Value[i];
 					CachedMatchObjectRow matchObjectRow = indexer.CorrespondingRows[matchingRow];
-					// Column 1 of a result row is taken as the data source index, and column 7
-					// below as the master flag.
-					int rowDataSourceIndex = (int)matchingRow[1];
+					int rowDataSourceIndex = (int)matchingRow[(int)ReservedColumns.SourceId];
 
 					// np. sprawdzit czy w danej grupie dupliacktow wystepuja rekordy z wiecej niz jednego pliku
 					if(!hasPreviousRow)
@@ -144,7 +142,7 @@ namespace cymetix.Data.MatchDefinition
 					previousRowDataSourceIndex = rowDataSourceIndex;
 
 					// get masters
-					if((bool)matchingRow[7])
+					if((bool)matchingRow[(int)ReservedColumns.Master])
 						dataSourceStatsList[rowDataSourceIndex].Masters++;
 
 					// fill list of occurrences
