@@ -504,11 +504,11 @@ namespace cymetix.Data.Format.RegEx
                     List<RegexStep> gr = RegexGroups[i];
                     bool replacedOnly;
                     bool replSuccess;
-                    string in1;
+                    string inTextOfThisStep;
                     // Each group runs from its first step to its last on the original inText.
                     // Groups are not chained.
                     List<string> thisGroupResult = ProcessFromFirstStep(i, gr.Count - 1, inText, 
-                        out in1, out groupNames, out replacedOnly, out replSuccess);
+                        out inTextOfThisStep, out groupNames, out replacedOnly, out replSuccess);
                     if (!replSuccess)
                     {
                         successful = false;
