@@ -1726,8 +1726,8 @@ namespace cymetix.Data.MatchControl
                         }
                     }
                 }
-                int remappedIndex1 = this.project.ResultsOverwritter.GetRemappedIndex(e.RowHandle);
-                if (this.Project.ResultsOverwritter[remappedIndex1].FieldName == "Data Source" || this.Project.ResultsOverwritter[remappedIndex1].FieldName == "Source Id")
+                int remappedRowIndex = this.project.ResultsOverwritter.GetRemappedIndex(e.RowHandle);
+                if (this.Project.ResultsOverwritter[remappedRowIndex].FieldName == "Data Source" || this.Project.ResultsOverwritter[remappedRowIndex].FieldName == "Source Id")
                 {
                     e.Appearance.BackColor = Color.DarkGray;
                     e.Appearance.ForeColor = Color.White;
