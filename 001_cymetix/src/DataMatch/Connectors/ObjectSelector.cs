@@ -52,22 +52,22 @@ namespace DataMatch.Connectors
       // are looked up in the list.
       if (string.IsNullOrEmpty(this.SelectCmd))
       {
-        int hf = -1; // not found
+        int foundRowIndex = -1; // not found
         for (int i = 0; i < objectsTable.Rows.Count; i++)
         {
-          DataRow r = objectsTable.Rows[i];
+          DataRow row = objectsTable.Rows[i];
           // The DBNull checks come before the casts, which would fail on DBNull. The match is
           // exact and case-sensitive.
-          if (r["TABLE_SCHEMA"] != DBNull.Value && r["TABLE_NAME"] != DBNull.Value && (string)r["TABLE_SCHEMA"] == cnf.SchemaName && (string)r["TABLE_NAME"] == cnf.TableName)
+          if (row["TABLE_SCHEMA"] != DBNull.Value && row["TABLE_NAME"] != DBNull.Value && (string)row["TABLE_SCHEMA"] == cnf.SchemaName && (string)row["TABLE_NAME"] == cnf.TableName)
           {
-            hf = i;
+            foundRowIndex = i;
             break;
           }
         }
-        if (hf != -1) // found
+        if (foundRowIndex != -1) // found
         {
-          this.objectsGridView.FocusedRowHandle = hf;
-          this.objectsGridView.TopRowIndex = hf;
+          this.objectsGridView.FocusedRowHandle = foundRowIndex;
+          this.objectsGridView.TopRowIndex = foundRowIndex;
         }
       }
       else
