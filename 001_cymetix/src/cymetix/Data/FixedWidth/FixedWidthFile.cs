@@ -325,15 +325,15 @@ namespace cymetix.Data.FixedWidth
         {
             // noOfLinesToIgnore is set through the field, then OffsetPosition and
             // MeasuredRecordLength are recalculated when a data file is open.
-            bool b = FixedWidthFields.LoadHeader(fullFileName, out noOfLinesToIgnore);
+            bool loaded = FixedWidthFields.LoadHeader(fullFileName, out noOfLinesToIgnore);
             if (dataFileStream != null)
                 recalculateOffset();
-            return b;
+            return loaded;
         }
 
         public bool LoadHeaderFromString(string s)
         {
-            bool b = false;
+            bool loaded = false;
             // The stream is left at the end of what was written. Reading back from the start
             // depends on FixedWidthFields.LoadHeader.
             MemoryStream stream = new MemoryStream();
@@ -341,14 +341,14 @@ namespace cymetix.Data.FixedWidth
             {
                 sw.Write(s);
                 sw.Flush();
-                int n;
-                b = FixedWidthFields.LoadHeader(stream, out n);
+                int linesToIgnore;
+                loaded = FixedWidthFields.LoadHeader(stream, out linesToIgnore);
                 // The offset and the measured length are always recalculated from an open data file.
-                noOfLinesToIgnore = n;
+                noOfLinesToIgnore = linesToIgnore;
                 if (dataFileStream != null)
                     recalculateOffset();
             }
-            return b;
+            return loaded;
         }
 
         private void getNamesAndWidthsFromFirstLine()
