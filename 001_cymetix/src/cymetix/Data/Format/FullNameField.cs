@@ -108,19 +108,19 @@ namespace cymetix.Data.Format
 				{
 					// The gender implied by the prefix; the first-name lookup wins when it is
 					// defined.
-					string p = FullNameParser.GetGender(lowerPrefix);
+					string prefixGender = FullNameParser.GetGender(lowerPrefix);
 
 					gender = Gender.Get(fullNameParser.FirstName);
 					if (gender == Gender.Undefined)
 					{
-						gender = p;
+						gender = prefixGender;
 					}
 					else
 					{
 						// A prefix that contradicts the first name is replaced by the first name's
 						// own title, for example "Mr Mary" gives Mrs, and the change is flagged.
 						// Combined values such as MaleAndFemale never trigger a change.
-						if (p == Gender.Male)
+						if (prefixGender == Gender.Male)
 						{
 							if (gender == Gender.Female)
 							{
@@ -128,7 +128,7 @@ namespace cymetix.Data.Format
 								changedPrefix = true;
 							}
 						}
-						else if (p == Gender.Female)
+						else if (prefixGender == Gender.Female)
 						{
 							if (gender == Gender.Male)
 							{
