@@ -736,15 +736,15 @@ namespace cymetix.Data.Format.RegEx
         public void SetData(object obj, int rowIndex, int colIndex)
         {
             RegexStep step = this[rowIndex];
-            bool b = false;
+            bool boolValue = false;
             // Non-boolean strings, and other types, set option flags to false.
             if (obj is bool)
             {
-                b = (bool)obj;
+                boolValue = (bool)obj;
             }
             else if (obj is string)
             {
-                bool.TryParse(obj as string, out b);
+                bool.TryParse(obj as string, out boolValue);
 
             }
             switch ((Names)colIndex)
@@ -755,21 +755,21 @@ namespace cymetix.Data.Format.RegEx
                     break;
                 case Names.Replacement: step.Replacement = (string)obj;
                     break;
-                case Names.RightToLeft: step.SetRegexOptionSafe(RegexOptions.RightToLeft, b);
+                case Names.RightToLeft: step.SetRegexOptionSafe(RegexOptions.RightToLeft, boolValue);
                     break;
-                case Names.Multiline: step.SetRegexOptionSafe(RegexOptions.Multiline, b);
+                case Names.Multiline: step.SetRegexOptionSafe(RegexOptions.Multiline, boolValue);
                     break;
-                case Names.Singleline: step.SetRegexOptionSafe(RegexOptions.Singleline, b);
+                case Names.Singleline: step.SetRegexOptionSafe(RegexOptions.Singleline, boolValue);
                     break;
-                case Names.IgnorePatternWhitespace: step.SetRegexOptionSafe(RegexOptions.IgnorePatternWhitespace, b);
+                case Names.IgnorePatternWhitespace: step.SetRegexOptionSafe(RegexOptions.IgnorePatternWhitespace, boolValue);
                     break;
-                case Names.ECMAScript: step.SetRegexOptionSafe(RegexOptions.ECMAScript, b);
+                case Names.ECMAScript: step.SetRegexOptionSafe(RegexOptions.ECMAScript, boolValue);
                     break;
-                case Names.IgnoreCase: step.SetRegexOptionSafe(RegexOptions.IgnoreCase, b);
+                case Names.IgnoreCase: step.SetRegexOptionSafe(RegexOptions.IgnoreCase, boolValue);
                     break;
-                case Names.ExplicitCapture: step.SetRegexOptionSafe(RegexOptions.ExplicitCapture, b);
+                case Names.ExplicitCapture: step.SetRegexOptionSafe(RegexOptions.ExplicitCapture, boolValue);
                     break;
-                case Names.CultureInvariant: step.SetRegexOptionSafe(RegexOptions.CultureInvariant, b);
+                case Names.CultureInvariant: step.SetRegexOptionSafe(RegexOptions.CultureInvariant, boolValue);
                     break;
             }
             // Every cell edit revalidates all groups before listeners are told.
