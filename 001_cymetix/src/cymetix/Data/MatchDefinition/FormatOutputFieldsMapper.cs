@@ -1126,8 +1126,7 @@ namespace cymetix.Data.MatchDefinition
                     Field masterField = MasterDataSource.DataFormatter.OutputFieldsList[i];
                     if (masterField is EmptyExtraField)
                     {
-                        bool mapped = this.IsFieldMapped(i);
-                        if (!mapped)
+                        if (!this.IsFieldMapped(i))
                         {
                             masterDataSource.DataFormatter.OutputFieldsList.Remove(masterField);
                         }
