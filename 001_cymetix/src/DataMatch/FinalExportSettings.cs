@@ -206,7 +206,7 @@ namespace DataMatch
 			else
 			{
 				//поле IsNotDuplicateRecord индекс 8
-				notDuplicate = (bool) matchObjectRow.CorrespondingResultTableRow[ 8 ];
+				notDuplicate = (bool) matchObjectRow.CorrespondingResultTableRow[ (int)ReservedColumns.NotDuplicate ];
 			}
 			return notDuplicate;
 		}
@@ -235,10 +235,10 @@ namespace DataMatch
 			bool ret = isCommonConditionSatisfied(matchObjectRow);
 			if (ret && matchObjectRow.CorrespondingResultTableRow != null)
 			{
-				// A row with a result row is kept when column 7 or column 8 (IsNotDuplicateRecord)
-				// is true. A row without a result row is kept whenever the common condition holds.
-				ret = (bool)matchObjectRow.CorrespondingResultTableRow[7] 
-					|| (bool)matchObjectRow.CorrespondingResultTableRow[8];
+				// A row with a result row is kept when its Master or NotDuplicate cell is true. A
+				// row without a result row is kept whenever the common condition holds.
+				ret = (bool)matchObjectRow.CorrespondingResultTableRow[(int)ReservedColumns.Master] 
+					|| (bool)matchObjectRow.CorrespondingResultTableRow[(int)ReservedColumns.NotDuplicate];
 			}				
 			return ret;
 		}
@@ -253,7 +253,7 @@ namespace DataMatch
 			bool labelIsSatisfied = isCommonConditionSatisfied(matchObjectRow) && matchObjectRow.CorrespondingResultTableRow != null;
 			if (labelIsSatisfied)
 			{
-				labelIsSatisfied = !(bool)matchObjectRow.CorrespondingResultTableRow[8];
+				labelIsSatisfied = !(bool)matchObjectRow.CorrespondingResultTableRow[(int)ReservedColumns.NotDuplicate];
 			}
 			return labelIsSatisfied;
 		}
@@ -268,10 +268,9 @@ namespace DataMatch
 			bool labelIsSatisfied = false;
 			if (matchObjectRow.CorrespondingResultTableRow != null)
 			{
-				// Column 0 is read as the group id and cast to int. Only groups present as keys in
-				// groupsWithMultipleDatasets pass. The bool value stored for the key is not
-				// checked.
-				int groupId = (int)matchObjectRow.CorrespondingResultTableRow[0];
+				// Only groups present as keys in groupsWithMultipleDatasets pass. The bool value
+				// stored for the key is not checked.
+				int groupId = (int)matchObjectRow.CorrespondingResultTableRow[(int)ReservedColumns.Group];
 				if (groupsWithMultipleDatasets.ContainsKey(groupId))
 				{
 					labelIsSatisfied = isCommonConditionSatisfied(matchObjectRow);
@@ -295,7 +294,7 @@ namespace DataMatch
 			if (matchObjectRow.CorrespondingResultTableRow != null)
 			{
 				//  Столбец selection 
-				bool isMatched = (bool)matchObjectRow.CorrespondingResultTableRow[6];
+				bool isMatched = (bool)matchObjectRow.CorrespondingResultTableRow[(int)ReservedColumns.Selected];
 				switch (SelectedAction)
 				{
 					case FinalExportSettings.SelectedActions.SupressSelected:
