@@ -297,22 +297,21 @@ namespace cymetix.FuzzyDups
                         System.Data.DataRow resultRow = Rows[rowIndex].CorrespondingResultTableRow;
                         if (resultRow != null)
                         {
-                            // The result-table positions 0, 7, 6 and 8 are fixed per field;
                             // Comment is looked up by name because it is present only in some
                             // tables.
                             switch ((MatchObjectRow.FixedResultFields)colIndex)
                             {
                                 case MatchObjectRow.FixedResultFields.GroupId:
-                                    obj = resultRow[0];
+                                    obj = resultRow[(int)ReservedColumns.Group];
                                     break;
                                 case MatchObjectRow.FixedResultFields.Master:
-                                    obj = resultRow[7];
+                                    obj = resultRow[(int)ReservedColumns.Master];
                                     break;
                                 case MatchObjectRow.FixedResultFields.Selected:
-                                    obj = resultRow[6];
+                                    obj = resultRow[(int)ReservedColumns.Selected];
                                     break;
                                 case MatchObjectRow.FixedResultFields.NotDuplicate:
-                                    obj = resultRow[8];
+                                    obj = resultRow[(int)ReservedColumns.NotDuplicate];
                                     break;
                                 case MatchObjectRow.FixedResultFields.Comment:
                                     if (isCommentIncluded)
