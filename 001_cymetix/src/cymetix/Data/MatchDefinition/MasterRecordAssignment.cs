@@ -358,7 +358,7 @@ namespace cymetix.Data.MatchDefinition
             }
             if (groupRows.Count > 0)
             {
-                int groupId = (int)groupRows[0][0];
+                int groupId = (int)groupRows[0][(int)ReservedColumns.Group];
                 logOriginalValues(groupId, resultIndexer, changeRows);
             }
             return choosenValues;
@@ -435,7 +435,7 @@ namespace cymetix.Data.MatchDefinition
                 }
             if (groupRows.Count > 0)
             {
-                int groupId = (int)groupRows[0][0];
+                int groupId = (int)groupRows[0][(int)ReservedColumns.Group];
                 logOriginalValues(groupId, resultIndexer, changeRows);
             }
             return choosenValues;
