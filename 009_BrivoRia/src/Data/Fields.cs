@@ -257,17 +257,17 @@ namespace BrivoRia.Data
         /// </summary>
         public void SetFieldsMappedOrdinal(Field field, string newMappedFieldName, Type fieldType)
         {
-            foreach(Field field1 in fields)
+            foreach(Field listedField in fields)
             {
-                if(field1 == field)
+                if(listedField == field)
                 {
-                    field1.MappedFieldName = newMappedFieldName;
+                    listedField.MappedFieldName = newMappedFieldName;
                 }
                 else
                 {
-                    if(field1.MappedFieldName == newMappedFieldName)
+                    if(listedField.MappedFieldName == newMappedFieldName)
                     {
-                        field1.MappedFieldName = "";
+                        listedField.MappedFieldName = "";
                     }
                 }
             }
