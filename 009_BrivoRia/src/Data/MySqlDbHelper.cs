@@ -126,15 +126,15 @@ namespace BrivoRia.Data
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                DataRow myDataRow1 = tableInfoTable.NewRow();
+                DataRow tableInfoRow = tableInfoTable.NewRow();
 
                 // The schema columns stay empty because MySql lists tables without a schema.
                 // Column 1 takes the table name from the first result column.
-                myDataRow1[0] = "";
-                myDataRow1[1] = dt.Rows[i][0];
-                myDataRow1[2] = "";
+                tableInfoRow[0] = "";
+                tableInfoRow[1] = dt.Rows[i][0];
+                tableInfoRow[2] = "";
 
-                tableInfoTable.Rows.Add(myDataRow1);
+                tableInfoTable.Rows.Add(tableInfoRow);
             }
 
             return tableInfoTable;
