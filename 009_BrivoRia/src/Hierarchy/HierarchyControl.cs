@@ -438,16 +438,16 @@ namespace BrivoRia.Hierarchy
 				return;
 			}
 			List<CategoryScore> list = new List<CategoryScore>();
-			RawData rawData2 = rawData ?? RawDataControl.CurrentRawData;
-			if (rawData2 != null)
+			RawData targetRawData = rawData ?? RawDataControl.CurrentRawData;
+			if (targetRawData != null)
 			{
 				using (IDefinitionService definitionService = ServiceFactory.CreateDefinitionService(true))
 				{
 					// Scores come from the database only when matched categories are saved and the
 					// row holds none in memory; otherwise the row's own categories are used.
-					if (AnalyseSettings.Current.SaveMatchedCategories && rawData2.RawCategories.Count < 1)
+					if (AnalyseSettings.Current.SaveMatchedCategories && targetRawData.RawCategories.Count < 1)
 					{
-						list.AddRange(from defScore in definitionService.GetDefinitionScores(rawData2.ProductItemId)
+						list.AddRange(from defScore in definitionService.GetDefinitionScores(targetRawData.ProductItemId)
 						select new CategoryScore(DMController.DefinitionsInfo[defScore.Definition.Id])
 						{
 							IsBest = defScore.IsBest,
@@ -459,7 +459,7 @@ namespace BrivoRia.Hierarchy
 					}
 					else
 					{
-						list = rawData2.RawCategories.ToList<CategoryScore>();
+						list = targetRawData.RawCategories.ToList<CategoryScore>();
 					}
 					if (list.Count > 0)
 					{
@@ -808,12 +808,12 @@ namespace BrivoRia.Hierarchy
 						}
 						if ((CurrentDefinition != null) && (hierarchy != null))
 						{
-							CategoryScore currentDefinitionScore2 = (from k in defList.Keys
+							CategoryScore currentDefinitionScore = (from k in defList.Keys
 							where k.DefinitionId == CurrentDefinition.Id
 							select k).FirstOrDefault<CategoryScore>();
-							if (currentDefinitionScore2 != null)
+							if (currentDefinitionScore != null)
 							{
-								matchedScoresRowsHierarchy = defList[currentDefinitionScore2];
+								matchedScoresRowsHierarchy = defList[currentDefinitionScore];
 							}
 							// A score row counts as matched when a node with a parent matches its
 							// rule, either as the child of the rule's input at the same start
@@ -1011,9 +1011,9 @@ namespace BrivoRia.Hierarchy
 				{
 					return false;
 				}
-				using (IDefinitionService service2 = ServiceFactory.CreateDefinitionService())
+				using (IDefinitionService service = ServiceFactory.CreateDefinitionService())
 				{
-					service2.UpdateDefinition(dialog.Definition);
+					service.UpdateDefinition(dialog.Definition);
 				}
 				// When the parent changed, the new parent's info is reloaded as well as the edited
 				// category's.
