@@ -599,10 +599,9 @@ namespace BrivoRia.Hierarchy
 				where i.WordCount == 1
 				select i).ToList<RulesElementForDictionary>();
 				int currentWordsLength = 0;
-				string[] array = words;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < words.Length; i++)
 				{
-					string word = array[i];
+					string word = words[i];
 					int similarWordPosition = -1;
 					using (IEnumerator<string> enumerator = (from s in oneWordCountDict
 					where s.Length > word.Length - 3 && s.Length < word.Length + 3
