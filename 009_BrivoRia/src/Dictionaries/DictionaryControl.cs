@@ -940,14 +940,14 @@ namespace BrivoRia.Dictionaries
 				// №, word, words count and records count. Only the visible ones get consecutive
 				// slots, in this order. If just Levenstein and Soundex are visible, they get 4 and
 				// 5. NumericMatch and TunableAlgorithm were hidden above, so they always get -1.
-				var num = 4;
-				colScoreJaroWinkler.VisibleIndex = colScoreJaroWinkler.Visible ? num++ : -1;
-				colScoreLevenstein.VisibleIndex = colScoreLevenstein.Visible ? num++ : -1;
-				colScoreMetaphone3.VisibleIndex = colScoreMetaphone3.Visible ? num++ : -1;
-				colScoreSoundex.VisibleIndex = colScoreSoundex.Visible ? num++ : -1;
-				colScorePorter.VisibleIndex = colScorePorter.Visible ? num++ : -1;
-				colScoreNumericMatch.VisibleIndex = colScoreNumericMatch.Visible ? num++ : -1;
-				colScoreTunableAlgorithm.VisibleIndex = colScoreTunableAlgorithm.Visible ? num++ : -1;
+				var nextIndex = 4;
+				colScoreJaroWinkler.VisibleIndex = colScoreJaroWinkler.Visible ? nextIndex++ : -1;
+				colScoreLevenstein.VisibleIndex = colScoreLevenstein.Visible ? nextIndex++ : -1;
+				colScoreMetaphone3.VisibleIndex = colScoreMetaphone3.Visible ? nextIndex++ : -1;
+				colScoreSoundex.VisibleIndex = colScoreSoundex.Visible ? nextIndex++ : -1;
+				colScorePorter.VisibleIndex = colScorePorter.Visible ? nextIndex++ : -1;
+				colScoreNumericMatch.VisibleIndex = colScoreNumericMatch.Visible ? nextIndex++ : -1;
+				colScoreTunableAlgorithm.VisibleIndex = colScoreTunableAlgorithm.Visible ? nextIndex++ : -1;
 			}
 			MarkSelectedWords();
 			GridEqual.RefreshDataSource();
@@ -1315,11 +1315,11 @@ namespace BrivoRia.Dictionaries
 
 		private void gvRawData_CalcRowHeight(object sender, DevExpress.XtraGrid.Views.Grid.RowHeightEventArgs e)
 		{
-			var obj = gvRawData.GetRow(e.RowHandle);
-			if (obj != null && obj is SourceRowData)
+			var row = gvRawData.GetRow(e.RowHandle);
+			if (row != null && row is SourceRowData)
 			{
 				var source = gvRawData.GetViewInfo().GInfo.Graphics;
-				var data = (SourceRowData)obj;
+				var data = (SourceRowData)row;
 				if (CurrentProjectDictionary.Settings.IsMultiline)
 				{
 					// In multiline mode, the height is the larger of two numbers. One is the
