@@ -1524,10 +1524,9 @@ namespace BrivoRia.Dictionaries
 				var view = gc.MainView as GridView;
 				if (view != null)
 				{
-					var obj = view.GetFocusedRow() as ElementOfDictionary;
-					if (obj != null)
+					var element = view.GetFocusedRow() as ElementOfDictionary;
+					if (element != null)
 					{
-						var element = obj;
 						// Only rows that are ElementOfDictionary open the dialog. Rows of the Used
 						// Together grid are anonymous objects, so double-clicking them does
 						// nothing.
