@@ -95,13 +95,12 @@ namespace BrivoRia.Dialogs
             {
                 foreach (var word in vocabularyService.GetAllWords(new BrivoRia.Core.Utils.Attributes.ListAttributes(), "<All>", false, true).List)
                 {
-                    var w = word;
                     if (!string.IsNullOrEmpty(SampleInput) && recommendedToFrom.Count >= 0)
                     {
                         // A stored word is listed only when the associator recommended it; its
                         // recommendations are then removed, so the next loop lists only candidates
                         // not already in the vocabulary.
-                        var recommended = recommendedToFrom.Where(s => s.Text == w.Word).ToList();
+                        var recommended = recommendedToFrom.Where(s => s.Text == word.Word).ToList();
                         if (recommended.Count > 0)
                         {
                             AddToSource(word.Word);
