@@ -123,26 +123,26 @@ namespace BrivoRia.Hierarchy.Definitions
 
 		private void PropertiesGridControl_MouseUp(object sender, MouseEventArgs e)
 		{
-			GridHitInfo hi = PropertiesGridView.CalcHitInfo(e.Location);
-			if (hi != null)
+			GridHitInfo hitInfo = PropertiesGridView.CalcHitInfo(e.Location);
+			if (hitInfo != null)
 			{
-				if (hi.InRowCell && _isKeyDown)
+				if (hitInfo.InRowCell && _isKeyDown)
 				{
-					var r = (PropertyInfo)PropertiesGridView.GetRow(hi.RowHandle);
-					if (hi.Column == AttributeNameColumn)
+					var propertyInfo = (PropertyInfo)PropertiesGridView.GetRow(hitInfo.RowHandle);
+					if (hitInfo.Column == AttributeNameColumn)
 					{
 
-						using (var d = new EditAttributeDialog())
+						using (var dialog = new EditAttributeDialog())
 						{
-							d.DefinitionId = r.DefinitionId;
-							d.PropertyId = r.PropertyId;
-							d.PropertyName = r.Name;
-							if (d.ShowDialog() != DialogResult.OK)
+							dialog.DefinitionId = propertyInfo.DefinitionId;
+							dialog.PropertyId = propertyInfo.PropertyId;
+							dialog.PropertyName = propertyInfo.Name;
+							if (dialog.ShowDialog() != DialogResult.OK)
 							{
 								return;
 							}
 
-							rulesDisabledStateUpdateProcessStarted = d.RulesDisabledStateUpdateProcessStarted;
+							rulesDisabledStateUpdateProcessStarted = dialog.RulesDisabledStateUpdateProcessStarted;
 
 							DoOnReloadData();
 						}
