@@ -198,11 +198,11 @@ namespace BrivoRia.Frames.ProgressFrame
                     {
                         foreach (var handler in progresses.Keys)
                         {
-                            var c = controls.Find(co => co.Handler == handler);
-                            if (c != null)
+                            var taskProgressControl = controls.Find(co => co.Handler == handler);
+                            if (taskProgressControl != null)
                             {
                                 ProgressState state = progresses[handler];
-                                c.SetProgress(state.Data, state.State, state.Percentage, state.IsMarqueeProgress);
+                                taskProgressControl.SetProgress(state.Data, state.State, state.Percentage, state.IsMarqueeProgress);
                             }
                         }
                     }
