@@ -172,9 +172,7 @@ namespace BrivoRia.Hierarchy
                 if (MainView.GetSelectedRows().Count() != 1)
                     return null;
 
-                var currentRow = MainView.GetFocusedRow() as RawData ?? MainView.GetRow(0) as RawData;
-
-                return currentRow;
+                return MainView.GetFocusedRow() as RawData ?? MainView.GetRow(0) as RawData;
             }
             set
             {
