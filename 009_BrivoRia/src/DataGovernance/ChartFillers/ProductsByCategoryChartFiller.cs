@@ -59,8 +59,7 @@ namespace BrivoRia.DataGovernance.ChartFillers
             var definitionProductsAmount = dataSourceService.GetProductAmountByDefinition();
             // ToDictionary throws if two definitions resolve to the same category path, or if more
             // than one null id appears.
-            var dictionary = definitionProductsAmount.ToDictionary(pair => SelectDefinitionInfo(pair.Item1), pair => pair.Item2);
-            return dictionary;
+            return definitionProductsAmount.ToDictionary(pair => SelectDefinitionInfo(pair.Item1), pair => pair.Item2);
         }
 
         protected override DataTable GenerateChartDataTable(FetchDataGovernanceTaskData taskData)
