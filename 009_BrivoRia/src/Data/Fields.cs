@@ -246,9 +246,7 @@ namespace BrivoRia.Data
         
         public bool IsFullyMapped(Fields masterFields)
         {
-            bool fullyMapped = true;
-
-            return fullyMapped;
+            return true;
         }
 
         /// <summary>
