@@ -840,10 +840,10 @@ namespace BrivoRia.Hierarchy
         {
             e.Effect = DragDropEffects.None;
 
-            object obj = e.Data.GetData(typeof(List<string>));
-            if (obj is List<string>)
+            object droppedData = e.Data.GetData(typeof(List<string>));
+            if (droppedData is List<string>)
             {
-                List<string> dragWords = (List<string>)obj;
+                List<string> dragWords = (List<string>)droppedData;
                 Point p = TreeList.PointToClient(new Point(e.X, e.Y));
                 TreeListNode node = TreeList.CalcHitInfo(p).Node;
                 if (node == null)
