@@ -304,14 +304,14 @@ namespace BrivoRia.Data
 		/// <summary>
 		/// Returns DBNull for null or any value that fails to convert; exceptions are swallowed.
 		/// </summary>
-		public static object TryConvert(object o, Type type)
+		public static object TryConvert(object value, Type type)
 		{
 			object res = DBNull.Value;
 			try
 			{
-				if (o != null)
+				if (value != null)
 				{
-					res = Convert.ChangeType(o, type);
+					res = Convert.ChangeType(value, type);
 				}
 			}
 			catch
