@@ -320,17 +320,17 @@ namespace BrivoRia.Data
                 Field field = fields[i];
 
                 DataRow row = table.NewRow();
-                row[0] = field.Name;
-                row[1] = field.IsPK;
-                row[2] = field.Selected;
-                row[3] = field.Fuzzy;
-                row[4] = field.CrossColumnMatch;
-                row[5] = field.ToTransfer;
-                row[6] = field.HierarchyIndex;
-                row[7] = field.MappedFieldName;
-                row[8] = (int)field.AlgoType;
-                row[9] = field.DisplayFuzzyLevel;
-                row[10] = field.Acronym;
+                row[(int)FieldsColumns.Name] = field.Name;
+                row[(int)FieldsColumns.PrimaryKey] = field.IsPK;
+                row[(int)FieldsColumns.Selected] = field.Selected;
+                row[(int)FieldsColumns.Fuzzy] = field.Fuzzy;
+                row[(int)FieldsColumns.CrossColumn] = field.CrossColumnMatch;
+                row[(int)FieldsColumns.Transfer] = field.ToTransfer;
+                row[(int)FieldsColumns.HierarchyIndex] = field.HierarchyIndex;
+                row[(int)FieldsColumns.MappedFieldName] = field.MappedFieldName;
+                row[(int)FieldsColumns.Algo] = (int)field.AlgoType;
+                row[(int)FieldsColumns.FuzzyLevel] = field.DisplayFuzzyLevel;
+                row[(int)FieldsColumns.Acronym] = field.Acronym;
 
                 table.Rows.Add(row);
             }
@@ -377,7 +377,7 @@ namespace BrivoRia.Data
         {
             foreach( DataRow row in settingsTable.Rows )
             {
-                string fieldName = (string)row[0];
+                string fieldName = (string)row[(int)FieldsColumns.Name];
                 Field existingField = findField( fieldName );
 
                 if( existingField != null )
