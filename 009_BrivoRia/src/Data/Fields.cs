@@ -538,18 +538,18 @@ namespace BrivoRia.Data
         /// <summary>
         /// Boolean columns arrive as text. Text that does not parse as a boolean sets false.
         /// </summary>
-        public void SetData(object obj, int rowIndex, int colIndex)
+        public void SetData(object value, int rowIndex, int colIndex)
         {
             Field field = fields[rowIndex];
 
             bool boolValue;
             
-            bool.TryParse(Convert.ToString(obj), out boolValue);
+            bool.TryParse(Convert.ToString(value), out boolValue);
 
             switch(colIndex)
             {
                 case (int)FieldsColumns.Name:
-                    field.Name = (string)obj;
+                    field.Name = (string)value;
                     break;
                 case (int)FieldsColumns.PrimaryKey:
                     field.IsPK = boolValue;
@@ -567,7 +567,7 @@ namespace BrivoRia.Data
                     field.CrossColumnMatch = boolValue;
                     break;
                 case (int)FieldsColumns.HierarchyIndex:
-                    field.HierarchyIndex = Convert.ToInt32(obj);
+                    field.HierarchyIndex = Convert.ToInt32(value);
                     break;
             }
         }

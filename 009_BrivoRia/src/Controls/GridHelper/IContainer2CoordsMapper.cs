@@ -8,7 +8,7 @@ namespace BrivoRia.Controls.GridHelper
     {
         object GetData(int rowIndex, int colIndex);
 
-        void SetData(object obj, int rowIndex, int colIndex);
+        void SetData(object value, int rowIndex, int colIndex);
 
         /// <summary>
         /// Row indexes passed to GetData and SetData are expected to stay below this count.
