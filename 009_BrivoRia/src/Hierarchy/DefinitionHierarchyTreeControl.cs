@@ -1161,8 +1161,7 @@ namespace BrivoRia.Hierarchy
                     {
                         if (dialog.Definition.ParentId != null)
                         {
-                            var parentDefinitionId1 = dialog.Definition.ParentId;
-                            DMController.ReloadDefinitionInfoById((Guid) parentDefinitionId1);
+                            DMController.ReloadDefinitionInfoById((Guid) dialog.Definition.ParentId);
                         }
                     }
                     DMController.ReloadDefinitionInfoById(definitionId);
