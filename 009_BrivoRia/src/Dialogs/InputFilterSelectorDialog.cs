@@ -205,8 +205,8 @@ namespace BrivoRia.Dialogs
                     if (item.UseForMatch)
                         AddItem(item, match.Length, match.Length == text.Length ? MatchSimilarity.FullMatch : MatchSimilarity.None, dataSource);
                     // Ancestors are marked Partial only when the match spans the whole text.
-                    for (var tmp = item.Parent; tmp != null && match.Length == text.Length; tmp = tmp.Parent)
-                        AddItem(tmp, match.Length, MatchSimilarity.PartialMatch, dataSource);
+                    for (var ancestor = item.Parent; ancestor != null && match.Length == text.Length; ancestor = ancestor.Parent)
+                        AddItem(ancestor, match.Length, MatchSimilarity.PartialMatch, dataSource);
                     return true;
                 }
                 // A failed text records the item as None; a later success on the padded text
