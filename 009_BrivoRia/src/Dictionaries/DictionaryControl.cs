@@ -1274,14 +1274,14 @@ namespace BrivoRia.Dictionaries
 				vocabularyDialog.Word = word;
 				vocabularyDialog.WordsFromVocabulary = GetWordEqual();
 				if (vocabularyDialog.ShowDialog() != DialogResult.OK) return Guid.Empty;
-				var tempVar = new List<string>();
+				var wordVariations = new List<string>();
 				if (vocabularyDialog.Variations.IsNullOrEmpty())
 				{
-					tempVar.Add(vocabularyDialog.Word);
+					wordVariations.Add(vocabularyDialog.Word);
 				}
 				else
 				{
-					tempVar.AddRange(vocabularyDialog.Variations);
+					wordVariations.AddRange(vocabularyDialog.Variations);
 				}
 				// The id comes from the dialog. It is Guid.Empty when the dialog is cancelled.
 				return vocabularyDialog.WordId;
