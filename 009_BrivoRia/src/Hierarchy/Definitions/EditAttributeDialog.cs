@@ -313,9 +313,9 @@ namespace BrivoRia.Hierarchy.Definitions
                 {
                     // An existing attribute's name must be unique across all attributes. Finding
                     // itself by Id is allowed, so keeping the same name passes.
-                    var tmpProperty = definitionService.GetPropertyByName(PropertyName);
+                    var sameNameProperty = definitionService.GetPropertyByName(PropertyName);
 
-                    if (tmpProperty != null && tmpProperty.Id != PropertyId)
+                    if (sameNameProperty != null && sameNameProperty.Id != PropertyId)
                     {
                         ErrorProvider.SetError(NameEditCombo, string.Format("The attribute [{0}] is already exist. Please specify other attribute name.", this.PropertyName), ErrorType.Critical);
                         result = false;
@@ -341,14 +341,14 @@ namespace BrivoRia.Hierarchy.Definitions
         private string GetDefaultName()
         {
             int index = 0;
-            string tmpName;
+            string candidateName;
 
             do
             {
-                tmpName = string.Format("Attribute {0}", ++index);
-            } while (allPropNames.Find(p => p.Name == tmpName) != null);
+                candidateName = string.Format("Attribute {0}", ++index);
+            } while (allPropNames.Find(p => p.Name == candidateName) != null);
 
-            return tmpName;
+            return candidateName;
         }       
 
         /// <summary>
