@@ -313,12 +313,12 @@ namespace BrivoRia
         {
             var ret = new List<HierarchyTreeListItem>(DefinitionsInfo.Count);
 
-            var dict = new Dictionary<Guid, HierarchyTreeListItem>(ret.Count);
-            var hash = new Dictionary<Guid, List<HierarchyTreeListItem>>();
+            var itemsById = new Dictionary<Guid, HierarchyTreeListItem>(ret.Count);
+            var childrenByParentId = new Dictionary<Guid, List<HierarchyTreeListItem>>();
 
             foreach (var item in DefinitionsInfo.Values)
             {
-                var i = new HierarchyTreeListItem
+                var definitionItem = new HierarchyTreeListItem
                 {
                     ID = item.DefinitionId,
                     ParentID = item.ParentDefinitionId,
@@ -331,18 +331,18 @@ namespace BrivoRia
 
                 if (string.IsNullOrEmpty(filterText) || item.DefinitionName.IndexOf(filterText, 0, StringComparison.CurrentCultureIgnoreCase) > -1)
                 {
-                    ret.Add(i);
+                    ret.Add(definitionItem);
                 }
 
-                dict.Add(i.ID, i);
+                itemsById.Add(definitionItem.ID, definitionItem);
 
-                if (i.ParentID != null)
+                if (definitionItem.ParentID != null)
                 {
-                    if (!hash.ContainsKey(i.ParentID.Value))
+                    if (!childrenByParentId.ContainsKey(definitionItem.ParentID.Value))
                     {
-                        hash.Add(i.ParentID.Value, new List<HierarchyTreeListItem>());
+                        childrenByParentId.Add(definitionItem.ParentID.Value, new List<HierarchyTreeListItem>());
                     }
-                    hash[i.ParentID.Value].Add(i);
+                    childrenByParentId[definitionItem.ParentID.Value].Add(definitionItem);
                 }
             }
 
@@ -354,7 +354,7 @@ namespace BrivoRia
                     var pId = item.ParentID;
                     while (pId != null)
                     {
-                        var parentItem = dict[pId.Value];
+                        var parentItem = itemsById[pId.Value];
                         if (!items.Contains(parentItem))
                         {
                             items.Add(parentItem);
@@ -382,7 +382,7 @@ namespace BrivoRia
 
                     foreach (var attribute in info.Attributes.Values)
                     {
-                        var i = new HierarchyTreeListItem
+                        var attributeItem = new HierarchyTreeListItem
                         {
                             ID = Guid.NewGuid(),
                             ParentID = attribute.DefinitionId,
@@ -398,7 +398,7 @@ namespace BrivoRia
                             IsDisabled = attribute.IsDisabled
                         };
 
-                        childItems.Add(i);
+                        childItems.Add(attributeItem);
                     }
                     definition.Children = childItems;
                     attribs.AddRange(childItems);
@@ -407,9 +407,9 @@ namespace BrivoRia
                 ret.AddRange(attribs);
             }
 
-            foreach (KeyValuePair<Guid, List<HierarchyTreeListItem>> kv in hash)
+            foreach (KeyValuePair<Guid, List<HierarchyTreeListItem>> kv in childrenByParentId)
             {
-                dict[kv.Key].Children = kv.Value;
+                itemsById[kv.Key].Children = kv.Value;
             }
 
             if (!withAttributes)
@@ -449,26 +449,26 @@ namespace BrivoRia
 
             var ret = new List<HierarchyTreeListItem>();
 
-            var dict = new Dictionary<Guid, HierarchyTreeListItem>(ret.Count);
-            var hash = new Dictionary<Guid, List<HierarchyTreeListItem>>();
+            var itemsById = new Dictionary<Guid, HierarchyTreeListItem>(ret.Count);
+            var childrenByParentId = new Dictionary<Guid, List<HierarchyTreeListItem>>();
 
-            foreach (var i in DefinitionList)
+            foreach (var item in DefinitionList)
             {
-                if (string.IsNullOrEmpty(filterText) || i.Name.IndexOf(filterText, 0, StringComparison.CurrentCultureIgnoreCase) > -1)
+                if (string.IsNullOrEmpty(filterText) || item.Name.IndexOf(filterText, 0, StringComparison.CurrentCultureIgnoreCase) > -1)
                 {
-                    ret.Add(i);
+                    ret.Add(item);
                 }
 
-                dict.Add(i.ID, i);
+                itemsById.Add(item.ID, item);
 
-                if (i.ParentID != null)
+                if (item.ParentID != null)
                 {
-                    if (!hash.ContainsKey(i.ParentID.Value))
+                    if (!childrenByParentId.ContainsKey(item.ParentID.Value))
                     {
-                        hash.Add(i.ParentID.Value, new List<HierarchyTreeListItem>());
+                        childrenByParentId.Add(item.ParentID.Value, new List<HierarchyTreeListItem>());
                     }
 
-                    hash[i.ParentID.Value].Add(i);
+                    childrenByParentId[item.ParentID.Value].Add(item);
                 }
             }
 
@@ -480,7 +480,7 @@ namespace BrivoRia
                     var pId = item.ParentID;
                     while (pId != null)
                     {
-                        var parentItem = dict[pId.Value];
+                        var parentItem = itemsById[pId.Value];
                         if (!items.Contains(parentItem))
                         {
                             items.Add(parentItem);
@@ -497,9 +497,9 @@ namespace BrivoRia
                 }
             }
 
-            foreach (var kv in hash)
+            foreach (var kv in childrenByParentId)
             {
-                dict[kv.Key].Children = kv.Value;
+                itemsById[kv.Key].Children = kv.Value;
             }
 
             return
@@ -510,14 +510,14 @@ namespace BrivoRia
 
         public static Dictionary<Guid, List<HierarchyTreeListItem>> GetParticularPropDefHierarchy()
         {
-            var hash = new Dictionary<Guid, List<HierarchyTreeListItem>>();
+            var childrenByParentId = new Dictionary<Guid, List<HierarchyTreeListItem>>();
             var rootId = Guid.Empty;
             var rootList = new List<HierarchyTreeListItem>();
-            hash.Add(rootId, rootList);
+            childrenByParentId.Add(rootId, rootList);
 
             foreach (var item in DefinitionsInfo.Values)
             {
-                var i = new HierarchyTreeListItem
+                var definitionItem = new HierarchyTreeListItem
                 {
                     ID = item.DefinitionId,
                     ParentID = item.ParentDefinitionId,
@@ -528,27 +528,27 @@ namespace BrivoRia
                     IsDisabled = item.IsDisabled
                 };
 
-                if (i.ParentID != null)
+                if (definitionItem.ParentID != null)
                 {
                     List<HierarchyTreeListItem> list;
-                    if (!hash.TryGetValue(i.ParentID.Value, out list))
+                    if (!childrenByParentId.TryGetValue(definitionItem.ParentID.Value, out list))
                     {
                         list = new List<HierarchyTreeListItem>();
-                        hash.Add(i.ParentID.Value, list);
+                        childrenByParentId.Add(definitionItem.ParentID.Value, list);
                     }
 
-                    list.Add(i);
+                    list.Add(definitionItem);
                 }
                 else
                 {
-                    rootList.Add(i);
+                    rootList.Add(definitionItem);
                 }
 
                 var childItems = new List<HierarchyTreeListItem>(item.Attributes.Count);
 
                 foreach (var attribute in item.Attributes.Values)
                 {
-                    var a = new HierarchyTreeListItem
+                    var attributeItem = new HierarchyTreeListItem
                     {
                         ID = Guid.NewGuid(),
                         ParentID = attribute.DefinitionId,
@@ -564,20 +564,20 @@ namespace BrivoRia
                         IsDisabled = attribute.IsDisabled
                     };
 
-                    childItems.Add(a);
+                    childItems.Add(attributeItem);
                 }
 
                 List<HierarchyTreeListItem> itemChilds;
-                if (!hash.TryGetValue(i.ID, out itemChilds))
+                if (!childrenByParentId.TryGetValue(definitionItem.ID, out itemChilds))
                 {
                     itemChilds = new List<HierarchyTreeListItem>();
-                    hash.Add(i.ID, itemChilds);
+                    childrenByParentId.Add(definitionItem.ID, itemChilds);
                 }
 
                 itemChilds.AddRange(childItems);
             }
 
-            return hash.AsParallel()
+            return childrenByParentId.AsParallel()
                 .ToDictionary(kv => kv.Key, kv => kv.Value
                     .OrderBy(i => i.ItemType)
                     .ThenBy(d => d.IsDisabled)
