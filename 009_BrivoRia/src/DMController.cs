@@ -2206,8 +2206,7 @@ namespace BrivoRia
         {
             using (var securitySvc = ServiceFactory.CreateSecurityService())
             {
-                var user = securitySvc.GetUser(Session.Current.User.Id);
-                return user;
+                return securitySvc.GetUser(Session.Current.User.Id);
             }
         }
 
