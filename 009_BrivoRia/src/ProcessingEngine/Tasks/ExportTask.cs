@@ -116,9 +116,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
             }
 
             // A false result ends the export without writing rows and without an error.
-            var createTable = iReader.CreateTable("dbo", tableName, tempFields, true);
-
-            if (!createTable)
+            if (!iReader.CreateTable("dbo", tableName, tempFields, true))
             {
                 iReader.Disconnect();
                 return;
