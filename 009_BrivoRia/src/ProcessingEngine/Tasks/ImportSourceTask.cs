@@ -76,9 +76,9 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 if (data.Source.TableName == "Custom SQL")
                 {
                     reader.ExecuteReader(data.Reader.GetConfiguration().SelectCmd, true);
-                    var r = reader.GetConfiguration();
-                    r.TableName = "Custom SQL";
-                    reader.SetConfiguration(r);
+                    var configuration = reader.GetConfiguration();
+                    configuration.TableName = "Custom SQL";
+                    reader.SetConfiguration(configuration);
                 }
                 else
                 {
