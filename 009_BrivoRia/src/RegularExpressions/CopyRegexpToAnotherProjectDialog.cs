@@ -51,10 +51,10 @@ namespace BrivoRia.RegularExpressions
         /// </summary>
         private void RegexpsGrid_MouseMove(object sender, MouseEventArgs e)
         {
-            var r = GetRegexpByPoint(e.Location);
+            var regexp = GetRegexpByPoint(e.Location);
             using(IRegexpService service = ServiceFactory.CreateRegexpService(true))
             {
-                if(r == null)
+                if(regexp == null)
                 {
                     ToolTipController.HideHint();
                     return;
@@ -65,7 +65,7 @@ namespace BrivoRia.RegularExpressions
                     ToolTipController.HideHint();
                     return;
                 }
-                RegexpHelper.CreateUsagesToolTip(r, service, ref allRegexpRelationsCache, ToolTipController);
+                RegexpHelper.CreateUsagesToolTip(regexp, service, ref allRegexpRelationsCache, ToolTipController);
             }
         }
 
