@@ -113,15 +113,15 @@ namespace BrivoRia.RegularExpressions
             bbiEditExpression.Enabled = false;
             // Visible columns take consecutive indexes starting at 0 in this order. An index of -1
             // takes a column out of the view.
-            var z = 0;
-            colNum.VisibleIndex = z++;
-            colRawData.VisibleIndex = z++;
-            colNumericExpression.VisibleIndex = z++;
-            colRegexpGenerate.VisibleIndex = z++;
-            colResult.VisibleIndex = z++;
-            colApproval.VisibleIndex = colApproval.Visible ? z++ : -1;
-            colIsSkiped.VisibleIndex = colIsIntersect.Visible ? z++ : -1;
-            colIsIntersect.VisibleIndex = colIsSkiped.Visible ? z++ : -1;
+            var visibleIndex = 0;
+            colNum.VisibleIndex = visibleIndex++;
+            colRawData.VisibleIndex = visibleIndex++;
+            colNumericExpression.VisibleIndex = visibleIndex++;
+            colRegexpGenerate.VisibleIndex = visibleIndex++;
+            colResult.VisibleIndex = visibleIndex++;
+            colApproval.VisibleIndex = colApproval.Visible ? visibleIndex++ : -1;
+            colIsSkiped.VisibleIndex = colIsIntersect.Visible ? visibleIndex++ : -1;
+            colIsIntersect.VisibleIndex = colIsSkiped.Visible ? visibleIndex++ : -1;
 
         }
 
@@ -152,10 +152,10 @@ namespace BrivoRia.RegularExpressions
             if (row != null && row is SourceRowData)
             {
                 var item = (SourceRowData) row;
-                var g = gvNumericExpression.GetViewInfo().GInfo.Graphics;
-                var s = gvNumericExpression.PaintAppearance.Row.CalcTextSizeInt(g, item.DataRow.Data + item.DataRow.Data,
+                var graphics = gvNumericExpression.GetViewInfo().GInfo.Graphics;
+                var textSize = gvNumericExpression.PaintAppearance.Row.CalcTextSizeInt(graphics, item.DataRow.Data + item.DataRow.Data,
                     colRawData.Width);
-                var height = Math.Max(s.Height,
+                var height = Math.Max(textSize.Height,
                     gvNumericExpression.PaintAppearance.Row.CalcTextSizeInt(gvNumericExpression.GetViewInfo().GInfo.Graphics, "",
                         100).Height*(int) (7d*item.DataRow.Data.Length/colRawData.Width));
                 // Row height is capped at 100 pixels.
