@@ -53,11 +53,11 @@ namespace BrivoRia.RegularExpressions
         /// <summary>
         /// RegexpChilds and RegexpPriority are not set here and stay 0.
         /// </summary>
-        public WordTokens(BrivoRia.Dictionaries.Entity.Literal l, int p, BrivoRia.Storage.MsSqlStorage.Regexp r)
+        public WordTokens(BrivoRia.Dictionaries.Entity.Literal tokenStr, int position, BrivoRia.Storage.MsSqlStorage.Regexp baseRegexp)
         {
-            TokenStr = l;
-            BaseRegexp = r;
-            Position = p;
+            TokenStr = tokenStr;
+            BaseRegexp = baseRegexp;
+            Position = position;
         }
     }
 }
