@@ -127,7 +127,7 @@ namespace BrivoRia.Options
         /// ch is both the character code and the index into separeotrChars, which holds codes 0 to
         /// 127 only, so every separator character must be below 128.
         /// </summary>
-        private void CreateButton(int i, int j, byte ch)
+        private void CreateButton(int row, int column, byte ch)
         {
             int leftMargine = 3;
             int topMargine = 3;
@@ -138,9 +138,9 @@ namespace BrivoRia.Options
 
             CheckButton button = new CheckButton();
             button.Size = new System.Drawing.Size(buttonWidth, buttonHeight);
-            // Row i and column j in a 33 by 25 pixel grid; row 2, column 3 lands at (3 + 33*3, 3 +
+            // Row and column in a 33 by 25 pixel grid; row 2, column 3 lands at (3 + 33*3, 3 +
             // 25*2) = (102, 53).
-            button.Location = new System.Drawing.Point(leftMargine + (buttonWidth + horizontalDistance) * j, topMargine + (buttonHeight + verticalDistance) * i);
+            button.Location = new System.Drawing.Point(leftMargine + (buttonWidth + horizontalDistance) * column, topMargine + (buttonHeight + verticalDistance) * row);
             button.Name = "button" + buttons.Count;
             button.TabIndex = buttons.Count;
             button.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Office2003;
