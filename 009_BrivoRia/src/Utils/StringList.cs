@@ -21,35 +21,35 @@ namespace BrivoRia.Utils
 			set { items[index] = value; }
 		}
 
-		public string this[string Values]
+		public string this[string name]
 		{
 			set
 			{
 				// A new item is added only when the name is absent. For an existing name the line
 				// is rewritten as name=value with the new value.
-				int n = findName(Values);
-				if (n != -1)
+				int index = findName(name);
+				if (index != -1)
 				{
-					items[n] = Values + nameValueSeparator + value;
+					items[index] = name + nameValueSeparator + value;
 					return;
 				}
-				string s = Values + nameValueSeparator + value;
-				items.Add(s);
+				string item = name + nameValueSeparator + value;
+				items.Add(item);
 			}
 			get
 			{
 				// A missing name, or a line without '=', gives an empty string.
-				string v = "";
-				int n = findName(Values);
-				if (n != -1)
-					v = getValue(items[n]);
-				return v;
+				string result = "";
+				int index = findName(name);
+				if (index != -1)
+					result = getValue(items[index]);
+				return result;
 			}
 		}
 
-		public void Add(string s)
+		public void Add(string item)
 		{
-			items.Add(s);
+			items.Add(item);
 		}
 
 		public int Count
@@ -75,21 +75,21 @@ namespace BrivoRia.Utils
 			items.Clear();
 		}
 
-		private string getValue(string s)
+		private string getValue(string item)
 		{
 			string res = "";
-			int p = s.IndexOf(nameValueSeparator);
-			if (p > -1)
-				res = s.Substring(p + 1);
+			int separatorIndex = item.IndexOf(nameValueSeparator);
+			if (separatorIndex > -1)
+				res = item.Substring(separatorIndex + 1);
 			return res;
 		}
 
-		public string GetName(string s)
+		public string GetName(string item)
 		{
 			string res = "";
-			int p = s.IndexOf(nameValueSeparator);
-			if (p > -1)
-				res = s.Substring(0, p);
+			int separatorIndex = item.IndexOf(nameValueSeparator);
+			if (separatorIndex > -1)
+				res = item.Substring(0, separatorIndex);
 			return res;
 		}
 
@@ -127,10 +127,10 @@ namespace BrivoRia.Utils
 			return sb.ToString();
 		}
 
-		public void LoadFromString(string s)
+		public void LoadFromString(string text)
 		{
 			items.Clear();
-			string[] result = s.Split(new string[] { ItemSeparator }, StringSplitOptions.None);
+			string[] result = text.Split(new string[] { ItemSeparator }, StringSplitOptions.None);
 			foreach (string item in result)
 			{
 				items.Add(item);
