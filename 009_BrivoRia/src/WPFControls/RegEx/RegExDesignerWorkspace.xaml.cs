@@ -38,7 +38,7 @@ namespace BrivoRia.WPFControls.RegEx
         /// Sentinel meaning "no index". In InsertView it means "open a new column". In the drag
         /// code it means "no target found".
         /// </summary>
-        private const int InvalidIndex = unchecked ((int) Int32.MinValue);
+        private const int InvalidIndex = Int32.MinValue;
 
         #endregion
 
