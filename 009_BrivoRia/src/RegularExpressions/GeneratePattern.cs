@@ -281,9 +281,9 @@ namespace BrivoRia.RegularExpressions
                         }
                     }
                 }
-                var words1 = item.ExpressionString.Split(CharSeparators.GetWhitespaceArray(), StringSplitOptions.RemoveEmptyEntries);
+                var expressionWords = item.ExpressionString.Split(CharSeparators.GetWhitespaceArray(), StringSplitOptions.RemoveEmptyEntries);
                 prevIndex = 0;
-                foreach (var word in words1)
+                foreach (var word in expressionWords)
                 {
                     // Searching from prevIndex maps a repeated word to its next occurrence instead
                     // of the first one, which keeps token positions in text order.
