@@ -171,11 +171,11 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 // Records with null or empty Data are skipped without a progress step.
                 if (string.IsNullOrEmpty(rawData.Data))
                     continue;
-                        var column2Values1 = categorizer.Standardize(rawData, rules, conversionAccuracy, definitionsInfo,
+                        var valuesByColumn = categorizer.Standardize(rawData, rules, conversionAccuracy, definitionsInfo,
                                                                      wordWithVariations,
                                                                      definitionService, regepxpService, standardizeSettings, analyseSettings, regexpTreeForParent);
 
-                        column2Values.Add(new Column2RawData(column2Values1, rawData));
+                        column2Values.Add(new Column2RawData(valuesByColumn, rawData));
 
                 DoProgressStep();
             }
