@@ -346,7 +346,7 @@ namespace BrivoRia.Output
 				{
 					if (Grid.DataSource is DataTable dataTable)
 					{
-						DataTable dataTable2 = new DataTable();
+						DataTable exportTable = new DataTable();
 						// Only visible columns are copied, in on-screen order. Columns hidden
 						// through the picker, and the hidden "Source Id", are left out of the
 						// export.
@@ -355,14 +355,14 @@ namespace BrivoRia.Output
 							orderby c.VisibleIndex
 							select c).ToList())
 						{
-							dataTable2.Columns.Add(item.FieldName, dataTable.Columns[item.FieldName].DataType);
+							exportTable.Columns.Add(item.FieldName, dataTable.Columns[item.FieldName].DataType);
 						}
 						// Every row of the bound table is written. The grid's auto-filter and
 						// grouping do not limit the export.
 						foreach (DataRow row in dataTable.Rows)
 						{
-							DataRow dataRow = dataTable2.NewRow();
-							foreach (DataColumn column in dataTable2.Columns)
+							DataRow dataRow = exportTable.NewRow();
+							foreach (DataColumn column in exportTable.Columns)
 							{
 								object obj = row[column.ColumnName];
 								if (column.DataType == typeof(string) && sourceDb == SourceDb.Excel2007 && !string.IsNullOrEmpty(obj as string))
@@ -376,15 +376,15 @@ namespace BrivoRia.Output
 								}
 								dataRow[column.ColumnName] = obj;
 							}
-							dataTable2.Rows.Add(dataRow);
+							exportTable.Rows.Add(dataRow);
 						}
 						using (ExportDialog exportDialog = new ExportDialog())
 						{
 							if (exportDialog.ShowDialog() == DialogResult.OK)
 							{
 								// The XML export writes the table under its name.
-								dataTable2.TableName = exportDialog.TableName;
-								DMController.Export(sourceDb, connectionString, exportDialog.TableName, dataTable2);
+								exportTable.TableName = exportDialog.TableName;
+								DMController.Export(sourceDb, connectionString, exportDialog.TableName, exportTable);
 							}
 							return;
 						}
