@@ -272,11 +272,11 @@ namespace BrivoRia.Import
                     List<vwAllDictionaryDataSet> dictionaries = dictionaryService.GetProjectDictionaryForDataSets(CurrentDataSet.Id);
                     if (dictionaries != null && dictionaries.Count > 0)
                     {
-                        var result1 = XtraMessageBox.Show(this,
+                        var removeFromDictionariesResult = XtraMessageBox.Show(this,
                            string.Format("Source [{0}] used into dictionaries {1}. \r\nDo you want to delete Soutce [{0}] of them?",
                                             CurrentDataSet.TableName, string.Join(", ", dictionaries.Select(i => i.DictionaryCaption).ToArray())),
                                             "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                        if (result1 == DialogResult.Yes)
+                        if (removeFromDictionariesResult == DialogResult.Yes)
                         {
                             using (new Core.Utils.WaitCursor())
                             {
