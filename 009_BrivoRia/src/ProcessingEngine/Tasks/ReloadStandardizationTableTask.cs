@@ -96,10 +96,10 @@ namespace BrivoRia.ProcessingEngine.Tasks
                 {
                     // Strips the marker words so columns of the same attribute compare equal and
                     // fall back to rank.
-                    var s11 = s1.Replace("Attribute", "").Replace("Value", "").Replace("Variations for", "").Trim().Trim('\'').Trim();
-                    var s22 = s2.Replace("Attribute", "").Replace("Value", "").Replace("Variations for", "").Trim().Trim('\'').Trim();
+                    var attributeKey1 = s1.Replace("Attribute", "").Replace("Value", "").Replace("Variations for", "").Trim().Trim('\'').Trim();
+                    var attributeKey2 = s2.Replace("Attribute", "").Replace("Value", "").Replace("Variations for", "").Trim().Trim('\'').Trim();
 
-                    int res = string.Compare(s11, s22, StringComparison.Ordinal);
+                    int res = string.Compare(attributeKey1, attributeKey2, StringComparison.Ordinal);
                     if (res != 0) return res;
 
                     return orderOfStr(s1) - orderOfStr(s2);
