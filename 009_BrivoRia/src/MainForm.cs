@@ -137,10 +137,10 @@ namespace BrivoRia
         /// </summary>
         public void SetStateMessage(string message, int percentage, bool isMarqueeProgress)
         {
-            SetStateMessageDelegate m = SetProgress;
+            SetStateMessageDelegate setProgress = SetProgress;
             MainFrameProgress mainFrameProgress = new MainFrameProgress(percentage, message, isMarqueeProgress);
-            if (InvokeRequired) { Invoke(m, new object[]{mainFrameProgress}); }
-            else { m.DynamicInvoke(new object[]{mainFrameProgress}); }
+            if (InvokeRequired) { Invoke(setProgress, new object[]{mainFrameProgress}); }
+            else { setProgress.DynamicInvoke(new object[]{mainFrameProgress}); }
         }
 
         #endregion
@@ -344,7 +344,7 @@ namespace BrivoRia
             }
             // The worker thread only hands the dialog back to the UI thread. It blocks in Invoke
             // until ShowDialog returns, while the state-change handler returns at once.
-            Thread t = new Thread(() =>
+            Thread dialogThread = new Thread(() =>
                                       {
                                           Action showDialog = delegate
                                                                   {
@@ -353,7 +353,7 @@ namespace BrivoRia
                                                                   };
                                           Invoke(showDialog);
                                       });
-            t.Start();
+            dialogThread.Start();
         }
 
         private void EngineNotification(string taskName, TaskState notificationType)
@@ -366,8 +366,8 @@ namespace BrivoRia
                 {
                     try
                     {
-                        EngineNotificationDelegate m = EngineNotification;
-                        if (InvokeRequired) { Invoke(m, new object[]{new EngineNotification(notificationType, taskName), notified}); }
+                        EngineNotificationDelegate notifyListener = EngineNotification;
+                        if (InvokeRequired) { Invoke(notifyListener, new object[]{new EngineNotification(notificationType, taskName), notified}); }
                         else { EngineNotification(new EngineNotification(notificationType, taskName), notified); }
                     }
                     catch (Exception ex)
