@@ -289,7 +289,7 @@ namespace BrivoRia.Project
                 }
             }
 
-            Action a = () =>
+            Action updatePages = () =>
             {
                 ActivateSelectedTab(TabControl.SelectedTabPage);
                 UpdateTabAccess();
@@ -298,11 +298,11 @@ namespace BrivoRia.Project
             // May be called from a worker thread; the page updates must run on the UI thread.
             if (InvokeRequired)
             {
-                Invoke(a);
+                Invoke(updatePages);
             }
             else
             {
-                a();
+                updatePages();
             }
         }
 
