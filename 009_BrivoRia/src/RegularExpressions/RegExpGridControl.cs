@@ -115,28 +115,28 @@ namespace BrivoRia.RegularExpressions
             {
                 if (desinger.ShowDialog() == DialogResult.OK)
                 {
-                    Regexp r = desinger.Regexp;
-                    DMController.AddNewRegexp(PropertyId, DefinitionId, r.Id);
+                    Regexp newRegexp = desinger.Regexp;
+                    DMController.AddNewRegexp(PropertyId, DefinitionId, newRegexp.Id);
                 }
             }
         }
 
         private void AddExisting_Click(object sender, EventArgs e)
         {
-            using (SelectPatternDialog d = new SelectPatternDialog())
+            using (SelectPatternDialog dialog = new SelectPatternDialog())
             {
                 // Preselects the currently linked patterns in the dialog.
-                d.SelectedPatternsId = regExp.Select(r => r.Id).ToList();
-                if (d.ShowDialog() == DialogResult.OK)
+                dialog.SelectedPatternsId = regExp.Select(r => r.Id).ToList();
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     List<Guid> newRegexpPatternsId = new List<Guid>();
                     // Selected ids that are not linked yet. Example: linked {A,B}, selected {B,C}
                     // gives new {C}.
-                    newRegexpPatternsId.AddRange(d.SelectedPatternsId.Where(r => !regExp.Select(rex => rex.Id).Contains(r)));
+                    newRegexpPatternsId.AddRange(dialog.SelectedPatternsId.Where(r => !regExp.Select(rex => rex.Id).Contains(r)));
 
                     List<Guid> existingRegexpPatternsId = new List<Guid>();
                     // Linked ids the user deselected; with the same example this gives {A}.
-                    existingRegexpPatternsId.AddRange(regExp.Select(r => r.Id).Except(d.SelectedPatternsId));
+                    existingRegexpPatternsId.AddRange(regExp.Select(r => r.Id).Except(dialog.SelectedPatternsId));
 
                     DMController.AddExistingRegexp(PropertyId, DefinitionId, newRegexpPatternsId, existingRegexpPatternsId);
                 }
