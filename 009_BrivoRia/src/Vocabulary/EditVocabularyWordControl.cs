@@ -255,10 +255,10 @@ namespace BrivoRia.Vocabulary
                     }
                     else
                     {
-                        var w = service.GetWord(Word);
+                        var storedWord = service.GetWord(Word);
                         // An existing word conflicts only with a different word of the same name,
                         // not with itself.
-                        if (w != null && w.Id != WordId)
+                        if (storedWord != null && storedWord.Id != WordId)
                         {
                             wordExistsInVocabulary = true;
                         }
@@ -360,10 +360,10 @@ namespace BrivoRia.Vocabulary
             var key = VariationsCheckedListBox.Items[e.Index].Value as string;
             if (key != null)
             {
-                var v = _variationsManager[key];
-                if (v != null)
+                var variation = _variationsManager[key];
+                if (variation != null)
                 {
-                    v.Checked = e.State == System.Windows.Forms.CheckState.Checked;
+                    variation.Checked = e.State == System.Windows.Forms.CheckState.Checked;
                 }
             }
         }
