@@ -51,14 +51,14 @@ namespace BrivoRia.Import.Merge
         /// </summary>
         private void ConvertHierarchyToPlainList(SortedDictionary<string, IHierarchyNode> hierarchyNodes, List<IHierarchyNode> nodesList)
         {
-            foreach (var v in hierarchyNodes.Values)
+            foreach (var node in hierarchyNodes.Values)
             {
-                if (v.ChildNodes.Count > 0)
+                if (node.ChildNodes.Count > 0)
                 {
-                    ConvertHierarchyToPlainList(v.ChildNodes, nodesList);
+                    ConvertHierarchyToPlainList(node.ChildNodes, nodesList);
                 }
 
-                nodesList.Add(v);
+                nodesList.Add(node);
             }
         }
 
