@@ -596,9 +596,9 @@ namespace BrivoRia.Output
             var childsItems = definitionService.GetPropDefHierarchy(null, def.RealId);
             selectedProperty.AddRange(childsItems.Where(p => (p.ItemType == DefinitionHierarchy.NodeType.Attribute && isAttribute) || (p.ItemType == DefinitionHierarchy.NodeType.Definition && !isAttribute)));
             var itemDefinitions = childsItems.Where(i => i.ItemType == DefinitionHierarchy.NodeType.Definition).ToList();
-            foreach (var d in itemDefinitions)
+            foreach (var childDefinition in itemDefinitions)
             {
-                this.GetAllChildAttributes(d, definitionService, selectedProperty, isAttribute);
+                this.GetAllChildAttributes(childDefinition, definitionService, selectedProperty, isAttribute);
             }
         }
 
@@ -785,9 +785,9 @@ namespace BrivoRia.Output
             // root.
             bool isChecked = false;
             bool isUnchecked = false;
-            foreach (TreeListNode n in node.Nodes)
+            foreach (TreeListNode childNode in node.Nodes)
             {
-                if (n.Checked)
+                if (childNode.Checked)
                 {
                     isChecked = true;
                 }
@@ -836,10 +836,10 @@ namespace BrivoRia.Output
                 return;
             }
 
-            foreach (TreeListNode n in node.Nodes)
+            foreach (TreeListNode childNode in node.Nodes)
             {
-                n.CheckState = node.CheckState;
-                this.SetChildsState(n);
+                childNode.CheckState = node.CheckState;
+                this.SetChildsState(childNode);
             }
         }
 
