@@ -76,9 +76,9 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         var range = children.GetRange(index, elementsToProcess);
 
                         tableForAddWordToDefinition.Rows.Clear();
-                        foreach (var x in range)
+                        foreach (var childDefinitionId in range)
                         {
-                            tableForAddWordToDefinition.Rows.Add(x);
+                            tableForAddWordToDefinition.Rows.Add(childDefinitionId);
                         }
 
                         rulesService.RemoveRulesForDefinitions(tableForAddWordToDefinition, data.PropertyId, data.WordId, InputTypes.VocabularyWord);
