@@ -340,11 +340,11 @@ namespace BrivoRia.Vocabulary.WordVariations
         {
             if (wordVariations == null)
                 return;
-            foreach (var s in wordVariations)
+            foreach (var variation in wordVariations)
             {
                 // Keys are upper-cased but a new item keeps the first spelling seen, so the
                 // displayed form is whichever source added it first.
-                string key = s.ToUpper();
+                string key = variation.ToUpper();
                 if (_wordAppearsCounts.ContainsKey(key))
                 {
                     // A duplicate inside one list is counted twice, so removing that list later
@@ -353,7 +353,7 @@ namespace BrivoRia.Vocabulary.WordVariations
                 }
                 else
                 {
-                    var map = new WordVariationItem(s, 1, true);
+                    var map = new WordVariationItem(variation, 1, true);
                     _wordAppearsCounts[key] = map;
                 }
             }
@@ -367,9 +367,9 @@ namespace BrivoRia.Vocabulary.WordVariations
         {
             if (wordVariations == null)
                 return;
-            foreach (var s in wordVariations)
+            foreach (var variation in wordVariations)
             {
-                string key = s.ToUpper();
+                string key = variation.ToUpper();
                 if (_wordAppearsCounts.ContainsKey(key))
                 {
                     var map = _wordAppearsCounts[key];
