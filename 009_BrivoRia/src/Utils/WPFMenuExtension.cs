@@ -93,12 +93,12 @@ namespace BrivoRia.Utils
                 return;
             var exsistMenus = layer.GetAdorners(element);
             if (exsistMenus != null)
-                foreach (var x in exsistMenus)
+                foreach (var existingAdorner in exsistMenus)
                 {
                     // Only menu adorners are replaced, so each element carries at most one fixed
                     // menu; other adorners on it are kept.
-                    if (x is DefaultMenuAdorner)
-                        layer.Remove(x);
+                    if (existingAdorner is DefaultMenuAdorner)
+                        layer.Remove(existingAdorner);
                 }
             var adorner = new DefaultMenuAdorner(element);
             adorner.RegisterCommand(commands);
@@ -317,9 +317,9 @@ namespace BrivoRia.Utils
 
             public void RegisterCommand(IEnumerable<MenuCommand> commands)
             {
-                foreach (var c in commands)
+                foreach (var command in commands)
                 {
-                    RegisterCommand(c);
+                    RegisterCommand(command);
                 }
 
             }
