@@ -12,8 +12,8 @@ namespace BrivoRia.Utils
         /// </summary>
         public static void Animate(this IAnimatable element, DependencyProperty property, AnimationTimeline animation)
         {
-            DependencyObject d = element as DependencyObject;
-            if (d == null)
+            DependencyObject dependencyObject = element as DependencyObject;
+            if (dependencyObject == null)
                 throw new ArgumentException("element must be of type DependencyObject");
 
             EventHandler handler = null;
@@ -21,9 +21,9 @@ namespace BrivoRia.Utils
                           {
                               // The animated value is read before the animation is removed, since
                               // removing it brings back the base value.
-                              var value = d.GetValue(property);
+                              var value = dependencyObject.GetValue(property);
                               element.BeginAnimation(property, null);
-                              d.SetValue(property, value);
+                              dependencyObject.SetValue(property, value);
                               // The handler unsubscribes itself, so a reused timeline does not
                               // pile up handlers.
                               animation.Completed -= handler;
