@@ -55,7 +55,7 @@ namespace BrivoRia.ProcessingEngine.Tasks
                         DefinitionId = data.DefinitionId,
                         InputId = regexpsToAddId,
                         PropertyId = data.PropertyId,
-                        Type = 2,
+                        Type = (int)InputTypes.RegularExpression,
                         CreatedBy = Session.Current.User.Id,
                         ProjectId = Session.Current.CurrentProject.Id
                     });
