@@ -364,17 +364,17 @@ namespace BrivoRia.Output
 							DataRow dataRow = exportTable.NewRow();
 							foreach (DataColumn column in exportTable.Columns)
 							{
-								object obj = row[column.ColumnName];
-								if (column.DataType == typeof(string) && sourceDb == SourceDb.Excel2007 && !string.IsNullOrEmpty(obj as string))
+								object cellValue = row[column.ColumnName];
+								if (column.DataType == typeof(string) && sourceDb == SourceDb.Excel2007 && !string.IsNullOrEmpty(cellValue as string))
 								{
 									// Only for Excel 2007 targets, control characters U+001B to
 									// U+001F are removed from non-empty strings. That format is
 									// XML-based, and XML cannot hold these characters. Other
 									// targets get the raw values.
-									obj = (obj as string).Replace("\u001F", null).Replace("\u001D", null).Replace("\u001E", null).Replace("\u001C", null)
+									cellValue = (cellValue as string).Replace("\u001F", null).Replace("\u001D", null).Replace("\u001E", null).Replace("\u001C", null)
 										.Replace("\u001B", null);
 								}
-								dataRow[column.ColumnName] = obj;
+								dataRow[column.ColumnName] = cellValue;
 							}
 							exportTable.Rows.Add(dataRow);
 						}
@@ -612,15 +612,15 @@ namespace BrivoRia.Output
 			{
 				item.AppearanceCell.Options.UseTextOptions = true;
 				item.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
-				GridGroupSummaryItem val = new GridGroupSummaryItem
+				GridGroupSummaryItem summaryItem = new GridGroupSummaryItem
 				{
 					FieldName = item.ToString(),
 					SummaryType = SummaryItemType.Custom,
 					ShowInGroupColumnFooter = item
 				};
-				item.SummaryItem.Assign(val);
+				item.SummaryItem.Assign(summaryItem);
 				item.SummaryItem.Tag = "Count";
-				MainView.GroupSummary.Add(val);
+				MainView.GroupSummary.Add(summaryItem);
 				if (item.FieldName != "Source Id")
 				{
 					comboBox.Items.Add(item.FieldName, item.ToString(), CheckState.Checked, true);
@@ -729,15 +729,15 @@ namespace BrivoRia.Output
 			if (Grid.DataSource != null)
 			{
 				DataTable data = Grid.DataSource as DataTable;
-				ColumnView obj = Grid.MainView as ColumnView;
+				ColumnView columnView = Grid.MainView as ColumnView;
 				// With an enabled, non-empty filter, only matching rows are sent. The grid
 				// criteria are translated into a DataView row filter over the underlying table.
 				// Otherwise the full table is sent.
-				if (obj.ActiveFilter != null && obj.ActiveFilterEnabled && !string.IsNullOrEmpty(obj.ActiveFilter.Expression))
+				if (columnView.ActiveFilter != null && columnView.ActiveFilterEnabled && !string.IsNullOrEmpty(columnView.ActiveFilter.Expression))
 				{
-					data = new DataView(((DataView)obj.DataSource).Table)
+					data = new DataView(((DataView)columnView.DataSource).Table)
 					{
-						RowFilter = CriteriaToWhereClauseHelper.GetDataSetWhere(obj.ActiveFilterCriteria)
+						RowFilter = CriteriaToWhereClauseHelper.GetDataSetWhere(columnView.ActiveFilterCriteria)
 					}.ToTable();
 				}
 				DMController.SendToDefinitionMatch(data, StandardInfoControl.CurrentStandardInfo, this.StandardHistoryControl.CurrentStandard?.StandardId ?? Guid.Empty);
@@ -796,14 +796,14 @@ namespace BrivoRia.Output
 			}
 			// The row is matched by reference against the analysis keys. Rows not present in the
 			// analysis, such as those reloaded since it ran, keep the default look.
-			Dictionary<DataColumn, DeviationCellState> obj = m_stdDevData.CellStates.Where((KeyValuePair<DataRow, Dictionary<DataColumn, DeviationCellState>> p) => p.Key == MainView.GetDataRow(e.RowHandle)).Select((KeyValuePair<DataRow, Dictionary<DataColumn, DeviationCellState>> p) => p.Value).FirstOrDefault();
-			if (obj == null)
+			Dictionary<DataColumn, DeviationCellState> rowCellStates = m_stdDevData.CellStates.Where((KeyValuePair<DataRow, Dictionary<DataColumn, DeviationCellState>> p) => p.Key == MainView.GetDataRow(e.RowHandle)).Select((KeyValuePair<DataRow, Dictionary<DataColumn, DeviationCellState>> p) => p.Value).FirstOrDefault();
+			if (rowCellStates == null)
 			{
 				return;
 			}
 			// NotApplicable leaves the cell unstyled. Any state without a case here throws while
 			// painting.
-			switch (obj.Where((KeyValuePair<DataColumn, DeviationCellState> p) => p.Key.ColumnName == e.Column.FieldName).Select((KeyValuePair<DataColumn, DeviationCellState> p) => p.Value).FirstOrDefault())
+			switch (rowCellStates.Where((KeyValuePair<DataColumn, DeviationCellState> p) => p.Key.ColumnName == e.Column.FieldName).Select((KeyValuePair<DataColumn, DeviationCellState> p) => p.Value).FirstOrDefault())
 			{
 			case DeviationCellState.Good:
 				e.Appearance.BackColor = Color.GreenYellow;
