@@ -16,18 +16,18 @@ namespace BrivoRia.Import.MasterItems.StatisticsEngine
         public StatisticsCalculator()
         {
             ParamTypes=new List<StatisticsParameterType>();
-            foreach (var val in Enum.GetValues(typeof(StatisticsParameterType)))
+            foreach (var paramType in Enum.GetValues(typeof(StatisticsParameterType)))
             {
-                ParamTypes.Add((StatisticsParameterType)val);
+                ParamTypes.Add((StatisticsParameterType)paramType);
             }
             Parameters = new Dictionary<StatisticsParameterType, int>(ParamTypes.Count);
             Calculators=new List<IStatisticsParameter>(ParamTypes.Count);
-            foreach (var val in ParamTypes)
+            foreach (var paramType in ParamTypes)
             {
-                Parameters.Add(val,0);
+                Parameters.Add(paramType,0);
                 // Calculators follow enum order, so index i in Calculators matches index i in
                 // incResult during a run.
-                Calculators.Add(StatisticsParameterFactory.CreateParameter(val));
+                Calculators.Add(StatisticsParameterFactory.CreateParameter(paramType));
             }
         }
 
@@ -38,9 +38,9 @@ namespace BrivoRia.Import.MasterItems.StatisticsEngine
 
         private void FlushParameters()
         {
-            foreach (var val in ParamTypes)
+            foreach (var paramType in ParamTypes)
             {
-                Parameters[val] = 0;
+                Parameters[paramType] = 0;
             }
         }
 
