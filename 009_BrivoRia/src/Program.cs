@@ -101,11 +101,11 @@ namespace BrivoRia {
         /// Only Abort exits; Retry and Ignore both return to the message loop. If the dialog itself
         /// fails, the error is logged and the app exits whatever the message box returns.
         /// </summary>
-        private static void UIThreadException(object sender, ThreadExceptionEventArgs t) {
-            log.Fatal(t.Exception);
+        private static void UIThreadException(object sender, ThreadExceptionEventArgs e) {
+            log.Fatal(e.Exception);
             try {
                 using (var form = new ErrorHandlerForm()) {
-                    form.SetException(t.Exception);
+                    form.SetException(e.Exception);
                     if (form.ShowDialog() == DialogResult.Abort)
                         Application.Exit();
                 }
