@@ -618,10 +618,10 @@ namespace Records
         /// <summary>
         /// Matching-log updates admit all three roles. The counts pass through unchecked.
         /// </summary>
-        public void UpdateMatchingLog(int window, int itemCount, int matchCount)
+        public void UpdateMatchingLog(int itemId, int successCount, int totalCount)
         {
             CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
-            _service.UpdateMatchingLog(window, itemCount, matchCount);
+            _service.UpdateMatchingLog(itemId, successCount, totalCount);
         }
 
         /// <summary>

@@ -117,9 +117,9 @@ namespace BrivoRia.BusinessLayer.Services
         /// <summary>
         /// Обновить записи логирования
         /// </summary>
-        public void UpdateMatchingLog(int window, int itemCount, int matchCount)
+        public void UpdateMatchingLog(int matchedRowsCount, int nonMatchedRowsCount, int badMatchedRowsCount)
         {
-            DataContext.UpdateMatchingLog(window, itemCount, matchCount, Session.Current.CurrentProject.Id);
+            DataContext.UpdateMatchingLog(matchedRowsCount, nonMatchedRowsCount, badMatchedRowsCount, Session.Current.CurrentProject.Id);
         }
 
         /// <summary>

@@ -163,7 +163,7 @@ namespace BrivoRia.BusinessLayer.Services
 
         HierarchyTreeListItem GetDefinitionHierarchyForStandard(Guid standardId);
 
-        void UpdateMatchingLog(int window, int itemCount, int matchCount);
+        void UpdateMatchingLog(int matchedRowsCount, int nonMatchedRowsCount, int badMatchedRowsCount);
 
         void UpdateMatchingLogForDataSource(DateTime recordingTime, Guid dataSetId, Dictionary<Guid, ProcessedStatistic> processedStatistic);
 
