@@ -33,8 +33,7 @@ namespace BrivoRia.Utils
 					items[index] = name + nameValueSeparator + value;
 					return;
 				}
-				string item = name + nameValueSeparator + value;
-				items.Add(item);
+				items.Add(name + nameValueSeparator + value);
 			}
 			get
 			{
