@@ -182,10 +182,10 @@ namespace BrivoRia.BusinessLayer.Services
         {
             using (var dataContext = new System.Data.Linq.DataContext(Session.Current.Connection.ConnectionString))
             {
-                // Attach treats data as unmodified with no original values, so whether
-                // SubmitChanges issues an update depends on the entity's mapping and change
-                // tracking.
+                // Attach treats data as unmodified; the refresh takes the stored row as its
+                // original values and keeps data's, so SubmitChanges updates the changed columns.
                 dataContext.GetTable<TBusinessType>().Attach(data);
+                dataContext.Refresh(RefreshMode.KeepCurrentValues, data);
                 dataContext.SubmitChanges();
             }
         }
