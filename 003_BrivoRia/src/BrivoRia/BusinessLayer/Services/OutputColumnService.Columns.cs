@@ -111,9 +111,8 @@ namespace BrivoRia.BusinessLayer.Services
                         if (pairId != null && property != null &&
                             !property.ChildNodes.TryGetValue(pairName, out var input2))
                         {
-                            // Only vocabulary-word and regexp inputs build a node; any other input
-                            // type leaves input2 as it came out of TryGetValue before the members
-                            // below are set on it.
+                            // Only vocabulary-word and regexp inputs build a node; a row with any
+                            // other input type, or none, is skipped.
                             switch (vInputTypeId)
                             {
                                 case InputTypes.VocabularyWord:
@@ -144,6 +143,8 @@ namespace BrivoRia.BusinessLayer.Services
                                     
                                     break;
                                 
+                                default:
+                                    continue;
                             }
                             input2.SetParentNode(property);
                             input2.UiParentNodeId = property.UiId;
