@@ -36,6 +36,14 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void AutoMultifunctionalCompressesAroundEmptyWords()
+        {
+            // A leading space, or a one-letter vowel word, leaves an empty word once vowels are gone.
+            Assert.Equal(" st scr bl", StringCompressor.CompressString(CompressTypes.Auto, " steel screw bolt", true, 10, 0));
+            Assert.Equal(" st scr bl", StringCompressor.CompressString(CompressTypes.Auto, "a steel screw bolt", true, 10, 0));
+        }
+
+        [Fact]
         public void UnregisteredTypeKeepsInput()
         {
             Assert.Equal("steel screw", StringCompressor.CompressString(CompressTypes.Abbreviation, "steel screw", false, 3, 0));

@@ -213,9 +213,8 @@ namespace BrivoRia.Compressor.Compressors.AutoCompressors
         {
             int countWords = words.Count(item => item.Length > 2 && item[item.Length - 1] == 's' && !DeleteVowelsCompressor.Vowels.Contains(item[item.Length - 2]));
 
-            // Every word is indexed at its last character, so an empty word, for example from a
-            // leading space, throws here.
-            int countBreaks = words.Where(item => item[item.Length - 1] == breaks).Sum(item => 2);
+            // Empty words, for example from a leading space, have no last character and are skipped.
+            int countBreaks = words.Where(item => item.Length > 0 && item[item.Length - 1] == breaks).Sum(item => 2);
 
             int countSpaces = words.Count(item => item.Length > 2);
 
