@@ -186,6 +186,24 @@ namespace BrivoRia.Tests
             }
         }
 
+        /// <summary>
+        /// Removing a pattern by id changes data, so Viewer is refused as for the other changes.
+        /// </summary>
+        [Fact]
+        public void RegexpServiceRefusesViewerRemovingAPattern()
+        {
+            UserInfo saved = Session.Current.User;
+            try
+            {
+                Session.Current.User = new UserInfo { Login = "viewer", Role = UserRoles.Viewer };
+                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateRegexpService().RemoveRegexp(Guid.NewGuid()));
+            }
+            finally
+            {
+                Session.Current.User = saved;
+            }
+        }
+
         [Fact]
         public void DefinitionScoringGivesTheShareOfItemsMatched()
         {

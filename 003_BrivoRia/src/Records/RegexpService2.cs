@@ -89,12 +89,11 @@ namespace Records
         }
 
         /// <summary>
-        /// This overload lets Viewer remove a pattern by id, while the overload taking a number is
-        /// limited to Admin and User. Changing either role list changes who can delete.
+        /// Like the overload taking a number, removing a pattern by id is limited to Admin and User.
         /// </summary>
         public void RemoveRegexp(Guid id)
         {
-            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
+            CheckAccess(UserRoles.Admin, UserRoles.User);
             regexpService.DeleteRegexp(id);
         }
 
@@ -105,8 +104,8 @@ namespace Records
         }
 
         /// <summary>
-        /// Deletion by number is narrower than RemoveRegexp(Guid) above and returns the bool result
-        /// of the service.
+        /// Deletion by number admits the same roles as RemoveRegexp(Guid) above and returns the bool
+        /// result of the service.
         /// </summary>
         public bool RemoveRegexp(int number, Guid id)
         {
