@@ -205,6 +205,18 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void DictionaryElementCountsEachRawRowOnce()
+        {
+            var element = new BaseElementOfDictionary("bolt");
+            var first = new RawData { ProductItemId = Guid.NewGuid() };
+            element.AddRawData(first, 0, 4);
+            element.AddRawData(first, 10, 14);
+            element.AddRawData(new RawData { ProductItemId = Guid.NewGuid() }, 0, 4);
+            Assert.Equal(2, element.RecordsCount);
+            Assert.Equal(3, element.WordsCount);
+        }
+
+        [Fact]
         public void DefinitionScoringGivesTheShareOfItemsMatched()
         {
             var info = new DefinitionScoringInfo("Bolt", 0, 25, 0);

@@ -43,11 +43,9 @@ namespace BrivoRia.BusinessLayer.Entities
         }
 
         /// <summary>
-        /// RecordsCount grows here and again in AddBorder when the row is new, so a first hit in a
-        /// row adds 2 and a later hit adds 1.
+        /// RecordsCount grows in AddBorder only when the row is new, so it counts distinct rows.
         /// </summary>
         public void AddRawData(RawData rawItem, int startPos, int finishPos) {
-            RecordsCount++;
             AddBorder(rawItem, startPos, finishPos);
             Changed = true;
         }
