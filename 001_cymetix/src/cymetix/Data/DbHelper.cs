@@ -856,6 +856,10 @@ namespace cymetix.Data
                             {
                                 s = s.Substring(0, s.Length - 1);
                             }
+                            if (connectionType == ConnectionType.MySql && (s.Length - s.TrimEnd('\\').Length) % 2 == 1)
+                            {
+                                s = s.Substring(0, s.Length - 1);
+                            }
                         }
                         str.Append(s);
                         if (appendApos) str.Append(apos);
