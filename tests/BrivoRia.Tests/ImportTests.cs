@@ -174,6 +174,51 @@ namespace BrivoRia.Tests
 
             Assert.Equal("Red wine 0.75 l", source.Data.Rows[0][0]);
         }
+
+        private static string Sheet(string name)
+        {
+            return "<worksheet><dimension ref=\"A1:A2\"/><sheetData>"
+                + "<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>" + name + "Id</t></is></c></row>"
+                + "<row r=\"2\"><c r=\"A2\" t=\"inlineStr\"><is><t>" + name + " 1</t></is></c></row></sheetData></worksheet>";
+        }
+
+        /// <summary>
+        /// An .xlsx source of two sheets, read sheet by sheet from one workbook and then its first
+        /// sheet once more, as a reload of the source does.
+        /// </summary>
+        [Fact]
+        public void Excel2007ReadsEachSheetAndASheetAgain()
+        {
+            string file = Path.Combine(folder, "book.xlsx");
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(file)))
+            {
+                Action<string, string> add = (name, xml) =>
+                {
+                    zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
+                    byte[] bytes = Encoding.UTF8.GetBytes(xml);
+                    zip.Write(bytes, 0, bytes.Length);
+                };
+                add("xl/workbook.xml", "<workbook><sheets><sheet name=\"Sales\"/><sheet name=\"Stock\"/></sheets></workbook>");
+                add("xl/styles.xml", "<styleSheet/>");
+                add("xl/worksheets/sheet1.xml", Sheet("Sales"));
+                add("xl/worksheets/sheet2.xml", Sheet("Stock"));
+            }
+
+            var book = new cymetix.Data.Excel2007(file);
+            Func<string, string> read = sheet =>
+            {
+                book.ReadTable(new cymetix.Data.ReaderConfiguration { TableName = sheet }, true);
+                var values = new List<string> { book.Fields[0].Name };
+                while (book.Read())
+                    values.Add(book.Value(0).ToString());
+                return string.Join("|", values);
+            };
+
+            Assert.Equal("SalesId|Sales 1", read("Sales"));
+            Assert.Equal("StockId|Stock 1", read("Stock"));
+            Assert.Equal("SalesId|Sales 1", read("Sales"));
+            book.Disconnect();
+        }
     }
 
     /// <summary>

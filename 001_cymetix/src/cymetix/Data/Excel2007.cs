@@ -129,12 +129,14 @@ namespace cymetix.Data
             if (this.worksheet != null)
             {
                 // Shared strings are loaded before the worksheet reader starts, and this happens
-                // only once per workbook instance.
+                // only once per workbook instance. The sheet's reader starts on every call, after
+                // the one an earlier call left open is closed.
                 if (!this.sharedStringsInitialized)
                 {
                     this.InitSharedStrings();
-                    this.worksheet.ExecuteReader();
                 }
+                this.worksheet.Dispose();
+                this.worksheet.ExecuteReader();
                 if (this.worksheet.EnsureHeadersAreRead())
                 {
                     if (toDetermineFields)
