@@ -219,6 +219,37 @@ namespace BrivoRia.Tests
             Assert.Equal("SalesId|Sales 1", read("Sales"));
             book.Disconnect();
         }
+
+        /// <summary>
+        /// A source column typed as a telephone gives a cleaned phone column that the match
+        /// definition screen's telephone key finds, and its state key does not.
+        /// </summary>
+        [Fact]
+        public void CleanedPhoneColumnTakesTheTelephoneMatchKeyNotTheStateKey()
+        {
+            var table = new DataTable("People");
+            table.Columns.Add("Phone", typeof(string));
+            table.Rows.Add("(555) 123-4567");
+            var project = new DataMatch.Project();
+            var source = new cymetix.Data.DMDataSource(project) { Name = table.TableName };
+            var reader = new cymetix.Data.DataTableGardeLioReader(table) { DataSourceId = DataMatch.Project.NonMasterDataSourceId };
+            source.InputGardeLioReader = reader;
+            source.DataFormatter = new cymetix.Data.Format.DataFormatter(project, source.FieldFormatMappersList, reader);
+            project.Add(source);
+            project.SetMasterDataSource(source);
+            project.RefreshDataFormatters();
+            source.DataFormatter.FieldFormatMappersList["Phone"].SpecType = cymetix.Data.Format.FieldFormatMapper.SpecTypes.Telephone;
+            project.RefreshDataFormatters();
+            project.FormatOutputFieldsMapper.Refresh();
+
+            var phone = new cymetix.Data.MatchDefinition.TypedMatchKeys();
+            phone.Add(cymetix.Data.Format.FieldFormatMapper.SpecTypes.Telephone);
+            phone.AssociateFields(project.FormatOutputFieldsMapper);
+            var state = new cymetix.Data.MatchDefinition.TypedMatchKeys();
+            state.Add(cymetix.Data.Format.FieldFormatMapper.SpecTypes.State);
+            Assert.Equal("Phone x Cleaned phone", phone.FieldsDescription);
+            Assert.False(state.CheckIfCanApplyOnActiveMatchDefinitionAndMemorizeResult(project.FormatOutputFieldsMapper));
+        }
     }
 
     /// <summary>

@@ -10,10 +10,9 @@ namespace cymetix.Data.Format
 	{
 		public PhoneField(FieldFormatMapper fieldFormatMapper) : base(fieldFormatMapper)
 		{
-			// The sub-field is typed as State even though it holds a phone number.
 			var state = new SubFormattedField(fieldFormatMapper, this, 0)
 			            	{
-			            		PredefinedType = FieldFormatMapper.SpecTypes.State, 
+			            		PredefinedType = FieldFormatMapper.SpecTypes.Telephone, 
                                 Type = typeof(string),
 			            		Name = "Cleaned phone"
 			            	};
