@@ -250,6 +250,25 @@ namespace BrivoRia.Tests
             Assert.Equal("Phone x Cleaned phone", phone.FieldsDescription);
             Assert.False(state.CheckIfCanApplyOnActiveMatchDefinitionAndMemorizeResult(project.FormatOutputFieldsMapper));
         }
+
+        /// <summary>
+        /// The fixed-width export dialog, opened with the export's name, closes with OK: it holds
+        /// that file in the export folder.
+        /// </summary>
+        [Fact]
+        public void FixedWidthExportDialogClosesWithOkOnItsNamedFile()
+        {
+            string name = "export-" + Guid.NewGuid().ToString("N");
+            using (var form = new DataMatch.Connectors.FixedWidthFileConnectorForm(name) { ForExport = true })
+            {
+                form.GetType().GetMethod("ok_SimpleButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                if (form.FixedWidthFile != null)
+                    form.FixedWidthFile.Dispose();
+                File.Delete(Path.Combine(gardelio.App.Paths.Export, name + ".prn"));
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
     }
 
     /// <summary>

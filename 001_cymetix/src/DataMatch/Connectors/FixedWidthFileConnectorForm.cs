@@ -17,6 +17,7 @@ namespace DataMatch.Connectors {
     public FixedWidthFileConnectorForm(string fileName) : this() {
       if (!fileName.EndsWith(".")) fileName = fileName + ".prn";
       fileName = System.IO.Path.Combine(App.Paths.Export, fileName);
+      schemaDefinitionControl.FixedWidthFile = new FixedWidthFile(fileName, true, true);
     }
 
     /// <summary>
