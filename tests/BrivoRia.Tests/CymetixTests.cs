@@ -101,6 +101,23 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void FilteredInputRowsKeepTheirOwnValues()
+        {
+            DataTable table = People(people);
+            var reader = new DataTableGardeLioReader(table);
+            reader.Fields["Name"].SelectedInActiveDefinition = reader.Fields["Name"].Fuzzy = true;
+            using (var indexer = new ResultIndexer(reader, StringSlices.Modes.Memory, table.Rows.Count, 0.6f, 0.5f, null, null))
+            {
+                indexer.ReadData();
+                indexer.DoIndex();
+                indexer.DoMatch();
+                // Peter Parker is in no group, so his filtered row has no result row to read from.
+                MatchObjectTable filtered = indexer.GetFilteredInputRows();
+                Assert.Equal(table.Rows.Cast<DataRow>().Select(r => r["Name"]), filtered.Rows.Select(r => r[0]));
+            }
+        }
+
+        [Fact]
         public void EachMatchDefinitionKeepsTheScoresOfItsOwnPair()
         {
             var table = new DataTable("People");

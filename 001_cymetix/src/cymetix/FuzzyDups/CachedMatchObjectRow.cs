@@ -5,18 +5,18 @@ namespace cymetix.FuzzyDups
 {
     /// <summary>
     /// Row view over a MatchObjectTable that reads from the result row when one is attached, else
-    /// from the table's stream store or from one shared cache array.
+    /// from the table's stream store or from the row's own cache array.
     /// </summary>
     public class CachedMatchObjectRow : MatchObjectRow, IDisposable
     {
         private Modes mode = Modes.Stream;
+        private readonly object[] cachedValues;
 
         public CachedMatchObjectRow(MatchObjectTable table)
             : base(table)
         {
-            // The cache array belongs to the table, not the row, so every row of one table reads
-            // and writes the same slots; it is created only once.
-            if (Table.CachedValues == null) Table.CachedValues = new object[ColumnsCount];
+            // Each row has its own cache slots, so writing one row leaves the others' values alone.
+            cachedValues = new object[ColumnsCount];
         }
 
         public enum Modes
@@ -72,20 +72,20 @@ namespace cymetix.FuzzyDups
                         }
                         else if (Mode == Modes.Memory)
                         {
-                            result = Table.CachedValues[index];
+                            result = cachedValues[index];
                         }
                     }
 
                 }
                 return result;
             }
-            // Writes always go to the shared cache whatever Mode is, so they are read back only in
+            // Writes always go to the row's cache whatever Mode is, so they are read back only in
             // Memory mode.
             set
             {
                 if (index >= 0 && index < ColumnsCount)
                 {
-                    Table.CachedValues[index] = value;
+                    cachedValues[index] = value;
                 }
             }
         }
