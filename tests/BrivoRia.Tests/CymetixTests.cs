@@ -118,6 +118,25 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void ProjectReaderReportsTheFirstSourceToMatch()
+        {
+            var project = new DataMatch.Project();
+            foreach (string name in new[] { "Old", "New" })
+            {
+                var reader = new DataTableGardeLioReader(People(people)) { DataSourceId = DataMatch.Project.NonMasterDataSourceId };
+                var source = new DMDataSource(project) { Name = name, InputGardeLioReader = reader };
+                source.DataFormatter = new DataFormatter(project, source.FieldFormatMappersList, reader);
+                project.Add(source);
+            }
+            project.SetMasterDataSource(project[0]);
+            project.RefreshDataFormatters();
+            project[0].ToMatch = false;
+
+            project.ExecuteReader(string.Empty, true);
+            Assert.Equal(1, project.DataSourceId);
+        }
+
+        [Fact]
         public void EachMatchDefinitionKeepsTheScoresOfItsOwnPair()
         {
             var table = new DataTable("People");

@@ -1814,8 +1814,8 @@ namespace DataMatch
             {
                 if (this[i].ToMatch)
                 {
-                    initDataSource(this[i]);
                     CurrentDataSourceIndex = i;
+                    initDataSource(this[i]);
                     break;
                 }
             }
