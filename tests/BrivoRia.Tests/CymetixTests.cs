@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using BrivoRia.Core.DefinitionHierarchy;
 using cymetix.Data;
 using cymetix.Data.FixedWidth;
 using cymetix.Data.Format;
@@ -11,6 +12,7 @@ using cymetix.Data.MatchDefinition;
 using cymetix.Data.QualityII;
 using cymetix.FuzzyDups;
 using cymetix.Parsers;
+using GardeLio.DataMatch.MatchDefinition;
 using Xunit;
 
 namespace BrivoRia.Tests
@@ -134,6 +136,20 @@ namespace BrivoRia.Tests
 
             project.ExecuteReader(string.Empty, true);
             Assert.Equal(1, project.DataSourceId);
+        }
+
+        [Fact]
+        public void CategoryFilterGivesTheIdsOfItsCheckedNodes()
+        {
+            var root = new DefinitionNode(0, Guid.NewGuid(), Guid.Empty, "Root");
+            var food = new DefinitionNode(1, Guid.NewGuid(), Guid.Empty, "Food") { Parent = root };
+            new DefinitionNode(2, Guid.NewGuid(), Guid.Empty, "Tools") { Parent = root };
+            using (var filter = new ShowCategoryHierarhyControl { ShowCheckBoxes = true, DataSource = root })
+            {
+                var tree = filter.Controls.OfType<DevExpress.XtraEditors.TreeListLookUpEdit>().Single().Properties.TreeList;
+                tree.Nodes[0].Nodes[0].Checked = true;
+                Assert.Equal(new[] { food.DbId }, filter.CheckedDefinitions);
+            }
         }
 
         [Fact]

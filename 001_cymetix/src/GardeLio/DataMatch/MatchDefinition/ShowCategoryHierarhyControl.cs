@@ -67,12 +67,12 @@ namespace GardeLio.DataMatch.MatchDefinition
 
                 foreach (TreeListNode node in checkedNodes)
                 {
-                    // Records that are not a HierarchyTreeListItem are skipped, so the list can be
-                    // shorter than the checked nodes.
-                    var item = cbeHierarchy.Properties.TreeList.GetDataRecordByNode(node) as HierarchyTreeListItem;
+                    // The unbound tree keeps each node's hierarchy node in its Value column; a node
+                    // without one is skipped, so the list can be shorter than the checked nodes.
+                    var item = node.GetValue("Value") as IHierarchyNode;
                     if (item != null)
                     {
-                        result.Add(item.RealId);
+                        result.Add(item.DbId);
                     }
 
                 }
