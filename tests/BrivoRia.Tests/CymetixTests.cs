@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using BrivoRia.Core.DefinitionHierarchy;
+using cymetix.CSharp;
 using cymetix.Data;
 using cymetix.Data.FixedWidth;
 using cymetix.Data.Format;
@@ -149,6 +150,19 @@ namespace BrivoRia.Tests
                 var tree = filter.Controls.OfType<DevExpress.XtraEditors.TreeListLookUpEdit>().Single().Properties.TreeList;
                 tree.Nodes[0].Nodes[0].Checked = true;
                 Assert.Equal(new[] { food.DbId }, filter.CheckedDefinitions);
+            }
+        }
+
+        [Fact]
+        public void CompiledScriptShowsTheOutputOfTheInputJustTyped()
+        {
+            using (var script = new CompileOnTheFlyControl { CSharpProject = new CSharpProject() })
+            {
+                script.Compile();
+                var input = (DevExpress.XtraEditors.TextEdit)script.Controls.Find("inputTextEdit", true)[0];
+                var output = (DevExpress.XtraEditors.TextEdit)script.Controls.Find("outputTextEdit", true)[0];
+                input.EditValue = "Hello World";
+                Assert.Equal("Results will be immediately displayed HERE: hello world", output.Text);
             }
         }
 

@@ -188,7 +188,7 @@ namespace cymetix.CSharp
      this.inputTextEdit.Name = "inputTextEdit";
      this.inputTextEdit.Size = new System.Drawing.Size(500, 20);
      this.inputTextEdit.TabIndex = 2;
-     this.inputTextEdit.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.inputTextEdit_EditValueChanging);
+     this.inputTextEdit.EditValueChanged += new System.EventHandler(this.inputTextEdit_EditValueChanged);
      // 
      // labelControl2
      // 

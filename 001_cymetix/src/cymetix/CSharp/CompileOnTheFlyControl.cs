@@ -109,7 +109,7 @@ namespace cymetix.CSharp
 
         #endregion
 
-        private void inputTextEdit_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
+        private void inputTextEdit_EditValueChanged( object sender, EventArgs e )
         {
             this.run();
         }
