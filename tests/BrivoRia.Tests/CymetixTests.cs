@@ -158,9 +158,13 @@ namespace BrivoRia.Tests
         {
             using (var script = new CompileOnTheFlyControl { CSharpProject = new CSharpProject() })
             {
-                script.Compile();
                 var input = (DevExpress.XtraEditors.TextEdit)script.Controls.Find("inputTextEdit", true)[0];
                 var output = (DevExpress.XtraEditors.TextEdit)script.Controls.Find("outputTextEdit", true)[0];
+                // Typing before the first build shows nothing yet.
+                input.EditValue = "Hello";
+                Assert.Equal(string.Empty, output.Text);
+
+                script.Compile();
                 input.EditValue = "Hello World";
                 Assert.Equal("Results will be immediately displayed HERE: hello world", output.Text);
             }

@@ -111,7 +111,11 @@ namespace cymetix.CSharp
 
         private void inputTextEdit_EditValueChanged( object sender, EventArgs e )
         {
-            this.run();
+            // Until a build has set an entry point there is nothing to run the input through.
+            if( this.CSharpProject != null && this.CSharpProject.EntryPoint != null )
+            {
+                this.run();
+            }
         }
     }
 }
