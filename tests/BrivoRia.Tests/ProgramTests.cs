@@ -249,5 +249,22 @@ namespace BrivoRia.Tests
             Assert.True(finished.WaitOne(TimeSpan.FromSeconds(30)));
             Assert.Equal(BrivoRia.Engine.Tasks.TaskState.Error, result.TaskState);
         }
+
+        [Fact]
+        public void TaskStateRunsTheHandlerRegisteredForIt()
+        {
+            BehindTheLicence();
+            int calls = 0;
+            var reactions = new exe::BrivoRia.ProcessingEngine.Tasks.EngineNotificationTaskInfo("Compress");
+            reactions.AddTaskStateDelegate(BrivoRia.Engine.Tasks.TaskState.Executed, (Action)(() => calls++));
+            using (var control = new exe::BrivoRia.Controls.CatchTaskResultControl())
+            {
+                control.AddDelegates("Compress", reactions);
+                control.EngineNotification("Compress", BrivoRia.Engine.Tasks.TaskState.Executing);
+                control.EngineNotification("Compress", BrivoRia.Engine.Tasks.TaskState.Executed);
+            }
+
+            Assert.Equal(1, calls);
+        }
     }
 }

@@ -6,8 +6,8 @@ using BrivoRia.Core;
 namespace BrivoRia.Controls
 {
     /// <summary>
-    /// Listens to the engine's task-state changes and looks up handlers registered per task name
-    /// and per state.
+    /// Listens to the engine's task-state changes and calls, with no arguments, the handler
+    /// registered for the task name and state.
     /// </summary>
     public class CatchTaskResultControl : ProductMatch.Common.UI.Controls.BaseUserControl
     {
@@ -30,7 +30,7 @@ namespace BrivoRia.Controls
             // A task or state with no registered entry is ignored and raises no exception.
             if (delegates.ContainsKey(taskName) && delegates[taskName].ContainsKey(notificationType))
             {
-                delegates[taskName].GetDelegatForTaskState(notificationType);
+                delegates[taskName].GetDelegatForTaskState(notificationType).DynamicInvoke();
             }
         }
         /// <summary>
