@@ -266,5 +266,26 @@ namespace BrivoRia.Tests
 
             Assert.Equal(1, calls);
         }
+
+        [Fact]
+        public void ChartsCategorizeButtonCancelsOnlyWhileTheCalculationRuns()
+        {
+            var type = typeof(exe::BrivoRia.Program).Assembly.GetType("BrivoRia.DataGovernance.ChartDataGovernanceControl");
+            var running = type.GetProperty("IsNowCalculating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            using (var charts = (ProductMatch.Common.UI.Controls.BaseUserControl)Activator.CreateInstance(type))
+            {
+                charts.Activated();
+                var states = new[] { BrivoRia.Engine.Tasks.TaskState.Executing, BrivoRia.Engine.Tasks.TaskState.Canceled,
+                    BrivoRia.Engine.Tasks.TaskState.Executing, BrivoRia.Engine.Tasks.TaskState.Error };
+                var seen = states.Select(state =>
+                {
+                    ((ProductMatch.Common.UI.Contracts.IEngineNotified)charts).EngineNotification(new EngineNotification(state, "Calculate categories"));
+                    return (bool)running.GetValue(charts);
+                }).ToArray();
+
+                // While it runs the button cancels; once it has ended the button starts a new one.
+                Assert.Equal(new[] { true, false, true, false }, seen);
+            }
+        }
     }
 }

@@ -147,7 +147,7 @@ namespace BrivoRia.DataGovernance
 			{
 				case "Calculate categories":
 				{
-					IsNowCalculating = notification.TaskState == Engine.Tasks.TaskState.Executed || notification.TaskState == Engine.Tasks.TaskState.Canceled;
+					IsNowCalculating = notification.TaskState != Engine.Tasks.TaskState.Executed && notification.TaskState != Engine.Tasks.TaskState.Canceled && notification.TaskState != Engine.Tasks.TaskState.Error;
 					if (notification.TaskState == Engine.Tasks.TaskState.Executed)
 					{
 						ReloadData();
