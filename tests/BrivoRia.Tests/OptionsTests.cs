@@ -98,5 +98,57 @@ namespace BrivoRia.Tests
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
             Assert.False(dialog.IsDbChanged);
         }
+
+        [Fact]
+        public void DictionarySettingsStoreAndReloadTheOnlyNumericValueOption()
+        {
+            var settings = new BrivoRia.Dictionaries.Entity.DictionarySettings();
+            bool numericShown = false, textShown = true;
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    foreach (bool reopened in new[] { false, true })
+                    {
+                        using (var dialog = new exe::BrivoRia.Dictionaries.DictionarySettingsDialog { DSettings = settings, Type = BrivoRia.BusinessLayer.Entities.DictionaryType.Attributes })
+                        {
+                            var numeric = (DevExpress.XtraEditors.CheckEdit)dialog.Controls.Find("ceOnlyNumericAttr", true)[0];
+                            var text = (DevExpress.XtraEditors.CheckEdit)dialog.Controls.Find("ceWordAttrValue", true)[0];
+                            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+                            timer.Tick += (s, e) =>
+                            {
+                                timer.Stop();
+                                if (reopened)
+                                {
+                                    numericShown = numeric.Checked;
+                                    textShown = text.Checked;
+                                    dialog.Close();
+                                }
+                                else
+                                {
+                                    // The user picks only numeric values and presses OK.
+                                    numeric.Checked = true;
+                                    ((Button)dialog.Controls.Find("OkButton", true)[0]).PerformClick();
+                                }
+                            };
+                            timer.Start();
+                            dialog.ShowDialog();
+                            timer.Dispose();
+                        }
+                    }
+                }
+                catch (Exception ex) { failure = ex; }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(1)), "the dictionary settings dialog did not close");
+            Assert.Null(failure);
+
+            Assert.True(settings.UseOnlyNumericAttrValue);
+            Assert.False(settings.UseOnlyTextAttrValue);
+            Assert.True(numericShown);
+            Assert.False(textShown);
+        }
     }
 }

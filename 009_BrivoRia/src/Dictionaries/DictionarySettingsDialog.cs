@@ -212,7 +212,7 @@ namespace BrivoRia.Dictionaries
             //tab attributes
             seAttrLengthMax.Value = DSettings.MaxAttributeLength;
             seAttrLengthMin.Value = DSettings.MinAttributeLength;
-            ceOnlyNumericAttr.Checked = DSettings.UseOnlyTextAttrValue;
+            ceOnlyNumericAttr.Checked = DSettings.UseOnlyNumericAttrValue;
             ceHaveNumericInName.Checked = DSettings.NameHasNumeric;
             //tab attrVal
             ceWordAttrValue.Checked = DSettings.UseOnlyTextAttrValue;
@@ -340,7 +340,7 @@ namespace BrivoRia.Dictionaries
             //attribut
             DSettings.MaxAttributeLength = (byte)seAttrLengthMax.Value;
             DSettings.MinAttributeLength = (byte)seAttrLengthMin.Value;
-            DSettings.UseOnlyTextAttrValue = ceOnlyNumericAttr.Checked;
+            DSettings.UseOnlyNumericAttrValue = ceOnlyNumericAttr.Checked;
             DSettings.NameHasNumeric = ceHaveNumericInName.Checked;
             //attr_value
             DSettings.UseOnlyTextAttrValue = ceWordAttrValue.Checked;
