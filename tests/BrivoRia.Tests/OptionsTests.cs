@@ -100,6 +100,35 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void PagesFirstShownWithoutAProjectSaveNothingOnceOneIsOpen()
+        {
+            var session = BrivoRia.Core.Entities.Security.Session.Current;
+            var savedUser = session.User;
+            Assert.Null(session.CurrentProject);
+            using (var output = new OutputOptionsControl())
+            using (var import = new ImportOptionsControl())
+            {
+                output.Activate();
+                import.Activate();
+                try
+                {
+                    // A project opens while the Options dialog is up; then the user presses OK.
+                    session.User = new BrivoRia.Core.Entities.Security.UserInfo { Login = "admin", Role = BrivoRia.Core.Entities.Security.UserRoles.Admin };
+                    session.CurrentProject = new BrivoRia.Core.Entities.Security.Project { Id = Guid.NewGuid() };
+                    // The pages hold no loaded values (an empty separator among them): they write nothing.
+                    output.Save();
+                    import.Save();
+                }
+                finally
+                {
+                    session.CurrentProject = null;
+                    session.User = savedUser;
+                    BrivoRia.Core.Settings.OutputSettings.Current.Reload();
+                }
+            }
+        }
+
+        [Fact]
         public void DictionarySettingsStoreAndReloadTheOnlyNumericValueOption()
         {
             var settings = new BrivoRia.Dictionaries.Entity.DictionarySettings();

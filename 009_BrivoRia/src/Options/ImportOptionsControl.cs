@@ -135,7 +135,8 @@ namespace BrivoRia.Options
         /// </summary>
         public void Save()
         {
-            if (Session.Current.CurrentProject == null)
+            // A page never loaded with a project holds no stored values, so it writes nothing.
+            if (Session.Current.CurrentProject == null || !isActivated)
             {
                 return;
             }

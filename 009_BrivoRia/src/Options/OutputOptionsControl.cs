@@ -1178,8 +1178,9 @@ namespace BrivoRia.Options
 
 		private bool m_bIsActivated = false;
 		/// <summary>
-		/// Loads stored settings into the editors once. The flag is set before the project check,
-		/// so a page first shown with no project stays disabled on later calls.
+		/// Loads stored settings into the editors once. The flag is set only after the project
+		/// check, so a page first shown with no project loads on a later call, and Save writes
+		/// nothing until it has.
 		/// </summary>
 		public void Activate()
 		{
@@ -1188,13 +1189,13 @@ namespace BrivoRia.Options
                 this.CompressionRadioGroup.LookAndFeel.SetDefaultStyle();
 
 			if (m_bIsActivated) return;
-			m_bIsActivated = true;
 
 			if (Session.Current.CurrentProject == null)
 			{
 				this.Enabled = false;
 				return;
 			}
+			m_bIsActivated = true;
 
 			// The radio items are matched by value ("Multifunctional" / "DeleteLetters"), not by
 			// caption.
@@ -1253,8 +1254,8 @@ namespace BrivoRia.Options
 
 		public void Save()
 		{
-			// If the page was never activated, the editors still hold their initial values, so
-			// nothing is written.
+			// If the page was never loaded with a project, the editors still hold their initial
+			// values, so nothing is written.
 			if (!m_bIsActivated || Session.Current.CurrentProject == null)
 				return;
                
