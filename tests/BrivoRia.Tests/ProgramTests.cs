@@ -109,6 +109,31 @@ namespace BrivoRia.Tests
         }
     }
 
+    public class GridFilterTests
+    {
+        private class Row
+        {
+            public string Name { get; set; }
+            public int Size { get; set; }
+        }
+
+        [Fact]
+        public void NestedFilterGroupsKeepTheirConditionsInsideThem()
+        {
+            var rows = new[] { "bolt:1", "bolt:5", "bolt:10", "nut:10", "nut:1" }
+                .Select(s => new Row { Name = s.Split(':')[0], Size = int.Parse(s.Split(':')[1]) }).ToList();
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            view.ActiveFilterString = "[Name] = 'bolt' And ([Size] > 8 Or ([Size] < 2 And [Name] In ('bolt', 'nut')))";
+            var attributes = new BrivoRia.Core.Utils.Attributes.ListAttributes();
+            var fields = new Dictionary<BrivoRia.Core.Utils.Attributes.FieldType, List<string>> { { BrivoRia.Core.Utils.Attributes.FieldType.Double, new List<string> { "Size" } } };
+
+            exe::BrivoRia.Utils.DevExpressGridHelper.ApplyFilters(view, attributes, null, fields);
+
+            Assert.Equal(new[] { "bolt:1", "bolt:10" },
+                BrivoRia.Core.Utils.Attributes.ListAttributesHelper.ApplyAllAttributes(rows.AsQueryable(), attributes).Select(r => r.Name + ":" + r.Size));
+        }
+    }
+
     public class EngineTests
     {
         private const string Raw = "box boxes apple screw";

@@ -81,7 +81,7 @@ namespace BrivoRia.Utils
       }
       foreach (CriteriaOperator operand in groupOperator.Operands)
       {
-        SingleFilter expression = null;
+        Filter expression = null;
         if (operand is UnaryOperator)
         {
           UnaryOperator unaryOperator = (UnaryOperator)operand;
@@ -94,18 +94,15 @@ namespace BrivoRia.Utils
         }
         else if (operand is GroupOperator)
         {
-          // A nested group is built into its own tree, and that tree is added at the top level of
-          // the request rather than inside the parent tree.
+          // A nested group is built into its own tree, and that tree is added inside the parent
+          // tree, or at the top level of the request for a top-level group.
           TreeFilter treeFilter = new TreeFilter();
           ProcessGroupOperator(listAttributes, treeFilter, (GroupOperator)operand, coloredFields, fields);
-          listAttributes.FilterExpression.Filters.Add(treeFilter);
+          expression = treeFilter;
         }
         else if (operand is BinaryOperator || operand is InOperator)
         {
-          // Binary and In operands are always added at the top level, even inside a nested group,
-          // and a null result is added as is.
-          SingleFilter expr = GetSingleFilter(operand, coloredFields, fields);
-          listAttributes.FilterExpression.Filters.Add(expr);
+          expression = GetSingleFilter(operand, coloredFields, fields);
         }
         else
         {
