@@ -14,8 +14,6 @@ namespace cymetix.FuzzyDups
     /// </summary>
     public class MatchObjectTable : IContainer2CoordsMapper, IDisposable
     {
-        public object[] CachedValues;
-
         private int duplicatesCounter;
         private ResultIndexer indexer;
         private int totalRowCount;
