@@ -204,6 +204,25 @@ namespace BrivoRia.Tests
             }
         }
 
+        /// <summary>
+        /// Moving to the next conflict only reads, so Viewer passes the role check as it does for
+        /// the previous conflict.
+        /// </summary>
+        [Fact]
+        public void DefinitionServiceLetsViewerMoveToTheNextConflict()
+        {
+            UserInfo saved = Session.Current.User;
+            try
+            {
+                Session.Current.User = new UserInfo { Login = "viewer", Role = UserRoles.Viewer };
+                Assert.IsNotType<UnauthorizedAccessException>(Record.Exception(() => ServiceFactory.CreateDefinitionService().GetIndexOfNextConflict(new List<Guid>(), 0, null)));
+            }
+            finally
+            {
+                Session.Current.User = saved;
+            }
+        }
+
         [Fact]
         public void DictionaryElementCountsEachRawRowOnce()
         {

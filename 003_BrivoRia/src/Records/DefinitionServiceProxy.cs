@@ -53,8 +53,7 @@ namespace Records
 
         public int GetIndexOfNextConflict(List<Guid> ids, int i, SortFieldCollection sort)
         {
-            // This member admits only Admin and User, so Viewer is not in its list of roles.
-            CheckAccess(UserRoles.Admin, UserRoles.User);
+            CheckAccess(UserRoles.Admin, UserRoles.User, UserRoles.Viewer);
             return _service.GetIndexOfNextConflict(ids, i, sort);
         }
 
