@@ -99,17 +99,16 @@ namespace BrivoRia.BusinessLayer.Services
             // The rule hash is taken from ProjectStates rather than the session.
             string RuleHash = DataContext.ProjectStates.Where(ps => ps.ProjectID == CurrentProjectId).Select(ps => ps.RuleHash).FirstOrDefault();
             var result_item = DataContext.GetHarmonizedStatistic(CurrentProjectId, RuleHash, (short)typeID);
-            // Each count is cast from the first row without a null check, so a missing row or a
-            // null count throws instead of giving 0.
-            int TotalCount = (int) result_item.FirstOrDefault().TotalCount;
-            int CountProcessed = (int)result_item.FirstOrDefault().CountProcessed;
-            int CountGoodScore = (int)result_item.FirstOrDefault().CountGoodScore;
-            int CountMIGoodScore = (int)result_item.FirstOrDefault().CountMIGoodScore;
-            int CountHarmonizationProduct = (int)result_item.FirstOrDefault().CountHarmonizationProduct;
+            // Each count is read from the first row; a missing row or a null count gives 0.
+            int TotalCount = result_item.FirstOrDefault()?.TotalCount ?? 0;
+            int CountProcessed = result_item.FirstOrDefault()?.CountProcessed ?? 0;
+            int CountGoodScore = result_item.FirstOrDefault()?.CountGoodScore ?? 0;
+            int CountMIGoodScore = result_item.FirstOrDefault()?.CountMIGoodScore ?? 0;
+            int CountHarmonizationProduct = result_item.FirstOrDefault()?.CountHarmonizationProduct ?? 0;
             // These re-read the same processed and good-score values, so the last argument is
             // processed minus good-score, e.g. 50 processed and 45 good gives 5.
-            int CountProcessed1 = (int)result_item.FirstOrDefault().CountProcessed;
-            int CountGoodScore1 = (int)result_item.FirstOrDefault().CountGoodScore;
+            int CountProcessed1 = result_item.FirstOrDefault()?.CountProcessed ?? 0;
+            int CountGoodScore1 = result_item.FirstOrDefault()?.CountGoodScore ?? 0;
             return new ProcessedStatistic(TotalCount, CountProcessed, CountGoodScore, CountMIGoodScore, CountHarmonizationProduct, CountProcessed1 - CountGoodScore1);
         }
 
