@@ -180,11 +180,11 @@ namespace BrivoRia.BusinessLayer.Services
             if (column == null)
             {
                 int pos;
-                // Input columns are numbered upward from 1 after the highest existing position;
+                // Input columns are numbered upward from 1 after the highest positive position;
                 // other types use negative positions starting at -100, e.g. existing -100 and -99
                 // give -98.
                 if (columnType == OutputColumnType.AttributeColumn)
-                    pos = columns.Count == 0 ? 1 : columns.Max(c => c.Pos) + 1;
+                    pos = columns.Count(c => c.Pos > 0) == 0 ? 1 : columns.Where(c => c.Pos > 0).Max(c => c.Pos) + 1;
                 else
                     pos = columns.Count(c => c.Pos < 0) == 0 ? -100 : columns.Where(c => c.Pos < 0).Max(c => c.Pos) + 1;
                 column = new OutputColumnRecord
