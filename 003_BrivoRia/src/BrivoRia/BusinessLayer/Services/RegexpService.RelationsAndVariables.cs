@@ -35,7 +35,7 @@ namespace BrivoRia.BusinessLayer.Services
 						{
 							var item = new RegexpRelationItem
 								{
-									ChildId = (Guid)reader["ChildId"],
+									ChildId = reader["ChildId"] as Guid? ?? Guid.Empty,
 									IndexX = Convert.ToInt32(reader["IndexX"]),
 									Options = reader["Options"].ToString(),
 								};
