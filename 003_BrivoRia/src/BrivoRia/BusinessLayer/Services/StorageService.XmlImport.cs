@@ -277,7 +277,8 @@ namespace BrivoRia.BusinessLayer.Services
         /// <summary>
         /// Creates Datatype rules that link propId on defId and its child definitions to each id in
         /// currentDefinitionIds. Rules for undefinedDefinitionsIds are then removed batch by batch.
-        /// Cancellation or any exception ends the method after the batches already written.
+        /// Cancellation ends the method after the batches already written; an exception is passed
+        /// on to the caller.
         /// </summary>
         private void SaveRulesForDefinitions(Guid propId, Guid defId, List<Guid> currentDefinitionIds, List<Guid> undefinedDefinitionsIds, IDefinitionService definitionService, IRulesService rulesService, CalculateAsync cancellationHandler, DoProgressStep increment)
         {
@@ -373,7 +374,7 @@ namespace BrivoRia.BusinessLayer.Services
                         rulesService.RemoveRulesForDefinitions(undefDefinitionsTable, propId, undefinedDefId, InputTypes.RegularExpressionPart);
                     }
                 }
-                catch (Exception) { return; }
+                catch (Exception) { throw; }
                 from += step;
 
                 if (increment != null)
