@@ -194,7 +194,7 @@ namespace BrivoRia.BusinessLayer.Services
         /// Deletes the <see cref="TBusinessType"/> objects with specified IDs.
         /// </summary>
         /// <param name="ids">An array of IDs of the <see cref="TBusinessType"/> objects.</param>
-        public virtual void Delete(Guid[] ids)
+        public virtual void Delete(TKey[] ids)
         {
             using (var dataContext = new System.Data.Linq.DataContext(Session.Current.Connection.ConnectionString))
             {
@@ -270,8 +270,7 @@ namespace BrivoRia.BusinessLayer.Services
         {
             var primaryKeysInformation = GetPrimaryKeysInformation();
             // The first id's runtime type must equal the mapped key member's type exactly; a
-            // nullable key column or a boxed value of another numeric type fails here, and Delete
-            // passes Guid ids, so it works only for Guid keys.
+            // nullable key column or a boxed value of another numeric type fails here.
             if (ids.Length > 0 && ids[0].GetType() != primaryKeysInformation.GetMemberType())
             {
                 var errorMessage = string.Format("Primary key type is invalid. Primary key type is '{0}' for current type of model.", primaryKeysInformation.GetMemberType());

@@ -4,7 +4,7 @@ using System.ServiceModel;
 namespace BrivoRia.BusinessLayer.Services
 {
     /// <summary>
-    /// This is the base WCF contract. Delete takes a Guid array whatever TKey is.
+    /// This is the base WCF contract. Delete takes an array of TKey ids.
     /// </summary>
     [ServiceContract]
     public interface IBaseService<T, TKey> 
@@ -14,7 +14,7 @@ namespace BrivoRia.BusinessLayer.Services
         [OperationContract]
         void Update(T data);
         [OperationContract]
-        void Delete(Guid[] ids);
+        void Delete(TKey[] ids);
         [OperationContract]
         TKey Add(T data);
     }
