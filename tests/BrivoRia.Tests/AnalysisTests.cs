@@ -68,6 +68,14 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void PorterReadsTheFirstAndLastLettersAsConsonants()
+        {
+            // "hopping" loses its doubled p; "hope" keeps its e because "hop" ends consonant-vowel-consonant.
+            Assert.Equal(1, Distance("hopping", "hop", StringDistance.Algorithm.Porter));
+            Assert.Equal(0, Distance("hope", "hop", StringDistance.Algorithm.Porter));
+        }
+
+        [Fact]
         public void Metaphone3ScoresMainAndAlternateCodes()
         {
             Assert.Equal(1, Distance("knight", "night", StringDistance.Algorithm.Metaphone3));

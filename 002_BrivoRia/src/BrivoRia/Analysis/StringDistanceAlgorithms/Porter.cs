@@ -413,12 +413,10 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
                     p_charPosition = -1;
             }
 
-            // Only positions above zero are examined; position zero and every negative position
-            // return false, so the first letter and positions counted from the end are never
-            // treated as consonants.
-            if (p_charPosition > 0)
+            // A negative position counts from the end of the word, so -1 is the last letter.
+            if (p_word.Length > 0)
             {
-                string character = p_word.Substring(p_charPosition, 1);
+                string character = p_word.Substring(p_charPosition < 0 ? p_word.Length + p_charPosition : p_charPosition, 1);
 
                 switch (character)
                 {
@@ -430,12 +428,12 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
                         return false;
 
                     case "y":
-                        // Because only positive positions reach this case, the position is never
-                        // zero and never equals the negated length, so a "y" always takes the
+                        // A first-letter "y" is a consonant when alone or before another "y",
+                        // otherwise the inverse of the second letter; any other "y" takes the
                         // inverse of the letter before it.
                         if (p_charPosition == 0 || p_word.Length == -p_charPosition)
                         {
-                            if (p_word.Substring(1, 1) == "y")
+                            if (p_word.Length == 1 || p_word.Substring(1, 1) == "y")
                                 return true;
 
                             return !IsConsonant(p_word, 1);
@@ -463,7 +461,7 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
         {
             // Each vowel run after a consonant, or at the start, adds one half, and each consonant
             // run after a vowel adds another. Flooring makes one full vowel-consonant pair count
-            // as one. "trouble" counts 0.5 then 1 then 1.5 then 2, giving 2.
+            // as one. "trouble" counts 0.5 then 1 then 1.5, giving 1.
             double m = 0;
             int wordLength = p_word.Length;
             bool isLastPositionConsonant = false;
@@ -499,8 +497,6 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
         /// </returns>
         private static bool cvc(string p_word)
         {
-            // Negative positions always read as vowels in IsConsonant, so the first check here is
-            // false for every word and this method always returns false.
             if (p_word.Length >= 3)
             {
                 if (IsConsonant(p_word, -1))
