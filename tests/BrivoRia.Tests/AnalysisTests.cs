@@ -76,6 +76,12 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void PorterKeepsAFinalDoubleE()
+        {
+            Assert.Equal(1, Distance("agree", "agreed", StringDistance.Algorithm.Porter));
+        }
+
+        [Fact]
         public void Metaphone3ScoresMainAndAlternateCodes()
         {
             Assert.Equal(1, Distance("knight", "night", StringDistance.Algorithm.Metaphone3));

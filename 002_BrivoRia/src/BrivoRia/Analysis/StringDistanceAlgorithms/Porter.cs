@@ -29,10 +29,6 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
 
             p_word = p_word.ToLower();
 
-            // A trailing "ee" is cut before any step runs, so "agree" enters the steps as "agr".
-            if (p_word.Length > 2 && p_word.Substring(p_word.Length - 2) == "ee")
-                p_word = p_word.Substring(0, p_word.Length - 2);
-
             // Remove punctuation from the word to be stemmed.
             p_word = Regex.Replace(p_word, "['#\"@.{},/*;:!()]", string.Empty);
 
