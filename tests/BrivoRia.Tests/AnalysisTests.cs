@@ -82,6 +82,12 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void PorterStemsTheWholeWordPastAV()
+        {
+            Assert.Equal(1, Distance("improving", "improve", StringDistance.Algorithm.Porter));
+        }
+
+        [Fact]
         public void Metaphone3ScoresMainAndAlternateCodes()
         {
             Assert.Equal(1, Distance("knight", "night", StringDistance.Algorithm.Metaphone3));

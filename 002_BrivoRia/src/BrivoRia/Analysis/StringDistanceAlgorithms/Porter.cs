@@ -32,19 +32,8 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
             // Remove punctuation from the word to be stemmed.
             p_word = Regex.Replace(p_word, "['#\"@.{},/*;:!()]", string.Empty);
 
-            string directives = string.Empty;
-
-            // Only a "v" after the first letter splits the word; everything up to and including
-            // the first "v" is kept unchanged and only the remainder is stemmed. "revolving" keeps
-            // "rev" and stems "olving".
-            if (p_word.IndexOf("v") > 0)
-            {
-                directives = p_word.Substring(0, p_word.IndexOf("v") + 1);
-                p_word = p_word.Substring(p_word.IndexOf("v") + 1);
-            }
-
-            // The remainder must have at least three letters before the steps run; shorter
-            // remainders are returned as they are.
+            // The word must have at least three letters before the steps run; shorter words are
+            // returned as they are.
             if (p_word.Length > 2)
             {
                 p_word = step1(p_word);
@@ -54,9 +43,7 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
                 p_word = step5(p_word);
             }
 
-            // The untouched prefix is put back in front, so two words compare equal only if their
-            // prefixes up to the first "v" match exactly.
-            return directives + p_word;
+            return p_word;
         }
 
         internal static double StemsEqual(string p_string, string p_stringToCompare)
