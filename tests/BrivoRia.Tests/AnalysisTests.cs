@@ -88,6 +88,12 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
+        public void PorterKeepsEdAndIngWithNoVowelBefore()
+        {
+            Assert.Equal(0, Distance("red", "ring", StringDistance.Algorithm.Porter));
+        }
+
+        [Fact]
         public void Metaphone3ScoresMainAndAlternateCodes()
         {
             Assert.Equal(1, Distance("knight", "night", StringDistance.Algorithm.Metaphone3));

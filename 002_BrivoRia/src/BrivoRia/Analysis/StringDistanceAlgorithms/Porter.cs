@@ -92,7 +92,8 @@ namespace BrivoRia.Analysis.StringDistanceAlgorithms
                 if (M(p_word.Substring(0, p_word.Length - 3)) > 0)
                     p_word = p_word.Substring(0, p_word.Length - 1);
             }
-            else if (Regex.IsMatch(p_word, "(ed|ing)$"))
+            // "ed" and "ing" go only when a vowel comes before them, so "red" and "sing" stay.
+            else if (Regex.IsMatch(p_word, "[aeiouy].*(ed|ing)$"))
             {
                 // A trailing "ed" is cut if present; otherwise the last three letters are cut
                 // whatever they are.
