@@ -115,6 +115,33 @@ namespace BrivoRia.Tests
         {
             public string Name { get; set; }
             public int Size { get; set; }
+            public double Weight { get; set; }
+            public DateTime When { get; set; }
+        }
+
+        /// <summary>Filters the rows as the program does, with the grid's filter string and a culture whose week starts on firstDay.</summary>
+        private static List<Row> Apply(string filter, Row[] rows, DayOfWeek firstDay = DayOfWeek.Sunday)
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = (System.Globalization.CultureInfo)culture.Clone();
+            Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek = firstDay;
+            try
+            {
+                var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+                view.ActiveFilterString = filter;
+                var attributes = new BrivoRia.Core.Utils.Attributes.ListAttributes();
+                var fields = new Dictionary<BrivoRia.Core.Utils.Attributes.FieldType, List<string>>
+                {
+                    { BrivoRia.Core.Utils.Attributes.FieldType.Double, new List<string> { "Size", "Weight" } },
+                    { BrivoRia.Core.Utils.Attributes.FieldType.DateTime, new List<string> { "When" } }
+                };
+                exe::BrivoRia.Utils.DevExpressGridHelper.ApplyFilters(view, attributes, null, fields);
+                return BrivoRia.Core.Utils.Attributes.ListAttributesHelper.ApplyAllAttributes(rows.AsQueryable(), attributes).ToList();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -131,6 +158,17 @@ namespace BrivoRia.Tests
 
             Assert.Equal(new[] { "bolt:1", "bolt:10" },
                 BrivoRia.Core.Utils.Attributes.ListAttributesHelper.ApplyAllAttributes(rows.AsQueryable(), attributes).Select(r => r.Name + ":" + r.Size));
+        }
+
+        [Fact]
+        public void DateIntervalsInANestedGroupStayInsideIt()
+        {
+            var today = DateTime.UtcNow.Date;
+            var rows = new[] { "bolt:0", "nut:-1", "bolt:-1" }
+                .Select(s => new Row { Name = s.Split(':')[0], Size = 10, When = today.AddDays(int.Parse(s.Split(':')[1])) }).ToArray();
+
+            Assert.Equal(new[] { "bolt:0", "nut:-1" }, Apply("[Size] > 8 And (IsOutlookIntervalToday([When]) Or [Name] = 'nut')", rows)
+                .Select(r => r.Name + ":" + (r.When - today).Days));
         }
     }
 

@@ -155,7 +155,7 @@ namespace BrivoRia.Utils
           }
           // Called for every property operand, so a date interval function adds its range filters
           // as well as any value filter.
-          ApplySpecialDateFilters(listAttributes, operandProperty, functionOperator);
+          ApplySpecialDateFilters(listAttributes, filter, operandProperty, functionOperator);
         }
         else if (operand is OperandValue && propertyName != null)
         {
@@ -233,9 +233,10 @@ namespace BrivoRia.Utils
 
     /// <summary>
     /// Adds a date range for the Outlook-style interval functions. Function types not listed add
-    /// nothing. Each range is appended at the top level of the filter expression.
+    /// nothing. Each range is appended to the given tree, or at the top level of the filter
+    /// expression when there is none.
     /// </summary>
-    private static void ApplySpecialDateFilters(ListAttributes listAttributes, OperandProperty operand,
+    private static void ApplySpecialDateFilters(ListAttributes listAttributes, TreeFilter filter, OperandProperty operand,
       FunctionOperator functionOperator)
     {
       FieldType castTo = FieldType.DateTime;
@@ -248,73 +249,73 @@ namespace BrivoRia.Utils
           // Beyond this year means on or after January 1 of next year.
           DateTime endDate = new DateTime(currentDate.Year, 1, 1).AddYears(1);
           SingleFilter singleFilter = new SingleFilter(operand.PropertyName, castTo, FilterCondition.MoreThanOrEqual, endDate);
-          listAttributes.FilterExpression.Filters.Add(singleFilter);
+          (filter != null ? filter.ExpressionTrees : listAttributes.FilterExpression.Filters).Add(singleFilter);
           break;
         case FunctionOperatorType.IsOutlookIntervalEarlierThisMonth:
           DateTime startDate = new DateTime(currentDate.Year, currentDate.Month, 1);
           DateTime endDateLastMonth = GetFirstDayInThisWeek(currentDate).AddDays(-7);
-          AddFilterTree(listAttributes, operand, castTo, startDate, endDateLastMonth);
+          AddFilterTree(listAttributes, filter, operand, castTo, startDate, endDateLastMonth);
           break;
         case FunctionOperatorType.IsOutlookIntervalEarlierThisWeek:
           DateTime startWeekDate = GetFirstDayInThisWeek(currentDate);
           DateTime endWeekDate = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day).AddDays(-1);
-          AddFilterTree(listAttributes, operand, castTo, startWeekDate, endWeekDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, startWeekDate, endWeekDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalEarlierThisYear:
           DateTime startPeriod = new DateTime(currentDate.Year, 1, 1);
           DateTime endPeriod = new DateTime(currentDate.Year, currentDate.Month, 1);
-          AddFilterTree(listAttributes, operand, castTo, startPeriod, endPeriod);
+          AddFilterTree(listAttributes, filter, operand, castTo, startPeriod, endPeriod);
           break;
         case FunctionOperatorType.IsOutlookIntervalLastWeek:
           DateTime endDateWeek = GetFirstDayInThisWeek(currentDate).AddDays(-7);
           DateTime endDateDate = GetFirstDayInThisWeek(currentDate);
-          AddFilterTree(listAttributes, operand, castTo, endDateWeek, endDateDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, endDateWeek, endDateDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalLaterThisMonth:
           // Example: if the week starts on Monday the 10th, the range begins on Monday the 24th
           // and ends on the first day of the month after that date.
           DateTime nmStartDate = GetFirstDayInThisWeek(currentDate).AddDays(14);
           DateTime nmEndDate = new DateTime(nmStartDate.Year, nmStartDate.Month, 1).AddMonths(1);
-          AddFilterTree(listAttributes, operand, castTo, nmStartDate, nmEndDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, nmStartDate, nmEndDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalLaterThisWeek:
           DateTime newStartDate = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day).AddDays(2);
           DateTime newEndDate = GetFirstDayInThisWeek(newStartDate).AddDays(7);
-          AddFilterTree(listAttributes, operand, castTo, newStartDate, newEndDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, newStartDate, newEndDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalLaterThisYear:
           DateTime nyStartDate = new DateTime(currentDate.Year, currentDate.Month, 1).AddMonths(1);
           DateTime nyEndDate = new DateTime(currentDate.Year, 1, 1).AddYears(1);
-          AddFilterTree(listAttributes, operand, castTo, nyStartDate, nyEndDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, nyStartDate, nyEndDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalNextWeek:
           DateTime tmStartDate = GetFirstDayInThisWeek(currentDate).AddDays(7);
           DateTime tmEndDate = tmStartDate.AddDays(7);
-          AddFilterTree(listAttributes, operand, castTo, tmStartDate, tmEndDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, tmStartDate, tmEndDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalPriorThisYear:
           DateTime tyStartDate = new DateTime(currentDate.Year, 1, 1);
           // Prior to this year means strictly before January 1 of the current year.
           SingleFilter tyfilter = new SingleFilter(operand.PropertyName, castTo, FilterCondition.LessThan, tyStartDate);
-          listAttributes.FilterExpression.Filters.Add(tyfilter);
+          (filter != null ? filter.ExpressionTrees : listAttributes.FilterExpression.Filters).Add(tyfilter);
           break;
         case FunctionOperatorType.IsOutlookIntervalToday:
           DateTime todayEndDate = currentDate.AddDays(1);
-          AddFilterTree(listAttributes, operand, castTo, currentDate, todayEndDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, currentDate, todayEndDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalTomorrow:
           DateTime tomorrowEndDate = currentDate.AddDays(2);
-          AddFilterTree(listAttributes, operand, castTo, currentDate.AddDays(1), tomorrowEndDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, currentDate.AddDays(1), tomorrowEndDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalYesterday:
-          AddFilterTree(listAttributes, operand, castTo, currentDate.AddDays(-1), currentDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, currentDate.AddDays(-1), currentDate);
           break;
         case FunctionOperatorType.IsThisMonth:
           // Subtracting Day - 1 days gives the first of the month; example: the 17th minus 16 days
           // is the 1st.
           DateTime ytMonth = currentDate.AddDays(1 - currentDate.Day);
           DateTime ytStartDate = ytMonth.AddMonths(1);
-          AddFilterTree(listAttributes, operand, castTo, ytMonth, ytStartDate);
+          AddFilterTree(listAttributes, filter, operand, castTo, ytMonth, ytStartDate);
           break;
         case FunctionOperatorType.IsThisWeek:
           // This week is always counted from Sunday here, because DayOfWeek is 0 for Sunday,
@@ -322,22 +323,22 @@ namespace BrivoRia.Utils
           // earlier and spans seven days.
           DateTime startLWD = currentDate.AddDays(-((int)currentDate.DayOfWeek));
           DateTime endLWD = startLWD.AddDays(7);
-          AddFilterTree(listAttributes, operand, castTo, startLWD, endLWD);
+          AddFilterTree(listAttributes, filter, operand, castTo, startLWD, endLWD);
           break;
         case FunctionOperatorType.IsThisYear:
           DateTime startLastYD = new DateTime(currentDate.Year, 1, 1);
           DateTime endLST = startLastYD.AddYears(1);
-          AddFilterTree(listAttributes, operand, castTo, startLastYD, endLST);
+          AddFilterTree(listAttributes, filter, operand, castTo, startLastYD, endLST);
           break;
       }
     }
 
     /// <summary>
     /// Adds a half-open range as an And tree: from is inclusive (GreaterOrEqual) and to is
-    /// exclusive (Less). It is always added at the top level of the request, never to the caller's
-    /// tree.
+    /// exclusive (Less). It is added to the caller's tree, or at the top level of the request when
+    /// there is none.
     /// </summary>
-    private static void AddFilterTree(ListAttributes listAttributes, OperandProperty operand, FieldType castTo, DateTime @from,
+    private static void AddFilterTree(ListAttributes listAttributes, TreeFilter filter, OperandProperty operand, FieldType castTo, DateTime @from,
       DateTime to)
     {
       TreeFilter tfilter = new TreeFilter
@@ -349,7 +350,7 @@ namespace BrivoRia.Utils
         },
         JoinType = FilterJoinType.And
       };
-      listAttributes.FilterExpression.Filters.Add(tfilter);
+      (filter != null ? filter.ExpressionTrees : listAttributes.FilterExpression.Filters).Add(tfilter);
     }
 
     /// <summary>
