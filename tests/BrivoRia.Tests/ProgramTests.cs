@@ -170,6 +170,14 @@ namespace BrivoRia.Tests
             Assert.Equal(new[] { "bolt:0", "nut:-1" }, Apply("[Size] > 8 And (IsOutlookIntervalToday([When]) Or [Name] = 'nut')", rows)
                 .Select(r => r.Name + ":" + (r.When - today).Days));
         }
+
+        [Fact]
+        public void DoubleColumnsAreFilteredByFractionalAndLargeValues()
+        {
+            var rows = new[] { 1.5, 2.5, 4e9 }.Select(w => new Row { Weight = w }).ToArray();
+
+            Assert.Equal(new[] { 2.5 }, Apply("[Weight] > 2.2 And [Weight] < 3000000000", rows).Select(r => r.Weight));
+        }
     }
 
     public class EngineTests

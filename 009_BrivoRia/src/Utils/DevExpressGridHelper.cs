@@ -489,9 +489,9 @@ namespace BrivoRia.Utils
         castTo = FieldType.Double;
         try
         {
-          // Numeric values are parsed as int, so decimal text fails and returns null. The '%'
+          // Numeric values are parsed as double; non-numeric text fails and returns null. The '%'
           // characters are removed first.
-          value = int.Parse(operandValue.Value.ToString().Replace("%", ""));
+          value = double.Parse(operandValue.Value.ToString().Replace("%", ""));
         }
         catch (FormatException)
         {
