@@ -178,6 +178,14 @@ namespace BrivoRia.Tests
 
             Assert.Equal(new[] { 2.5 }, Apply("[Weight] > 2.2 And [Weight] < 3000000000", rows).Select(r => r.Weight));
         }
+
+        [Fact]
+        public void ContainsWithAFractionalNumberFiltersADoubleColumn()
+        {
+            var rows = new[] { 1.5, 2.5 }.Select(w => new Row { Weight = w }).ToArray();
+
+            Assert.Equal(new[] { 2.5 }, Apply("Contains([Weight], '2.5')", rows).Select(r => r.Weight));
+        }
     }
 
     public class EngineTests

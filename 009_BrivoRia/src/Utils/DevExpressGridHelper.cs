@@ -168,10 +168,9 @@ namespace BrivoRia.Utils
             castTo = FieldType.Double;
             try
             {
-              // Numeric columns are parsed as int after removing '%' characters. A fractional or
-              // non-numeric text throws FormatException and leaves value null, so no filter is
-              // added.
-              value = int.Parse(operandValue.Value.ToString().Replace("%", ""));
+              // Numeric columns are parsed as double after removing '%' characters. A non-numeric
+              // text throws FormatException and leaves value null, so no filter is added.
+              value = double.Parse(operandValue.Value.ToString().Replace("%", ""));
               if (filterCondition != FilterCondition.Like
                 && filterCondition != FilterCondition.EqualTo
                 && filterCondition != FilterCondition.LessThan
