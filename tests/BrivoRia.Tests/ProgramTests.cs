@@ -186,6 +186,14 @@ namespace BrivoRia.Tests
 
             Assert.Equal(new[] { 2.5 }, Apply("Contains([Weight], '2.5')", rows).Select(r => r.Weight));
         }
+
+        [Fact]
+        public void AComparisonWithAnotherColumnIsSkipped()
+        {
+            var rows = new[] { new Row { Name = "bolt", Size = 1, Weight = 2 }, new Row { Name = "nut", Size = 3, Weight = 2 } };
+
+            Assert.Equal(new[] { "bolt" }, Apply("[Name] = 'bolt' And [Size] > [Weight]", rows).Select(r => r.Name));
+        }
     }
 
     public class EngineTests

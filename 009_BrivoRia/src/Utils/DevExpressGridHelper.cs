@@ -366,15 +366,16 @@ namespace BrivoRia.Utils
     }
 
     /// <summary>
-    /// Converts a binary or In criterion whose left side is a column into a filter. Any other shape
-    /// returns null. The unary operator type, when given, can only negate Equal and Like.
+    /// Converts a binary or In criterion whose left side is a column (and, for binary, whose right
+    /// side is a value) into a filter. Any other shape returns null. The unary operator type, when
+    /// given, can only negate Equal and Like.
     /// </summary>
     private static SingleFilter GetSingleFilter(CriteriaOperator operand, List<string> coloredFields, Dictionary<FieldType, List<string>> fields, UnaryOperatorType? unaryOperatorType = null)
     {
       if (operand is BinaryOperator)
       {
         var binaryOperand = (BinaryOperator)operand;
-        if (binaryOperand.LeftOperand is OperandProperty)
+        if (binaryOperand.LeftOperand is OperandProperty && binaryOperand.RightOperand is OperandValue)
         {
           var operandProperty = (OperandProperty)binaryOperand.LeftOperand;
           return GetBinaryFilter(unaryOperatorType, binaryOperand, operandProperty, coloredFields, fields);
