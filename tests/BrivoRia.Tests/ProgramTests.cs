@@ -194,6 +194,15 @@ namespace BrivoRia.Tests
 
             Assert.Equal(new[] { "bolt" }, Apply("[Name] = 'bolt' And [Size] > [Weight]", rows).Select(r => r.Name));
         }
+
+        [Fact]
+        public void LaterThisWeekOnTheLastDayOfTheWeekIsEmpty()
+        {
+            var today = DateTime.UtcNow.Date;
+            var rows = new[] { 2, 3 }.Select(d => new Row { When = today.AddDays(d) }).ToArray();
+
+            Assert.Empty(Apply("IsOutlookIntervalLaterThisWeek([When])", rows, (DayOfWeek)(((int)today.DayOfWeek + 1) % 7)));
+        }
     }
 
     public class EngineTests

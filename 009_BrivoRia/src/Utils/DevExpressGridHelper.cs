@@ -279,7 +279,7 @@ namespace BrivoRia.Utils
           break;
         case FunctionOperatorType.IsOutlookIntervalLaterThisWeek:
           DateTime newStartDate = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day).AddDays(2);
-          DateTime newEndDate = GetFirstDayInThisWeek(newStartDate).AddDays(7);
+          DateTime newEndDate = GetFirstDayInThisWeek(currentDate).AddDays(7);
           AddFilterTree(listAttributes, filter, operand, castTo, newStartDate, newEndDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalLaterThisYear:
