@@ -272,9 +272,9 @@ namespace BrivoRia.Utils
           break;
         case FunctionOperatorType.IsOutlookIntervalLaterThisMonth:
           // Example: if the week starts on Monday the 10th, the range begins on Monday the 24th
-          // and ends on the first day of the month after that date.
+          // and ends on the first day of next month; it is empty once that Monday is past it.
           DateTime nmStartDate = GetFirstDayInThisWeek(currentDate).AddDays(14);
-          DateTime nmEndDate = new DateTime(nmStartDate.Year, nmStartDate.Month, 1).AddMonths(1);
+          DateTime nmEndDate = new DateTime(currentDate.Year, currentDate.Month, 1).AddMonths(1);
           AddFilterTree(listAttributes, filter, operand, castTo, nmStartDate, nmEndDate);
           break;
         case FunctionOperatorType.IsOutlookIntervalLaterThisWeek:
