@@ -203,6 +203,16 @@ namespace BrivoRia.Tests
 
             Assert.Empty(Apply("IsOutlookIntervalLaterThisWeek([When])", rows, (DayOfWeek)(((int)today.DayOfWeek + 1) % 7)));
         }
+
+        [Fact]
+        public void ThisWeekStartsOnTheCulturesFirstDay()
+        {
+            var today = DateTime.UtcNow.Date;
+            var monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7));
+            var rows = new[] { -1, 0, 6, 7 }.Select(d => new Row { Size = d, When = monday.AddDays(d) }).ToArray();
+
+            Assert.Equal(new[] { 0, 6 }, Apply("IsThisWeek([When])", rows, DayOfWeek.Monday).Select(r => r.Size));
+        }
     }
 
     public class EngineTests

@@ -317,10 +317,9 @@ namespace BrivoRia.Utils
           AddFilterTree(listAttributes, filter, operand, castTo, ytMonth, ytStartDate);
           break;
         case FunctionOperatorType.IsThisWeek:
-          // This week is always counted from Sunday here, because DayOfWeek is 0 for Sunday,
-          // regardless of the culture. Example: on a Wednesday (3) the range starts three days
-          // earlier and spans seven days.
-          DateTime startLWD = currentDate.AddDays(-((int)currentDate.DayOfWeek));
+          // This week starts on the culture's first day of the week, as in the other week
+          // intervals, and spans seven days.
+          DateTime startLWD = GetFirstDayInThisWeek(currentDate);
           DateTime endLWD = startLWD.AddDays(7);
           AddFilterTree(listAttributes, filter, operand, castTo, startLWD, endLWD);
           break;
