@@ -354,13 +354,13 @@ namespace BrivoRia.Utils
     /// <summary>
     /// Returns the first day of the week containing date, per the current culture's FirstDayOfWeek.
     /// If the difference is negative (for example Sunday with a Monday-first culture: 0 - 1 = -1),
-    /// the date is taken as the last day of the week and 6 days are subtracted.
+    /// the week began in the previous calendar week, so 7 is added (here 6 days are subtracted).
     /// </summary>
     private static DateTime GetFirstDayInThisWeek(DateTime date)
     {
       int weeksInFirst = (int) date.DayOfWeek - (int) CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
       if (weeksInFirst < 0)
-        weeksInFirst = 6;
+        weeksInFirst += 7;
       return date.AddDays(-weeksInFirst);
     }
 
