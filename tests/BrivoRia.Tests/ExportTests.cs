@@ -1,7 +1,11 @@
+extern alias exe;
 using System;
 using System.IO;
 using System.Data;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
+using BrivoRia.Core.Entities.Data;
 using cymetix.Data;
 using cymetix.Data.Format;
 using cymetix.Data.MatchControl;
@@ -82,6 +86,44 @@ namespace BrivoRia.Tests
                 Assert.True(result.Run());
                 Assert.False(result.BarManager.Items.Cast<BarItem>().Single(i => i.Caption == "Export").Enabled);
             });
+        }
+
+        /// <summary>
+        /// Writes one row to a new .xlsx file as the export task does, under the given culture,
+        /// and reads the first cell back with the same reader.
+        /// </summary>
+        private string ExportToExcel2007AndReadBack(string culture, Type type, object value)
+        {
+            string file = Path.Combine(folder, "export.xlsx");
+            var fields = new[] { new exe::BrivoRia.Data.Field { Name = "Value", Type = type } }.ToList();
+            CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            try
+            {
+                var writer = exe::BrivoRia.DMController.GetReader(SourceDb.Excel2007, file);
+                Assert.True(writer.CreateTable("dbo", "Sheet1", fields, true));
+                writer.InsertValues("Sheet1", new[] { value }.ToList(), fields);
+                writer.Disconnect();
+                ((IDisposable)writer).Dispose();
+                var reader = exe::BrivoRia.DMController.GetReader(SourceDb.Excel2007, file);
+                reader.ReadTable(null, "Sheet1", true);
+                Assert.True(reader.Read());
+                return (string)reader.Value(0);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
+        }
+
+        [Fact]
+        public void Excel2007ExportWritesADateAsIsoTextInACellTypeExcel2007Knows()
+        {
+            var date = new DateTime(2024, 3, 5, 14, 30, 0);
+            Assert.Equal(date, DateTime.Parse(ExportToExcel2007AndReadBack("de-DE", typeof(DateTime), date), CultureInfo.InvariantCulture));
+            using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(Path.Combine(folder, "export.xlsx"), false))
+                Assert.DoesNotContain(document.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Cell>(),
+                    c => c.DataType != null && c.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.Date);
         }
     }
 }

@@ -370,11 +370,12 @@ namespace BrivoRia.Data
                 if (valueIndex < values.Count)
                 {
                     targetCell.DataType = GetDataType(sourceFields[valueIndex]);
-                    // Text types go into an inline string element; all other types store their
-                    // text in CellValue.
+                    // Text and date types go into an inline string element, dates as ISO 8601 text
+                    // since Excel 2007 has no date cell type; all other types store their text in
+                    // CellValue.
                     if (targetCell.DataType.Value == CellValues.InlineString)
                     {
-                        targetCell.InlineString = new InlineString {Text = new DocumentFormat.OpenXml.Spreadsheet.Text(value.ToString())};
+                        targetCell.InlineString = new InlineString {Text = new DocumentFormat.OpenXml.Spreadsheet.Text(value is DateTime ? ((DateTime) value).ToString("s") : value.ToString())};
                     }
                     else
                     {
@@ -433,7 +434,7 @@ namespace BrivoRia.Data
             }
             else if (field.Type == typeof (DateTime))
             {
-                dataType = new EnumValue<CellValues>(CellValues.Date);
+                dataType = new EnumValue<CellValues>(CellValues.InlineString);
             }
             else if (field.Type == typeof (string) || field.Type == typeof (System.Text.RegularExpressions.Group))
             {
