@@ -108,7 +108,9 @@ namespace BrivoRia.Tests
                 var reader = exe::BrivoRia.DMController.GetReader(SourceDb.Excel2007, file);
                 reader.ReadTable(null, "Sheet1", true);
                 Assert.True(reader.Read());
-                return (string)reader.Value(0);
+                var text = (string)reader.Value(0);
+                ((IDisposable)reader).Dispose();
+                return text;
             }
             finally
             {
@@ -124,6 +126,13 @@ namespace BrivoRia.Tests
             using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(Path.Combine(folder, "export.xlsx"), false))
                 Assert.DoesNotContain(document.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Cell>(),
                     c => c.DataType != null && c.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.Date);
+        }
+
+        [Fact]
+        public void Excel2007ExportWritesNumbersAndBooleansAsExcelReadsThem()
+        {
+            Assert.Equal("1.5", ExportToExcel2007AndReadBack("de-DE", typeof(decimal), 1.5m));
+            Assert.Equal("1", ExportToExcel2007AndReadBack("de-DE", typeof(bool), true));
         }
     }
 }

@@ -371,15 +371,15 @@ namespace BrivoRia.Data
                 {
                     targetCell.DataType = GetDataType(sourceFields[valueIndex]);
                     // Text and date types go into an inline string element, dates as ISO 8601 text
-                    // since Excel 2007 has no date cell type; all other types store their text in
-                    // CellValue.
+                    // since Excel 2007 has no date cell type; all other types store their
+                    // culture-independent text in CellValue, booleans as 1 or 0.
                     if (targetCell.DataType.Value == CellValues.InlineString)
                     {
                         targetCell.InlineString = new InlineString {Text = new DocumentFormat.OpenXml.Spreadsheet.Text(value is DateTime ? ((DateTime) value).ToString("s") : value.ToString())};
                     }
                     else
                     {
-                        targetCell.CellValue = new CellValue(value.ToString());
+                        targetCell.CellValue = new CellValue(value is bool ? ((bool) value ? "1" : "0") : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
                 valueIndex++;
