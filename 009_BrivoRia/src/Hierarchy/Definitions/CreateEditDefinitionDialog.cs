@@ -81,6 +81,12 @@ namespace BrivoRia.Hierarchy.Definitions
             ParentDefinitionId = parent_DefinitionId ?? Guid.Empty;
             ParentDefinition.CurrentId = definition?.Id ?? Guid.Empty;
 
+            // Every category of the project; the default name and the duplicate check use it.
+            using (var service = BrivoRia.BusinessLayer.Services.ServiceFactory.CreateDefinitionService(true))
+            {
+                hierarhyList = service.GetPropertyDefinitionList();
+            }
+
             if (definition == null)
             {
                 // A free default name is proposed only when creating.
