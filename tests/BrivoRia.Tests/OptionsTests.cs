@@ -179,5 +179,57 @@ namespace BrivoRia.Tests
             Assert.True(numericShown);
             Assert.False(textShown);
         }
+
+        /// <summary>
+        /// Runs act on the charts tab of the Data Governance screen, with the rules taken as loaded
+        /// and, if notified, the engine's notifications handed on as the main form does. Waits
+        /// until the engine is idle and returns the fetch requests still queued.
+        /// </summary>
+        private static int ChartFetchesQueued(bool notified, Action<ProductMatch.Common.UI.Controls.BaseUserControl> act)
+        {
+            var type = typeof(exe::BrivoRia.Program).Assembly.GetType("BrivoRia.DataGovernance.ChartDataGovernanceControl");
+            var rules = typeof(exe::BrivoRia.DMController).GetField("s_analyzeRules", BindingFlags.NonPublic | BindingFlags.Static);
+            var engine = exe::BrivoRia.DMController.Engine;
+            var session = BrivoRia.Core.Entities.Security.Session.Current;
+            string oldHash = session.RuleHash;
+            var idle = new ManualResetEvent(false);
+            EventHandler awaiting = (s, e) => { if (engine.State == BrivoRia.Engine.EngineState.Awaiting) idle.Set(); };
+            using (var charts = (ProductMatch.Common.UI.Controls.BaseUserControl)Activator.CreateInstance(type))
+            {
+                EventHandler<BrivoRia.Engine.EventArguments.TaskStateChangedEventArgs> notify = (s, e) =>
+                    ((ProductMatch.Common.UI.Contracts.IEngineNotified)charts).EngineNotification(new BrivoRia.Engine.EngineNotification(e.State, e.TaskName));
+                if (notified) engine.CurrentTaskStateChanged += notify;
+                engine.EngineStateChanged += awaiting;
+                rules.SetValue(null, new System.Collections.Generic.Dictionary<string, BrivoRia.Core.Dictionary.RulesElementForDictionary>());
+                session.RuleHash = "loaded";
+                try
+                {
+                    charts.Activated();
+                    act(charts);
+                    Assert.True(idle.WaitOne(TimeSpan.FromSeconds(30)));
+                    return ((System.Collections.ICollection)type.GetField("m_fetchDataQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(charts)).Count;
+                }
+                finally
+                {
+                    ((exe::BrivoRia.DataGovernance.IDeactivatable)charts).Deactivate();
+                    engine.CurrentTaskStateChanged -= notify;
+                    engine.EngineStateChanged -= awaiting;
+                    rules.SetValue(null, null);
+                    session.RuleHash = oldHash;
+                }
+            }
+        }
+
+        [Fact]
+        public void ChartsFetchOnceForARuleChangeAfterRepeatedReloads()
+        {
+            // Two refreshes fetch twice; the rule change that follows fetches once more.
+            Assert.Equal(3, ChartFetchesQueued(false, charts =>
+            {
+                charts.ReloadData();
+                charts.ReloadData();
+                BrivoRia.Core.Entities.Security.Session.Current.RuleHash = "changed";
+            }));
+        }
     }
 }

@@ -123,6 +123,7 @@ namespace BrivoRia.DataGovernance
 			}
 
 			ReloadDataWithParam();
+			Session.Current.PropertyChanged -= CurrentSessionPropertyChanged;
 			Session.Current.PropertyChanged += CurrentSessionPropertyChanged;
 		}
 
@@ -158,6 +159,7 @@ namespace BrivoRia.DataGovernance
 					if (notification.TaskState == Engine.Tasks.TaskState.Executed)
 					{
 						ReloadData();
+						Session.Current.PropertyChanged -= CurrentSessionPropertyChanged;
 						Session.Current.PropertyChanged += CurrentSessionPropertyChanged;
 					}
 					break;
