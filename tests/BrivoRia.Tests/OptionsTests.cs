@@ -231,5 +231,16 @@ namespace BrivoRia.Tests
                 BrivoRia.Core.Entities.Security.Session.Current.RuleHash = "changed";
             }));
         }
+
+        [Fact]
+        public void ChartsTakeAFetchOffTheQueueWhenItEndsOnAnInactiveTab()
+        {
+            // The fetch fails here (no database) after the user has left the tab.
+            Assert.Equal(0, ChartFetchesQueued(true, charts =>
+            {
+                charts.ReloadData();
+                ((exe::BrivoRia.DataGovernance.IDeactivatable)charts).Deactivate();
+            }));
+        }
     }
 }

@@ -139,7 +139,8 @@ namespace BrivoRia.DataGovernance
 
 		public void EngineNotification(Engine.EngineNotification notification)
 		{
-			if (!m_isActivated)
+			// A fetch that ends while the tab is inactive must still leave the queue.
+			if (!m_isActivated && notification.TaskName != TaskNames.FetchDataGovernanceTask)
 			{
 				return;
 			}
@@ -166,10 +167,11 @@ namespace BrivoRia.DataGovernance
 				case "Fetch data from database for chart drawing":
 				{
 					FetchDataGovernanceTaskData taskData;
-					// Only the SiplingsFinished state redraws. Other states of the fetch task
-					// leave the queue untouched.
-					if (notification.TaskState == Engine.Tasks.TaskState.Executed &&
-					    !m_fetchDataQueue.IsEmpty && m_fetchDataQueue.TryDequeue(out taskData))
+					// Every end state takes its request off the queue; only a finished fetch on
+					// the active tab redraws. An inactive tab fetches again when activated.
+					if ((notification.TaskState == Engine.Tasks.TaskState.Executed || notification.TaskState == Engine.Tasks.TaskState.Canceled || notification.TaskState == Engine.Tasks.TaskState.Error) &&
+					    !m_fetchDataQueue.IsEmpty && m_fetchDataQueue.TryDequeue(out taskData) &&
+					    m_isActivated && notification.TaskState == Engine.Tasks.TaskState.Executed)
 					{
 						RedrawCharts(taskData);
 					}
