@@ -398,6 +398,47 @@ namespace BrivoRia.Tests
             Assert.Equal(new[] { new object[] { "John", 12.0 }, new object[] { "Mary", 7.0 } }, rows);
         }
 
+        /// <summary>
+        /// A saved CSV or .xls source is reopened from its configuration and read with its saved
+        /// fields after the file's columns changed.
+        /// </summary>
+        [Fact]
+        public void SavedCsvAndXlsSourcesReportChangedColumns()
+        {
+            string csv = Path.Combine(folder, "people.csv");
+            File.WriteAllText(csv, "Name;City\r\nJohn;Boston\r\n");
+            var text = new Text(csv, true, ';', '"', '"', '#', Encoding.UTF8.EncodingName);
+            text.ReadTable(text.GetConfiguration(), true);
+            ReaderConfiguration saved = text.GetConfiguration();
+            text.Dispose();
+            File.WriteAllText(csv, "Name;Zip;City\r\nJohn;02101;Boston\r\n");
+            var reopened = (Text)IReaderHelper.CreateReader(saved);
+            Assert.Throws<StructureException>(() => reopened.ReadTable(reopened.GetConfiguration(), false));
+            reopened.Dispose();
+
+            string xls = Path.Combine(folder, "sales.xls");
+            Action<string[]> write = headers =>
+            {
+                var workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
+                var sheet = workbook.CreateSheet("Sales");
+                NPOI.SS.UserModel.IRow header = sheet.CreateRow(0), row = sheet.CreateRow(1);
+                for (int c = 0; c < headers.Length; c++)
+                {
+                    header.CreateCell(c).SetCellValue(headers[c]);
+                    row.CreateCell(c).SetCellValue("x");
+                }
+                using (var stream = File.Create(xls))
+                    workbook.Write(stream);
+            };
+            write(new[] { "Name", "City" });
+            var excel = new Excel(xls);
+            excel.ReadTable(new ReaderConfiguration { FileName = xls, TableName = "Sales" }, true);
+            saved = excel.GetConfiguration();
+            write(new[] { "Name", "Zip", "City" });
+            var reread = (Excel)IReaderHelper.CreateReader(saved);
+            Assert.Throws<StructureException>(() => reread.ReadTable(reread.GetConfiguration(), false));
+        }
+
         [Fact]
         public void VariableTypesTableKeepsCellsWrittenLastColumnFirst()
         {

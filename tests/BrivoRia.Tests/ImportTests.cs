@@ -221,6 +221,45 @@ namespace BrivoRia.Tests
         }
 
         /// <summary>
+        /// An .xlsx source is read again with its saved fields, as loading the source does: a
+        /// repeated header still matches, and a sheet whose columns changed is reported.
+        /// </summary>
+        [Fact]
+        public void Excel2007ReportsASheetWhoseColumnsChanged()
+        {
+            string file = Path.Combine(folder, "book.xlsx");
+            Action<string, string> write = (a, b) =>
+            {
+                using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(file)))
+                {
+                    Action<string, string> add = (name, xml) =>
+                    {
+                        zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
+                        byte[] bytes = Encoding.UTF8.GetBytes(xml);
+                        zip.Write(bytes, 0, bytes.Length);
+                    };
+                    add("xl/workbook.xml", "<workbook><sheets><sheet name=\"Sales\"/></sheets></workbook>");
+                    add("xl/styles.xml", "<styleSheet/>");
+                    add("xl/worksheets/sheet1.xml", "<worksheet><dimension ref=\"A1:B2\"/><sheetData><row r=\"1\">"
+                        + "<c r=\"A1\" t=\"inlineStr\"><is><t>" + a + "</t></is></c><c r=\"B1\" t=\"inlineStr\"><is><t>" + b + "</t></is></c></row>"
+                        + "<row r=\"2\"><c r=\"A2\"><v>1</v></c><c r=\"B2\"><v>2</v></c></row></sheetData></worksheet>");
+                }
+            };
+            write("Name", "Name");
+            var book = new cymetix.Data.Excel2007(file);
+            var configuration = new cymetix.Data.ReaderConfiguration { FileName = file, TableName = "Sales" };
+            book.ReadTable(configuration, true);
+            book.ReadTable(configuration, false);
+            configuration = book.GetConfiguration();
+            book.Disconnect();
+
+            write("Name", "City");
+            var reopened = (cymetix.Data.Excel2007)cymetix.Data.IReaderHelper.CreateReader(configuration);
+            Assert.Throws<cymetix.Data.StructureException>(() => reopened.ReadTable(reopened.GetConfiguration(), false));
+            reopened.Disconnect();
+        }
+
+        /// <summary>
         /// A source column typed as a telephone gives a cleaned phone column that the match
         /// definition screen's telephone key finds, and its state key does not.
         /// </summary>

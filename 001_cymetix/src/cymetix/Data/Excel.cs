@@ -224,7 +224,8 @@ namespace cymetix.Data
 
         private bool isStructureSame()
         {
-            var result = false;
+            // A sheet without data rows gives ReadTable no fields, so it matches only an empty list.
+            var result = Fields.RecordCount == 0;
             if (worksheet.LastRowNum > worksheet.FirstRowNum)
             {
                 var row = worksheet.GetRow(worksheet.FirstRowNum) as NPOI.HSSF.UserModel.HSSFRow;
@@ -355,9 +356,9 @@ namespace cymetix.Data
                             }
                         }
                     }
-                    else
+                    else if (!isStructureSame())
                     {
-                        var sameStructure = isStructureSame();
+                        throw new StructureException("Current data structure is different than saved");
                     }
                 }
             }

@@ -67,8 +67,9 @@ namespace cymetix.Data
 
         /// <summary>
         /// Returns true only when the field count equals the sheet's column count and every
-        /// non-empty header matches its field name, ignoring case. Null or DBNull header cells are
-        /// not compared.
+        /// non-empty header matches its field name, ignoring case and surrounding spaces; a field
+        /// may carry the numeric suffix ReadTable gives a repeated header. Null, DBNull and blank
+        /// header cells are not compared.
         /// </summary>
         private bool isStructureSame()
         {
@@ -81,7 +82,10 @@ namespace cymetix.Data
                     object headerValue = this.worksheet[i];
                     if ((headerValue != null) && (headerValue != DBNull.Value))
                     {
-                        if (this.Fields[i].Name.ToLower() != headerValue.ToString().ToLower())
+                        string header = headerValue.ToString().Trim().ToLower();
+                        string name = this.Fields[i].Name.ToLower();
+                        int suffix;
+                        if ((header != "") && (name != header) && !(name.StartsWith(header) && int.TryParse(name.Substring(header.Length), out suffix)))
                         {
                             result = false;
                             break;
@@ -180,9 +184,9 @@ namespace cymetix.Data
                             field.Name = fieldName;
                         }
                     }
-                    else
+                    else if (!this.isStructureSame())
                     {
-                        this.isStructureSame();
+                        throw new StructureException("Current data structure is different than saved");
                     }
                 }
             }

@@ -251,7 +251,7 @@ namespace cymetix.Data
             }
 
             // When fields are not being rebuilt, the existing field list is kept and compared
-            // against the file; the comparison result is not used here.
+            // against the file; a difference throws StructureException.
             if (toDetermineFields)
             {
                 Fields.Clear();
@@ -262,9 +262,9 @@ namespace cymetix.Data
                     Fields.Add(fld);
                 }
             }
-            else
+            else if (!isStructureSame())
             {
-                isStructureSame();
+                throw new StructureException("Current data structure is different than saved");
             }
         }
 
