@@ -372,6 +372,17 @@ namespace BrivoRia.Tests
             }
         }
 
+        /// <summary>
+        /// A project's stored source configuration tells the source type that reopening the
+        /// source connects with.
+        /// </summary>
+        [Fact]
+        public void StoredAccess2007AndOleDbSourcesKeepTheirType()
+        {
+            foreach (var type in new[] { BrivoRia.Core.Entities.Data.SourceDb.Access2007, BrivoRia.Core.Entities.Data.SourceDb.OleUniversal })
+                Assert.Equal(type, new ReaderConfiguration { DataSourceTypeDescription = type.ToString() }.DataSourceType);
+        }
+
         [Fact]
         public void ExcelSheetStartingInColumnBIsReadWithItsHeaders()
         {

@@ -260,6 +260,17 @@ namespace BrivoRia.Tests
         }
 
         /// <summary>
+        /// An ODBC source opened as the Data In screen does keeps its type, which a later
+        /// re-import opens the source with.
+        /// </summary>
+        [Fact]
+        public void OdbcSourceKeepsItsTypeForReimport()
+        {
+            IReader reader = DMController.GetReader(SourceDb.Odbc, "Driver={SQLite3};Database=shop.db");
+            Assert.Equal(SourceDb.Odbc, reader.GetConfiguration().DataSourceType);
+        }
+
+        /// <summary>
         /// A source column typed as a telephone gives a cleaned phone column that the match
         /// definition screen's telephone key finds, and its state key does not.
         /// </summary>

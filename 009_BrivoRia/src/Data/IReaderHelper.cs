@@ -61,9 +61,9 @@ namespace BrivoRia.Data
             {
                 dataSourceType = SourceDb.OleUniversal;
             }
-            else if(typeIdentification == SourceDb.OleUniversal.ToString())
+            else if(typeIdentification == SourceDb.Odbc.ToString())
             {
-                dataSourceType = SourceDb.OleUniversal;
+                dataSourceType = SourceDb.Odbc;
             }
             else if(typeIdentification == SourceDb.JSON.ToString())
             {

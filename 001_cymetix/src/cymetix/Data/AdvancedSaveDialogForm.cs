@@ -248,6 +248,7 @@ namespace cymetix.Data
             switch (sourceDbType)
             {
                 case SourceDb.Access:
+                case SourceDb.Access2007:
                 case SourceDb.Excel:
                     schemaName = readerConfiguration.FileName;
                     ScriptExecutor = new ExcelScriptExecutor(dbHelper);

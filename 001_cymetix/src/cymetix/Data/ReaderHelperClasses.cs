@@ -29,6 +29,8 @@ namespace cymetix.Data
             SourceDb dbType = SourceDb.Excel;
             if (typeIdentification == SourceDb.Access.ToString())
                 dbType = SourceDb.Access;
+            else if (typeIdentification == SourceDb.Access2007.ToString())
+                dbType = SourceDb.Access2007;
             else if (typeIdentification == SourceDb.DBase.ToString())
                 dbType = SourceDb.DBase;
             else if (typeIdentification ==  SourceDb.Excel2007.ToString())
@@ -45,6 +47,8 @@ namespace cymetix.Data
                 dbType = SourceDb.DB2;
             else if (typeIdentification == SourceDb.Odbc.ToString())
                 dbType = SourceDb.Odbc;
+            else if (typeIdentification == SourceDb.OleUniversal.ToString())
+                dbType = SourceDb.OleUniversal;
             else if (typeIdentification == SourceDb.None.ToString())
                 dbType = SourceDb.None;
             else if (typeIdentification == SourceDb.FixedWidthTextFile.ToString())
