@@ -450,6 +450,17 @@ namespace BrivoRia.Tests
             Assert.Throws<StructureException>(() => reread.ReadTable(reread.GetConfiguration(), false));
         }
 
+        /// <summary>
+        /// At the default level the region bounds near 2.8 are 1.67, 2.78 and 4.63, so 2.7 and 2.8
+        /// are both nearest 2.78 and fall in one region.
+        /// </summary>
+        [Fact]
+        public void NumericValuesNearestOneBoundShareTheirRegion()
+        {
+            var distance = new cymetix.FuzzyDistances.NumericDistance();
+            Assert.Equal(distance.GetUniqueRegionStrings(2.7)[0], distance.GetUniqueRegionStrings(2.8)[0]);
+        }
+
         [Fact]
         public void VariableTypesTableKeepsCellsWrittenLastColumnFirst()
         {

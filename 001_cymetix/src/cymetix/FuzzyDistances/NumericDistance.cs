@@ -141,7 +141,8 @@ namespace cymetix.FuzzyDistances
                 diff = getBiggerPart(diff);
             }
             // After the search, moves one place toward a neighbour whose boundary lies closer to
-            // d.
+            // d. The search may have moved index after it last read x, so x is read again.
+            x = sortedNumerics[index];
             if (index > 0)
             {
                 double y = sortedNumerics[index-1];
