@@ -68,28 +68,14 @@ namespace BrivoRia.Tests
         }
 
         [Fact]
-        public void PorterReadsTheFirstAndLastLettersAsConsonants()
+        public void PorterStemsWholeWordsByTheirConsonantsAndVowels()
         {
             // "hopping" loses its doubled p; "hope" keeps its e because "hop" ends consonant-vowel-consonant.
             Assert.Equal(1, Distance("hopping", "hop", StringDistance.Algorithm.Porter));
             Assert.Equal(0, Distance("hope", "hop", StringDistance.Algorithm.Porter));
-        }
-
-        [Fact]
-        public void PorterKeepsAFinalDoubleE()
-        {
+            // A final double e stays, the whole word is stemmed past a v, and ed or ing goes only after a vowel.
             Assert.Equal(1, Distance("agree", "agreed", StringDistance.Algorithm.Porter));
-        }
-
-        [Fact]
-        public void PorterStemsTheWholeWordPastAV()
-        {
             Assert.Equal(1, Distance("improving", "improve", StringDistance.Algorithm.Porter));
-        }
-
-        [Fact]
-        public void PorterKeepsEdAndIngWithNoVowelBefore()
-        {
             Assert.Equal(0, Distance("red", "ring", StringDistance.Algorithm.Porter));
         }
 

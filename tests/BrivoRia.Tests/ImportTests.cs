@@ -182,6 +182,18 @@ namespace BrivoRia.Tests
                 + "<row r=\"2\"><c r=\"A2\" t=\"inlineStr\"><is><t>" + name + " 1</t></is></c></row></sheetData></worksheet>";
         }
 
+        /// <summary>Writes a zip file of the given entry names and texts, in pairs.</summary>
+        private static void Zip(string file, params string[] namesAndTexts)
+        {
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(file)))
+                for (int i = 0; i < namesAndTexts.Length; i += 2)
+                {
+                    zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(namesAndTexts[i]));
+                    byte[] bytes = Encoding.UTF8.GetBytes(namesAndTexts[i + 1]);
+                    zip.Write(bytes, 0, bytes.Length);
+                }
+        }
+
         /// <summary>
         /// An .xlsx source of two sheets, read sheet by sheet from one workbook and then its first
         /// sheet once more, as a reload of the source does.
@@ -190,19 +202,8 @@ namespace BrivoRia.Tests
         public void Excel2007ReadsEachSheetAndASheetAgain()
         {
             string file = Path.Combine(folder, "book.xlsx");
-            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(file)))
-            {
-                Action<string, string> add = (name, xml) =>
-                {
-                    zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
-                    byte[] bytes = Encoding.UTF8.GetBytes(xml);
-                    zip.Write(bytes, 0, bytes.Length);
-                };
-                add("xl/workbook.xml", "<workbook><sheets><sheet name=\"Sales\"/><sheet name=\"Stock\"/></sheets></workbook>");
-                add("xl/styles.xml", "<styleSheet/>");
-                add("xl/worksheets/sheet1.xml", Sheet("Sales"));
-                add("xl/worksheets/sheet2.xml", Sheet("Stock"));
-            }
+            Zip(file, "xl/workbook.xml", "<workbook><sheets><sheet name=\"Sales\"/><sheet name=\"Stock\"/></sheets></workbook>",
+                "xl/styles.xml", "<styleSheet/>", "xl/worksheets/sheet1.xml", Sheet("Sales"), "xl/worksheets/sheet2.xml", Sheet("Stock"));
 
             var book = new cymetix.Data.Excel2007(file);
             Func<string, string> read = sheet =>
@@ -228,23 +229,10 @@ namespace BrivoRia.Tests
         public void Excel2007ReportsASheetWhoseColumnsChanged()
         {
             string file = Path.Combine(folder, "book.xlsx");
-            Action<string, string> write = (a, b) =>
-            {
-                using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(file)))
-                {
-                    Action<string, string> add = (name, xml) =>
-                    {
-                        zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
-                        byte[] bytes = Encoding.UTF8.GetBytes(xml);
-                        zip.Write(bytes, 0, bytes.Length);
-                    };
-                    add("xl/workbook.xml", "<workbook><sheets><sheet name=\"Sales\"/></sheets></workbook>");
-                    add("xl/styles.xml", "<styleSheet/>");
-                    add("xl/worksheets/sheet1.xml", "<worksheet><dimension ref=\"A1:B2\"/><sheetData><row r=\"1\">"
-                        + "<c r=\"A1\" t=\"inlineStr\"><is><t>" + a + "</t></is></c><c r=\"B1\" t=\"inlineStr\"><is><t>" + b + "</t></is></c></row>"
-                        + "<row r=\"2\"><c r=\"A2\"><v>1</v></c><c r=\"B2\"><v>2</v></c></row></sheetData></worksheet>");
-                }
-            };
+            Action<string, string> write = (a, b) => Zip(file, "xl/workbook.xml", "<workbook><sheets><sheet name=\"Sales\"/></sheets></workbook>",
+                "xl/styles.xml", "<styleSheet/>", "xl/worksheets/sheet1.xml", "<worksheet><dimension ref=\"A1:B2\"/><sheetData><row r=\"1\">"
+                + "<c r=\"A1\" t=\"inlineStr\"><is><t>" + a + "</t></is></c><c r=\"B1\" t=\"inlineStr\"><is><t>" + b + "</t></is></c></row>"
+                + "<row r=\"2\"><c r=\"A2\"><v>1</v></c><c r=\"B2\"><v>2</v></c></row></sheetData></worksheet>");
             write("Name", "Name");
             var book = new cymetix.Data.Excel2007(file);
             var configuration = new cymetix.Data.ReaderConfiguration { FileName = file, TableName = "Sales" };
