@@ -98,17 +98,17 @@ namespace BrivoRia.BusinessLayer.Services
             Guid CurrentProjectId = Session.Current.CurrentProject.Id;
             // The rule hash is taken from ProjectStates rather than the session.
             string RuleHash = DataContext.ProjectStates.Where(ps => ps.ProjectID == CurrentProjectId).Select(ps => ps.RuleHash).FirstOrDefault();
-            var result_item = DataContext.GetHarmonizedStatistic(CurrentProjectId, RuleHash, (short)typeID);
-            // Each count is read from the first row; a missing row or a null count gives 0.
-            int TotalCount = result_item.FirstOrDefault()?.TotalCount ?? 0;
-            int CountProcessed = result_item.FirstOrDefault()?.CountProcessed ?? 0;
-            int CountGoodScore = result_item.FirstOrDefault()?.CountGoodScore ?? 0;
-            int CountMIGoodScore = result_item.FirstOrDefault()?.CountMIGoodScore ?? 0;
-            int CountHarmonizationProduct = result_item.FirstOrDefault()?.CountHarmonizationProduct ?? 0;
+            // Only the first row is read, once; a missing row or a null count gives 0.
+            var result_item = DataContext.GetHarmonizedStatistic(CurrentProjectId, RuleHash, (short)typeID).FirstOrDefault();
+            int TotalCount = result_item?.TotalCount ?? 0;
+            int CountProcessed = result_item?.CountProcessed ?? 0;
+            int CountGoodScore = result_item?.CountGoodScore ?? 0;
+            int CountMIGoodScore = result_item?.CountMIGoodScore ?? 0;
+            int CountHarmonizationProduct = result_item?.CountHarmonizationProduct ?? 0;
             // These re-read the same processed and good-score values, so the last argument is
             // processed minus good-score, e.g. 50 processed and 45 good gives 5.
-            int CountProcessed1 = result_item.FirstOrDefault()?.CountProcessed ?? 0;
-            int CountGoodScore1 = result_item.FirstOrDefault()?.CountGoodScore ?? 0;
+            int CountProcessed1 = result_item?.CountProcessed ?? 0;
+            int CountGoodScore1 = result_item?.CountGoodScore ?? 0;
             return new ProcessedStatistic(TotalCount, CountProcessed, CountGoodScore, CountMIGoodScore, CountHarmonizationProduct, CountProcessed1 - CountGoodScore1);
         }
 
