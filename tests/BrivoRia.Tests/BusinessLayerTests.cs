@@ -160,25 +160,14 @@ namespace BrivoRia.Tests
             Assert.Equal(6, rows.AsQueryable().ApplyAllAttributes(null).Count());
         }
 
-        /// <summary>
-        /// The proxies check the role before the database is reached: Viewer reads only, and only
-        /// Admin restores an archived project.
-        /// </summary>
-        [Fact]
-        public void ProjectServiceRefusesRolesWithoutTheRight()
+        /// <summary>Runs check as the given session user, then puts the earlier user back.</summary>
+        private static void AsUser(UserInfo user, Action check)
         {
             UserInfo saved = Session.Current.User;
             try
             {
-                Session.Current.User = null;
-                Assert.Empty(ServiceFactory.CreateProjectService().GetAvailableProjects());
-                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().AddProject("p", "d"));
-
-                Session.Current.User = new UserInfo { Login = "viewer", Role = UserRoles.Viewer };
-                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().AddProject("p", "d"));
-
-                Session.Current.User = new UserInfo { Login = "user", Role = UserRoles.User };
-                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().RestoreProject(Guid.NewGuid()));
+                Session.Current.User = user;
+                check();
             }
             finally
             {
@@ -187,21 +176,35 @@ namespace BrivoRia.Tests
         }
 
         /// <summary>
+        /// The proxies check the role before the database is reached: Viewer reads only, and only
+        /// Admin restores an archived project.
+        /// </summary>
+        [Fact]
+        public void ProjectServiceRefusesRolesWithoutTheRight()
+        {
+            AsUser(null, () =>
+            {
+                Assert.Empty(ServiceFactory.CreateProjectService().GetAvailableProjects());
+                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().AddProject("p", "d"));
+
+                Session.Current.User = new UserInfo { Login = "viewer", Role = UserRoles.Viewer };
+                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().AddProject("p", "d"));
+
+                Session.Current.User = new UserInfo { Login = "user", Role = UserRoles.User };
+                Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateProjectService().RestoreProject(Guid.NewGuid()));
+            });
+        }
+
+        /// <summary>
         /// Removing a pattern by id changes data, so Viewer is refused as for the other changes.
         /// </summary>
         [Fact]
         public void RegexpServiceRefusesViewerRemovingAPattern()
         {
-            UserInfo saved = Session.Current.User;
-            try
+            AsUser(new UserInfo { Login = "viewer", Role = UserRoles.Viewer }, () =>
             {
-                Session.Current.User = new UserInfo { Login = "viewer", Role = UserRoles.Viewer };
                 Assert.Throws<UnauthorizedAccessException>(() => ServiceFactory.CreateRegexpService().RemoveRegexp(Guid.NewGuid()));
-            }
-            finally
-            {
-                Session.Current.User = saved;
-            }
+            });
         }
 
         /// <summary>
@@ -211,16 +214,10 @@ namespace BrivoRia.Tests
         [Fact]
         public void DefinitionServiceLetsViewerMoveToTheNextConflict()
         {
-            UserInfo saved = Session.Current.User;
-            try
+            AsUser(new UserInfo { Login = "viewer", Role = UserRoles.Viewer }, () =>
             {
-                Session.Current.User = new UserInfo { Login = "viewer", Role = UserRoles.Viewer };
                 Assert.IsNotType<UnauthorizedAccessException>(Record.Exception(() => ServiceFactory.CreateDefinitionService().GetIndexOfNextConflict(new List<Guid>(), 0, null)));
-            }
-            finally
-            {
-                Session.Current.User = saved;
-            }
+            });
         }
 
         [Fact]
@@ -253,10 +250,8 @@ namespace BrivoRia.Tests
         [Fact]
         public void MigrationMapsAPatternPartRuleToItsPattern()
         {
-            UserInfo saved = Session.Current.User;
-            try
+            AsUser(new UserInfo { Id = Guid.NewGuid(), Login = "user", Role = UserRoles.User }, () =>
             {
-                Session.Current.User = new UserInfo { Id = Guid.NewGuid(), Login = "user", Role = UserRoles.User };
                 Type mapperType = typeof(StorageService).Assembly.GetType("BrivoRia.BusinessLayer.Services.EntityMapper");
                 object mapper = Activator.CreateInstance(mapperType, true);
                 var idMap = new Dictionary<StorageService.TableKey, Guid>();
@@ -268,11 +263,7 @@ namespace BrivoRia.Tests
                 var old = new BrivoRia.Storage.Migration.Rule { Id = 7, DefinitionId = 7, PropertyId = 7, InputId = 7, Type = (int)InputTypes.RegularExpressionPart };
                 var rule = (BrivoRia.Storage.MsSqlStorage.Rule)mapperType.GetMethod("MapRule").Invoke(mapper, new object[] { old });
                 Assert.Equal(idMap[new StorageService.TableKey("Regexp", 7)], rule.InputId);
-            }
-            finally
-            {
-                Session.Current.User = saved;
-            }
+            });
         }
     }
 
