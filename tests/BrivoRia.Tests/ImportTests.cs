@@ -196,14 +196,18 @@ namespace BrivoRia.Tests
 
         /// <summary>
         /// An .xlsx source of two sheets, read sheet by sheet from one workbook and then its first
-        /// sheet once more, as a reload of the source does.
+        /// sheet once more, as a reload of the source does. The sheets were reordered, so each
+        /// sheet's part is the one its relationship names, not the one of its position.
         /// </summary>
         [Fact]
         public void Excel2007ReadsEachSheetAndASheetAgain()
         {
             string file = Path.Combine(folder, "book.xlsx");
-            Zip(file, "xl/workbook.xml", "<workbook><sheets><sheet name=\"Sales\"/><sheet name=\"Stock\"/></sheets></workbook>",
-                "xl/styles.xml", "<styleSheet/>", "xl/worksheets/sheet1.xml", Sheet("Sales"), "xl/worksheets/sheet2.xml", Sheet("Stock"));
+            const string r = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            Zip(file, "xl/workbook.xml", "<workbook xmlns:r=\"" + r + "\"><sheets><sheet name=\"Sales\" r:id=\"rId2\"/><sheet name=\"Stock\" r:id=\"rId1\"/></sheets></workbook>",
+                "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Target=\"worksheets/sheet1.xml\"/>"
+                + "<Relationship Id=\"rId2\" Target=\"/xl/worksheets/sheet2.xml\"/></Relationships>",
+                "xl/styles.xml", "<styleSheet/>", "xl/worksheets/sheet1.xml", Sheet("Stock"), "xl/worksheets/sheet2.xml", Sheet("Sales"));
 
             var book = new cymetix.Data.Excel2007(file);
             Func<string, string> read = sheet =>

@@ -581,8 +581,10 @@ namespace cymetix.Data
                         reader.Read();
                         if (reader.IsStartElement() && reader.Name == "sheets")
                         {
-                            // Sheet order is counted from 1 in workbook.xml order. Worksheet uses
-                            // it to find its sheetN.xml part.
+                            // Each sheet's part is found through its relationship id. A sheet
+                            // without one falls back to sheetN.xml, N counted from 1 in
+                            // workbook.xml order.
+                            var partNames = ReadWorksheetPartNames();
                             var archiveFileOrder = 1;
                             while (!reader.EOF)
                             {
@@ -595,7 +597,12 @@ namespace cymetix.Data
                                 }
 
                                 var name = reader["name"];
-                                var worksheet = new Worksheet(this, name, archiveFileOrder);
+                                string partName;
+                                if (!partNames.TryGetValue(reader.GetAttribute("id", RelationshipsNamespace) ?? "", out partName))
+                                {
+                                    partName = "xl/worksheets/sheet" + archiveFileOrder + ".xml";
+                                }
+                                var worksheet = new Worksheet(this, name, partName);
                                 archiveFileOrder++;
                                 Worksheets.Add(worksheet);
                             }
@@ -607,6 +614,38 @@ namespace cymetix.Data
 
                 File.Delete(workbookXmlFileName);
             }
+        }
+
+        private const string RelationshipsNamespace = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+
+        /// <summary>
+        /// Maps each relationship id of the workbook to the archive path of the part it targets.
+        /// </summary>
+        private Dictionary<string, string> ReadWorksheetPartNames()
+        {
+            var partNames = new Dictionary<string, string>();
+            string relsXmlFileName;
+            if (ZipHelper.ExtractFileFromZip(fileName, "xl/_rels/workbook.xml.rels", TmpOutFolder, Password,
+                    out relsXmlFileName) && !string.IsNullOrEmpty(relsXmlFileName))
+            {
+                using (var reader = XmlReader.Create(relsXmlFileName))
+                {
+                    while (reader.Read())
+                    {
+                        if (!reader.IsStartElement() || reader.LocalName != "Relationship")
+                        {
+                            continue;
+                        }
+
+                        var target = reader["Target"];
+                        partNames[reader["Id"]] = target.StartsWith("/") ? target.Substring(1) : "xl/" + target;
+                    }
+                }
+
+                File.Delete(relsXmlFileName);
+            }
+
+            return partNames;
         }
 
         private bool isDateFormatCode(string formatCode)
@@ -840,7 +879,7 @@ namespace cymetix.Data
     {
         private readonly Workbook workbook;
         private XmlReader reader;
-        private readonly int archiveFileOrder;
+        private readonly string partName;
         private int firstCol;
         private int firstRow;
         private int colCount;
@@ -859,11 +898,11 @@ namespace cymetix.Data
             get { return currentRowValues[index]; }
         }
 
-        public Worksheet(Workbook workbook, string name, int archiveFileOrder)
+        public Worksheet(Workbook workbook, string name, string partName)
         {
             this.workbook = workbook;
             this.Name = name;
-            this.archiveFileOrder = archiveFileOrder;
+            this.partName = partName;
         }
 
         public string OutputFileName => outputFileName;
@@ -878,9 +917,7 @@ namespace cymetix.Data
             currentRowNo = 0;
             var recordsetBegin = false;
 
-            // Sheets are looked up by their position in workbook.xml. Sheet number N is assumed to
-            // be stored as sheetN.xml in the archive.
-            if (ZipHelper.ExtractFileFromZip(workbook.FileName, "xl/worksheets/sheet" + archiveFileOrder + ".xml",
+            if (ZipHelper.ExtractFileFromZip(workbook.FileName, partName,
                     workbook.TmpOutFolder, workbook.Password, out outputFileName))
             {
                 // The reader stays open after this method returns so Read can continue streaming
